@@ -1,0 +1,35 @@
+using System.Linq;
+using System.Windows.Forms;
+using BririZa.Properties;
+using ValnoRo;
+using ValnoRo.UserControlLib.Interfaces;
+using DevExpress.XtraEditors.DXErrorProvider;
+
+namespace BririZa.RecordCopyRule.Classes;
+
+public class CopyRuleNameEditValidator : ValidationRule
+{
+    public override bool Validate(Control control, object value)
+    {
+        // Null, non-string or whitespace-only values are rejected.
+        var validated = value is string && (value as string).Trim().Length > 0;
+        if (!validated)
+        {
+            ErrorText = Resources.CopyRuleNameEditValidator_Validate_NoName;
+            return false;
+        }
+
+        // When editing, the rule's own saved caption is one match, so exactly one match means the
+        // name is unique; two or more means a clash. Comparison is case-sensitive and untrimmed.
+        // control.Tag must hold an int key.
+        validated = GardatraMain.Container.ResolveType<ICopyRuleController>().GetCopyRules((int)control.Tag).ToList().FindAll(rule => !string.IsNullOrEmpty(rule.Caption) && rule.Caption.Equals(value as string)).Count == 1;
+
+        if (!validated)
+        {
+            ErrorText = Resources.CopyRuleNameEditValidator_NameExists;
+            return false;
+        }
+
+        return true;
+    }
+}

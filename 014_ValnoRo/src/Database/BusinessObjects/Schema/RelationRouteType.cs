@@ -1,0 +1,15 @@
+namespace ValnoRo.Database.BusinessObjects.Schema
+{
+    using System.ComponentModel;
+
+    /// <summary>
+    /// The default is All, which is the zero value.
+    /// </summary>
+    [DefaultValue(RelationRouteType.All)]
+    public enum RelationRouteType
+    {
+        All,
+        OneToOne,
+        OneToMany,
+    }
+}

@@ -1,0 +1,41 @@
+using System.Collections.Generic;
+
+namespace ValnoRo.DocumentManagement.Interfaces
+{
+    /// <summary>
+    /// This is the interface to controll the loding Document Management System (DMS) Addins in COBRAWEB. 
+    /// This Interface is beside of <see cref="IDmsController"/> necessary to select the active DMS or
+    /// find provider by it's name.
+    /// </summary>
+    public interface IDmsProviderControllerWeb
+    {
+        /// <summary>
+        /// Returns a reference to the active DMS Provider
+        /// </summary>
+        IDmsAddInWeb ActiveDmsProvider { get; }
+
+        /// <summary>
+        /// This flag shows if the Dms is active or not
+        /// </summary>
+        bool IsDmsActive { get; }
+
+        /// <summary>
+        /// Sets the active DMS Provider
+        /// </summary>
+        /// <param name="provider">The active Provider</param>
+        void SetActiveProvider(IDmsAddInWeb provider);
+
+        /// <summary>
+        /// Gets the provider by it's name
+        /// </summary>
+        /// <param name="name">The Providers name</param>
+        /// <returns>The Provider</returns>
+        IDmsAddInWeb GetProviderByName(string name);
+
+        /// <summary>
+        /// Gets all available Provider
+        /// </summary>
+        /// <returns>List of all Providers</returns>
+        IEnumerable<IDmsAddInWeb> GetAllProviders();
+    }
+}

@@ -1,0 +1,10 @@
+namespace ValnoRo.GridControls.Classes
+{
+
+	/// <summary>
+	/// Empty type with no members.
+	/// </summary>
+	public class GridFilterInfo 
+	{
+	}
+}

@@ -1,0 +1,27 @@
+using System;
+
+namespace ValnoRo.ProcessCommunication.Interfaces
+{
+	/// <summary>
+	/// Server
+	/// </summary>
+	public interface IGardatraServer : IDisposable
+	{
+		/// <summary>
+		/// Wether this service is activated
+		/// </summary>
+		bool IsRunning
+		{
+			get;
+		}
+
+		/// <summary>
+		/// Start this service
+		/// </summary>
+		void Start();
+		/// <summary>
+		/// Bind this service context
+		/// </summary>
+		void BindContext();
+	}
+}

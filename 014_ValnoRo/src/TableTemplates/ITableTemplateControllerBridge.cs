@@ -1,0 +1,5 @@
+using DevExpress.Xpo;
+
+namespace ValnoRo.TableTemplates
+{
+}

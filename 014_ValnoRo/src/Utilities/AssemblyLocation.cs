@@ -1,0 +1,12 @@
+namespace ValnoRo.Utilities
+{
+    /// <summary>
+    /// Where an assembly is loaded from.
+    /// </summary>
+    public enum AssemblyLocation
+    {
+        Gac,
+        GardatraModule,
+        AbsolutePath
+    }
+}

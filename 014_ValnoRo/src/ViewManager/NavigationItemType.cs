@@ -1,0 +1,12 @@
+namespace ValnoRo.ViewManager
+{
+    /// <summary>
+    /// Navigation target kinds.
+    /// </summary>
+    public enum NavigationItemType
+    {
+        SetFocusOnTarget,
+        NamedComponent,
+        NamedMask
+    }
+}
