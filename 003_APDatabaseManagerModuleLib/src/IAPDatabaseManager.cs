@@ -638,4 +638,16 @@ public interface IAPDatabaseManager : IAPDatabaseManager14
 	[MethodImpl(MethodImplOptions.InternalCall), DispId(217)]
 	[return: MarshalAs(UnmanagedType.BStr)]
 	string CreateDateFilter([In, MarshalAs(UnmanagedType.BStr)] string DBColumnName, [In, MarshalAs(UnmanagedType.BStr)] string DateAsString);
+
+	/// <summary>
+	/// The open database's settings (GroupAssignmentControl reads GroupAddressesEnabled and
+	/// UserGroupCount from it).
+	/// </summary>
+	[DispId(218)]
+	APDatabaseSettings DatabaseSettings
+	{
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[return: MarshalAs(UnmanagedType.Interface)]
+		get;
+	}
 }

@@ -62,14 +62,15 @@ namespace APDatabaseManagerModuleLib {
         }
 
         /// <summary>
-        /// The ref cancel flag is passed to the handler as out, so a handler must assign it. With
-        /// no handler attached, cancel keeps whatever value the event source passed in.
+        /// The out cancel flag is passed on to the handler, which must assign it. With no handler
+        /// attached, cancel is false.
         /// </summary>
-        public void CurrentRecordChanging(int oldRecord, int newRecord, ref bool cancel) {
+        public void CurrentRecordChanging(int oldRecord, int newRecord, out bool cancel) {
             if ((this.m_CurrentRecordChangingDelegate != null)) {
                 this.m_CurrentRecordChangingDelegate(oldRecord, newRecord, out cancel);
                 return;
             }
+            cancel = false;
         }
 
         public void DatabaseOpened() {
@@ -87,14 +88,15 @@ namespace APDatabaseManagerModuleLib {
         }
 
         /// <summary>
-        /// Same rule as CurrentRecordChanging: a handler must assign result, and without one the
-        /// caller's value of result is left untouched.
+        /// Same rule as CurrentRecordChanging: a handler must assign result, and without one
+        /// result is false.
         /// </summary>
-        public void ProcessQBESingleRecord(object record, ref bool result) {
+        public void ProcessQBESingleRecord(object record, out bool result) {
             if ((this.m_ProcessQBESingleRecordDelegate != null)) {
                 this.m_ProcessQBESingleRecordDelegate(record, out result);
                 return;
             }
+            result = false;
         }
 
         public void DatabaseClosing() {

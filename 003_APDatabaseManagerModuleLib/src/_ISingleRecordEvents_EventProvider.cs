@@ -559,9 +559,9 @@ namespace APDatabaseManagerModuleLib
 		
 		public void Dispose()
 		{
-			// Finalize is called explicitly and suppressed afterwards, so the cleanup logic runs
-			// once, on the caller's thread, instead of later on the finalizer thread.
-			this.Finalize();
+			// The finalizer's cleanup runs here and finalization is suppressed afterwards, so it
+			// runs once, on the caller's thread, instead of later on the finalizer thread.
+			Cleanup();
 			GC.SuppressFinalize(this);
 		}
 		#endregion

@@ -195,6 +195,7 @@ namespace PubIFLib
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(13)]
         public virtual extern int InsertString([In] int Index, [In][MarshalAs(UnmanagedType.BStr)] string ItemText);
+        public virtual extern event _IAPComboBoxEvents_OnSelectionChangedEventHandler OnSelectionChanged;
     }
 
     [Guid("1DD5E5E4-3DA8-4FAC-8E29-C56E602E2AF4")]
@@ -275,6 +276,13 @@ namespace PubIFLib
         eAPVCSupportsUCValueChange = 16,
         eAPVCSupportsCutCopyPaste = 17,
         eAPVCSupportsSetStatusText = 18,
+        // Names of the later type library: the first four ask the same as the members above.
+        APUC_ALLOW_COLOR = eAPVCSupportsBackgroundColor,
+        APUC_ALLOW_LABELCOLOR = eAPVCSupportsLabelForegroundColor,
+        APUC_ALLOW_LABELFONT = eAPVCSupportsLabelFont,
+        APUC_CONFIGDIALOGEX = eAPVCSupportsConfigDialog,
+        APUC_ANCHOR_TOP_ONLY = 19,
+        APUC_ANCHOR_LEFT_ONLY = 20,
     }
 
     /// <summary>
