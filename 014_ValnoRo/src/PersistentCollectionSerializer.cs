@@ -306,7 +306,7 @@ internal class PersistentCollectionSerializer
         {
             if (!string.IsNullOrEmpty(member.ReferenceType.TableName) &&
                 member.ReferenceType.TableName.Equals("AP_OM_OPPORTUNITY"))
-                if (GardatraMain.ApplicationType == GardatraApplicationType.AdressPLUSS ||
+                if (GardatraMain.ApplicationType == GardatraApplicationType.AdressPlus ||
                     GardatraMain.ApplicationType == GardatraApplicationType.Base)
                 {
                     //Opportunity is not in AdressPLUSS and we don` need handles it in any case.

@@ -1,6 +1,5 @@
 using System;
 using ValnoRo.Database.Schema;
-using ValnoRo.Security;
 using DevExpress.Xpo;
 using log4net;
 

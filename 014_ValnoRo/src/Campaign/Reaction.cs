@@ -1,5 +1,3 @@
-using ValnoRo.SourceProvider;
-using ValnoRo.Utils;
 using DevExpress.Data;
 using DevExpress.Xpo;
 using System;

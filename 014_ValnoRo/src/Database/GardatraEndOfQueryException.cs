@@ -5,7 +5,7 @@ namespace ValnoRo.Database {
 	/// <summary>
 	/// Signals that a query has run out of results.
 	/// </summary>
-	public class GardatraEndOfQueryException : Exceptions.GardatraBaseException {
+	public class GardatraEndOfQueryException : ValnoRo.Exceptions.GardatraBaseException {
 
 		/// <summary>
 		/// Message is empty when none is given.

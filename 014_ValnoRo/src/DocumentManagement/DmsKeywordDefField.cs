@@ -6,7 +6,7 @@ namespace ValnoRo.DocumentManagement
     /// <summary>
     /// Keywords whose value is read from a database field along a route.
     /// </summary>
-    [MapInheritance(MapInheritanceType.Parent)]
+    [MapInheritance(MapInheritanceType.ParentTable)]
     public class DmsKeywordDefField : DmsKeywordDef
     {
         #region xpo properties

@@ -7,7 +7,7 @@ namespace ValnoRo.DocumentManagement
     /// Stored in the DMS_KEYWORDS_DEF table of the base class; the keyword type alone picks the
     /// caption.
     /// </summary>
-    [MapInheritance(MapInheritanceType.Parent)]
+    [MapInheritance(MapInheritanceType.ParentTable)]
     public class DmsKeywordDefMiscellaneous : DmsKeywordDef
     {
         #region normal properties

@@ -8,7 +8,7 @@ namespace ValnoRo.DocumentManagement
     /// <summary>
     /// Text keywords share the base table; their type is set through TextInputType.
     /// </summary>
-    [MapInheritance(MapInheritanceType.Parent)]
+    [MapInheritance(MapInheritanceType.ParentTable)]
     public class DmsKeywordDefText : DmsKeywordDef
     {
         #region xpo properties

@@ -7,7 +7,7 @@ namespace ValnoRo.DocumentManagement
     /// <summary>
     /// Keywords whose value comes from an attribute of the user.
     /// </summary>
-    [MapInheritance(MapInheritanceType.Parent)]
+    [MapInheritance(MapInheritanceType.ParentTable)]
     public class DmsKeywordDefUserAttribute : DmsKeywordDef
     {
         #region xpo properties

@@ -1,5 +1,4 @@
 using ValnoRo.Database.Schema;
-using ValnoRo.Resources;
 
 namespace ValnoRo.Keywords
 {

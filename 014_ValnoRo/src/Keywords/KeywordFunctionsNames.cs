@@ -1,4 +1,3 @@
-using ValnoRo.Resources;
 
 namespace ValnoRo.Keywords
 {

@@ -49,7 +49,7 @@ namespace ValnoRo.Notes
 		/// <summary>
 		/// Call this first, before any other access.
 		/// </summary>
-		void Initialize(Common.Utilities.Interfaces.IGardatraInfo gardatraInfo);
+		void Initialize(ValnoRo.Utilities.Interfaces.IGardatraInfo gardatraInfo);
 		/// <summary>
 		/// Whether the client can be started on this machine.
 		/// </summary>

@@ -1,6 +1,4 @@
-using ValnoRo.Database.BusinessObjects.Security.Gardatra;
 using ValnoRo.Database.Data;
-using ValnoRo.Database.Interfaces.BusinessObjects;
 
 namespace ValnoRo.RuntimeFilter {
 	/// <summary>

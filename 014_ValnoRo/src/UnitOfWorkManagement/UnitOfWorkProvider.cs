@@ -842,7 +842,7 @@ namespace ValnoRo.UnitOfWorkManagement
                         if (result == 0)
                             replicationType = ReplicationType.NoReplication;
                         else
-                            replicationType = (isPublisher) ? ReplicationType.Publisher : ReplicationType.Subscriber;
+                            replicationType = (isPublisher) ? ReplicationType.Publication : ReplicationType.Subscription;
                     }
                 }
                 return replicationType;

@@ -1,5 +1,4 @@
 using System;
-using ValnoRo.Types.EventHandling;
 
 namespace ValnoRo.UserManagement
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using ValnoRo.Types.EventHandling;
 
 namespace ValnoRo.UserManagement
 {

@@ -58,9 +58,9 @@ namespace ValnoRo.Utilities
 
             try
             {
-                // Global treats AssemblyName as an assembly name resolved by the runtime; every
+                // Gac treats AssemblyName as an assembly name resolved by the runtime; every
                 // other location treats it as a file path.
-                if (Location == AssemblyLocation.Global)
+                if (Location == AssemblyLocation.Gac)
                     assembly = System.Reflection.Assembly.Load(assemblyPath);
                 else
                     assembly = System.Reflection.Assembly.LoadFrom(assemblyPath);

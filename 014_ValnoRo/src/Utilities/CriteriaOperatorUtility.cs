@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using Gardatra.Cts.Common.Context;
-using Gardatra.Cts.Common.UserInterface.Forms.CQuery;
 using ValnoRo.Database.BusinessObjects.Data;
 using ValnoRo.Database.BusinessObjects.Schema;
 using ValnoRo.Database.Interfaces;
@@ -18,21 +16,6 @@ using ValnoRo.Types;
 using ValnoRo.UnitOfWorkManagement;
 using ValnoRo.UserManagement;
 using ValnoRo.Utilities;
-using ValnoRo.Utilities.Types;
-using Gardatra.Cts.Common.BusinessObjects;
-using Gardatra.Cts.Common.Forms;
-using Gardatra.Cts.Common.Forms.Dashboards;
-using Gardatra.Cts.Common.Forms.Explorer;
-using Gardatra.Cts.Common.Forms.MassEdit;
-using Gardatra.Cts.Common.Forms.MassInput;
-using Gardatra.Cts.Common.Forms.ObjectLinkExplorer;
-using Gardatra.Cts.Common.Forms.Profile;
-using Gardatra.Cts.Common.Forms.Profile.Dialogs;
-using Gardatra.Cts.Common.Forms.Profile.Dialogs.ActionDesigner;
-using Gardatra.Cts.Common.Forms.ProjectCockpit;
-using Gardatra.Cts.Common.Forms.Query;
-using Gardatra.Cts.Common.Forms.Scripts;
-using Gardatra.Cts.Common.Forms.StatusUpdater;
 using DevExpress.Data.Filtering;
 using DevExpress.Xpo;
 using DevExpress.Xpo.DB;
@@ -53,11 +36,11 @@ namespace ValnoRo.Utilities
 
         public CriteriaOperatorUtility()
         {
-            _blockingInfo = Common.GardatraMain.Container.ResolveType<IBlockingInfo>();
-            _dbSchema = Common.GardatraMain.Container.ResolveType<IDatabaseSchema>();
-            _databasePermissionController = Common.GardatraMain.Container.ResolveType<IPermissionController>().GetPrimaryDatabasePermissionController();
-            _groupFilterSettings = Common.GardatraMain.Container.ResolveType<IGroupFilterSettings>();
-            _filterManager = Common.GardatraMain.Container.ResolveType<IFilterManager>();
+            _blockingInfo = ValnoRo.GardatraMain.Container.ResolveType<IBlockingInfo>();
+            _dbSchema = ValnoRo.GardatraMain.Container.ResolveType<IDatabaseSchema>();
+            _databasePermissionController = ValnoRo.GardatraMain.Container.ResolveType<IPermissionController>().GetPrimaryDatabasePermissionController();
+            _groupFilterSettings = ValnoRo.GardatraMain.Container.ResolveType<IGroupFilterSettings>();
+            _filterManager = ValnoRo.GardatraMain.Container.ResolveType<IFilterManager>();
         }
         #endregion
 
@@ -74,7 +57,7 @@ namespace ValnoRo.Utilities
             }
             catch (Exception ex)
             {
-                Common.GardatraMain.Logger.Error(@"CreateFilterCriteria", ex);
+                ValnoRo.GardatraMain.Logger.Error(@"CreateFilterCriteria", ex);
             }
 
             return filter == null ? null : filter.FilterCriteria;

@@ -2,8 +2,6 @@ using System.IO;
 using System.Security.Cryptography;
 using System.Text;
 using System;
-using Gardatra.Cts.Common.Context;
-using ValnoRo.Forms;
 using ValnoRo.Database.BusinessObjects.Data;
 
 namespace ValnoRo.Utilities

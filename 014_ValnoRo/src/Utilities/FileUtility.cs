@@ -3,8 +3,6 @@ using System.IO;
 using System.Security.Principal;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using Gardatra.Cts.Common.Context;
-using ValnoRo.Forms;
 
 namespace ValnoRo.Utilities
 {

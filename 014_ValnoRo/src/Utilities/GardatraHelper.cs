@@ -4,54 +4,20 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using Gardatra.ValnoRo;
 using ValnoRo.Database.BusinessObjects.Schema;
 using ValnoRo.Database.Interfaces;
 using ValnoRo.Database.Schema;
-using ValnoRo.Database.USC;
 using ValnoRo.Filters.Interfaces;
-using ValnoRo.Forms;
-using ValnoRo.Forms.Finder;
-using ValnoRo.Forms.IconSetEditor;
-using ValnoRo.LicenceWizard;
-using ValnoRo.Mailer.BusinessObjects;
 using ValnoRo.Mailer.Models;
 using ValnoRo.Permissions.Interfaces;
-using ValnoRo.Permissions.Types;
-using ValnoRo.Profiles.BusinessObjects;
-using ValnoRo.Profiles.BusinessObjects.UserInterface;
-using ValnoRo.Profiles.BusinessObjects.UserInterface.Actions;
-using ValnoRo.Profiles.BusinessObjects.UserInterface.Elements;
 using ValnoRo.SerialMailer.BusinessObjects;
 using ValnoRo.SerialMailer.Interfaces;
-using ValnoRo.Startup.Tasks;
-using ValnoRo.Tracing;
 using ValnoRo.Types;
 using ValnoRo.UnitOfWorkManagement;
-using ValnoRo.UnitOfWorkManagement.Types;
 using ValnoRo.UserManagement;
-using ValnoRo.UserSettings;
-using ValnoRo.Utilities.Types;
-using Gardatra.Cts.Common.BusinessObjects;
-using Gardatra.Cts.Common.Context;
 using DevExpress.Data.Filtering;
 using DevExpress.Xpo;
 using Microsoft.Practices.Unity;
-using Gardatra.Cts.Common.Forms;
-using Gardatra.Cts.Common.Forms.Dashboards;
-using Gardatra.Cts.Common.Forms.MassEdit;
-using Gardatra.Cts.Common.Forms.MassInput;
-using Gardatra.Cts.Common.Forms.ObjectLinkExplorer;
-using Gardatra.Cts.Common.Forms.Profile;
-using Gardatra.Cts.Common.Forms.Profile.Dialogs;
-using Gardatra.Cts.Common.Forms.Profile.Dialogs.ActionDesigner;
-using Gardatra.Cts.Common.Forms.Profile.Dialogs.ToolBar;
-using Gardatra.Cts.Common.Forms.ProjectCockpit;
-using Gardatra.Cts.Common.Forms.Query;
-using Gardatra.Cts.Common.Forms.Scripts;
-using Gardatra.Cts.Common.Forms.StatusUpdater;
-using Gardatra.UnitOfWorkManagement;
-using ValnoRo.Forms.Export;
 using log4net.Core;
 
 namespace ValnoRo.Utilities
@@ -110,7 +76,7 @@ namespace ValnoRo.Utilities
             {
                 var hasAdministrationRights = false;
 
-                IPermissionController permissionController = Common.GardatraMain.Container.ResolveType<IPermissionController>();
+                IPermissionController permissionController = ValnoRo.GardatraMain.Container.ResolveType<IPermissionController>();
 
                 IDatabasePermissionController dbpc = permissionController.GetPrimaryDatabasePermissionController();
 
@@ -227,7 +193,7 @@ namespace ValnoRo.Utilities
                 if (filter.Contains("$CurTime$"))
                     filter = filter.Replace("$CurTime$", DateTime.Now.ToString("HH:mm:ss"));
 
-                if (Common.GardatraMain.Container.MappingExists<IUserManagement>())
+                if (ValnoRo.GardatraMain.Container.MappingExists<IUserManagement>())
                 {
                     filter = System.Text.RegularExpressions.Regex.Replace(filter, @"\$(.*?)\$", p =>
                     {

@@ -4,7 +4,6 @@ using DevExpress.Data.Filtering;
 using DevExpress.Xpo;
 using ValnoRo.Logging;
 using ValnoRo.Utilities;
-using AppContext = ValnoRo.AppContext;
 
 namespace ValnoRo.Campaign.Interfaces
 {

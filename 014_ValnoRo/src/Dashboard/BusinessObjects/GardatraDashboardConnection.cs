@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using ValnoRo.Database.Classes;
-using ValnoRo.Database.Connections;
 using ValnoRo.Types;
 using ValnoRo.UnitOfWorkManagement;
 using System.Xml.Linq;

@@ -57,11 +57,11 @@ namespace ValnoRo.Database.Data
 
         [Association("Address-Opportunity")]
         [MemberDesignTimeVisibility(false)]
-        public XPCollection<Common.Opportunity.Opportunity> Opportunities
+        public XPCollection<ValnoRo.Opportunity.Opportunity> Opportunities
         {
             // Each collection getter relies on its Association name matching the one on the other
             // end of the relation.
-            get { return GetCollection<Common.Opportunity.Opportunity>("Opportunities"); }
+            get { return GetCollection<ValnoRo.Opportunity.Opportunity>("Opportunities"); }
         }
 
         #endregion

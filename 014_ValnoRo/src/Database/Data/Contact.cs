@@ -3,7 +3,6 @@ namespace ValnoRo.Database.Data
   using System;
   using System.Collections.Generic;
   using System.Xml.Serialization;
-  using ValnoRo.Attributes;
   using ValnoRo.Database.BusinessObjects.Schema;
   using ValnoRo.Database.Interfaces;
   using ValnoRo.Opportunity;

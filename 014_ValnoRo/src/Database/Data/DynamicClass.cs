@@ -10,7 +10,6 @@ namespace ValnoRo.Database.Data
   using ValnoRo.Database.Interfaces;
   using ValnoRo.Database.Schema;
   using ValnoRo.Logging;
-  using ValnoRo.Utils;
   using DevExpress.Data.Filtering;
   using DevExpress.Xpo;
   using DevExpress.Xpo.Metadata;

@@ -1,6 +1,5 @@
 namespace ValnoRo.Database.Data
 {
-  using ValnoRo.Attributes;
   using DevExpress.Xpo;
 
   /// <summary>

@@ -326,7 +326,7 @@ namespace ValnoRo.Database.Data
               break;
             }
           case DisplayFormatScope.ToDoView:
-          case DisplayFormatScope.SalesOpportunity:
+          case DisplayFormatScope.SalesProjects:
             {
               if (!useDefaultIfEmpty)
               {

@@ -6,7 +6,6 @@ namespace ValnoRo.Database.Interfaces
     using ValnoRo.Database.Exceptions;
     using ValnoRo.Database.Events.DataSource;
     using ValnoRo.Database.Schema;
-    using ValnoRo.DataAccessLayer;
     using ValnoRo.TableTemplates;
     
     /// <summary>
@@ -20,7 +19,7 @@ namespace ValnoRo.Database.Interfaces
         /// Returns whether the dialog was confirmed; the out values carry the choices made in it.
         /// </summary>
         bool AskHierarchyDialog(int selectedAddressId, 
-                                Common.Database.Classes.HierarchyMode mode, 
+                                ValnoRo.Database.Classes.HierarchyMode mode, 
                                 string adressDisplayString, 
                                 bool isNewAddress,
                                 out bool isMainRecord,

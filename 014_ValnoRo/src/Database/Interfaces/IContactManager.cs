@@ -2,7 +2,6 @@ namespace ValnoRo.Database.Interfaces
 {
     using ValnoRo.Database.Data;
     using ValnoRo.Database.Schema;
-    using ValnoRo.DataSource;
 
     /// <summary>
     /// Contact related operations.

@@ -9,6 +9,7 @@ using ValnoRo.Database.Events.Database;
 using ValnoRo.Database.Events.DataSource;
 using ValnoRo.Database.Schema;
 using ValnoRo.GridControls.Classes;
+using SortingInfo = ValnoRo.Database.Classes.SortingInfo;
 using DevExpress.Data.Filtering;
 
 namespace ValnoRo.Database.Interfaces

@@ -2,13 +2,10 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 
 using ValnoRo.Database.Classes;
-using ValnoRo.Database.BusinessObjects.Appointments;
 using ValnoRo.Database.BusinessObjects.Schema;
 using ValnoRo.Database.Interfaces.Schema;
 using ValnoRo.Database.Schema;
-using ValnoRo.Extensions;
 using ValnoRo.UnitOfWorkManagement;
-using ValnoRo.UnitOfWorkManagement.BusinessObjects;
 using Gardatra.DataAccessLayer.Schema.Fields;
 using DevExpress.Data.Filtering;
 using DevExpress.Xpo.Metadata;

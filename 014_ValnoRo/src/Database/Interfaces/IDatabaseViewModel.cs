@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.ComponentModel;
-
+using ValnoRo.GridControls.Classes;
 using ValnoRo.Database.BusinessObjects.Data;
 using ValnoRo.Database.Classes;
 using ValnoRo.Database.Data;

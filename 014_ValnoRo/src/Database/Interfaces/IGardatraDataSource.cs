@@ -4,6 +4,7 @@ namespace ValnoRo.Database.Interfaces
     using ValnoRo.Database.Data;
     using ValnoRo.Database.Events.DataSource;
     using ValnoRo.GridControls.Classes;
+    using SortingInfo = ValnoRo.Database.Classes.SortingInfo;
     using DevExpress.Data.Filtering;
     using System;
     using System.Collections.Generic;

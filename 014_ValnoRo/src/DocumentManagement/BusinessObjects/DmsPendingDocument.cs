@@ -1,8 +1,6 @@
 using System.Data;
 using System.Windows.Forms;
 using DevExpress.Xpo;
-using ValnoRo.Controls.GardatraControls;
-using ValnoRo.Database.GardatraTable;
 using ValnoRo.Database.Schema;
 using ValnoRo.DocumentManagement.Classes;
 

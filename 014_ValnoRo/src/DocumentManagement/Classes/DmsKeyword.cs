@@ -1,11 +1,9 @@
-using ValnoRo.Database.GardatraTable;
 
 using System.Windows.Forms;
 using DevExpress.Xpo;
 using ValnoRo.DocumentManagement.BusinessObjects;
 using ValnoRo.DocumentManagement.Classes;
 using ValnoRo.Database.Schema;
-using ValnoRo.Database.Schema.Enumerations;
 
 namespace ValnoRo.DocumentManagement.Classes
 {

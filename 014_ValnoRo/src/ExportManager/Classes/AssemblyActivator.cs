@@ -26,7 +26,7 @@ namespace ValnoRo.ExportManager.Classes
             {
                 // GAC entries need a full assembly name for Assembly.Load; the others are loaded
                 // from a file path.
-                assembly = Location == AssemblyLocation.GAC ? Assembly.Load(name) : Assembly.LoadFrom(name);
+                assembly = Location == AssemblyLocation.Gac ? Assembly.Load(name) : Assembly.LoadFrom(name);
             }
             catch (FileNotFoundException ex) { GardatraMain.Logger.Error("Error creating Object " + name, ex); return default(I); }
 

@@ -22,7 +22,7 @@ namespace ValnoRo.Filters.Interfaces
         IEnumerable<IFilter> GetFilters(TableInfo table, string scope, bool includeLastQueryFilter);
         IEnumerable<IFilter> GetFilters(IGridControl gridControl, string scope);
 
-        IEnumerable<IFilter> GetCurrentUserFilters(string tableName, bool includeLastQueryFilter);
+        IEnumerable<IFilter> GetCurrentUserFilters(string tableName, bool includeLastQueryFilter = false);
 
         /// <summary>
         /// Overloads taking a UnitOfWork load the filters into that unit, so changes are committed

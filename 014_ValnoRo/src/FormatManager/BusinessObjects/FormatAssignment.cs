@@ -1,6 +1,5 @@
 using System;
 using DevExpress.Xpo;
-using ValnoRo.Database.GardatraTable;
 
 namespace ValnoRo.FormatManager.BusinessObjects
 {

@@ -2,10 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using ValnoRo.FormatManager.BusinessObjects;
-using ValnoRo.FormatManager.Controls;
 using ValnoRo.FormatManager.Types;
-using ValnoRo.Resources.Controls;
-using ValnoRo.Resources.Controls.BusinessObjects;
 using ValnoRo.Settings.Interfaces;
 using ValnoRo.Database.Classes;
 

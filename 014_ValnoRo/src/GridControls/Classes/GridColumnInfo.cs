@@ -5,13 +5,6 @@ using ValnoRo.Properties;
 
 namespace ValnoRo.GridControls.Classes
 {
-	public enum GridColumnFixedStyle
-	{
-		None,
-		Left,
-		Right
-	};
-
 	/// <summary>
 	/// Column description that compares by ColumnName ignoring case. It can be saved to and
 	/// restored from a single string.

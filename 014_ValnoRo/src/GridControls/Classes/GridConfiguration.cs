@@ -119,12 +119,12 @@ namespace ValnoRo.GridControls.Classes
 		public bool ShowColumnFilters
 		{
 			// The getter writes the masked value back into the field, so once it has been read
-			// under Foundation or Base the stored true is lost. It stays false even if the
+			// under AdressPlus or Base the stored true is lost. It stays false even if the
 			// application type later changes.
 			get
 			{
 				//Only some application types can show column filters.
-				_ShowColumnFilters = (GardatraMain.ApplicationType != GardatraApplicationType.Foundation && GardatraMain.ApplicationType != GardatraApplicationType.Base) && _ShowColumnFilters;
+				_ShowColumnFilters = (GardatraMain.ApplicationType != GardatraApplicationType.AdressPlus && GardatraMain.ApplicationType != GardatraApplicationType.Base) && _ShowColumnFilters;
 				return _ShowColumnFilters;
 			}
 			set { _ShowColumnFilters = value; }
@@ -134,11 +134,11 @@ namespace ValnoRo.GridControls.Classes
 		/// Should the grid be grouped by columns?
 		/// </summary>
 		public bool AllowGroup {
-			// Same write-back rule as ShowColumnFilters: reading under Foundation or Base clears
+			// Same write-back rule as ShowColumnFilters: reading under AdressPlus or Base clears
 			// the stored flag permanently.
 			get {
 				//Only some application types can group.
-				_AllowGroup = (GardatraMain.ApplicationType != GardatraApplicationType.Foundation && GardatraMain.ApplicationType != GardatraApplicationType.Base) && _AllowGroup;
+				_AllowGroup = (GardatraMain.ApplicationType != GardatraApplicationType.AdressPlus && GardatraMain.ApplicationType != GardatraApplicationType.Base) && _AllowGroup;
 				return _AllowGroup;
 			}
 			set { _AllowGroup = value; }
@@ -148,11 +148,11 @@ namespace ValnoRo.GridControls.Classes
 		/// Should a search row be shown?
 		/// </summary>
 		public bool ShowSearchRow {
-			// Same write-back rule: reading under Foundation or Base clears the stored flag
+			// Same write-back rule: reading under AdressPlus or Base clears the stored flag
 			// permanently.
 			get {
 				//Only some application types have search rows - not attached.
-				_ShowSearchRow = (GardatraMain.ApplicationType != GardatraApplicationType.Foundation && GardatraMain.ApplicationType != GardatraApplicationType.Base) && _ShowSearchRow;
+				_ShowSearchRow = (GardatraMain.ApplicationType != GardatraApplicationType.AdressPlus && GardatraMain.ApplicationType != GardatraApplicationType.Base) && _ShowSearchRow;
 				return _ShowSearchRow;
 			}
 			set { _ShowSearchRow = value; }
@@ -172,12 +172,12 @@ namespace ValnoRo.GridControls.Classes
 		/// </summary>
 		public bool ShowFooter
 		{
-			// Same write-back rule: reading under Foundation or Base clears the stored flag
+			// Same write-back rule: reading under AdressPlus or Base clears the stored flag
 			// permanently.
 			get
 			{
 				//Only some application types can show a footer.
-				_ShowFooter = (GardatraMain.ApplicationType != GardatraApplicationType.Foundation && GardatraMain.ApplicationType != GardatraApplicationType.Base) && _ShowFooter;
+				_ShowFooter = (GardatraMain.ApplicationType != GardatraApplicationType.AdressPlus && GardatraMain.ApplicationType != GardatraApplicationType.Base) && _ShowFooter;
 				return _ShowFooter;
 			}
 			set { _ShowFooter = value; }
@@ -187,7 +187,7 @@ namespace ValnoRo.GridControls.Classes
 		/// Flag that indicates if the group footer is to be shown. this will hold aggregate values for the band rows.
 		/// </summary>
 		public bool ShowGroupFooter {
-			// Uses an allow-list rather than the Foundation/Base exclusion. Any application type
+			// Uses an allow-list rather than the AdressPlus/Base exclusion. Any application type
 			// not named here, including one added later, gets no group footers, and the read
 			// clears the stored flag.
 			get {
@@ -207,11 +207,11 @@ namespace ValnoRo.GridControls.Classes
 		/// Should the group panel be shown?
 		/// </summary>
 		public bool ShowGroupPanel {
-			// Same write-back rule: reading under Foundation or Base clears the stored flag
+			// Same write-back rule: reading under AdressPlus or Base clears the stored flag
 			// permanently.
 			get {
 				//Only some application types can display a group panel.
-				_ShowGroupPanel = (GardatraMain.ApplicationType != GardatraApplicationType.Foundation && GardatraMain.ApplicationType != GardatraApplicationType.Base) && _ShowGroupPanel;
+				_ShowGroupPanel = (GardatraMain.ApplicationType != GardatraApplicationType.AdressPlus && GardatraMain.ApplicationType != GardatraApplicationType.Base) && _ShowGroupPanel;
 				return _ShowGroupPanel;
 			}
 			set { _ShowGroupPanel = value; }
@@ -252,12 +252,12 @@ namespace ValnoRo.GridControls.Classes
 		/// </summary>
 		public bool EnableExcelExport
 		{
-			// Same write-back rule: reading under Foundation or Base clears the stored flag
+			// Same write-back rule: reading under AdressPlus or Base clears the stored flag
 			// permanently.
 			get
 			{
 				//Only some application types can export to Excel!
-				_EnableExcelExport = (GardatraMain.ApplicationType != GardatraApplicationType.Foundation && GardatraMain.ApplicationType != GardatraApplicationType.Base) && _EnableExcelExport;
+				_EnableExcelExport = (GardatraMain.ApplicationType != GardatraApplicationType.AdressPlus && GardatraMain.ApplicationType != GardatraApplicationType.Base) && _EnableExcelExport;
 
 				return _EnableExcelExport;
 			}
@@ -383,7 +383,7 @@ namespace ValnoRo.GridControls.Classes
 		/// </summary>
 		public bool CanShowFilterManagement
 		{
-			get { return (GardatraMain.ApplicationType != GardatraApplicationType.Foundation && GardatraMain.ApplicationType != GardatraApplicationType.Base); }
+			get { return (GardatraMain.ApplicationType != GardatraApplicationType.AdressPlus && GardatraMain.ApplicationType != GardatraApplicationType.Base); }
 		}
 
 		/// <summary>
@@ -407,7 +407,7 @@ namespace ValnoRo.GridControls.Classes
 		/// </summary>
 		public bool CanSaveFilter
 		{
-			get { return (GardatraMain.ApplicationType != GardatraApplicationType.Foundation && GardatraMain.ApplicationType != GardatraApplicationType.Base); }
+			get { return (GardatraMain.ApplicationType != GardatraApplicationType.AdressPlus && GardatraMain.ApplicationType != GardatraApplicationType.Base); }
 		}
 
 		/// <summary>
@@ -415,7 +415,7 @@ namespace ValnoRo.GridControls.Classes
 		/// </summary>
 		public bool CanShowAddressToolbar
 		{
-			get { return (GardatraMain.ApplicationType != GardatraApplicationType.Foundation && GardatraMain.ApplicationType != GardatraApplicationType.Base); }
+			get { return (GardatraMain.ApplicationType != GardatraApplicationType.AdressPlus && GardatraMain.ApplicationType != GardatraApplicationType.Base); }
 		}
 
 		/// <summary>
@@ -423,7 +423,7 @@ namespace ValnoRo.GridControls.Classes
 		/// </summary>
 		public bool FullTextSearch 
 		{
-			get { return (GardatraMain.ApplicationType != GardatraApplicationType.Foundation && GardatraMain.ApplicationType != GardatraApplicationType.Base); }
+			get { return (GardatraMain.ApplicationType != GardatraApplicationType.AdressPlus && GardatraMain.ApplicationType != GardatraApplicationType.Base); }
 		}
 
 		/// <summary>
@@ -431,7 +431,7 @@ namespace ValnoRo.GridControls.Classes
 		/// </summary>
 		public bool CanAggregate
 		{
-			get { return (GardatraMain.ApplicationType != GardatraApplicationType.Foundation && GardatraMain.ApplicationType != GardatraApplicationType.Base); }
+			get { return (GardatraMain.ApplicationType != GardatraApplicationType.AdressPlus && GardatraMain.ApplicationType != GardatraApplicationType.Base); }
 		}
 
 		/// <summary>
@@ -439,7 +439,7 @@ namespace ValnoRo.GridControls.Classes
 		/// </summary>
 		public bool OnlyDefaultFilters
 		{
-			get { return (GardatraMain.ApplicationType != GardatraApplicationType.Foundation && GardatraMain.ApplicationType != GardatraApplicationType.Base); }
+			get { return (GardatraMain.ApplicationType != GardatraApplicationType.AdressPlus && GardatraMain.ApplicationType != GardatraApplicationType.Base); }
 		}
 		
 		/// <summary>
@@ -447,14 +447,14 @@ namespace ValnoRo.GridControls.Classes
 		/// </summary>
 		public bool DeleteDefaultContactFilters
 		{
-			get { return (GardatraMain.ApplicationType != GardatraApplicationType.Foundation && GardatraMain.ApplicationType != GardatraApplicationType.Base); }
+			get { return (GardatraMain.ApplicationType != GardatraApplicationType.AdressPlus && GardatraMain.ApplicationType != GardatraApplicationType.Base); }
 		}
 
 		/// <summary>
 		/// show Save and Restore Layout for a Filter
 		/// </summary>
 		public bool CanSaveOrRestoreFilterLayout {
-			get { return (GardatraMain.ApplicationType != GardatraApplicationType.Foundation && GardatraMain.ApplicationType != GardatraApplicationType.Base); }
+			get { return (GardatraMain.ApplicationType != GardatraApplicationType.AdressPlus && GardatraMain.ApplicationType != GardatraApplicationType.Base); }
 		}
 
 		/// <summary>
@@ -475,7 +475,7 @@ namespace ValnoRo.GridControls.Classes
 		public bool CanShowAutoFilterRow(string tableLogicalName)
 		{
 			//is the autofilter row shown for all application types or is this only true for addresses and contacts in CRM
-			return ((GardatraMain.ApplicationType != GardatraApplicationType.Foundation && GardatraMain.ApplicationType != GardatraApplicationType.Base)
+			return ((GardatraMain.ApplicationType != GardatraApplicationType.AdressPlus && GardatraMain.ApplicationType != GardatraApplicationType.Base)
 			        || (string.Compare(tableLogicalName,"ADDRESSES",StringComparison.InvariantCultureIgnoreCase) == 0 || string.Compare(tableLogicalName,"CONTACTS",StringComparison.InvariantCultureIgnoreCase) == 0));
 		}
 

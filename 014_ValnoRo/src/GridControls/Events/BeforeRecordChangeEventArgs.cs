@@ -3,7 +3,6 @@ using DevExpress.Data.Filtering;
 using ValnoRo.Database;
 using DevExpress.Xpo;
 using ValnoRo.GridControls.Interfaces;
-using ValnoRo.EntitlementManager.Controls;
 
 namespace ValnoRo.GridControls.Events
 {

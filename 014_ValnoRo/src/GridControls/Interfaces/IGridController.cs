@@ -4,7 +4,6 @@ using System.IO;
 using System.Windows.Forms;
 using ValnoRo.Commands.Classes;
 using ValnoRo.Database.BusinessObjects.Schema;
-using ValnoRo.EventDispatching.Events;
 using ValnoRo.Filters.Classes;
 using ValnoRo.Filters.Interfaces;
 using ValnoRo.GridControls.Classes;

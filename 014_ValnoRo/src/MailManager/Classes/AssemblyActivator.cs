@@ -39,7 +39,7 @@ namespace ValnoRo.MailManager.Classes
       try
       {
         // LoadFrom treats the name as a file path, Load treats it as an assembly display name.
-        if (Location != AssemblyLocation.ByteArray)
+        if (Location != AssemblyLocation.Gac)
           //wenn ByteArray == false und eine normale Datei aus dem Dateisystem geladen werden soll
           assembly = Assembly.LoadFrom(TempAssembly);
         else

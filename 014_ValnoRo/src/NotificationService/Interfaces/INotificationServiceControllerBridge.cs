@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using ValnoRo.Database.DataTools;
 using ValnoRo.Database.Schema;
 using ValnoRo.UserManagement;
 

@@ -1,4 +1,3 @@
-using ValnoRo.Logger.Enums;
 using System.ComponentModel;
 
 namespace ValnoRo.Opportunity.Events

@@ -1,13 +1,11 @@
 using System;
 using System.Windows.Forms;
-using ValnoRo.Contact;
 using ValnoRo.Database;
 using ValnoRo.Database.Data;
 using ValnoRo.Database.Interfaces;
 using DevExpress.XtraCharts;
 using ValnoRo.TableTemplates.Interfaces;
 using ValnoRo.UserManagement;
-using ValnoRo.UserControlLib.Data;
 
 
 namespace ValnoRo.Opportunity.Interfaces

@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Windows.Input;
-using ValnoRo.CampaignManagement.BusinessObjects.CampaignData;
-using ValnoRo.Contact;
 using ValnoRo.Database.Data;
 using ValnoRo.Opportunity.BusinessObjects;
 using ValnoRo.Opportunity.Events;

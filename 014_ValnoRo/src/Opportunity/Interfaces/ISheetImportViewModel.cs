@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using ValnoRo.MailAccounts.Interfaces;
 using ValnoRo.Opportunity.BusinessObjects;
-using ValnoRo.Resources;
 
 namespace ValnoRo.Opportunity.Interfaces
 {

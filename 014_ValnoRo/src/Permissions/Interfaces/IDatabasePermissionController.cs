@@ -210,7 +210,7 @@ namespace ValnoRo.Permissions.Interfaces
         /// Returns a criteria operator that can be used to apply the records filter for the logged in user and the given table.
         /// Table permisions information is taken from the DB tables.
         /// </summary>
-        DevExpress.Data.Filtering.CriteriaOperator GetTableFilterWhereCriteria(string tableLogicalName, bool isForeignGroup);
+        DevExpress.Data.Filtering.CriteriaOperator GetTableFilterWhereCriteria(string tableLogicalName, bool isForeignGroup = false);
 
         /// <summary>
         /// Return a ready to use sql where fragment that can be used to apply the records filter, if any exists.

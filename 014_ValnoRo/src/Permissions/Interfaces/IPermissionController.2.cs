@@ -1,5 +1,4 @@
 using System;
-using ValnoRo.UserLevel;
 
 namespace ValnoRo.Permissions.Interfaces
 {

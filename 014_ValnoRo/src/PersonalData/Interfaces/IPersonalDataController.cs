@@ -8,12 +8,9 @@ using ValnoRo.Database.Data;
 using ValnoRo.Database.Interfaces;
 using ValnoRo.Database.Schema;
 using ValnoRo.Opportunity;
-using ValnoRo.UserControlLib.Data;
 using ValnoRo.Database.BusinessObjects.Data;
 using ValnoRo.Database.BusinessObjects.Schema;
 using ValnoRo.SelectionListManager.Enums;
-using ValnoRo.Interfaces;
-using ValnoRo.UserControlLib.EditViewControls.Implementation;
 using System.Threading.Tasks;
 
 namespace ValnoRo.PersonalData.Interfaces

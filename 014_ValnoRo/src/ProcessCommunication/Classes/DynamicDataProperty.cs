@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using System.Runtime.Serialization;
-using ValnoRo.Resources;
 
 namespace ValnoRo.ProcessCommunication.Classes
 {

@@ -3,31 +3,8 @@ namespace ValnoRo.ProcessCommunication.Service {
 	using DevExpress.Xpo.DB;
 
 	using DevExpress.Xpo;
-	using ValnoRo.Database.BusinessObjects.Security.WinAppAccess;
 	using ValnoRo.ProcessCommunication;
-	using ValnoRo.Database.BusinessObjects.Security.Gardatra;
-	using ValnoRo.Database.BusinessObjects.ScriptRunner;
-	using ValnoRo.Database.BusinessObjects.VersionInfo;
-	using ValnoRo.Database.BusinessObjects.FilterQuery;
-	using ValnoRo.Database.BusinessObjects.QueryAutomation;
-	using ValnoRo.Database.BusinessObjects.Common;
-	using ValnoRo.Database.BusinessObjects.ProjectManagement;
-	using ValnoRo.Database.BusinessObjects.CampaignManagement;
-	using ValnoRo.Database.BusinessObjects.Scheduler;
-	using ValnoRo.Database.BusinessObjects.Sales;
-	using ValnoRo.Database.BusinessObjects.Document;
-	using ValnoRo.Database.BusinessObjects.Logbook;
-	using ValnoRo.Database.BusinessObjects.Reporting;
-	using ValnoRo.Generator.BusinessObjects;
-	using ValnoRo.Database.BusinessObjects.Efficiency;
-	using ValnoRo.Database.BusinessObjects.Approval;
-	using ValnoRo.Database.BusinessObjects.PhoneIntegration;
-	using ValnoRo.Runtime.Calc;
 	using ValnoRo.RuntimeFilter;
-	using ValnoRo.Database.BusinessObjects.RuntimeFilter;
-	using ValnoRo.Database.BusinessObjects.Authentication;
-	using ValnoRo.Database.BusinessObjects.Reports.CREM;
-	using ValnoRo.Database.BusinessObjects.Notification;
 
 	/// <summary>
 	/// WCF contract that forwards an XPO data store's reads, writes and schema updates to another

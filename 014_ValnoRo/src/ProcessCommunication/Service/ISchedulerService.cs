@@ -5,8 +5,6 @@ namespace ValnoRo.ProcessCommunication.Service {
 
 	using System.ServiceModel;
 	using ValnoRo.ProcessCommunication;
-	using ValnoRo.ProcessCommunication.SchedulerService;
-	using ValnoRo.ProcessCommunication.SchedulerService.GroupMember;
 	using ValnoRo.ProcessCommunication.Interfaces;
 	using ValnoRo.Scheduler.Interfaces;
 	using ValnoRo.Scheduler.Classes;

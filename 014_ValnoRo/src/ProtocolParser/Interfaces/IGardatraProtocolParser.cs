@@ -1,10 +1,8 @@
 using System.Collections.Generic;
 
 using ValnoRo.Database.Data;
-using ValnoRo.Database.Interfaces.BusinessObjects;
 using ValnoRo.Database.BusinessObjects.Schema;
 using ValnoRo.ProtocolParser.Classes;
-using ValnoRo.Database.BusinessObjects.PhoneIntegration;
 
 namespace ValnoRo.ProtocolParser.Interfaces;
 

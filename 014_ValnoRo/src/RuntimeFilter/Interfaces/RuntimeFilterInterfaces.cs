@@ -2,9 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using ValnoRo.Database.Interfaces.BusinessObjects.Logbook;
-using ValnoRo.Logbook;
-using ValnoRo.Database.BusinessObjects.Security.Gardatra;
 
 namespace ValnoRo.RuntimeFilter.Interfaces
 {

@@ -24,7 +24,7 @@ namespace ValnoRo.Scheduler.BusinessObjects {
         bool fWRITEABLE;
         string fWriteableForCalendar;
 		[ 
-		KeyAttribute(true),
+		DevExpress.Xpo.KeyAttribute(true),
 		PersistentAttribute("ID")
 		]
 		public int ID {

@@ -7,11 +7,7 @@ using System.Linq;
 using ValnoRo.Database.Schema;
 using ValnoRo.Mailer.Types;
 using ValnoRo.MailProcesses.BusinessObjects;
-using ValnoRo.SerialMailer.Classes;
-using ValnoRo.SerialMailer.Files.Classes;
-using ValnoRo.SerialMailer.Forms.SerialMailProcess.Templates.Xma.Classes;
 using ValnoRo.SerialMailer.Interfaces;
-using ValnoRo.SerialMailer.Types;
 using ValnoRo.Types;
 using ValnoRo.Utilities;
 using DevExpress.Data.Filtering;
@@ -489,7 +485,7 @@ namespace ValnoRo.SerialMailer.BusinessObjects
         }
 
         [NonPersistent]
-        public Common.MailProcesses.BusinessObjects.MailProcess MailProcess
+        public ValnoRo.MailProcesses.BusinessObjects.MailProcess MailProcess
         {
             // Looks up by MailProcessId on every access; with an id that has no row the result is
             // null.

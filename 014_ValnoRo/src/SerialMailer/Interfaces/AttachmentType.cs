@@ -7,6 +7,7 @@ namespace ValnoRo.SerialMailer.Interfaces
 	{
 		File,
 		DmsDocument,
-		SingleLetter
+		SingleLetter,
+		Http
 	}
 }

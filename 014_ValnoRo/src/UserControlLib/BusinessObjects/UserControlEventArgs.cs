@@ -112,6 +112,6 @@ namespace ValnoRo.UserControlLib.BusinessObjects
   {
     public ValidateRequestEventArgs(bool cancel = false) : base(cancel){ }
     public System.Collections.Generic.List<string> ValidationFields { get; set; }
-    public Interfaces.ValidationResult ValidationResult { get; set; }
+    public ValidationResult ValidationResult { get; set; }
   }
 }

@@ -1,5 +1,6 @@
 using System.Drawing;
 using ValnoRo.Utilities;
+using ValnoRo.UserControlLib.BusinessObjects;
 
 namespace ValnoRo.UserControlLib.Interfaces
 {

@@ -1,5 +1,4 @@
 using System;
-using ValnoRo.Types.EventHandling;
 using DevExpress.Xpo;
 
 namespace ValnoRo.UserManagement.Interfaces

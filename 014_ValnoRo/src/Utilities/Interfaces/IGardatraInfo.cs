@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using ValnoRo.Scheduler.Controls;
 using ValnoRo.UserManagement;
 using ValnoRo.Types;
 

@@ -1,6 +1,5 @@
 using System;
 using ValnoRo.Types;
-using ValnoRo.Types.EventHandling;
 using System.ComponentModel;
 
 namespace ValnoRo.Utilities.Interfaces

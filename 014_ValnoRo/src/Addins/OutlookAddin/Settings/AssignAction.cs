@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using ValnoRo.AddinLib.Interfaces;
-using ValnoRo.AddinLib.Types;
 
 namespace ValnoRo.Addins.OutlookAddin.Settings
 {

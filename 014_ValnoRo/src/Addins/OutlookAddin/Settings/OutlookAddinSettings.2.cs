@@ -70,7 +70,7 @@ namespace ValnoRo.Addins.OutlookAddin.Settings
           UserSettings.GeneralSettings.AddMailToDms = String.Compare(regObject.ToString(), "True", StringComparison.InvariantCultureIgnoreCase) == 0;
         regObject = regKey.GetValue("DeleteMail");
         if (regObject != null)
-          UserSettings.GeneralSettings.ActionAfterMailAssign = String.Compare(regObject.ToString(), "True", StringComparison.InvariantCultureIgnoreCase) == 0 ? ActionAfterMailAssign.RemoveEmail : ActionAfterMailAssign.NoAction;
+          UserSettings.GeneralSettings.ActionAfterMailAssign = String.Compare(regObject.ToString(), "True", StringComparison.InvariantCultureIgnoreCase) == 0 ? ActionAfterMailAssign.DeleteMail : ActionAfterMailAssign.None;
         regObject = regKey.GetValue("ShowAppendCurrentAddressDlg");
         if (regObject != null)
           UserSettings.GeneralSettings.ShowMailAssignDialogForCurrentAddress = String.Compare(regObject.ToString(), "True", StringComparison.InvariantCultureIgnoreCase) == 0;

@@ -6,6 +6,7 @@ using ValnoRo.ParkedQueries.Interfaces;
 
 namespace ValnoRo.Database.BusinessObjects.Data
 {
+	using System = global::System;
 	/// <summary>
 	/// A parked query, persisted together with the users and groups it is enabled for.
 	/// </summary>

@@ -1188,7 +1188,7 @@ namespace ValnoRo.Database.BusinessObjects.Schema
     }
 
     /// <summary>
-    /// Scopes are numbered without gaps from 0 to 16 and carry no attribute. Default (0) is what
+    /// Scopes are numbered without gaps from 0 to 17 and carry no attribute. Default (0) is what
     /// default(DisplayFormatScope) and an unassigned field hold.
     /// </summary>
     public enum DisplayFormatScope
@@ -1214,10 +1214,10 @@ namespace ValnoRo.Database.BusinessObjects.Schema
         SchedulerMainLink = 14,
         Mobile = 15,
         /// <summary>
-        /// MSTeams at 16 is the highest scope. A new scope appended as 17 leaves the earlier
-        /// numbers unchanged.
+        /// A new scope appended after MSTeams leaves the earlier numbers unchanged.
         /// </summary>
         MSTeams = 16,
+        ToDoView = 17,
     }
 
     /// <summary>

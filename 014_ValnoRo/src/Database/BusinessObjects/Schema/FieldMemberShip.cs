@@ -1,6 +1,6 @@
 namespace ValnoRo.Database.BusinessObjects.Schema
 {
-    using System;
+    using global::System;
 
     /// <summary>
     /// Bit flags that combine freely; each member is a distinct power of two, so a field can carry
@@ -9,6 +9,7 @@ namespace ValnoRo.Database.BusinessObjects.Schema
     [Flags]
     public enum FieldMemberShip
     {
+        None = 0,
         System = 1,
         Import = 2,
         Export = 4,
@@ -53,6 +54,7 @@ namespace ValnoRo.Database.BusinessObjects.Schema
     [Flags]
     public enum FieldMemberShipExt
     {
+        None = 0,
         BlockingMail = 1,
         BlockingLetter = 2,
         BlockingPhone = 4,
@@ -74,9 +76,8 @@ namespace ValnoRo.Database.BusinessObjects.Schema
         SourceForPbd = 262144, // 0x00040000
         PbdProcessingReason = 524288, // 0x00080000
         PbdCategory = 1048576, // 0x00100000
-        /// <summary>
-        /// Bits 0x00200000 and 0x00400000 are not used between PbdCategory and MultiSelectDropList.
-        /// </summary>
+        SRClobDataField = 2097152, // 0x00200000
+        SDClobField = 4194304, // 0x00400000
         MultiSelectDropList = 8388608, // 0x00800000
         WebProField = 16777216, // 0x01000000
         SpellChecker = 33554432, // 0x02000000

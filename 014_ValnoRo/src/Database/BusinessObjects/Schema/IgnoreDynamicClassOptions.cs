@@ -1,7 +1,7 @@
 namespace ValnoRo.Database.BusinessObjects.Schema
 {
-    using System;
-    using System.ComponentModel;
+    using global::System;
+    using global::System.ComponentModel;
 
     /// <summary>
     /// Options a caller can set to skip steps when a dynamic record is prepared; None skips

@@ -1,6 +1,6 @@
 namespace ValnoRo.Database.BusinessObjects.Schema
 {
-    using System.ComponentModel;
+    using global::System.ComponentModel;
 
     /// <summary>
     /// The default is All, which is the zero value.

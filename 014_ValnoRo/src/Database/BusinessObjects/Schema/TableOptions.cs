@@ -1,7 +1,7 @@
 namespace ValnoRo.Database.BusinessObjects.Schema
 {
-    using System;
-    using System.ComponentModel;
+    using global::System;
+    using global::System.ComponentModel;
 
     /// <summary>
     /// Bit flags per table; None is the default and means no option is set.
@@ -31,5 +31,8 @@ namespace ValnoRo.Database.BusinessObjects.Schema
         IsDoiTable = 8192, // 0x00002000
         QuickSortSearch = 16384, // 0x00004000
         UiHidden = 32768, // 0x00008000
+        IsIndexedByCompany = 65536, // 0x00010000
+        IsCompanyIndexed_Upper = 131072, // 0x00020000
+        IsCompanyIndexed_Lower = 262144, // 0x00040000
     }
 }

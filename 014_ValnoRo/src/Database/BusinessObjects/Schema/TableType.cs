@@ -1,6 +1,6 @@
 namespace ValnoRo.Database.BusinessObjects.Schema
 {
-    using System.ComponentModel;
+    using global::System.ComponentModel;
 
     /// <summary>
     /// Kind of a table; the default None is the zero value.

@@ -14,7 +14,7 @@ namespace ValnoRo.Database.BusinessObjects.Schema
     #region Members
     private int _fId;
     private TableInfo _tableInfo;
-    private DisplayFormatScope _displayFormatScope = DisplayFormatScope.None;
+    private DisplayFormatScope _displayFormatScope = DisplayFormatScope.Default;
     private string _displayFormat;
     #endregion
 

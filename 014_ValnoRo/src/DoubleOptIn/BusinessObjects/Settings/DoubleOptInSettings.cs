@@ -4,7 +4,6 @@ using ValnoRo.DoubleOptIn.BusinessObjects.Settings.Database;
 using ValnoRo.DoubleOptIn.BusinessObjects.Settings.Design;
 using ValnoRo.DoubleOptIn.BusinessObjects.Settings.General;
 using ValnoRo.DoubleOptIn.BusinessObjects.Settings.Layout;
-using ValnoRo.DoubleOptIn.BusinessObjects.Settings.Layout.FormulateLayoutPages;
 using ValnoRo.DoubleOptIn.BusinessObjects.Settings.Layout.ViewItems;
 using ValnoRo.DoubleOptIn.BusinessObjects.Settings.MobileServer;
 using ValnoRo.DoubleOptIn.BusinessObjects.Settings.ViewConversion;

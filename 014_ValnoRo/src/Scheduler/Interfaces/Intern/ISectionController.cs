@@ -1,16 +1,10 @@
-using ValnoRo.FilePaths;
 using ValnoRo.ProtocolParser.Classes;
-using ValnoRo.Resources;
 using ValnoRo.UserManagement;
-using ValnoRo.UserManagement.Controller;
 using ValnoRo.Utilities.Interfaces;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.IO;
 using System.Windows.Forms;
-using ValnoRo.UserManagement.DataAccessLayer;
-using ValnoRo.UserManagement.ReadOnly;
-using Gardatra.ScriptingEditor;
 
 namespace ValnoRo.Scheduler.Interfaces.Intern
 {

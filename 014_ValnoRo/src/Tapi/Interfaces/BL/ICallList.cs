@@ -35,6 +35,11 @@ namespace ValnoRo.Tapi.Interfaces.BL
         /// </summary>
         void StartUpdate();
 
+        /// <summary>
+        /// Index of the first call that matches, or -1.
+        /// </summary>
+        int FindIndex(Predicate<ICall> match);
+
         void EndUpdate();
 
         /// <summary>

@@ -2,7 +2,6 @@ using System.Linq;
 using System.Collections.Generic;
 using DevExpress.Xpo;
 using ValnoRo.Filters.Interfaces;
-using ValnoRo.InputMask;
 using ValnoRo.TaskManagement.Interfaces;
 
 namespace ValnoRo.Database.BusinessObjects.Data.TaskManagement

@@ -1,6 +1,6 @@
 namespace ValnoRo.Database.BusinessObjects.Data.TaskManagement
 {
-    using System;
+    using global::System;
 
     /// <summary>
     /// Parent and Child are bits, so one task can be both.

@@ -1,11 +1,13 @@
 namespace ValnoRo.Database.BusinessObjects.Data.TaskManagement
 {
-    using System;
-    using System.Collections.Generic;
-    using System.Linq;
+    using global::System;
+    using System = global::System;
+    using global::System.Collections.Generic;
+    using global::System.Linq;
     using DevExpress.Data.Filtering;
     using DevExpress.Data.Linq;
     using DevExpress.Xpo;
+    using ValnoRo.Database.Schema;
     using Filters.Interfaces;
     using Interfaces.Data;
     using Schema;

@@ -1,0 +1,166 @@
+// Stand-in for DevExpress WinForms (not served): DevExpress.XtraLayout (layout control, groups and items); controls keep the positions the designer gives them.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.Utils;
+using DevExpress.XtraEditors;
+using DevExpress.XtraLayout.Base;
+using DevExpress.XtraLayout.Utils;
+
+namespace DevExpress.XtraLayout.Utils
+{
+    public enum LayoutVisibility { Always, Never, OnlyInCustomization, OnlyInRuntime }
+    public struct Padding
+    {
+        public Padding(int all) : this(all, all, all, all) { }
+        public Padding(int left, int right, int top, int bottom) { Left = left; Right = right; Top = top; Bottom = bottom; }
+        public int Left { get; set; }
+        public int Right { get; set; }
+        public int Top { get; set; }
+        public int Bottom { get; set; }
+        public int All { get => Left; set { Left = Right = Top = Bottom = value; } }
+        public static Padding Empty => new Padding(0);
+    }
+}
+
+namespace DevExpress.XtraLayout.Base
+{
+    public class LayoutControlCollection : List<Control>
+    {
+        public Control[] Find(string key, bool searchAllChildren) => FindAll(c => c.Name == key).ToArray();
+    }
+}
+
+namespace DevExpress.XtraLayout
+{
+    public enum SizeConstraintsType { Default, SupportHorzAlignment, Custom }
+    public enum TextAlignModeItem { UseParentOptions, AutoSize, CustomSize }
+    public enum LayoutMode { Regular, Flow, Table }
+
+    public interface ILayoutControl { LayoutControlGroup Root { get; } }
+    public interface IFixedLayoutControlItem
+    {
+        string CustomizationName { get; }
+        bool AllowChangeTextLocation { get; }
+        bool AllowChangeTextVisibility { get; }
+        bool AllowClipText { get; }
+        Image CustomizationImage { get; set; }
+        Control OnCreateControl();
+        void OnDestroy();
+        void OnInitialize();
+    }
+
+    public class BaseLayoutItem : Component
+    {
+        LayoutVisibility visibility;
+        public string Name { get; set; }
+        public string Text { get; set; } = "";
+        public string CustomizationFormText { get; set; }
+        public Point Location { get; set; }
+        public Size Size { get; set; }
+        public int Width { get => Size.Width; set => Size = new Size(value, Size.Height); }
+        public int Height { get => Size.Height; set => Size = new Size(Size.Width, value); }
+        public Size TextSize { get; set; }
+        public bool TextVisible { get; set; } = true;
+        public Locations TextLocation { get; set; }
+        public Utils.Padding Padding { get; set; }
+        public Utils.Padding Spacing { get; set; }
+        public Size MinSize { get; set; }
+        public Size MaxSize { get; set; }
+        public SizeConstraintsType SizeConstraintsType { get; set; }
+        public bool AllowHotTrack { get; set; } = true;
+        public object Tag { get; set; }
+        public AppearanceObject AppearanceItemCaption { get; } = new AppearanceObject();
+        public virtual string TypeName => GetType().Name;
+        public virtual ILayoutControl Owner { get; set; }
+        public LayoutControlGroup Parent { get; internal set; }
+        public LayoutVisibility Visibility { get => visibility; set { visibility = value; OnVisibilityChanged(); } }
+        public bool IsHidden => visibility == LayoutVisibility.Never;
+        protected virtual void OnVisibilityChanged() { }
+    }
+
+    public class LayoutControlItem : BaseLayoutItem
+    {
+        Control control;
+        public LayoutControlItem() { }
+        public LayoutControlItem(LayoutControl layoutControl, Control control) { Owner = layoutControl; Control = control; }
+        /// <summary>The control of the item; hidden when the item's Visibility is Never.</summary>
+        public Control Control { get => control; set { control = value; OnVisibilityChanged(); } }
+        public ContentAlignment ControlAlignment { get; set; }
+        public bool TrimClientAreaToControl { get; set; } = true;
+        public VertAlignment ContentVertAlignment { get; set; }
+        public HorzAlignment ContentHorzAlignment { get; set; }
+        public TextAlignModeItem TextAlignMode { get; set; }
+        public int TextToControlDistance { get; set; }
+        public Image Image { get; set; }
+        protected override void OnVisibilityChanged() { if (control != null) control.Visible = !IsHidden; }
+    }
+
+    public class EmptySpaceItem : BaseLayoutItem { }
+    public class SimpleSeparator : BaseLayoutItem { }
+    public class SimpleLabelItem : BaseLayoutItem { }
+    public class SplitterItem : BaseLayoutItem { }
+
+    public class OptionsItemText { public int TextToControlDistance { get; set; } public TextAlignModeItem TextAlignMode { get; set; } }
+    public class LayoutGroupItemCollection : List<BaseLayoutItem>
+    {
+        readonly LayoutControlGroup owner;
+        internal LayoutGroupItemCollection(LayoutControlGroup owner) { this.owner = owner; }
+        public new void Add(BaseLayoutItem item) { item.Parent = owner; base.Add(item); }
+        public void AddRange(BaseLayoutItem[] items) { foreach (var i in items) Add(i); }
+    }
+
+    public class LayoutControlGroup : BaseLayoutItem
+    {
+        public LayoutControlGroup() { Items = new LayoutGroupItemCollection(this); }
+        public LayoutGroupItemCollection Items { get; }
+        public OptionsItemText OptionsItemText { get; } = new OptionsItemText();
+        public DefaultBoolean EnableIndentsWithoutBorders { get; set; }
+        public bool GroupBordersVisible { get; set; } = true;
+        public LayoutMode LayoutMode { get; set; }
+        public AppearanceObject AppearanceGroup { get; } = new AppearanceObject();
+        public BaseLayoutItem Add(BaseLayoutItem item) { Items.Add(item); return item; }
+        public LayoutControlItem AddItem(string text, Control control) { var i = new LayoutControlItem { Text = text, Control = control, Owner = Owner }; Items.Add(i); return i; }
+        public LayoutControlItem AddItem() { var i = new LayoutControlItem { Owner = Owner }; Items.Add(i); return i; }
+        public LayoutControlGroup AddGroup() { var g = new LayoutControlGroup { Owner = Owner }; Items.Add(g); return g; }
+        public void Remove(BaseLayoutItem item) { Items.Remove(item); if (item is LayoutControlItem li && li.Control != null && Owner is Control c) c.Controls.Remove(li.Control); }
+        public void Clear() => Items.Clear();
+        public void BeginUpdate() { }
+        public void EndUpdate() { }
+    }
+
+    public class TabbedControlGroup : LayoutControlGroup { }
+
+    public class OptionsCustomizationForm { public Rectangle DesignTimeCustomizationFormPositionAndSize { get; set; } public bool ShowPropertyGrid { get; set; } }
+    public class OptionsFocus { public bool EnableAutoTabOrder { get; set; } = true; public bool AllowFocusGroups { get; set; } = true; }
+    public class OptionsView { public bool UseDefaultDragAndDropRendering { get; set; } = true; public bool AlwaysScrollActiveControlIntoView { get; set; } }
+
+    /// <summary>A container whose items place controls; the controls keep their designer positions.</summary>
+    public class LayoutControl : Control, ILayoutControl, IStyleController, ISupportInitialize
+    {
+        LayoutControlGroup root;
+        public LayoutControl() { Root = new LayoutControlGroup(); }
+        public LayoutControlGroup Root { get => root; set { root = value; if (value != null) value.Owner = this; } }
+        public List<BaseLayoutItem> Items { get { var all = new List<BaseLayoutItem>(); void Walk(LayoutControlGroup g) { foreach (var i in g.Items) { all.Add(i); if (i is LayoutControlGroup sub) Walk(sub); } } if (root != null) { all.Add(root); Walk(root); } return all; } }
+        public OptionsCustomizationForm OptionsCustomizationForm { get; } = new OptionsCustomizationForm();
+        public OptionsFocus OptionsFocus { get; } = new OptionsFocus();
+        public OptionsView OptionsView { get; } = new OptionsView();
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public bool AllowCustomization { get; set; } = true;
+        public AutoSizeMode AutoSizeMode { get; set; }
+        public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
+        public void BeginUpdate() => SuspendLayout();
+        public void EndUpdate() => ResumeLayout(true);
+        public void BeginInit() { }
+        public void EndInit() { }
+        public void Clear() { root?.Clear(); Controls.Clear(); }
+        public void Clear(bool clearHiddenItems, bool disposeItemAndControls) => Clear();
+        public LayoutControlItem AddItem(string text, Control control) { if (control != null && !Controls.Contains(control)) Controls.Add(control); return Root.AddItem(text, control); }
+        public Control GetControlByName(string name) => Controls.Find(name, true).FirstOrDefault();
+        public BaseLayoutItem GetItemByControl(Control control) => Items.OfType<LayoutControlItem>().FirstOrDefault(i => i.Control == control);
+        public void BestFit() { }
+    }
+}
