@@ -8,4 +8,11 @@ if ! command -v mono >/dev/null || ! command -v xvfb-run >/dev/null; then
   DEBIAN_FRONTEND=noninteractive apt-get install -y -qq mono-devel xvfb xauth
 fi
 dotnet build Gardatra.sln -v q -nologo
+# The SQL Server stand-in on a new database made from database/schema.sql; tests find it by GARDATRA_SQL_PORT.
+export GARDATRA_SQL_PORT=${GARDATRA_SQL_PORT:-14330}
+RUN_DIR=$(mktemp -d)
+mono stubs/SqlServer/bin/Debug/net48/SqlServerStandIn.exe "$GARDATRA_SQL_PORT" "$RUN_DIR/gardatra.db" database/schema.sql > "$RUN_DIR/sqlserver.log" 2>&1 &
+SQL_PID=$!
+trap 'kill $SQL_PID 2>/dev/null || true' EXIT
+for i in $(seq 100); do (exec 3<>/dev/tcp/127.0.0.1/$GARDATRA_SQL_PORT) 2>/dev/null && break; sleep 0.1; done
 xvfb-run -a dotnet test tests/Tests.csproj --no-build -v q --logger "console;verbosity=normal"

@@ -20,7 +20,7 @@ namespace Renbetec.GardatraPlacetel.Model
             kontakt.PlacetelCallId = call.PlacetelCallId;
             // The Gardatra user is the local side: the accepting target for inbound calls and the
             // calling target for any other direction.
-            kontakt.GardatraUser = call.Direction == DirectionTypes.Inbound ? call.AcceptingVoipTargetName : call.CallingVoipTargetName;
+            kontakt.GardatraUser = call.Direction == DirectionTypes.Eingehend ? call.AcceptingVoipTargetName : call.CallingVoipTargetName;
             kontakt.AddressId = KontaktExtensions.GetKundeAdressIdForCallContact(call);
             kontakt.TimeStampBegin = call.TimeStamp;
             kontakt.TelefonatDauerSek = call.Duration;
@@ -32,7 +32,7 @@ namespace Renbetec.GardatraPlacetel.Model
         {
             // The customer address is the far side: From for inbound calls, To for every other
             // direction.
-            return call.Direction != DirectionTypes.Inbound ? call.GardatraAdressIdTo : call.GardatraAdressIdFrom;
+            return call.Direction != DirectionTypes.Eingehend ? call.GardatraAdressIdTo : call.GardatraAdressIdFrom;
         }
 
         /// <summary>
@@ -83,12 +83,12 @@ namespace Renbetec.GardatraPlacetel.Model
 
         private static string GetBemerkungForCallContact(CallInfo call)
         {
-            // Any direction other than Outbound is labelled "Eingehender".
-            var beginnText = call.Direction == DirectionTypes.Outbound ? _ausgehendText : "Eingehender";
+            // Any direction other than Ausgehend is labelled "Eingehender".
+            var beginnText = call.Direction == DirectionTypes.Ausgehend ? _ausgehendText : "Eingehender";
             var vonText = KontaktExtensions.GetNumberDetailBeschreibung(call.GardatraAdressInfoTextFrom, call.From);
             string nachText = KontaktExtensions.GetNumberDetailBeschreibung(call.GardatraAdressInfoTextTo, call.To);
 
-            // Three lines: direction and caller, callee, and call state. For Normal and unknown
+            // Three lines: direction and caller, callee, and call state. For Accepted and unknown
             // states the last line holds the placeholders that TryReplacePlaceholders fills in
             // later.
             return beginnText + " Anruf von " + vonText + " " + Environment.NewLine +
@@ -115,9 +115,9 @@ namespace Renbetec.GardatraPlacetel.Model
             {
                 case HangupTypes.Voicemail:
                     return "Es wurde nur der " + _anrufbeantworter + " erreicht.";
-                case HangupTypes.Rejected:
+                case HangupTypes.Blocked:
                     return "Der Anruf wurde " + _abgelehnt + ".";
-                case HangupTypes.Normal:
+                case HangupTypes.Accepted:
                     return "Beginn:{Beginn} Ende:{Ende} Dauer:{Dauer}";
                 case HangupTypes.Missed:
                     return "Der Anruf wurde " + _verpasst + ".";

@@ -13,7 +13,7 @@ namespace Renbetec.GardatraPlacetel.Views
     /// Dialog for entering a number and dialing it; a missing login shows a login notification, and
     /// any other dialing failure is logged and shown in a message box.
     /// </summary>
-    public class CallDialog : XtraForm
+    public partial class CallDialog : XtraForm
     {
         private readonly IApplicationContext _applicationContext;
         private readonly IPlacetelServiceRepository _placetelServiceRepository;

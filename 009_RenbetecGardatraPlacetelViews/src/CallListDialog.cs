@@ -139,8 +139,8 @@ namespace Renbetec.GardatraPlacetel.Views
                     imageComboBoxDirectionEdit.SmallImages = smallImagesDirection;
                     // The third argument is the image index into the collection above, so the
                     // AddImage order must match: 0 is incoming, 1 is outgoing.
-                    imageComboBoxDirectionEdit.Items.Add(new ImageComboBoxItem("Eingehend", DirectionTypes.Incoming, 0));
-                    imageComboBoxDirectionEdit.Items.Add(new ImageComboBoxItem("Ausgehend", DirectionTypes.Outgoing, 1));
+                    imageComboBoxDirectionEdit.Items.Add(new ImageComboBoxItem("Eingehend", DirectionTypes.Eingehend, 0));
+                    imageComboBoxDirectionEdit.Items.Add(new ImageComboBoxItem("Ausgehend", DirectionTypes.Ausgehend, 1));
                     imageComboBoxDirectionEdit.GlyphAlignment = HorzAlignment.Center;
                     AnruflisteGridView.Columns["Direction"].ColumnEdit = imageComboBoxDirectionEdit;
                     AnruflisteGridControl.RepositoryItems.Add(imageComboBoxDirectionEdit);
@@ -159,9 +159,9 @@ namespace Renbetec.GardatraPlacetel.Views
                     // resources without changing these indexes shows the wrong icon for a state.
                     imageComboBoxCallStateEdit.Items.Add(new ImageComboBoxItem("Ausstehend", HangupTypes.Canceled, 0));
                     imageComboBoxCallStateEdit.Items.Add(
-                        new ImageComboBoxItem("Anrufbeantworter", HangupTypes.VoiceMail, 1));
+                        new ImageComboBoxItem("Anrufbeantworter", HangupTypes.Voicemail, 1));
                     imageComboBoxCallStateEdit.Items.Add(new ImageComboBoxItem("Verpasst", HangupTypes.Missed, 2));
-                    imageComboBoxCallStateEdit.Items.Add(new ImageComboBoxItem("Abgelehnt", HangupTypes.Rejected, 3));
+                    imageComboBoxCallStateEdit.Items.Add(new ImageComboBoxItem("Abgelehnt", HangupTypes.Blocked, 3));
                     imageComboBoxCallStateEdit.Items.Add(new ImageComboBoxItem("Akzeptiert", HangupTypes.Accepted, 4));
                     imageComboBoxCallStateEdit.GlyphAlignment = HorzAlignment.Center;
                     AnruflisteGridView.Columns["CallState"].ColumnEdit = imageComboBoxCallStateEdit;
@@ -179,7 +179,7 @@ namespace Renbetec.GardatraPlacetel.Views
                         // the target for outgoing ones. For example, an incoming call from one
                         // number to the user's line looks up the caller's number.
                         String displayText =
-                            item.Direction == DirectionTypes.Incoming ? item.From : item.To;
+                            item.Direction == DirectionTypes.Eingehend ? item.From : item.To;
                         item.GardatraAdressIdToDisplayText = gardatraDbRepository.GetAddressIdByNumber(displayText);
                         // DisplayText is set only when an address id was found; rows without a
                         // match keep an empty "Adresse" cell and later show a message in the goto

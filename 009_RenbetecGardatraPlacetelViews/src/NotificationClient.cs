@@ -7,6 +7,7 @@ using System.Timers;
 using ValnoRo;
 using Renbetec.GardatraPlacetel.BusinessLogic.Functions;
 using Renbetec.GardatraPlacetel.BusinessLogic.Repositories;
+using Renbetec.GardatraPlacetel.Common.BusinessLogic;
 using Renbetec.GardatraPlacetel.Common.Model.ReturnValues;
 using Renbetec.GardatraPlacetel.Model.Interfaces;
 using Renbetec.GardatraPlacetel.Views.AppSettings;
@@ -102,7 +103,7 @@ namespace Renbetec.GardatraPlacetel.Views
         private async Task HandshakeAsync()
         {
             _applicationContext.Logger.Debug("201908121407 Connect");
-            await _client!.ConnectAsync("notification-service.example", 4245);
+            await _client!.ConnectAsync(PlacetelUrls.NotificationListenerHost, PlacetelUrls.NotificationListenerPort);
             ReloadSettings();
             var handshake = Encoding.UTF8.GetBytes(_applicationContext.GardatraPlacetelSettings!.Mandant + ":" + _applicationContext.GardatraUser);
             Array.Resize(ref handshake, 1024);
@@ -117,17 +118,17 @@ namespace Renbetec.GardatraPlacetel.Views
             var signal = (ListenTypes)bytesSignal[0];
             switch (signal)
             {
-                case ListenTypes.RefreshCallList:
+                case ListenTypes.Listen:
                     _applicationContext.Logger.Info($"202203081025: NotificationClient: Aktualisiere die Anrufliste.");
                     await ReadPlacetelCallIdFromConnectionAsync(stream);
                     _callDialogHandler.RefreshCallListDialog();
                     break;
-                case ListenTypes.ShowCallList:
+                case ListenTypes.Notification:
                     _applicationContext.Logger.Info($"202203081026: NotificationClient: Bringe die Anrufliste in den Vordergrund.");
                     await ReadPlacetelCallIdFromConnectionAsync(stream);
                     _callDialogHandler.ShowCallListDialog(GardatraMain.MainForm);
                     break;
-                case ListenTypes.CreateAndDisplayContact:
+                case ListenTypes.CreateContact:
                     _applicationContext.Logger.Info($"202203081027: NotificationClient: Erstelle einen neuen Kontakt.");
                     var placetelCallId = await ReadPlacetelCallIdFromConnectionAsync(stream);
                     _callDialogHandler.ShowCallListDialog(GardatraMain.MainForm);

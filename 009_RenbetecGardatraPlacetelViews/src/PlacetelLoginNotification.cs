@@ -15,7 +15,7 @@ namespace Renbetec.GardatraPlacetel.Views
 
         private void LblText_Click(object sender, EventArgs e)
         {
-            Process.Start("https://notification-service.example:4244/placetelentry/login");
+            Process.Start(Renbetec.GardatraPlacetel.Common.BusinessLogic.PlacetelUrls.RenbetecPlacetelOAuthLoginUrl);
         }
 
         /// <summary>
@@ -48,7 +48,7 @@ namespace Renbetec.GardatraPlacetel.Views
             this.LblText.Size = new System.Drawing.Size(313, 138);
             this.LblText.TabIndex = 0;
             this.LblText.TabStop = true;
-            this.LblText.Text = resources.GetString("LblText.Text");
+            this.LblText.Text = "Für die Funktion ist eine Anmeldung bei\r\nPlacetel erforderlich. Bitte melden Sie sich\r\nmit Ihrem Placetel-Konto an.\r\n\r\nZur Anmeldung hier klicken.";
             this.LblText.UseCompatibleTextRendering = true;
             this.LblText.Click += new System.EventHandler(this.LblText_Click);
             // 

@@ -83,9 +83,9 @@ namespace Renbetec.GardatraPlacetel.Views
                 // The blank item lets a row's type be cleared, which queues an existing entry for
                 // deletion on OK.
                 itemComboBox.Items.Add(_listenTypeStringLöschen);
-                itemComboBox.Items.Add(ListenTypes.VoipTarget.GetDescription());
-                itemComboBox.Items.Add(ListenTypes.HuntingGroup.GetDescription());
-                itemComboBox.Items.Add(ListenTypes.CallCenter.GetDescription());
+                itemComboBox.Items.Add(ListenTypes.Listen.GetDescription());
+                itemComboBox.Items.Add(ListenTypes.Notification.GetDescription());
+                itemComboBox.Items.Add(ListenTypes.CreateContact.GetDescription());
                 // This key must match the FieldName of colListenType in the designer.
                 ListenNumbersGridView.Columns["ListenTypeString"].ColumnEdit = itemComboBox;
                 ListenNumbersGrid.RepositoryItems.Add(itemComboBox);

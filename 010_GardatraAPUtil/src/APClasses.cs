@@ -12,21 +12,12 @@ using ValnoRo.APServices;
 using ValnoRo.APServices.Interfaces;
 using ValnoRo.APServices.Types;
 
-using ValnoRo.GardatraUI;
-using ValnoRo.GardatraUI.Controls.GardatraGridControl;
 
-using ValnoRo.GardatraUI.Working;
-using ValnoRo.Classes.AddressSQL;
 
 using ValnoRo.Database;
-using ValnoRo.Database.BusinessObjects.Interfaces;
 using ValnoRo.Database.Data;
 using ValnoRo.Database.Interfaces;
-using ValnoRo.Document;
 
-using ValnoRo.Document.Interfaces;
-using ValnoRo.Document.Util;
-using ValnoRo.Document.Util.Interfaces;
 using ValnoRo.PersonalData.Interfaces;
 using ValnoRo.UnitOfWorkManagement;
 using DevExpress.Xpo;
@@ -34,7 +25,6 @@ using DevExpress.Xpo;
 using DevExpress.Data.Filtering;
 using ValnoRo.Database.BusinessObjects.Data;
 using ValnoRo.Database.BusinessObjects.Schema;
-using ValnoRo.Identity;
 
 using ValnoRo.Database.Classes;
 
@@ -250,7 +240,7 @@ namespace Gardatra.APUtil
         {
             // The copy is created and committed in a separate unit of work, independent of the
             // data source's session.
-            using (var uw = GardatraMain.UnitOfWorkProvider.GetNewUnitOfWork(UnitOfWorkType.WithEventRouter))
+            using (var uw = GardatraMain.UnitOfWorkProvider.GetNewUnitOfWork(UnitOfWorkType.Addresses))
             {
                 try
                 {
@@ -328,7 +318,7 @@ namespace Gardatra.APUtil
 
         private IGardatraDataSource GetImageDataSource()
         {
-            return _databaseController.GetDefaultDataSource("IMAGES") ?? _databaseController.RegisterDataSource(GardatraDatabaseType.Memory, new DataSourceInfo("IMAGES", "SUPERID=?"), null, false);
+            return _databaseController.GetDefaultDataSource("IMAGES") ?? _databaseController.RegisterDataSource(GardatraDatabaseType.Addresses, new DataSourceInfo("IMAGES", "SUPERID=?"), null, false);
         }
     }
 
@@ -450,7 +440,7 @@ namespace Gardatra.APUtil
 
             // The keyword is added within the address scope of the bound address and then
             // committed through the data source's session.
-            this.AddNewKeyword(idOrName, AddressScope.Instance);
+            this.AddNewKeyword(idOrName, AddressScope.Current);
             ((UnitOfWork)ds.Session.InnerSession).CommitChanges();
         }
         #endregion

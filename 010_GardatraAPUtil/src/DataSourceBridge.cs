@@ -17,14 +17,11 @@ using ValnoRo.Database.Interfaces;
 using ValnoRo.Database.Interfaces.Data;
 using ValnoRo.Database.Interfaces.Schema;
 using ValnoRo.Database.Schema;
-using ValnoRo.Database.Schema.Query;
 using ValnoRo.GridControls.Classes;
 using ValnoRo.HistoryList;
-using ValnoRo.MacroScript;
 using ValnoRo.Permissions;
 using ValnoRo.Permissions.Interfaces;
 using ValnoRo.PersonalData.Interfaces;
-using ValnoRo.Security;
 using ValnoRo.UnitOfWorkManagement;
 
 namespace Gardatra.APUtil
@@ -72,7 +69,7 @@ namespace Gardatra.APUtil
     {
       var id = 0;
       var info = new DataSourceInfo( tableName, filterCriteria );
-      var ds = this.databaseController.RegisterDataSource( GardatraDatabaseType.Data, info, null, false );
+      var ds = this.databaseController.RegisterDataSource( GardatraDatabaseType.Addresses, info, null, false );
       if( ds != null )
         id = ds.DataSourceId;
 
@@ -205,7 +202,7 @@ namespace Gardatra.APUtil
             whereClause = "(1=1)";
 
           var sqlStm = $"SELECT COUNT(*) FROM {ds.TableName} WHERE ({whereClause}) AND ({whereFilter})";
-          ret = (int) this.databaseController.ExecuteScalar( GardatraDatabaseType.Data, sqlStm, null );
+          ret = (int) this.databaseController.ExecuteScalar( GardatraDatabaseType.Addresses, sqlStm, null );
         }
         catch( Exception err )
         {
@@ -396,15 +393,15 @@ namespace Gardatra.APUtil
       ds.GetRecordCount();
 
       var dsFilterTemplateOld = ds.Filter;
-      var ignoreDuplicObjectsOld = this.databaseController.GetDatasourceOption<bool>( dataSourceId, DatasourceOption.IgnoreDuplicateObjects );
-      var ignoreRecordChangedOld = this.databaseController.GetDatasourceOption<bool>( dataSourceId, DatasourceOption.IgnoreRecordChanged );
+      var ignoreDuplicObjectsOld = this.databaseController.GetDatasourceOption<bool>( dataSourceId, DatasourceOption.IgnoreInputRequiredFieldsOnCommit );
+      var ignoreRecordChangedOld = this.databaseController.GetDatasourceOption<bool>( dataSourceId, DatasourceOption.IgnoreDoubletCheckOnCommit );
 
       try
       {
         this.databaseController.SetDatasourceOption( dataSourceId, DatasourceOption.OperatesOnView, true );
 
-        this.databaseController.SetDatasourceOption( dataSourceId, DatasourceOption.IgnoreDuplicateObjects, true );
-        this.databaseController.SetDatasourceOption( dataSourceId, DatasourceOption.IgnoreRecordChanged, true );
+        this.databaseController.SetDatasourceOption( dataSourceId, DatasourceOption.IgnoreInputRequiredFieldsOnCommit, true );
+        this.databaseController.SetDatasourceOption( dataSourceId, DatasourceOption.IgnoreDoubletCheckOnCommit, true );
         this.databaseController.SetDatasourceOption( dataSourceId, DatasourceOption.CommitChangesOnPositionChange, true );
 
         this.databaseController.CreateNewRecord( dataSourceId );
@@ -416,8 +413,8 @@ namespace Gardatra.APUtil
       }
       finally
       {
-        this.databaseController.SetDatasourceOption( dataSourceId, DatasourceOption.IgnoreDuplicateObjects, ignoreDuplicObjectsOld );
-        this.databaseController.SetDatasourceOption( dataSourceId, DatasourceOption.IgnoreRecordChanged, ignoreRecordChangedOld );
+        this.databaseController.SetDatasourceOption( dataSourceId, DatasourceOption.IgnoreInputRequiredFieldsOnCommit, ignoreDuplicObjectsOld );
+        this.databaseController.SetDatasourceOption( dataSourceId, DatasourceOption.IgnoreDoubletCheckOnCommit, ignoreRecordChangedOld );
         this.databaseController.SetDatasourceOption( dataSourceId, DatasourceOption.OperatesOnView, false );
         this.databaseController.SetDatasourceOption( dataSourceId, DatasourceOption.CommitChangesOnPositionChange, false );
       }
@@ -485,7 +482,7 @@ namespace Gardatra.APUtil
       var ret = 0;
       var isQueried = false;
       var ds = GetDataSource( dataSourceId );
-      if( ds.Filters[DataSourceFilterType.QueryData] != null )
+      if( ds.Filters[DataSourceFilterType.Query] != null )
         isQueried = true;
 
       var filterByPrimaryDatabaseTablePermission = false;
@@ -520,7 +517,7 @@ namespace Gardatra.APUtil
 
       try
       {
-        this.databaseController.ExecuteSql( GardatraDatabaseType.Data, sql, null, 120 );
+        this.databaseController.ExecuteSql( GardatraDatabaseType.Addresses, sql, null, 120 );
         // reload the datasource because it contains deleted records now
         ds.Reload( true );
       }
@@ -553,7 +550,7 @@ namespace Gardatra.APUtil
       bool queryOn = false;
       int countQueried = 0;
       IGardatraDataSource ds = GetDataSource(dataSourceId);
-      if (ds.Filters[DataSourceFilterType.QueryData] != null)
+      if (ds.Filters[DataSourceFilterType.Query] != null)
         queryOn = true;
 
       bool filterByPrimaryDatabaseTablePermission = false;
@@ -589,7 +586,7 @@ namespace Gardatra.APUtil
               GROUP BY [ADDRESSES].[MAINID], [MAINSUBMARK] HAVING [MAINID] <> 0 AND [MAINSUBMARK]='H')) AND (([%QUERYTABLE%].[QUERIED_ID]) Is Null) AND (([ADDRESSES].[MAINSUBMARK])='N'))";
 
             strQueryHierarchy = strQueryHierarchy.Replace("%QUERYTABLE%", queryTable);
-            Object subCount = databaseController.ExecuteScalar(GardatraDatabaseType.Data, strQueryHierarchy, null);
+            Object subCount = databaseController.ExecuteScalar(GardatraDatabaseType.Addresses, strQueryHierarchy, null);
             if ((int) subCount > 0)
               return 1;
           }
@@ -606,7 +603,7 @@ namespace Gardatra.APUtil
 
       // Updates MODIFIED fields ...
       this.databaseController.ExecuteSql(
-        GardatraDatabaseType.Data,
+        GardatraDatabaseType.Addresses,
         sql,
         new[] { new SqlParameter( "@user", userName ) },
         queryOn && (countQueried >= 5000) ? 0
@@ -617,15 +614,15 @@ namespace Gardatra.APUtil
       var table = ds.CurrentRecord.GetTableDefintion();
       var primaryFieldName = table.GetKeyFieldname();
       var lstFields = databaseSchema.GetChildFields( table ).Where( f =>
-        (f.Type == DbBaseFieldType.persistentcursor) ||
-        (f.Type == DbBaseFieldType.userassociation) ||
-        (f.Type == DbBaseFieldType.userassoczielliste) ).ToList();
+        (f.Type == FieldType.FK) ||
+        (f.Type == FieldType.UserAssociation) ||
+        (f.Type == FieldType.UserAssociationTargetList) ).ToList();
       lstFields.ForEach( f =>
       {
         // query User-Related group table field if any
         var groupUserField =
           f.Table.FieldCollection.FirstOrDefault(
-          x => x.Type == DbBaseFieldType.grouprefpersistent )?.LogicalName;
+          x => x.Type == FieldType.GroupRefPersistent )?.LogicalName;
 
         if( string.IsNullOrEmpty( groupUserField ) == false )
         {
@@ -637,7 +634,7 @@ namespace Gardatra.APUtil
             new SqlParameter( "@user", userName ),
             new SqlParameter( "@id", ds.CurrentRecord.GetMemberValue( primaryFieldName ) ?? DBNull.Value )
           };
-          this.databaseController.ExecuteSql( GardatraDatabaseType.Data, sql1, sqlParams, queryOn && (countQueried >= 5000) ? 0
+          this.databaseController.ExecuteSql( GardatraDatabaseType.Addresses, sql1, sqlParams, queryOn && (countQueried >= 5000) ? 0
         // No timeout in case affected record count is high
         : 120);
         }
@@ -654,7 +651,7 @@ namespace Gardatra.APUtil
         {
           StartWaitForm(Properties.Resources.WaitFormDisplayText_DelitingEntries, Properties.Resources.WaitFormCaption_DelitingEntries);
         }
-        this.databaseController.ExecuteSql(GardatraDatabaseType.Data, sqlDel, null, queryOn && (countQueried >= 5000) ? 0
+        this.databaseController.ExecuteSql(GardatraDatabaseType.Addresses, sqlDel, null, queryOn && (countQueried >= 5000) ? 0
           // No timeout in case affected record count is high
         : 120);
       }
@@ -709,7 +706,7 @@ namespace Gardatra.APUtil
         {
           // no delete allowed and/or table can't be changed?
           var r = dbpc.GetTableRight( tablename, false );
-          if( !r.HasFlag( TableRight.ReadWrite ) )
+          if( !r.HasFlag( TableRight.Update ) )
           {
             // now cout how many entries exists with these values
             if( (int) GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork.ExecuteScalar(
@@ -725,25 +722,25 @@ namespace Gardatra.APUtil
     {
       try
       {
-        if( gardatraUnitOfWork.UnitOfWorkType != UnitOfWorkType.Address )
+        if( gardatraUnitOfWork.UnitOfWorkType != UnitOfWorkType.Addresses )
           throw new NotSupportedException( "Only Address UnitOfWork is allowed" );
 
         var userName = GardatraMain.GardatraStatusInfo.CurrentUserShortName ?? string.Empty;
 
         // (Re-)set -2147483647 to 0
-        databaseController.ExecuteSql( GardatraDatabaseType.Data,
+        databaseController.ExecuteSql( GardatraDatabaseType.Addresses,
           "UPDATE [ADDRESSES] SET [MAINID] = 0, [MODIFIEDBY] = @user\r\n" +
           "                  WHERE ([MAINID] IS NULL or [MAINID] = - 2147483647)",
           new[] { new SqlParameter( "@user", userName ) }, 120 );
 
         // Main entries point to their own id
-        databaseController.ExecuteSql( GardatraDatabaseType.Data,
+        databaseController.ExecuteSql( GardatraDatabaseType.Addresses,
           "UPDATE [ADDRESSES] SET [MAINID] = [ID], [MODIFIEDBY] = @user \r\n" +
           "                  WHERE ([MAINID] <> [ID]) AND ([MAINSUBMARK] = 'H') AND ([MAINID] <> 0)",
           new[] { new SqlParameter( "@user", userName ) }, 120 );
 
         // Adopt main child entries flagged with 'N' (if nonexistant)
-        databaseController.ExecuteSql( GardatraDatabaseType.Data,
+        databaseController.ExecuteSql( GardatraDatabaseType.Addresses,
           "UPDATE [ADDRESSES] SET [MAINSUBMARK] = 'H', [MAINID] = 0, [MODIFIEDBY] = @user \r\n" +
           "                  WHERE ([ID] IN (\r\n" +
           "                  SELECT [ADDRESSES].[ID] FROM [ADDRESSES]\r\n" +
@@ -752,7 +749,7 @@ namespace Gardatra.APUtil
           new[] { new SqlParameter( "@user", userName ) }, 120 );
 
         // Reorg top-level main entries (which are not actually main entries)
-        databaseController.ExecuteSql( GardatraDatabaseType.Data, 
+        databaseController.ExecuteSql( GardatraDatabaseType.Addresses, 
           "UPDATE [ADDRESSES] SET [MAINSUBMARK] = 'H', [MAINID] = 0, [MODIFIEDBY] = @user \r\n" +
           "                  WHERE ([ID] IN (\r\n" +
           "                  SELECT MIN([ID]) FROM [ADDRESSES] GROUP BY [MAINID] HAVING (COUNT([MAINID]) = 1)))",
@@ -783,11 +780,11 @@ namespace Gardatra.APUtil
       var keyDsOpts = Guid.NewGuid();
       ds.SaveDatasourceOptions( keyDsOpts );
       if( (updateFlags & (int)APUpdateFlags.IgnoreInputRequired) != 0 )
-        ds.SetDatasourceOption( DatasourceOption.IgnoreDuplicateObjects, true );
+        ds.SetDatasourceOption( DatasourceOption.IgnoreInputRequiredFieldsOnCommit, true );
       if( (updateFlags & (int)APUpdateFlags.IgnoreHierarchy) != 0 )
-        ds.SetDatasourceOption( DatasourceOption.HierarchyDataRetrievalOn, true );
+        ds.SetDatasourceOption( DatasourceOption.IgnoreHierarchyCheckOnCommit, true );
       if( (updateFlags & (int)APUpdateFlags.IgnoreDuplettes) != 0 )
-        ds.SetDatasourceOption( DatasourceOption.IgnoreRecordChanged, true );
+        ds.SetDatasourceOption( DatasourceOption.IgnoreDoubletCheckOnCommit, true );
 
       try
       {
@@ -1060,7 +1057,7 @@ namespace Gardatra.APUtil
       var ds = GetDataSource( dataSourceId );
       if( ds != null )
       {
-        ret = ds.Filters[DataSourceFilterType.QueryData] != null;
+        ret = ds.Filters[DataSourceFilterType.Query] != null;
       }
 
       return ret;
@@ -1085,11 +1082,11 @@ namespace Gardatra.APUtil
           if( queryOn )
           {
             var queryCriteria = DevExpress.Data.Filtering.CriteriaOperator.Parse( "QUERIED_ID!=0" );
-            ds.Filters[DataSourceFilterType.QueryData] = queryCriteria;
+            ds.Filters[DataSourceFilterType.Query] = queryCriteria;
           }
           else
           {
-            ds.Filters[DataSourceFilterType.QueryData] = null;
+            ds.Filters[DataSourceFilterType.Query] = null;
           }
 
           if( reloadDataSource )
@@ -1252,7 +1249,7 @@ namespace Gardatra.APUtil
 
         try
         {
-          ret = this.databaseController.ExecuteSql( GardatraDatabaseType.Data, sql, null, 120 );
+          ret = this.databaseController.ExecuteSql( GardatraDatabaseType.Addresses, sql, null, 120 );
         }
         catch( SqlException ex )
         {
@@ -1356,7 +1353,7 @@ namespace Gardatra.APUtil
 
         var fname = fi.LogicalName;
         var hasColRight = dbpc.GetColumnRight( fi.ID, ti.LogicalName, false );
-        if( !hasColRight.HasFlag( ColumnRight.ReadWrite ) )
+        if( !hasColRight.HasFlag( ColumnRight.Update ) )
           throw new AccessViolationException( "Field " + fi.LogicalName + " is write protected." );
 
         var fvalue = newValues[i];
@@ -1383,7 +1380,7 @@ namespace Gardatra.APUtil
       var autoValueManager = GardatraMain.Container.ResolveType<IAutoValueManager>();
       foreach( var field in ti.FieldCollection )
       {
-        if( (field.Type == DbBaseFieldType.persistentcursor)
+        if( (field.Type == FieldType.FK)
             || (string.Compare( field.LogicalName, "DUPIDENT", StringComparison.OrdinalIgnoreCase ) == 0)
             || string.IsNullOrEmpty( field.AutoValue ) )
           continue;
@@ -1391,9 +1388,9 @@ namespace Gardatra.APUtil
         if( string.IsNullOrEmpty( value ) )
           continue;
 
-        if( (field.Definition.SqlType == DbType.Varchar) || (field.Definition.SqlType == DbType.Char) )
+        if( (field.Definition.SqlType == DbType.UnicodeString) || (field.Definition.SqlType == DbType.UnicodeMemo) )
           value = "'" + value + "'";
-        else if( field.Definition.SqlType == DbType.Datetime )
+        else if( field.Definition.SqlType == DbType.DateTime )
           value = " CONVERT(datetime2,'" + value + "') ";
 
         columnNames.Add( field.LogicalName );
@@ -1411,9 +1408,9 @@ namespace Gardatra.APUtil
       var dbPermission = permCtrl.GetPrimaryDatabasePermissionController();
       if( dbPermission != null )
       {
-        hasAdminRights = dbPermission.HasPermission( DBPermission.TableAdmin, 1 );
+        hasAdminRights = dbPermission.HasPermission( DBPermission.TableConfiguration, 1 );
         if( !hasAdminRights )
-          hasAdminRights = permCtrl.HasPermission( SysPermission.SystemAdmin, 4 );
+          hasAdminRights = permCtrl.HasPermission( SysPermission.SystemManager, 4 );
       }
 
       return hasAdminRights;

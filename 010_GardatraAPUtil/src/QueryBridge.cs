@@ -8,7 +8,6 @@ using ValnoRo.Database;
 using ValnoRo.Database.Interfaces;
 using ValnoRo.Database.Interfaces.Data;
 using ValnoRo.Database.Schema;
-using ValnoRo.Dialoges;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 
@@ -155,7 +154,7 @@ namespace Gardatra.APUtil
         /// <returns></returns>
         public int GetActiveAddressesCount(Interfaces.APInactiveScope scope)
         {
-            return _queryManager.GetActiveAddressesCount(scope);
+            return _queryManager.GetActiveAddressesCount((ValnoRo.Database.BusinessObjects.Data.InactiveScope)scope);
         }
 
         /// <summary>
@@ -225,8 +224,8 @@ namespace Gardatra.APUtil
             // The cancel callback shows a Yes/No box defaulting to No and returns false when the
             // user answers Yes, true otherwise; the manager decides when to call it.
             return _queryManager.Query(criteria, (QueryMode) queryMode, ()=> !(MessageBox.Show(
-                Common.Properties.Resources.Query_AskCancel_Description,
-                Common.Properties.Resources.Query_AskCancel_Caption,
+                ValnoRo.Properties.Resources.Query_AskCancel_Description,
+                ValnoRo.Properties.Resources.Query_AskCancel_Caption,
                 MessageBoxButtons.YesNo, MessageBoxIcon.Question,
                 MessageBoxDefaultButton.Button2) == DialogResult.Yes), undoParamter);
         }
@@ -283,8 +282,8 @@ namespace Gardatra.APUtil
             // other answer returns true.
             return _queryManager.QueryBySubTable(subTable, allRecordsFromMaster, crit, groupBy, (QueryMode) queryMode,
                 () => !(MessageBox.Show(
-                    Common.Properties.Resources.Query_AskCancel_Description,
-                    Common.Properties.Resources.Query_AskCancel_Caption,
+                    ValnoRo.Properties.Resources.Query_AskCancel_Description,
+                    ValnoRo.Properties.Resources.Query_AskCancel_Caption,
                     MessageBoxButtons.YesNo, MessageBoxIcon.Question,
                     MessageBoxDefaultButton.Button2) == DialogResult.Yes));
         }

@@ -46,7 +46,7 @@ namespace Gardatra.APUtil
 				var packageResult = supportLoggerController.SendCurrentLogfilesPackage();
 				// Only the "no log files" result is shown to the user; other results, including
 				// failures, give no message here.
-				if (packageResult == CreateSupportLoggerPackageResult.NoLogfiles)
+				if (packageResult == CreateSupportLoggerPackageResult.NoLogfilesAvailable)
 				{
 					XtraMessageBox.Show(Resources.SupportLoggerBridge_SendLogfiles_NoLogfiles,
 						GardatraMain.MessageBoxTitle,

@@ -70,7 +70,7 @@ namespace Gardatra.APUtil
 
         public string GetActiveSkinName()
         {
-            var styleController = Common.GardatraMain.Container.ResolveType<IStyleController>();
+            var styleController = ValnoRo.GardatraMain.Container.ResolveType<IStyleController>();
             if (styleController == null)
             {
                 return "";
@@ -80,22 +80,22 @@ namespace Gardatra.APUtil
 
         public BridgeAPApplicationType GetApplicationType()
         {
-            return GardatraMain.ApplicationType;
+            return (BridgeAPApplicationType)GardatraMain.ApplicationType;
         }
 
         public BridgeAPAppSubType GetAppSubType()
         {
-            return GardatraSystemInfo.AppSubType;
+            return (BridgeAPAppSubType)GardatraSystemInfo.AppSubType;
         }
 
         public BridgeGardatraApplicationCode GetApplicationCode()
         {
-            return GardatraSystemInfo.ApplicationCode;
+            return (BridgeGardatraApplicationCode)GardatraSystemInfo.ApplicationCode;
         }
 
         public BridgeAPAppType GetAppType()
         {
-            return GardatraSystemInfo.AppType;
+            return (BridgeAPAppType)GardatraSystemInfo.AppType;
         }
 
         public string GetCfgValue(string cfgValuePath)
@@ -133,22 +133,22 @@ namespace Gardatra.APUtil
 
         public bool GetLocalRunning()
         {
-            return Common.GardatraMain.GardatraStatusInfo.LocalRunning;
+            return ValnoRo.GardatraMain.GardatraStatusInfo.LocalRunning;
         }
 
         public BridgeAPProdType GetProdType()
         {
-            return GardatraSystemInfo.ProdType;
+            return (BridgeAPProdType)GardatraSystemInfo.ProdType;
         }
 
         public BridgeAPApplicationType GetRealApplicationType()
         {
-            return GardatraSystemInfo.RealAppType;
+            return (BridgeAPApplicationType)GardatraSystemInfo.RealAppType;
         }
 
         public BridgeAPAppType GetRealAppType()
         {
-            return GardatraSystemInfo.RealAppType;
+            return (BridgeAPAppType)GardatraSystemInfo.RealAppType;
         }
 
         /// <summary>
@@ -230,7 +230,7 @@ namespace Gardatra.APUtil
         /// </summary>
         public BridgeAPVersionCode GetVersionCode()
         {
-            if (!Common.GardatraMain.IsLocalRunning)
+            if (!ValnoRo.GardatraMain.IsLocalRunning)
             {
                 return GardatraSystemInfo.DemoVersion ? BridgeAPVersionCode.eVersionDemo : BridgeAPVersionCode.eVersionFull;
             }
@@ -309,7 +309,7 @@ namespace Gardatra.APUtil
 
         public void SetApplicationCode(string passport, BridgeGardatraApplicationCode bridgeGardatraApplicationCode)
         {
-            GardatraSystemInfo.SetApplicationCode(passport, bridgeGardatraApplicationCode);
+            GardatraSystemInfo.SetApplicationCode(passport, (GardatraApplicationCode)bridgeGardatraApplicationCode);
         }
 
         public void SetAppType(string passport, bool realAppType, int appType)
@@ -324,13 +324,13 @@ namespace Gardatra.APUtil
 
         public void SetDisabledFeatures(string passport, int disabledFeatures)
         {
-            GardatraSystemInfo.SetDisabledFeatures(passport, (Common.SystemInfo.Features) disabledFeatures);
+            GardatraSystemInfo.SetDisabledFeatures(passport, (ValnoRo.SystemInfo.Features) disabledFeatures);
         }
 
         public void SetProgramAssembliesScope()
         {
             // Adds the flag with |= so that scopes already set stay set.
-            Common.GardatraMain.GardatraUnityScope |= UnityScope.eScopeProgramAssemblies;
+            ValnoRo.GardatraMain.GardatraUnityScope |= UnityScope.ProgramAssemblies;
         }
 
         public void SetFeatureCfgFileName(string fileName)
@@ -354,8 +354,8 @@ namespace Gardatra.APUtil
         /// </summary>
         public void SetLocalRunning(bool localRunning)
         {
-            Common.GardatraMain.SetLocalRunning(myPassport, localRunning);
-            Common.GardatraMain.GardatraStatusInfo.LocalRunning = localRunning;
+            ValnoRo.GardatraMain.SetLocalRunning(myPassport, localRunning);
+            ValnoRo.GardatraMain.GardatraStatusInfo.LocalRunning = localRunning;
         }
 
         public void SetProdType(string passport, int prodType)
@@ -370,7 +370,7 @@ namespace Gardatra.APUtil
 
         public void SetSystemDirectory(string systemDir)
         {
-            Common.GardatraMain.SetSystemPath(myPassport, systemDir);
+            ValnoRo.GardatraMain.SetSystemPath(myPassport, systemDir);
         }
 
         public void SetTrailDays(string passport, int trailDays)
@@ -420,7 +420,7 @@ namespace Gardatra.APUtil
             }
             catch
             {
-                Common.GardatraMain.Logger.Debug(string.Format("{0}.UIQuestInstallPatch: ", GetType().FullName));
+                ValnoRo.GardatraMain.Logger.Debug(string.Format("{0}.UIQuestInstallPatch: ", GetType().FullName));
             }
             return true;
         }
@@ -446,17 +446,17 @@ namespace Gardatra.APUtil
 
         public void LogInfo(string infoMessage)
         {
-                if (Common.GardatraMain.Logger.IsInfoEnabled)
+                if (ValnoRo.GardatraMain.Logger.IsInfoEnabled)
                 {
-                    Common.GardatraMain.Logger.Info(infoMessage);
+                    ValnoRo.GardatraMain.Logger.Info(infoMessage);
                 }
         }
 
         public void LogDebug(string debugMessage)
         {
-                if (Common.GardatraMain.Logger.IsDebugEnabled)
+                if (ValnoRo.GardatraMain.Logger.IsDebugEnabled)
                 {
-                    Common.GardatraMain.Logger.Debug(debugMessage);
+                    ValnoRo.GardatraMain.Logger.Debug(debugMessage);
                 }
         }
 
@@ -465,20 +465,20 @@ namespace Gardatra.APUtil
         /// </summary>
         public void LogError(string errorMessage)
         {
-                Common.GardatraMain.Logger.Error(errorMessage);
+                ValnoRo.GardatraMain.Logger.Error(errorMessage);
         }
 
         private GardatraApplicationType AppType2ApplicationType(AppType appType)
         {
             switch (appType)
             {
-                case AppType.eGardatraMobile:
+                case AppType.Mobile:
                     return GardatraApplicationType.Mobile;
-                case AppType.eGardatraFrontEnd:
+                case AppType.FrontEnd:
                     return GardatraApplicationType.FrontEnd;
-                case AppType.eGardatraBackEnd:
+                case AppType.BackEnd:
                     return GardatraApplicationType.BackEnd;
-                case AppType.eGardatraOffline:
+                case AppType.Offline:
                     return GardatraApplicationType.Offline;
                 default:
                     return GardatraApplicationType.Undefined;
@@ -539,10 +539,10 @@ namespace Gardatra.APUtil
                 {
                     if (configManager == null)
                     {
-                        configManager = Common.GardatraMain.Container.ResolveType<IConfigManager>();
-                        Common.GardatraMain.SetConfigManager(myPassport, configManager);
+                        configManager = ValnoRo.GardatraMain.Container.ResolveType<IConfigManager>();
+                        ValnoRo.GardatraMain.SetConfigManager(myPassport, configManager);
                     }
-                    gardatraSystemInfo = Common.GardatraMain.Container.ResolveType<IGardatraSystemInfo>();
+                    gardatraSystemInfo = ValnoRo.GardatraMain.Container.ResolveType<IGardatraSystemInfo>();
                 }
                 return gardatraSystemInfo;
             }
@@ -554,8 +554,8 @@ namespace Gardatra.APUtil
             {
                 if (null == configManager)
                 {
-                    configManager = Common.GardatraMain.Container.ResolveType<IConfigManager>();
-                    Common.GardatraMain.SetConfigManager(myPassport, configManager);
+                    configManager = ValnoRo.GardatraMain.Container.ResolveType<IConfigManager>();
+                    ValnoRo.GardatraMain.SetConfigManager(myPassport, configManager);
                 }
                 return configManager;
             }

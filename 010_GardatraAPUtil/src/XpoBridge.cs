@@ -15,30 +15,20 @@ using Gardatra.APUtil.Dialogs;
 using Gardatra.APUtil.Helper;
 using Gardatra.APUtil.Interfaces;
 using Gardatra.APUtil.Properties;
-using Gardatra.APUtil.TransactionManagement;
 using ValnoRo;
 using ValnoRo.Contacts;
-using ValnoRo.Control;
-using ValnoRo.DataAccessLayer;
 using ValnoRo.Database;
 using ValnoRo.Database.BusinessObjects.Schema;
 using ValnoRo.Database.Classes;
 using ValnoRo.Database.Data;
 using ValnoRo.Database.Interfaces;
 using ValnoRo.Database.Interfaces.Data;
-using ValnoRo.Database.Providers;
 using ValnoRo.Database.Schema;
-using ValnoRo.Database.Schema.MetaInfo;
-using ValnoRo.Database.Schema.SuperId;
-using ValnoRo.Database.Updates;
-using ValnoRo.Database.UpdateScripts;
-using ValnoRo.Database.Utilities;
 using ValnoRo.ExportManager.Interfaces;
 using ValnoRo.Filters;
 using ValnoRo.Filters.Interfaces;
 using ValnoRo.GridControls.Classes;
 using ValnoRo.GridControls.Interfaces;
-using ValnoRo.LicenseManagement;
 using ValnoRo.MailManager.Interfaces;
 using ValnoRo.Opportunity;
 using ValnoRo.PersonalData.Classes;
@@ -47,7 +37,6 @@ using ValnoRo.ProtocolParser.Interfaces;
 using ValnoRo.SelectionListManager.BusinessObjects;
 using ValnoRo.SelectionListManager.Interfaces;
 using ValnoRo.Settings;
-using ValnoRo.Settings.BusinessObjects;
 using ValnoRo.Settings.Interfaces;
 using ValnoRo.Settings.UserControlConfig;
 using ValnoRo.Settings.UserControlConfig.BusinessObjects;
@@ -59,7 +48,6 @@ using ValnoRo.Types;
 using ValnoRo.UserManagement;
 using ValnoRo.UserManagement.BusinessObjects;
 using ValnoRo.Utilities;
-using ValnoRo.VolumeQuery.Classes;
 using ValnoRo.Zip;
 using ValnoRo.Zip.Interfaces;
 using Gardatra.CommonUI.Dialogs;
@@ -69,8 +57,6 @@ using DevExpress.XtraEditors;
 using MailBee;
 using MailBee.Mime;
 using MailBee.Outlook;
-using MandatorManagerModule;
-using FilterRelationInfo = ValnoRo.Filters.FilterRelationInfo;
 
 namespace Gardatra.APUtil
 {
@@ -152,7 +138,7 @@ namespace Gardatra.APUtil
       string displayFormat = null;
       if(!singleLine)
       {
-        displayFormat = dispFormatInfo.GetDisplayFormat(TableInfo.DisplayFormatMode.Default);
+        displayFormat = dispFormatInfo.GetDisplayFormat(TableInfo.DisplayFormatMode.Normal);
 
         // Only replace when no preceding "\r" occurs - otherwise we would replace a "\r\n" and get a "\r\r\n".
         displayFormat = Regex.Replace(displayFormat, "(?<!\r)\n", Environment.NewLine);
@@ -214,6 +200,35 @@ namespace Gardatra.APUtil
       }
 
       return result;
+    }
+
+    /// <summary>
+    /// The table of the first hop on the first relation route from fromTable to toTable; empty
+    /// when no route leads there.
+    /// </summary>
+    public string GetRelationFirstParentName(string fromTable, string toTable)
+    {
+      RelationRoute route = GetFirstRelationRoute(fromTable, toTable);
+      return route == null ? string.Empty : route[0].To.Table.LogicalName;
+    }
+
+    /// <summary>
+    /// The field of fromTable that the first hop of that route starts from; empty when no route
+    /// leads there.
+    /// </summary>
+    public string GetRelationFirstParentField(string fromTable, string toTable)
+    {
+      RelationRoute route = GetFirstRelationRoute(fromTable, toTable);
+      return route == null ? string.Empty : route[0].From.LogicalName;
+    }
+
+    private RelationRoute GetFirstRelationRoute(string fromTable, string toTable)
+    {
+      TableInfo from = _databaseSchema.GetTableByName(fromTable);
+      TableInfo to = _databaseSchema.GetTableByName(toTable);
+      if(from == null || to == null)
+        return null;
+      return _databaseSchema.GetRelationRoutes(from, to).FirstOrDefault(route => route.Count > 0);
     }
 
     public IXpoFilter[] GetFilters(string tableName)
@@ -616,7 +631,7 @@ namespace Gardatra.APUtil
 
       FieldInfo field = _databaseSchema.GetFieldByName(tableLogicalName, fieldLogicalName);
 
-      int membershipExt = (int)FieldMemberShipExt.NoneExt;
+      int membershipExt = (int)FieldMemberShipExt.None;
 
       if (field !=null)
         membershipExt = (int)field.MembershipExt;
@@ -924,7 +939,7 @@ namespace Gardatra.APUtil
       }
 
       _dbSettings.WriteValueApSettings(session
-                                     , SettingsScope.AppGardatra
+                                     , ValnoRo.Database.SettingsScope.Database
                                      , propertyName
                                      , value);
     }
@@ -945,7 +960,7 @@ namespace Gardatra.APUtil
       }
 
       _dbSettings.WriteValueApSettings(session
-                                     , SettingsScope.AppGardatra
+                                     , ValnoRo.Database.SettingsScope.Database
                                      , propertyName
                                      , value);
     }
@@ -966,7 +981,7 @@ namespace Gardatra.APUtil
       }
 
       _dbSettings.WriteValueApSettings(session
-                                     , SettingsScope.AppGardatra
+                                     , ValnoRo.Database.SettingsScope.Database
                                      , propertyName
                                      , value);
     }
@@ -987,7 +1002,7 @@ namespace Gardatra.APUtil
       }
 
       _dbSettings.ReadValueApSettings(session
-                                    , SettingsScope.AppGardatra
+                                    , ValnoRo.Database.SettingsScope.Database
                                     , propertyName
                                     , ref result);
       return result;
@@ -1010,7 +1025,7 @@ namespace Gardatra.APUtil
       }
 
       _dbSettings.ReadValueApSettings(session
-                                    , SettingsScope.AppGardatra
+                                    , ValnoRo.Database.SettingsScope.Database
                                     , propertyName
                                     , ref result);
       return result;
@@ -1033,7 +1048,7 @@ namespace Gardatra.APUtil
       }
 
       _dbSettings.ReadValueApSettings(session
-                                    , SettingsScope.AppGardatra
+                                    , ValnoRo.Database.SettingsScope.Database
                                     , propertyName
                                     , ref result);
       return result;
@@ -1042,7 +1057,7 @@ namespace Gardatra.APUtil
     public int GetOpportunityAddress(string opportunityGuid)
     {
       Guid oppGuid = Guid.Parse(opportunityGuid);
-      Common.Opportunity.Opportunity result = GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork.GetObjectByKey<Common.Opportunity.Opportunity>(oppGuid);
+      ValnoRo.Opportunity.Opportunity result = GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork.GetObjectByKey<ValnoRo.Opportunity.Opportunity>(oppGuid);
       if(result == null || result.Address == null)
       {
         return 0;
@@ -1099,27 +1114,27 @@ namespace Gardatra.APUtil
     public bool IsInactive(APInactiveScope scope
                          , string tableLogicalName)
     {
-      return _blockingInfo.IsInactive(scope, tableLogicalName);
+      return _blockingInfo.IsInactive((ValnoRo.Database.BusinessObjects.Data.InactiveScope)scope, tableLogicalName);
     }
 
     public string GetInactiveFilterSql(APInactiveScope scope
                                      , string tableLogicalName)
     {
-      return _blockingInfo.GetInactiveFilterSql(scope, tableLogicalName);
+      return _blockingInfo.GetInactiveFilterSql((ValnoRo.Database.BusinessObjects.Data.InactiveScope)scope, tableLogicalName);
     }
 
     public bool ShowInactiveRecordMessage(string tableLogicalName
                                         , APInactiveScope scope)
     {
       var service = GardatraMain.Container.ResolveType<IDataAccessLayerUI>();
-      return service.ShowInactiveRecordMessage(tableLogicalName, scope);
+      return service.ShowInactiveRecordMessage(tableLogicalName, (ValnoRo.Database.BusinessObjects.Data.InactiveScope)scope);
     }
 
     public void InitializeDevExpressSkin()
     {
-      IStyleController styleController = GardatraMain.Container.ResolveType<IStyleController>();
-      styleController.Init(InitializationMode.WindowsForms);
-      styleController.Init(InitializationMode.Skins);
+      ValnoRo.Styles.Interfaces.IStyleController styleController = GardatraMain.Container.ResolveType<ValnoRo.Styles.Interfaces.IStyleController>();
+      styleController.Init(InitializationMode.System);
+      styleController.Init(InitializationMode.User);
     }
 
     public bool TableTemplatesActive(string tableName)
@@ -1204,27 +1219,27 @@ namespace Gardatra.APUtil
       // The registration order matters when there are more than one table. Address table should be always registered first.
       if (dataSourceInfos.All(d => d.TableLogicalName != TableInfo.Addresses.LogicalName))
       {
-        _gridController.RegisterDataSource(new DataSourceInfo(TableInfo.Addresses.LogicalName));
+        _gridController.RegisterDataSource(new DataSourceInfo(TableInfo.Addresses.LogicalName), null);
       }
       else
       {
-        _gridController.RegisterDataSource(dataSourceInfos.FirstOrDefault(d => d.TableLogicalName == TableInfo.Addresses.LogicalName));
+        _gridController.RegisterDataSource(dataSourceInfos.FirstOrDefault(d => d.TableLogicalName == TableInfo.Addresses.LogicalName), null);
         dataSourceInfos.Remove(dataSourceInfos.FirstOrDefault(d => d.TableLogicalName == TableInfo.Addresses.LogicalName));
       }
 
       if(dataSourceInfos.All(d => d.TableLogicalName != TableInfo.Contacts.LogicalName))
       {
-        _gridController.RegisterDataSource(new DataSourceInfo(TableInfo.Contacts.LogicalName) { RelationFieldName = "SUPERID" });
+        _gridController.RegisterDataSource(new DataSourceInfo(TableInfo.Contacts.LogicalName) { RelationFieldName = "SUPERID" }, null);
       }
       else
       {
-        _gridController.RegisterDataSource(dataSourceInfos.FirstOrDefault(d => d.TableLogicalName == TableInfo.Contacts.LogicalName));
+        _gridController.RegisterDataSource(dataSourceInfos.FirstOrDefault(d => d.TableLogicalName == TableInfo.Contacts.LogicalName), null);
         dataSourceInfos.Remove(dataSourceInfos.FirstOrDefault(d => d.TableLogicalName == TableInfo.Contacts.LogicalName));
       }
 
       foreach (var d in dataSourceInfos)
       {
-        _gridController.RegisterDataSource(d);
+        _gridController.RegisterDataSource(d, null);
       }
 
     }
@@ -1377,7 +1392,7 @@ namespace Gardatra.APUtil
 
       var unsupportedModulesValue = string.Empty;
       
-      if(_dbSettings != null && _dbSettings.ReadValueApSettings(session, SettingsScope.AppGardatra, propertyName, ref unsupportedModulesValue))
+      if(_dbSettings != null && _dbSettings.ReadValueApSettings(session, ValnoRo.Database.SettingsScope.Database, propertyName, ref unsupportedModulesValue))
         {
           propertyValue = unsupportedModulesValue;
           result = true;
@@ -1392,7 +1407,7 @@ namespace Gardatra.APUtil
                                     string propertyValue)
     {
       var session = systemDatabase ? GardatraMain.UnitOfWorkProvider.UnitOfWorkSystemDB : GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork;
-      return _dbSettings.WriteValueApSettings(session,SettingsScope.AppGardatra, propertyName, propertyValue);
+      return _dbSettings.WriteValueApSettings(session,ValnoRo.Database.SettingsScope.Database, propertyName, propertyValue);
     }
 
     public bool CheckIfRecordExists(string tableName, int recordId)
@@ -1421,7 +1436,7 @@ namespace Gardatra.APUtil
       try
       {
         using(GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork.CreateNewSqlConnection())
-          result = GardatraMain.Container.ResolveType<IDatabaseController>().ExecuteSql(GardatraDatabaseType.Gardatra, sqlString);
+          result = GardatraMain.Container.ResolveType<IDatabaseController>().ExecuteSql(GardatraDatabaseType.Addresses, sqlString);
       }
       catch(Exception ex)
       {
@@ -1436,7 +1451,7 @@ namespace Gardatra.APUtil
       result = null;
 
       using (var reader = GardatraMain.Container.ResolveType<IDatabaseController>().
-                          ExecuteReader(GardatraDatabaseType.Gardatra,strSql))
+                          ExecuteReader(GardatraDatabaseType.Addresses,strSql))
       {
         while(reader.Read())
         {
@@ -1569,7 +1584,7 @@ namespace Gardatra.APUtil
       var result = CheckCreationOptionsResults.GoOn;
 
       // for fat client return GoOn
-      if(GardatraMain.ApplicationType == GardatraApplicationType.Gardatra)
+      if(GardatraMain.ApplicationCode == GardatraApplicationCode.FatClient)
         return result;
 
       TableInfo creationTable = _databaseSchema.GetTableByName(tableName);
@@ -1579,16 +1594,16 @@ namespace Gardatra.APUtil
       if(creationTable != null
          && adrSubmark != null)
       {
-        if((creationTable.Options & TableOptions.AdditionalDataOnlyOnMain) == TableOptions.AdditionalDataOnlyOnMain
+        if((creationTable.Options & TableOptions.AdditionalRecordsOnlyOnMainAdresses) == TableOptions.AdditionalRecordsOnlyOnMainAdresses
            && adrSubmark == "N")
         {
           if (beforeCreate)
             result = (XtraMessageBox.Show(Resources.CheckCreationOptionsAdditionalDataOnlyOnMain_Change, GardatraMain.MessageBoxTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1) == DialogResult.Yes) ? CheckCreationOptionsResults.GoOn : CheckCreationOptionsResults.Cancel;
           else
-            result = (XtraMessageBox.Show(Resources.CheckCreationOptionsAdditionalDataOnlyOnMain_Edit, GardatraMain.MessageBoxTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1) == DialogResult.Yes) ? CheckCreationOptionsResults.Save : CheckCreationOptionsResults.Cancel;
+            result = (XtraMessageBox.Show(Resources.CheckCreationOptionsAdditionalDataOnlyOnMain_Edit, GardatraMain.MessageBoxTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1) == DialogResult.Yes) ? CheckCreationOptionsResults.Edit : CheckCreationOptionsResults.Cancel;
         }
 
-        if((creationTable.Options & TableOptions.AdditionalDataOnlyOnSub) == TableOptions.AdditionalDataOnlyOnSub
+        if((creationTable.Options & TableOptions.AdditionalRecordsOnlyOnSubAdresses) == TableOptions.AdditionalRecordsOnlyOnSubAdresses
            && adrSubmark == "H"
            && (adr as ReadOnlyDynamicClass)?.GetMemberValue<int>("MAINID") != 0)
         {
@@ -1599,7 +1614,7 @@ namespace Gardatra.APUtil
           }
           else
             result = (XtraMessageBox.Show(Resources.CheckCreationOptionsAdditionalDataOnlyOnSub_Edit, GardatraMain.MessageBoxTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
-                        ? CheckCreationOptionsResults.Save
+                        ? CheckCreationOptionsResults.Edit
                         : CheckCreationOptionsResults.Cancel;
         }
       }
@@ -1620,7 +1635,7 @@ namespace Gardatra.APUtil
         {
           var currentPersonalDataController = GardatraMain.Container.ResolveType<IPersonalDataController>();
           if(currentPersonalDataController.CurrentPersonalDataSettings.SettingsBlacklist
-                                          .HasFlag(PersonalDataSettingsBlacklist.Active))
+                                          .HasFlag(PersonalDataSettingsBlacklist.BlacklistActive))
           {
             var adr = GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork.GetObjectByKey<Address>(adrId);
             if(currentPersonalDataController.BlacklistController.BlackListFieldMissing(adr)
@@ -1710,7 +1725,7 @@ namespace Gardatra.APUtil
         if(pbdSource.Key.StartsWith("FREE"))
           continue;
 
-        var pbdRecordControl = pbdSource.Value.GetList() as IListServer;
+        var pbdRecordControl = pbdSource.Value.GetList() as DevExpress.Data.IListServer;
         if(pbdRecordControl != null && pbdRecordControl.Count > 0)
         {
           allEmpty = false;
@@ -1750,7 +1765,7 @@ namespace Gardatra.APUtil
       if(pbdFieldsLogicalNames.Count == 0)
         return true;
 
-      bool result = GardatraMain.Container.ResolveType<IPersonalDataControllerUI>().ShowDlgAskPbdCopyFields(GardatraMain.MainForm, ref copyPbdData);
+      bool result = GardatraMain.Container.ResolveType<IPersonalDataControllerUI>().ShowDlgAskPbdCopyFields(GardatraMain.MainForm, out copyPbdData);
       return result;
     }
 
@@ -1769,7 +1784,7 @@ namespace Gardatra.APUtil
         return (int) APChangeResult.Cancel;
 
       // Only check fields if they are marked for actual pbd content
-      if(!fieldInfo.MembershipExt.HasFlag(FieldMemberShipExt.EnhancedProtection))
+      if(!fieldInfo.MembershipExt.HasFlag(FieldMemberShipExt.PersonalDataField))
         return (int) APChangeResult.Background; // We return background because this case occurs when calling the function alwrays from an UI part to determine when to use this flag
 
       // Translate the adrScope into enum
@@ -1777,13 +1792,13 @@ namespace Gardatra.APUtil
       switch(adrScope)
       {
         case 0:
-          currentAdrScope = Scope.SingularRecord;
+          currentAdrScope = Scope.Current;
           break;
         case 1:
-          currentAdrScope = Scope.SelectedRecords;
+          currentAdrScope = Scope.Query;
           break;
         default:
-          currentAdrScope = Scope.AllRecords;
+          currentAdrScope = Scope.All;
           break;
       }
 
@@ -1827,16 +1842,16 @@ namespace Gardatra.APUtil
         return false;
 
       // Only check fields if they are marked for actual pbd content
-      if(!fieldInfo.MembershipExt.HasFlag(FieldMemberShipExt.EnhancedProtection))
+      if(!fieldInfo.MembershipExt.HasFlag(FieldMemberShipExt.PersonalDataField))
         return false;
 
       // Only address data types can hold personal data
-      if((fieldInfo.Table.GetTableType != TableType.Addresses)
-         && (fieldInfo.Table.GetTableType != TableType.SubAddresses)
-         && (fieldInfo.Table.GetTableType != TableType.FreeFields)
-         && (fieldInfo.Table.GetTableType != TableType.Contacts)
+      if((fieldInfo.Table.GetTableType != TableType.Address)
+         && (fieldInfo.Table.GetTableType != TableType.Subtable)
+         && (fieldInfo.Table.GetTableType != TableType.Free)
+         && (fieldInfo.Table.GetTableType != TableType.Contact)
          && (fieldInfo.Table.GetTableType != TableType.Additional)
-         && (fieldInfo.Table.GetTableType != TableType.Additional_Addition))
+         && (fieldInfo.Table.GetTableType != TableType.Additional))
         return false;
 
       return GardatraMain.Container.ResolveType<IPersonalDataController>().IsFieldLocked(fieldInfo, recordId);
@@ -1880,7 +1895,7 @@ namespace Gardatra.APUtil
 
       if(affectedUpdateTargets.Count > 0)
       {
-        Result pbdControllerResult = GardatraMain.Container.ResolveType<IPersonalDataControllerUI>().ShowPersonalDataExportTransferDialog(GardatraMain.MainForm, affectedUpdateTargets, justChangeSource: true, AuditArea.SingleLetter);
+        Result pbdControllerResult = GardatraMain.Container.ResolveType<IPersonalDataControllerUI>().ShowPersonalDataExportTransferDialog(GardatraMain.MainForm, affectedUpdateTargets, true, AuditArea.SingleLetter);
         result = pbdControllerResult == null || pbdControllerResult.DlgResult == DialogResult.OK;
       }
 
@@ -1936,9 +1951,9 @@ namespace Gardatra.APUtil
             ICurrentViewData viewRecord = GardatraMain.Container.ResolveType<ICurrentViewData>();
             viewRecord.Bind(singleRecord);
             TableInfo table = viewRecord.Table;
-            FieldInfo sourceField = table.AllFieldsCollection.FirstOrDefault(f => f.MembershipExt.HasFlag(FieldMemberShipExt.Source));
-            Common.UserControlLib.BusinessObjects.DlgResult dlgResult = Common.UserControlLib.BusinessObjects.DlgResult.Yes;
-            if(pbdController.Context.ContextArea == AuditArea.ContactCoreData)
+            FieldInfo sourceField = table.AllFieldsCollection.FirstOrDefault(f => f.MembershipExt.HasFlag(FieldMemberShipExt.SourceForPbd));
+            ValnoRo.UserControlLib.BusinessObjects.DlgResult dlgResult = ValnoRo.UserControlLib.BusinessObjects.DlgResult.Yes;
+            if(pbdController.Context.Area == AuditArea.EditRecord)
             {
               foreach(var fieldInfo in pbdController.GetChangedSourceRequiredFields(viewRecord))
               {
@@ -1958,13 +1973,13 @@ namespace Gardatra.APUtil
             }
 
             if(string.IsNullOrWhiteSpace(source)
-               || (dlgResult != Common.UserControlLib.BusinessObjects.DlgResult.Yes))
+               || (dlgResult != ValnoRo.UserControlLib.BusinessObjects.DlgResult.Yes))
             {
               return false;
             }
 
             // prepare to insert source record into PbdData before calling dialog
-            if(sourceField != null && pbdController.Context.ContextArea == AuditArea.RecorCoreData)
+            if(sourceField != null && pbdController.Context.Area == AuditArea.NewRecord)
             {
               viewRecord.SetValue(sourceField.LogicalName, source);
             }
@@ -1991,14 +2006,14 @@ namespace Gardatra.APUtil
         return;
 
       GardatraMain.Container.ResolveType<IPersonalDataController>().Context = 
-                new AuditContext(AuditArea.RecorCoreData
-                               , AuditOperation.Mutate);
+                new AuditContext(AuditArea.NewRecord
+                               , AuditOperation.ManualChange);
 
       ICurrentViewData viewRecord = GardatraMain.Container.ResolveType<ICurrentViewData>();
       viewRecord.Bind(singleRecord);
 
       FieldInfo sourceField = viewRecord.Table.AllFieldsCollection.FirstOrDefault(
-        f => f.MembershipExt.HasFlag(FieldMemberShipExt.Source));
+        f => f.MembershipExt.HasFlag(FieldMemberShipExt.SourceForPbd));
 
       if(sourceField != null)
       {
@@ -2041,7 +2056,7 @@ namespace Gardatra.APUtil
         TableInfo table = viewRecord.Table;
 
         var pbdController = GardatraMain.Container.ResolveType<IPersonalDataController>();
-        if(pbdController.Context.ContextArea == AuditArea.ContactCoreData)
+        if(pbdController.Context.Area == AuditArea.EditRecord)
         {
           foreach(string fieldName in prefered)
           {
@@ -2051,8 +2066,8 @@ namespace Gardatra.APUtil
               , viewRecord.CurrentId.ToString()
               , string.Empty
               , source
-              , pbdController.Context.ContextOperation
-              , pbdController.Context.ContextArea);
+              , pbdController.Context.Operation
+              , pbdController.Context.Area);
           }
         }
         else
@@ -2066,8 +2081,8 @@ namespace Gardatra.APUtil
                                               , source
                                               , string.Empty
                                               , string.Empty
-                                              , pbdController.Context.ContextOperation
-                                              , pbdController.Context.ContextArea);
+                                              , pbdController.Context.Operation
+                                              , pbdController.Context.Area);
         }
       }
     }
@@ -2075,31 +2090,31 @@ namespace Gardatra.APUtil
     public void SetAuditContext(bool newAdress
                               , bool editAdress)
     {
-      AuditOperation operation = AuditOperation.None;
-      AuditArea area = AuditArea.None;
+      AuditOperation operation = AuditOperation.NotDefined;
+      AuditArea area = AuditArea.NotDefined;
 
       if(newAdress)
       {
-        area = AuditArea.RecorCoreData;
+        area = AuditArea.NewRecord;
       }
       else if(editAdress)
       {
-        area = AuditArea.ContactCoreData;
+        area = AuditArea.EditRecord;
       }
 
       var pbdController = GardatraMain.Container.ResolveType<IPersonalDataController>();
 
       if (pbdController.Context != null 
-        && pbdController.Context.ContextArea == AuditArea.Search 
+        && pbdController.Context.Area == AuditArea.Search 
         && (editAdress || newAdress))
       {
         area = AuditArea.Search;
       }
 
 
-      if(area != AuditArea.None)
+      if(area != AuditArea.NotDefined)
       {
-        operation = AuditOperation.Mutate;
+        operation = AuditOperation.ManualChange;
       }
 
       pbdController.Context = new AuditContext(area, operation);
@@ -2201,7 +2216,7 @@ namespace Gardatra.APUtil
 
         List<FieldInfo> pbdFields =
           table.FieldCollection.Where(
-                 (fieldInfo => fieldInfo.MembershipExt.HasFlag(FieldMemberShipExt.EnhancedProtection) && (fieldInfo.Type != FieldType.DynamicComputed)))
+                 (fieldInfo => fieldInfo.MembershipExt.HasFlag(FieldMemberShipExt.PersonalDataField) && (fieldInfo.Type != FieldType.DynamicComputed)))
                .ToList();
 
 
@@ -2232,7 +2247,7 @@ namespace Gardatra.APUtil
               {
                 case OverwritePreference.Abort:
                 case OverwritePreference.ForceWrite:
-                case OverwritePreference.Cancel:
+                case OverwritePreference.Cancelled:
                 case OverwritePreference.Delete:
                 case OverwritePreference.Modify:
                   break;
@@ -2283,7 +2298,7 @@ namespace Gardatra.APUtil
         return result;
 
       TableInfo tableInfoAdr = _databaseSchema.GetTableByName(TableInfo.Addresses.LogicalName);
-      IEnumerable<FieldInfo>  results = tableInfoAdr.FieldCollection.Where(fieldInfo => fieldInfo.MembershipExt.HasFlag(FieldMemberShipExt.EnhancedProtection));
+      IEnumerable<FieldInfo>  results = tableInfoAdr.FieldCollection.Where(fieldInfo => fieldInfo.MembershipExt.HasFlag(FieldMemberShipExt.PersonalDataField));
       if (!results.Any())
         return result;
 
@@ -2291,7 +2306,7 @@ namespace Gardatra.APUtil
       var currentPersonalDataController = container.ResolveType<IPersonalDataController>();
 
       if(currentPersonalDataController.CurrentPersonalDataSettings.SettingsBlacklist
-                                      .HasFlag(PersonalDataSettingsBlacklist.Active))
+                                      .HasFlag(PersonalDataSettingsBlacklist.BlacklistActive))
       {
         APUtil.Dialogs.DlgAskPbdDeleteQueriedAddresses.BlacklistAddOption addOption = APUtil.Dialogs.DlgAskPbdDeleteQueriedAddresses.BlacklistAddOption.AskUser;
 
@@ -2358,15 +2373,15 @@ namespace Gardatra.APUtil
 
     private OperationMode AskUserSingular(Address address)
     {
-      OperationMode mode = OperationMode.Exclude;
+      OperationMode mode = OperationMode.Skip;
 
       switch(XtraMessageBox.Show(Resources.AskUserSingular, Resources.AskUserSingularTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2))
       {
         case DialogResult.Yes:
-          mode = OperationMode.Include;
+          mode = OperationMode.Execute;
           break;
         case DialogResult.No:
-          mode = OperationMode.Exclude;
+          mode = OperationMode.Skip;
           break;
       }
       return mode;
@@ -2380,10 +2395,10 @@ namespace Gardatra.APUtil
       switch(XtraMessageBox.Show(string.Format(Resources.AskUserAddToBlacklist, addressName), GardatraMain.MessageBoxTitle, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question))
       {
         case DialogResult.Yes:
-          mode = OperationMode.Include;
+          mode = OperationMode.Execute;
           break;
         case DialogResult.No:
-          mode = OperationMode.Exclude;
+          mode = OperationMode.Skip;
           break;
 
         case DialogResult.Cancel:
@@ -2537,7 +2552,7 @@ namespace Gardatra.APUtil
       FieldInfo fi = _databaseSchema.GetFieldByLogicalName(tableName, fieldName);
       _currentSelectionListItems.Clear();
       
-      if(selManager.GetSelectionListType(fi.ID) == SelectionListType.ZIPCode)
+      if(selManager.GetSelectionListType(fi.ID) == SelectionListType.Zips)
       {
         try
         {
@@ -2556,11 +2571,11 @@ namespace Gardatra.APUtil
         try
         {
           ICurrentViewData viewRecord = null;
-          if(fi.Table.GetTableType == TableType.Addresses)
+          if(fi.Table.GetTableType == TableType.Address)
             viewRecord = _databaseViewModel.GetViewRecord(fi.Table);
 
           IList<SelectionListEntry> entryList =
-            selManager.GetSelectionListEntries(fi.SelectionList, viewRecord, fi.Table.ID, fi.ID,false);
+            selManager.GetSelectionListEntries(fi.SelectionList, viewRecord, fi.Table.ID, fi.ID,false).ToList();
           foreach(SelectionListEntry entry in entryList)
           {
             _currentSelectionListItems.Add(selManager.ConvertFieldValues(entry.LongText));
@@ -2664,7 +2679,7 @@ namespace Gardatra.APUtil
           result = DisplayFormatScope.PhoneSystem;
           break;
         case APDisplayFormatScope.ProjectMadator:
-          result = DisplayFormatScope.ProjectMandator;
+          result = DisplayFormatScope.ProjectMadator;
           break;
         case APDisplayFormatScope.SalesProjects:
           result = DisplayFormatScope.SalesProjects;
@@ -2796,7 +2811,7 @@ namespace Gardatra.APUtil
 
               //считаем совпадения для дополнительных адресов - например при удалении DLG проверяем child.FREE(дополнительные адреса с фиксированными присоединениями - не группы!)
               if(tableLogicalName.Contains(",FREE")
-                 && (field.Type == FieldType.ForeignKey_Free)
+                 && (field.Type == FieldType.FK)
                  && (field.MembershipExt.HasFlag(FieldMemberShipExt.ReturnSourceDataOnCopy) == false)
                  && (field.ParentField.Table.ID == tab.ID))
               {
@@ -2846,14 +2861,14 @@ namespace Gardatra.APUtil
     private string GetUserSettings(string name)
     {
       string result = String.Empty;
-      _dbSettings.ReadValueApSettings(GardatraMain.UnitOfWorkProvider.UnitOfWorkSystemDB, SettingsScope.CurrentUser, BuildUserSettingsName(name), ref result);
+      _dbSettings.ReadValueApSettings(GardatraMain.UnitOfWorkProvider.UnitOfWorkSystemDB, ValnoRo.Database.SettingsScope.User, BuildUserSettingsName(name), ref result);
       return result;
     }
 
     private void SaveUserSettings(string name
                                 , string value)
     {
-      _dbSettings.WriteValueApSettings(GardatraMain.UnitOfWorkProvider.UnitOfWorkSystemDB, SettingsScope.CurrentUser, BuildUserSettingsName(name), value);
+      _dbSettings.WriteValueApSettings(GardatraMain.UnitOfWorkProvider.UnitOfWorkSystemDB, ValnoRo.Database.SettingsScope.User, BuildUserSettingsName(name), value);
     }
 
     private string BuildUserSettingsName(string name)
@@ -2863,7 +2878,7 @@ namespace Gardatra.APUtil
 
     private void DeleteUserSettings(string name)
     {
-      var criteria = CriteriaOperator.Parse("PropertyName=? And Scope=?", BuildUserSettingsName(name), SettingsScope.CurrentUser);
+      var criteria = CriteriaOperator.Parse("PropertyName=? And Scope=?", BuildUserSettingsName(name), ValnoRo.Database.SettingsScope.User);
       var setting = GardatraMain.UnitOfWorkProvider.UnitOfWorkSystemDB.FindObject<Setting>(criteria);
       if(setting != null)
       {

@@ -26,7 +26,7 @@ namespace Renbetec.GardatraPlacetel.Views.Properties {
         internal static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Renbetec.GardatraPlacetel.Views.Properties.Resources", typeof(Resources).Assembly);
+                    global::System.Resources.ResourceManager temp = new PlaceholderResourceManager();
                     resourceMan = temp;
                 }
                 return resourceMan;

@@ -115,7 +115,7 @@ namespace Gardatra.APUtil.FormatManager
         {
             IPrintFormatManager apu = GardatraMain.Container.ResolveType<IPrintFormatManager>();
             // The flags value is cast directly to a format type.
-            apu.PrintDialog((FormatType) flags, isPostageOptimization);
+            apu.PrintDialog((FormatType) flags);
         }
     }
 }

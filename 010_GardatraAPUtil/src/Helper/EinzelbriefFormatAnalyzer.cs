@@ -382,8 +382,8 @@ namespace Gardatra.APUtil.Helper
         private string GetMakroFormatFilename(string makroName)
         {
             // Checks for makros in the old format format.
-            return GardatraMain.Container.ResolveType<IFormatManager>().GetFormatController(FormatManagerModes.Einzelbrief)
-                .GetFormatFileName(FormatType.Makro, "Makros", makroName);
+            return GardatraMain.Container.ResolveType<IFormatManager>().GetFormatController(FormatManagerModes.NormalSourceAreas)
+                .GetFormatFileName(FormatType.LetterMacro, "Makros", makroName);
         }
 
         /// <summary>
@@ -484,7 +484,7 @@ namespace Gardatra.APUtil.Helper
             {
                 FieldInfo field = this._databaseSchema.GetFieldByLogicalName(table, fieldName);
 
-                pbdField = field != null && field.MembershipExt.HasFlag(FieldMemberShipExt.PersonalBlock);
+                pbdField = field != null && field.MembershipExt.HasFlag(FieldMemberShipExt.PersonalDataField);
             }
 
             return pbdField;
@@ -775,13 +775,13 @@ namespace Gardatra.APUtil.Helper
                 // The second argument is passed as given; its meaning is decided by the permission
                 // controller.
                 hasRights = dbContr.HasPermission(
-                    DBPermission.CanModifyTableStructure,
+                    DBPermission.TableConfiguration,
                     1);
 
                 if (!hasRights)
                 {
                     hasRights = permissionController.HasPermission(
-                        SysPermission.CanAdministerPBD,
+                        SysPermission.DataSecurityManager,
                         4);
                 }
             }

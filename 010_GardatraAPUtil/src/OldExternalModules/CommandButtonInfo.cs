@@ -67,6 +67,11 @@ namespace Gardatra.APUtil.OldExternalModules
 
         public Image SmallIcon => this.CommandImage;
 
+        // A legacy toolbar command has a bitmap only and takes the default ribbon style.
+        public byte[] SvgIcon => null;
+
+        public RibbonCommandStyle Style => RibbonCommandStyle.Default;
+
         public string Tooltip => this.CommandToolTip;
 
         public bool Enabled

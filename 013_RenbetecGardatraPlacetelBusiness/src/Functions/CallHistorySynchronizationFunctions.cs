@@ -72,7 +72,7 @@ namespace Renbetec.GardatraPlacetel.BusinessLogic.Functions
                     existingKontakt.TelefonatDauerSek = placetelCall.Duration;
                     // The extension name of the local side is used: the accepting target for
                     // inbound calls, the calling target otherwise.
-                    existingKontakt.GardatraUser = placetelCall.Direction == DirectionTypes.Inbound ? placetelCall.AcceptingVoipTargetName : placetelCall.CallingVoipTargetName;
+                    existingKontakt.GardatraUser = placetelCall.Direction == DirectionTypes.Eingehend ? placetelCall.AcceptingVoipTargetName : placetelCall.CallingVoipTargetName;
 
                     var replaced = existingKontakt.TryReplacePlaceholders();
 

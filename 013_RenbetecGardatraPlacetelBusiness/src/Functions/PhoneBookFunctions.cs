@@ -1,4 +1,5 @@
 using Renbetec.GardatraPlacetel.BusinessLogic.Repositories;
+using Renbetec.GardatraPlacetel.Common.BusinessLogic;
 using Renbetec.GardatraPlacetel.Common.Model.Parameters;
 using Renbetec.GardatraPlacetel.Model.Interfaces;
 using Renbetec.Common.Util;
@@ -34,7 +35,7 @@ namespace Renbetec.GardatraPlacetel.BusinessLogic.Functions
             try
             {
                 CheckSettingsMandandAndAuthkeyVorhanden();
-                await PlacetelServiceRepository.RequestServicePostAsync("https://telephony-gateway.example:4244/api/ResetPhoneBook", GetAuthInfo());
+                await PlacetelServiceRepository.RequestServicePostAsync(PlacetelUrls.RenbetecPlacetelResetPhoneBookUrl, GetAuthInfo());
             }
             catch (Exception ex)
             {
@@ -69,7 +70,7 @@ namespace Renbetec.GardatraPlacetel.BusinessLogic.Functions
                 };
 
                 // The whole address list is sent in one request.
-                await PlacetelServiceRepository.RequestServicePostAsync("https://telephony-gateway.example:4244/api/UploadPhoneBook", parameters);
+                await PlacetelServiceRepository.RequestServicePostAsync(PlacetelUrls.RenbetecPlacetelUploadPhoneBookUrl, parameters);
 
                 return true;
             }

@@ -38,7 +38,7 @@ namespace Renbetec.GardatraPlacetel.BusinessLogic.Functions
                     AuthInfo = GetAuthInfo()
                 };
 
-                await PlacetelServiceRepository.RequestServicePostAsync("https://telephony-gateway.example:4244/api/outgoing", parameters);           
+                await PlacetelServiceRepository.RequestServicePostAsync(PlacetelUrls.RenbetecPlacetelDialUrl, parameters);           
             }
             catch (Exception ex)
             {
@@ -58,7 +58,7 @@ namespace Renbetec.GardatraPlacetel.BusinessLogic.Functions
 
                 // check Mandant & authkey
                 var authInfo = GetAuthInfo();
-                var calls = await PlacetelServiceRepository.RequestServicePostAsync<IEnumerable<CallListItem>>("https://telephony-gateway.example:4244/api/calls", authInfo);
+                var calls = await PlacetelServiceRepository.RequestServicePostAsync<IEnumerable<CallListItem>>(PlacetelUrls.RenbetecPlacetelGetCallHistoryForVoipTargetUrl, authInfo);
 
                 return calls;
             }
@@ -80,7 +80,7 @@ namespace Renbetec.GardatraPlacetel.BusinessLogic.Functions
 
                 // check Mandant & authkey
                 var authInfo = GetAuthInfo();
-                var calls = await PlacetelServiceRepository.RequestServicePostAsync<IEnumerable<CallListItem>>("https://telephony-gateway.example:4244/api/CallHistoryForMandant", authInfo);
+                var calls = await PlacetelServiceRepository.RequestServicePostAsync<IEnumerable<CallListItem>>(PlacetelUrls.RenbetecPlacetelGetCallHistoryForMandantUrl, authInfo);
 
                 return calls;
             }
@@ -126,7 +126,7 @@ namespace Renbetec.GardatraPlacetel.BusinessLogic.Functions
                 CheckSettingsMandandAndAuthkeyVorhanden();
                 var authInfo = GetAuthInfo();
 
-                await PlacetelServiceRepository.RequestServicePostAsync("https://telephony-gateway.example:4244/api/check", authInfo);
+                await PlacetelServiceRepository.RequestServicePostAsync(PlacetelUrls.RenbetecPlacetelCheckUrl, authInfo);
 
                 return true;
             }
@@ -143,7 +143,7 @@ namespace Renbetec.GardatraPlacetel.BusinessLogic.Functions
                 CheckSettingsMandandAndAuthkeyVorhanden();
                 var authInfo = GetAuthInfo();
 
-                var voipTargets = await PlacetelServiceRepository.RequestServicePostAsync<IEnumerable<VoipTargetItem>>("https://telephony-gateway.example:4244/api/voiptargets", authInfo);
+                var voipTargets = await PlacetelServiceRepository.RequestServicePostAsync<IEnumerable<VoipTargetItem>>(PlacetelUrls.RenbetecPlacetelGetSipUsersUrl, authInfo);
 
                 return voipTargets;
             }
@@ -172,7 +172,7 @@ namespace Renbetec.GardatraPlacetel.BusinessLogic.Functions
                     VoipTargetId = voipTargetItem.VoipTargetId
                 };
 
-                var listenNumbers = await PlacetelServiceRepository.RequestServicePostAsync<ListenNumbersConfigurationParameter>("https://telephony-gateway.example:4244/api/ListenNumbers", parameters);
+                var listenNumbers = await PlacetelServiceRepository.RequestServicePostAsync<ListenNumbersConfigurationParameter>(PlacetelUrls.RenbetecPlacetelListenNumbersUrl, parameters);
 
                 return listenNumbers;
             }
@@ -202,7 +202,7 @@ namespace Renbetec.GardatraPlacetel.BusinessLogic.Functions
 
                 // Uses PUT on the same URL that the read uses with POST; the server's boolean is
                 // returned as is.
-                var success = await PlacetelServiceRepository.RequestServicePutAsync<bool>("https://telephony-gateway.example:4244/api/ListenNumbers", putParameter);                
+                var success = await PlacetelServiceRepository.RequestServicePutAsync<bool>(PlacetelUrls.RenbetecPlacetelListenNumbersUrl, putParameter);                
 
                 return success;
             }

@@ -163,13 +163,13 @@ namespace Renbetec.GardatraPlacetel.BusinessLogic.Repositories
             const string sql = "select * from ADDRESSES";
             var table = _applicationContext.AdoAccess.GetTable(sql);
 
-            // On an empty table this warns the user and returns an empty list.
+            // On an empty table this logs the error and returns an empty list; the caller tells
+            // the user, so the console Task never opens a message box.
             if (!table.Rows.Any())
             {
                 _applicationContext.Logger.Error(
                     "202008151314 GardatraDbRepository ReadAddressTable: Adresstabelle leer");
 
-                _ = XtraMessageBox.Show("Adresstabelle leer.", "Fehler!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return addresses;
             }
 
@@ -295,7 +295,7 @@ namespace Renbetec.GardatraPlacetel.BusinessLogic.Repositories
             kontaktView.SetValue(_kontaktKontaktTypLogicalName, kontakt.KontaktTyp);
 
             kontaktView.SetValue("SuperId", kontakt.AddressId);
-            kontaktView.SetValue(_applicationContext.GardatraPlacetelSettings.PlacetelCallIdFieldUserLevelName, kontakt.PlacetelCallId);
+            kontaktView.SetValue(_applicationContext.AdoAccess.Info.GetTableByLogical("CONTACTS").GetFieldByUser(_applicationContext.GardatraPlacetelSettings.PlacetelCallIdFieldUserLevelName).LogicalName, kontakt.PlacetelCallId);
             kontaktView.SetValue(_kontaktTelefonatDauerLogicalName, kontakt.TelefonatDauerSek);
 
             kontaktView.SetValue("DATECREATE", kontakt.TimeStampBegin);

@@ -29,7 +29,11 @@ namespace ValnoRo.SystemInfo
         Base = 5,
         Essential = 6,
         Grow = 7,
-        Max = 8
+        Max = 8,
+        Mobile = 9,
+        FrontEnd = 10,
+        BackEnd = 11,
+        Offline = 12
     }
 
     public enum AppSubType

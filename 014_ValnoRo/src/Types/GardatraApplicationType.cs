@@ -6,6 +6,11 @@ namespace ValnoRo.Types
     public enum GardatraApplicationType
     {
         /// <summary>
+        /// No application type known (AppType.Unknown)
+        /// </summary>
+        None = -1,
+
+        /// <summary>
         /// The SFA (sales force automation) application
         /// </summary>
         AdressPlus,
@@ -48,6 +53,18 @@ namespace ValnoRo.Types
         /// <summary>
         /// A special application on top of the SFA application
         /// </summary>
-        Max
+        Max,
+
+        Mobile,
+
+        FrontEnd,
+
+        BackEnd,
+
+        Offline,
+
+        Undefined,
+
+        GardatraSP
     }
 }

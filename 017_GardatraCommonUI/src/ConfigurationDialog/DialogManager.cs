@@ -89,9 +89,9 @@ namespace Gardatra.CommonUI.ConfigurationDialog
             {
                 switch (type)
                 {
-                    case DialogType.GardatraDatabaseConfig: Dialog.Text = Properties.Resources.DatabaseConfig; break;
-                    case DialogType.GardatraSystemConfig: Dialog.Text = Properties.Resources.SystemConfig; break;
-                    case DialogType.GardatraUserConfig: Dialog.Text = Properties.Resources.UserConfig; break;
+                    case DialogType.DatabaseSettings: Dialog.Text = Properties.Resources.DatabaseConfig; break;
+                    case DialogType.SystemSettings: Dialog.Text = Properties.Resources.SystemConfig; break;
+                    case DialogType.UserSettings: Dialog.Text = Properties.Resources.UserConfig; break;
                 }
                 Dialog.AddTabs(regTabControls);
                 Dialog.ShowDialog(owner);

@@ -244,7 +244,7 @@ namespace Gardatra.CommonUI.ConfigurationDialog
 
         private void HelpManager()
         {
-            var helpManager = GardatraMain.Container.ResolveType<Common.Help.Interfaces.IGardatraHelpManager>();
+            var helpManager = GardatraMain.Container.ResolveType<ValnoRo.Help.Interfaces.IGardatraHelpManager>();
             if (helpManager != null)
             {
                 // Help is looked up by this assembly's name and the outer tab's Name, which is the

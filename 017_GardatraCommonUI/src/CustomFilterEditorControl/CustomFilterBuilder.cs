@@ -1,22 +1,16 @@
 using ValnoRo;
-using ValnoRo.Database.Connectivity;
 using ValnoRo.Database.Interfaces;
 using ValnoRo.Database.Schema;
 using DevExpress.Data.Filtering;
 using DevExpress.Data.Filtering.Helpers;
-using DevExpress.DataAccess.Sql;
-using DevExpress.DataAccess.UI;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Filtering;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.FilterEditor;
-using DevExpress.XtraGrid.Localization;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraLayout.Utils;
-using DevExpress.XtraPrinting.Native;
-using DevExpress.XtraRichEdit.Fields.Expression;
 using DevExpress.Xpo;
 using System;
 

@@ -1,14 +1,11 @@
 using ValnoRo;
 using ValnoRo.Database;
 using ValnoRo.Database.Interfaces;
-using ValnoRo.Database.Keywords;
 using ValnoRo.Database.Schema;
 using ValnoRo.Utilities;
 using Gardatra.CommonUI.GardatraTasks;
 using Gardatra.CommonUI.CustomFilterEditorControl.Classes;
-using Gardatra.CommonUI.DatabaseCommand;
 using Gardatra.CommonUI.Keywords;
-using Gardatra.CommonUI.Layout;
 using DevExpress.Data;
 using DevExpress.Data.Filtering;
 using DevExpress.Data.Filtering.Helpers;

@@ -14,7 +14,7 @@ namespace Gardatra.CommonUI.CustomFilterEditorControl
     {
         private readonly IEnumerable<string> _stringProperties;
 
-        private Common.Database.Interfaces.IDatabaseSchema _databaseSchema;
+        private ValnoRo.Database.Interfaces.IDatabaseSchema _databaseSchema;
 
         public CustomNodeToCriteriaProcessor(params string[] stringProperties)
         {
@@ -49,7 +49,7 @@ namespace Gardatra.CommonUI.CustomFilterEditorControl
                 var keywordssHelper = (additionalOperands[0] as OperandValue)?.Value as Keywords.KeywordsSelectionHelper;
                 int keywordId = 0;
                 // With no selection, the keyword ID stays 0 and the table defaults to addresses.
-                int tableId = Common.Database.Schema.TableInfo.Addresses.ID;
+                int tableId = ValnoRo.Database.Schema.TableInfo.Addresses.ID;
 
                 if (keywordssHelper != null)
                 {
@@ -66,7 +66,7 @@ namespace Gardatra.CommonUI.CustomFilterEditorControl
                     {
                         //Da diese Klasse vereinfacht wird um die Kriterien zu verarbeiten
                         //wird der DB-Schema per Container geladen.
-                        _databaseSchema = Common.GardatraMain.Container.ResolveType<Common.Database.Interfaces.IDatabaseSchema>();
+                        _databaseSchema = ValnoRo.GardatraMain.Container.ResolveType<ValnoRo.Database.Interfaces.IDatabaseSchema>();
                     }
 
                     var table = _databaseSchema.GetTableById(tableId);

@@ -52,7 +52,7 @@ namespace Gardatra.CommonUI.Dialogs
             try
             {
                 string value = string.Empty;
-                GardatraMain.Container.ResolveType<ISettings>().ReadValue(SettingsScope.Application, "Contacts", "LastSelectionWasTask", ref value);
+                GardatraMain.Container.ResolveType<ISettings>().ReadValue(SettingsScope.Global, "Contacts", "LastSelectionWasTask", ref value);
                 res = Convert.ToBoolean(value);
             }
             catch (Exception)
@@ -68,7 +68,7 @@ namespace Gardatra.CommonUI.Dialogs
         {
             try
             {
-                GardatraMain.Container.ResolveType<ISettings>().WriteValue(SettingsScope.Application, "Contacts", "LastSelectionWasTask", lastSelectionWasTask.ToString());
+                GardatraMain.Container.ResolveType<ISettings>().WriteValue(SettingsScope.Global, "Contacts", "LastSelectionWasTask", lastSelectionWasTask.ToString());
             }
             catch (Exception)
             {

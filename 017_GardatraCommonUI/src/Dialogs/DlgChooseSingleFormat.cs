@@ -64,7 +64,7 @@ namespace Gardatra.CommonUI.Dialogs
             _helpId = helpId;
             _caption = caption;
             _formatMananger = GardatraMain.Container.ResolveType<IFormatManager>();
-            _formatController = _formatMananger.GetFormatController(FormatManagerModes.FormatController);
+            _formatController = _formatMananger.GetFormatController(FormatManagerModes.NormalSourceAreas);
             // A single blank value triggers the restore, and a stored non-blank value then
             // overwrites both names, including one passed in.
             if (string.IsNullOrWhiteSpace(AreaName) || string.IsNullOrWhiteSpace(FormatName))
@@ -117,16 +117,16 @@ namespace Gardatra.CommonUI.Dialogs
         {
             List<string> areaList = new List<string>();
             //Standard
-            areaList.AddRange(_formatMananger.GetFormatAreas(FormatAreaFlags.CoreStandard).ToList());
+            areaList.AddRange(_formatMananger.GetFormatAreas(FormatAreaFlags.System).ToList());
             //ELO Standard
             areaList.AddRange(
                 _formatMananger
-                .GetFormatAreas(FormatAreaFlags.EloStandard)
+                .GetFormatAreas(FormatAreaFlags.Groups)
                 .OrderBy(o => o)
                 .Select(
                 group => string.Format("[{0}]", group)));
             //Benutzerdefiniert
-            areaList.AddRange(_formatMananger.GetFormatAreas(FormatAreaFlags.UserPredefined).OrderBy(u => u));
+            areaList.AddRange(_formatMananger.GetFormatAreas(FormatAreaFlags.Users).OrderBy(u => u));
             // This sort mixes the bracketed ELO areas in with the rest, so the earlier per-group
             // ordering does not survive in the list.
             areaList.Sort();
@@ -150,12 +150,12 @@ namespace Gardatra.CommonUI.Dialogs
                         // with the bare name.
                         area = area.Replace("[", string.Empty);
                         area = area.Replace("]", string.Empty);
-                        formats = _formatMananger.GetFormatNames(FormatType.QuickPrint, area);
+                        formats = _formatMananger.GetFormatNames(FormatType.List, area);
                         break;
                     case DlgChooseFormatMode.SingleLetter:
                         area = area.Replace("[", string.Empty);
                         area = area.Replace("]", string.Empty);
-                        formats = _formatMananger.GetFormatNames(FormatType.SingleLetter, area);
+                        formats = _formatMananger.GetFormatNames(FormatType.Letter, area);
                         break;
                     case DlgChooseFormatMode.SerialLetterTemplate:
                         area = area.Replace("[", string.Empty);
@@ -164,7 +164,7 @@ namespace Gardatra.CommonUI.Dialogs
                         List<string> filterFormats = new List<string>();
                         // Serial-letter templates are single-letter formats filtered down to those
                         // the single-letter controller reports as WYSIWYG.
-                        foreach (string format in _formatMananger.GetFormatNames(FormatType.SingleLetter, area))
+                        foreach (string format in _formatMananger.GetFormatNames(FormatType.Letter, area))
                         {
                             if (singleLetterController.IsWysiwygFormat(area, format))
                             {
@@ -181,7 +181,7 @@ namespace Gardatra.CommonUI.Dialogs
                         formats = SingleEmailFormatHelper.GetDisplayFormats(area, true);
                         break;
                     default:
-                        formats = _formatMananger.GetFormatNames(FormatType.QuickPrint, area);
+                        formats = _formatMananger.GetFormatNames(FormatType.List, area);
                         break;
                 }
                 if (formats != null)
@@ -236,11 +236,11 @@ namespace Gardatra.CommonUI.Dialogs
                     case DlgChooseFormatMode.QuickPrint:
                         // The area is passed as shown in the combo, brackets included, unlike the
                         // format list query.
-                        FormatFileName = _formatController.GetFormatFileName(FormatType.QuickPrint, cbArea.SelectedItem.ToString(), cbFormat.SelectedItem.ToString());
+                        FormatFileName = _formatController.GetFormatFileName(FormatType.List, cbArea.SelectedItem.ToString(), cbFormat.SelectedItem.ToString());
                         break;
                     case DlgChooseFormatMode.SingleLetter:
                     case DlgChooseFormatMode.SerialLetterTemplate:
-                        FormatFileName = _formatController.GetFormatFileName(FormatType.SingleLetter, cbArea.SelectedItem.ToString(), cbFormat.SelectedItem.ToString());
+                        FormatFileName = _formatController.GetFormatFileName(FormatType.Letter, cbArea.SelectedItem.ToString(), cbFormat.SelectedItem.ToString());
                         // E-mail modes set no file name here, so FormatFileName stays "" as
                         // LoadFormats left it.
                         break;

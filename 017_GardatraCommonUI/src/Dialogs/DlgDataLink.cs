@@ -51,7 +51,7 @@ namespace Gardatra.CommonUI.Dialogs
             if (DesignMode)
                 return;
 
-            using var uow = GardatraMain.UnitOfWorkProvider.GetNewUnitOfWork(UnitOfWorkType.DatabaseSchema);
+            using var uow = GardatraMain.UnitOfWorkProvider.GetNewUnitOfWork(UnitOfWorkType.Addresses);
             using var tables = new XPCollection<TableInfo>(uow, GardatraMain.Container.ResolveType<IDatabaseSchema>().GetFilter());
             // The lists are materialised here, while the unit of work is still open; it is
             // disposed when OnLoad returns.
@@ -69,12 +69,12 @@ namespace Gardatra.CommonUI.Dialogs
             FillCbTable(mainTables, false);
             FillCbTable(tablesAdditionals, false);
 
-            if (GardatraMain.ApplicationType != GardatraApplicationType.GardatraLite)
+            if (GardatraMain.ApplicationType != GardatraApplicationType.Essential)
                 FillCbTable(tablesSubTables, false);
 
             // Only free tables are filtered by a route to Addresses, and they are left out
             // entirely in GardatraLite, as subtables are.
-            if (GardatraMain.ApplicationType != GardatraApplicationType.GardatraLite)
+            if (GardatraMain.ApplicationType != GardatraApplicationType.Essential)
                 FillCbTable(tablesFreeTables, true);
         }
 
@@ -193,7 +193,7 @@ namespace Gardatra.CommonUI.Dialogs
             tables.ForEach(table =>
             {
                 //check permission
-                if (dbPermission.GetTableRight(table.LogicalName, false) == TableRight.TableNothing) return;
+                if (dbPermission.GetTableRight(table.LogicalName, false) == TableRight.Hidden) return;
                 // Skips the table the dialog was opened for, compared by display name.
                 if (table.DisplayName == _currentTableInfo.DisplayName) return;
                 // Tables are added when a relation route from Addresses exists, or when the caller
@@ -246,11 +246,11 @@ namespace Gardatra.CommonUI.Dialogs
                         // hidden unless they are also generated. With ShowSystemFields, the column
                         // right still applies because && binds tighter than ||, but blob and
                         // picture columns are no longer excluded.
-                        if (field.Type != GardatraUnboundColumnType.BlobColumn &&
-                            field.Type != GardatraUnboundColumnType.PictureColumn &&
-                            dbPermission.GetColumnRight(field.ID, field.Table.LogicalName, false) != ColumnRight.ColumnNothing &&
-                            ((!ShowSystemFields && (field.Membership & FieldMembership.System) != FieldMembership.System) ||
-                             ((field.Membership & FieldMembership.System) == FieldMembership.System && (field.Membership & FieldMembership.Generated) == FieldMembership.Generated)) ||
+                        if (field.Type != FieldType.SymbolDib &&
+                            field.Type != FieldType.Image &&
+                            dbPermission.GetColumnRight(field.ID, field.Table.LogicalName, false) != ColumnRight.Hidden &&
+                            ((!ShowSystemFields && (field.Membership & FieldMemberShip.System) != FieldMemberShip.System) ||
+                             ((field.Membership & FieldMemberShip.System) == FieldMemberShip.System && (field.Membership & FieldMemberShip.VirtualField) == FieldMemberShip.VirtualField)) ||
                             ShowSystemFields)
                         {
                             var item = new Item

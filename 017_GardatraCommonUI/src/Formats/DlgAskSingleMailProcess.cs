@@ -27,7 +27,7 @@ namespace Gardatra.CommonUI.Formats
 
             _mailProcess = mailProcess;
             // Stays Undefined if the dialog is cancelled, because only OK assigns an option.
-            MailProcessOption = SingleMailProcessOption.Undefined;
+            MailProcessOption = SingleMailProcessOption.None;
         }
 
         /// <summary>
@@ -38,15 +38,15 @@ namespace Gardatra.CommonUI.Formats
         {
             if (checkEditCurrentTask.Checked)
             {
-                MailProcessOption = SingleMailProcessOption.AssignMailCurrentTask;
+                MailProcessOption = SingleMailProcessOption.AssignToSelected;
             }
             else if (checkEditNewTask.Checked)
             {
-                MailProcessOption = SingleMailProcessOption.AssignMailNewTask;
+                MailProcessOption = SingleMailProcessOption.AddNew;
             }
             else
             {
-                MailProcessOption = SingleMailProcessOption.Undefined;
+                MailProcessOption = SingleMailProcessOption.None;
             }
 
             DialogResult = DialogResult.OK;

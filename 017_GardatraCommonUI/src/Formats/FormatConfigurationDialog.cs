@@ -228,9 +228,9 @@ namespace Gardatra.CommonUI.Formats
 			var list = new List<string>();
 			// Core areas keep their source order. History areas follow, sorted and shown in
 			// brackets, and system areas come last, sorted.
-			list.AddRange(formatManager.GetFormatAreas(FormatAreaFlags.Core).ToList());
+			list.AddRange(formatManager.GetFormatAreas(FormatAreaFlags.Users).ToList());
 
-			foreach (var item in formatManager.GetFormatAreas(FormatAreaFlags.History).OrderBy(o => o))
+			foreach (var item in formatManager.GetFormatAreas(FormatAreaFlags.Groups).OrderBy(o => o))
 			{
 				list.Add($"[{item}]");
 			}
@@ -519,7 +519,7 @@ namespace Gardatra.CommonUI.Formats
 			// The current edits are stored and persisted first, so the assignment dialog works on
 			// the saved state.
 			SaveCurrentConfiguration();
-			DialogProvider.GetSettingsInterface().SaveFormatConfigurations();
+			DialogProvider.GetSettingsInterface().SaveFormatConfigurations(_mode == DialogMode.Normal);
 
 			new ConfigurationAssignmentDlg(configuration, _formatType, _configurationSettings.IsSerialLetter()).ShowDialog(this);
 		}
@@ -755,7 +755,7 @@ namespace Gardatra.CommonUI.Formats
 		private void OnButtonApply_Click(object sender, EventArgs e)
 		{
 			SaveCurrentConfiguration();
-			DialogProvider.GetSettingsInterface().SaveFormatConfigurations();
+			DialogProvider.GetSettingsInterface().SaveFormatConfigurations(_mode == DialogMode.Normal);
 
 			// In Normal mode, applying also makes the selected configuration the user's own.
 			if (_mode == DialogMode.Normal)

@@ -46,17 +46,12 @@ namespace Gardatra.CommonUI.Formats
 			InitializeComponent();
 
 			_formatManager = GardatraMain.Container.ResolveType<IFormatManager>();
-			_formatController = _formatManager.GetFormatController(FormatManagerModes.Privilege);
+			_formatController = _formatManager.GetFormatController(FormatManagerModes.ManageSourceAreas);
 
 
 			List<ImageComboBoxItem> items = new List<ImageComboBoxItem>();
 			foreach (FormatType ft in Enum.GetValues(typeof(FormatType)))
 			{
-				// These types are left out of the type selection, so the dialog never copies or
-				// deletes them.
-				if (ft == FormatType.DocumentSetting || ft == FormatType.WysiwygFormat || ft == FormatType.WysiwygFragment || ft == FormatType.WysiwygTemplate || ft==FormatType.Topics || ft==FormatType.TopTemplate)
-					continue;
-
 
 				string ftName = _formatController.GetFormatCaption(ft);
 				if (string.IsNullOrWhiteSpace(ftName))
@@ -76,32 +71,32 @@ namespace Gardatra.CommonUI.Formats
 			// below.
 			comboFormatTypes.SelectedIndex = 0;
 
-			FormatAreaFlags accessFlagsSource = FormatAreaFlags.AnyUser;
+			FormatAreaFlags accessFlagsSource = FormatAreaFlags.Users;
 			IPermissionController pc = GardatraMain.Container.ResolveType<IPermissionController>();
 			if (pc.SysPermissionsActive)
 			{
 				if (pc.HasPermission(SysPermission.FormatManager, 1))
 				{
-					accessFlagsSource |= FormatAreaFlags.Public;
+					accessFlagsSource |= FormatAreaFlags.System;
 				}
 
 				if (pc.HasPermission(SysPermission.FormatManager, 2))
-					accessFlagsSource |= FormatAreaFlags.Private;
+					accessFlagsSource |= FormatAreaFlags.Groups;
 
 				// Permission level 4 grants every area regardless of levels 1 and 2, so it assigns
 				// instead of combining.
 				if (pc.HasPermission(SysPermission.FormatManager, 4))
-					accessFlagsSource = FormatAreaFlags.AnyUser | FormatAreaFlags.Public | FormatAreaFlags.Private;
+					accessFlagsSource = FormatAreaFlags.Users | FormatAreaFlags.System | FormatAreaFlags.Groups;
 			}
 			else
-				accessFlagsSource = FormatAreaFlags.AnyUser | FormatAreaFlags.Public | FormatAreaFlags.Private;
+				accessFlagsSource = FormatAreaFlags.Users | FormatAreaFlags.System | FormatAreaFlags.Groups;
 
-			List<string> areasSource = _formatManager.GetFormatController(FormatManagerModes.Privilege).GetFormatAreas(accessFlagsSource).ToList();
+			List<string> areasSource = _formatManager.GetFormatController(FormatManagerModes.ManageSourceAreas).GetFormatAreas(accessFlagsSource).ToList();
 			comboSourceArea.Properties.Items.AddRange(areasSource);
 			// Index 0 assumes the controller returned at least one area.
 			comboSourceArea.SelectedIndex = 0;
 
-			List<string> areasTarget = _formatManager.GetFormatController(FormatManagerModes.DirectAccess).GetFormatAreas(accessFlagsSource).ToList();
+			List<string> areasTarget = _formatManager.GetFormatController(FormatManagerModes.ManageDestAreas).GetFormatAreas(accessFlagsSource).ToList();
 			comboTargetArea.Properties.Items.AddRange(areasTarget);
 			comboTargetArea.SelectedIndex = 0;
 		}
@@ -211,7 +206,7 @@ namespace Gardatra.CommonUI.Formats
 
 			if (!string.IsNullOrEmpty(area))
 			{
-				List<string> formats = _formatManager.GetFormatController(targetList ? FormatManagerModes.DirectAccess : FormatManagerModes.Privilege).GetFormatNames(ft, area).ToList();
+				List<string> formats = _formatManager.GetFormatController(targetList ? FormatManagerModes.ManageDestAreas : FormatManagerModes.ManageSourceAreas).GetFormatNames(ft, area).ToList();
 				listBox.Items.Clear();
 				listBox.Items.AddRange(formats.ToArray());
 			}

@@ -25,7 +25,7 @@ namespace Gardatra.CommonUI.Formats
 
 		public FormatType GetFormatType()
 		{
-			return FormatType.SerialLetter;
+			return FormatType.MultiLetter;
 		}
 
 		public IEnumerable<FormatConfigurationDisplayHelper> GetFormatsForArea(string areaName)
@@ -38,7 +38,7 @@ namespace Gardatra.CommonUI.Formats
 			areaName = areaName.Replace("[", string.Empty);
 			areaName = areaName.Replace("]", string.Empty);
 
-			IEnumerable<string> files = provider.GetFormatNames(FormatType.SerialLetter, areaName);
+			IEnumerable<string> files = provider.GetFormatNames(FormatType.MultiLetter, areaName);
 
 			List<FormatConfigurationDisplayHelper> entries = new List<FormatConfigurationDisplayHelper>();
 			foreach (string file in files)
@@ -61,7 +61,7 @@ namespace Gardatra.CommonUI.Formats
 		{
 			// The settings are fetched from the config manager on every call; this provider keeps
 			// no state of its own.
-			return GardatraMain.Container.ResolveType<ValnoRo.SystemInfo.IConfigManager>().GetFormatConfigurationSettings(FormatType.SerialLetter, true);
+			return GardatraMain.Container.ResolveType<ValnoRo.SystemInfo.IConfigManager>().GetFormatConfigurationSettings(FormatType.MultiLetter, true);
 		}
 
 		public string GetTitle()

@@ -37,9 +37,9 @@ namespace Gardatra.CommonUI.Formats
             return Resources.SingleLetterFormatDialogProvider_GetDescription_Normal;
         }
 
-        public Common.FormatManager.Types.FormatType GetFormatType()
+        public ValnoRo.FormatManager.Types.FormatType GetFormatType()
         {
-            return Common.FormatManager.Types.FormatType.SingleMail;
+            return ValnoRo.FormatManager.Types.FormatType.SerialMail;
         }
 
         public IEnumerable<FormatConfigurationDisplayHelper> GetFormatsForArea(string areaName)
@@ -47,9 +47,9 @@ namespace Gardatra.CommonUI.Formats
             return SingleEmailFormatHelper.GetDisplayFormatsExt(areaName);
         }
 
-        public Common.FormatManager.Interfaces.IFormatConfigurationSettings GetSettingsInterface()
+        public ValnoRo.FormatManager.Interfaces.IFormatConfigurationSettings GetSettingsInterface()
         {
-            return GardatraMain.Container.ResolveType<IConfigManager>().GetFormatConfigurationSettings(Common.FormatManager.Types.FormatType.SingleMail, false);
+            return GardatraMain.Container.ResolveType<IConfigManager>().GetFormatConfigurationSettings(ValnoRo.FormatManager.Types.FormatType.SerialMail, false);
         }
 
         public string GetTitle()
@@ -68,10 +68,10 @@ namespace Gardatra.CommonUI.Formats
             if (_mode == FormatConfigurationDialog.DialogMode.Normal)
             {
                 IMailManagerControllerBridge mailManager = GardatraMain.Container.ResolveType<IMailManagerControllerBridge>();
-                // The mail manager fills _mySaveAction through ref, and Save runs it later.
+                // The mail manager fills _mySaveAction through out, and Save runs it later.
                 // AccountAdded refreshes accounts. MadeChanges also marks the dialog changed and
                 // reloads formats. The last callback stores the selected default send type.
-                Control control = mailManager.GetSendTypeControl(ref _mySaveAction, AccountAdded, MadeChanges, GetCurrentSelectedDefaultSendType);
+                Control control = mailManager.GetSendTypeControl(out _mySaveAction, AccountAdded, MadeChanges, GetCurrentSelectedDefaultSendType);
                 control.Dock = System.Windows.Forms.DockStyle.Fill;
                 dialog.panelControlSendType.Controls.Add(control);
                 dialog.layoutControlItemOutlook.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Always;
@@ -171,7 +171,7 @@ namespace Gardatra.CommonUI.Formats
                 }
             }
 
-            List<MailAccount> accounts = accountController.GetAvailableMailAccounts();
+            List<MailAccount> accounts = accountController.GetAvailableMailAccounts().Cast<MailAccount>().ToList();
             // The dialog gets every account, even in Admin mode, where the combo list below is
             // filtered.
             dialog.Accounts = accounts;

@@ -97,12 +97,12 @@ namespace Gardatra.CommonUI.Formats
 		public static bool CheckEmailFieldsPermission(TableInfo tableInfo)
 		{
 			IDatabasePermissionController dbPermissionController = GardatraMain.Container.ResolveType<IPermissionController>().GetPrimaryDatabasePermissionController();
-			// Only fields flagged with the System membership bit count as email fields. With none,
+			// Only fields flagged with the EMail membership bit count as email fields. With none,
 			// the check passes.
-			List<FieldInfo> fields = tableInfo.FieldCollection.Where(f => (f.Membership & Membership.System) == Membership.System).ToList();
+			List<FieldInfo> fields = tableInfo.FieldCollection.Where(f => (f.Membership & ValnoRo.Database.BusinessObjects.Schema.FieldMemberShip.EMail) == ValnoRo.Database.BusinessObjects.Schema.FieldMemberShip.EMail).ToList();
 			foreach (FieldInfo field in fields)
 			{
-				ColumnRight right = dbPermissionController.GetColumnRight(field.ID, tableInfo.LogicalName);
+				ColumnRight right = dbPermissionController.GetColumnRight(field.ID, tableInfo.LogicalName, false);
 
 				if (!right.HasFlag(ColumnRight.Read))
 				{
@@ -137,7 +137,7 @@ namespace Gardatra.CommonUI.Formats
 			// Reloads so that values changed since the object was cached are read.
 			address.Reload();
 
-			List<FieldInfo> EmailFields = ValnoRo.Database.Schema.TableInfo.Addresses.FieldCollection.Where(f => (f.Membership & Membership.System) == Membership.System).ToList();
+			List<FieldInfo> EmailFields = ValnoRo.Database.Schema.TableInfo.Addresses.FieldCollection.Where(f => (f.Membership & ValnoRo.Database.BusinessObjects.Schema.FieldMemberShip.EMail) == ValnoRo.Database.BusinessObjects.Schema.FieldMemberShip.EMail).ToList();
 			foreach (FieldInfo fieldInfo in EmailFields)
 			{
 				//Get EMailAddress and add address to list
@@ -383,7 +383,7 @@ namespace Gardatra.CommonUI.Formats
 					Address address = GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork.GetObjectByKey<Address>(adressId);
 					if (GardatraMain.Container.ResolveType<IPersonalDataControllerUI>().FilterBlacklistedEmailAddresses(new List<PersonalDataEMailAddresses> { new PersonalDataEMailAddresses {
 						EMail = email,
-						RecordDisplayString=address?.GetDisplayNameForScope( ValnoRo.Database.BusinessObjects.Schema.DisplayFormatScope.Standard, true)
+						RecordDisplayString=address?.GetDisplayNameForScope( ValnoRo.Database.BusinessObjects.Schema.DisplayFormatScope.Default, true)
 
 					} }, AuditArea.SingleMail).Count == 0)
 					{
@@ -392,7 +392,7 @@ namespace Gardatra.CommonUI.Formats
 				}
 
 
-				bool isHtml = format.MailType != ValnoRo.Mailer.Types.MailContentType.Plain;
+				bool isHtml = format.MailType != ValnoRo.Mailer.Types.MailContentType.Text;
 
 				var serialMailUI = GardatraMain.Container.ResolveType<ISerialMailUI>();
 				var receivedFormat = serialMailUI.GetReceivedFormat(format, adressId, AuditArea.SingleMail);
@@ -457,9 +457,9 @@ namespace Gardatra.CommonUI.Formats
 
 						#endregion
 					}
-					// Supports(Supported.Text) false for an HTML format asks the user; No cancels.
+					// Supports(Supported.HtmlMails) false for an HTML format asks the user; No cancels.
 					// A null client skips these checks and is passed on to the send call.
-					if (isHtml && !currentMailClient.Supports(Supported.Text) && XtraMessageBox.Show(Gardatra.CommonUI.Properties.Resources.RES_NO_HTML_SUPPORTED, GardatraMain.MessageBoxTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No)
+					if (isHtml && !currentMailClient.Supports(Supported.HtmlMails) && XtraMessageBox.Show(Gardatra.CommonUI.Properties.Resources.RES_NO_HTML_SUPPORTED, GardatraMain.MessageBoxTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No)
 					{
 						return;
 					}
@@ -533,7 +533,7 @@ namespace Gardatra.CommonUI.Formats
 
 			// Unknown means the format leaves the choice to the user; cancelling the dialog sends
 			// nothing.
-			if (mailProcessOption == SingleMailProcessOption.Unknown)
+			if (mailProcessOption == SingleMailProcessOption.Ask)
 			{
 				using (var dialog = new DlgAskSingleMailProcess(format.MailProcess))
 				{
@@ -549,18 +549,18 @@ namespace Gardatra.CommonUI.Formats
 			}
 			switch (mailProcessOption)
 			{
-				case SingleMailProcessOption.NoProcess:
+				case SingleMailProcessOption.None:
 					mailManagerController.SendMail(currentMailClient, mailAddress, addressId, subject, receivedFormat.Body, isHtml, receivedFormat.Attachments,
 						displayMail, contact, false, true, false, pbdExportDictionary, pbdReason, pbdTransferTarget, pbdTransferPlanned, pbdTransferTargetCountry);
 					return;
-				case SingleMailProcessOption.AutoCreateProcess:
+				case SingleMailProcessOption.AddNew:
 					createNewProcessMail = true;
 					break;
-				case SingleMailProcessOption.SelectGlobalAllocationProcess:
+				case SingleMailProcessOption.AssignToSelected:
 					mailProcessId = assignMailsUIManager.GetCurrentSelectedMailProcessId(format.MailProcess);
 					createNewProcessMail = false;
 					break;
-				case SingleMailProcessOption.SelectAllocationProcess:
+				case SingleMailProcessOption.AddNewIfNotSelected:
 					mailProcessId = assignMailsUIManager.GetCurrentSelectedMailProcessId(format.MailProcess);
 					// Creates a new process only when the user selected none (ID 0).
 					createNewProcessMail = mailProcessId == 0;

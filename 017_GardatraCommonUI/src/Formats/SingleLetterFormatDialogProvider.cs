@@ -25,9 +25,9 @@ namespace Gardatra.CommonUI.Formats
             return Resources.SingleLetterFormatDialogProvider_GetDescription_Normal;
         }
 
-        public Common.FormatManager.Types.FormatType GetFormatType()
+        public ValnoRo.FormatManager.Types.FormatType GetFormatType()
         {
-            return Common.FormatManager.Types.FormatType.SingleLetter;
+            return ValnoRo.FormatManager.Types.FormatType.Letter;
         }
 
         public IEnumerable<FormatConfigurationDisplayHelper> GetFormatsForArea(string areaName)
@@ -38,7 +38,7 @@ namespace Gardatra.CommonUI.Formats
             areaName = areaName.Replace("[", string.Empty);
             areaName = areaName.Replace("]", string.Empty);
 
-            var availableFormats = formatManager.GetFormatNames(FormatType.SingleLetter, areaName);
+            var availableFormats = formatManager.GetFormatNames(FormatType.Letter, areaName);
             List<FormatConfigurationDisplayHelper> displayFormats = new List<FormatConfigurationDisplayHelper>();
             foreach (string s in availableFormats)
             {
@@ -79,9 +79,9 @@ namespace Gardatra.CommonUI.Formats
             }
         }
 
-        public Common.FormatManager.Interfaces.IFormatConfigurationSettings GetSettingsInterface()
+        public ValnoRo.FormatManager.Interfaces.IFormatConfigurationSettings GetSettingsInterface()
         {
-            return GardatraMain.Container.ResolveType<IConfigManager>().GetFormatConfigurationSettings(Common.FormatManager.Types.FormatType.SingleLetter, false);
+            return GardatraMain.Container.ResolveType<IConfigManager>().GetFormatConfigurationSettings(ValnoRo.FormatManager.Types.FormatType.Letter, false);
         }
 
         #endregion

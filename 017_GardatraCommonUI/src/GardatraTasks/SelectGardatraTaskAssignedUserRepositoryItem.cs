@@ -1,5 +1,4 @@
 using ValnoRo;
-using ValnoRo.Extensions;
 using ValnoRo.UserManagement;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;

@@ -25,7 +25,7 @@ namespace Gardatra.CommonUI.Grid
             CustomizeControl();
             if (tableLogicalName.Contains("ADDRESSES") && findPanel == null)
             {
-                Common.GardatraMain.Container.ResolveType<Common.APServices.Interfaces.IAPEventManager>()
+                ValnoRo.GardatraMain.Container.ResolveType<ValnoRo.APServices.Interfaces.IAPEventManager>()
                     .AddSystemEventListener(this);
                 findPanel = this;
             }

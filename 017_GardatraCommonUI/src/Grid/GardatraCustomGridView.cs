@@ -6,7 +6,6 @@ using DevExpress.Data.Filtering;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Controls;
-using DevExpress.XtraGrid.Filter;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraEditors.Filtering;
 using Gardatra.CommonUI.CustomFilterEditorControl;

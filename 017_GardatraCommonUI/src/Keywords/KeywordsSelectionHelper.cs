@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using ValnoRo;
-using ValnoRo.Base;
+using ValnoRo.SystemInfo;
 using ValnoRo.Database;
 using ValnoRo.Database.Interfaces;
 using DevExpress.Xpo;

@@ -1,7 +1,9 @@
 using System.Collections.Generic;
 using System.Linq;
 using ValnoRo;
+using ValnoRo.Database;
 using ValnoRo.Database.Interfaces;
+using DevExpress.Xpo;
 using DevExpress.Utils;
 using DevExpress.Utils.Extensions;
 using DevExpress.XtraEditors.Repository;

@@ -100,10 +100,10 @@ namespace Gardatra.CommonUI.Keywords
         {
             var listSelectionHelper = new System.Collections.Generic.List<KeywordsSelectionHelper>();
 
-            var keywordManager = Common.GardatraMain.Container.ResolveType<ValnoRo.Database.Interfaces.IKeywordManager>();
+            var keywordManager = ValnoRo.GardatraMain.Container.ResolveType<ValnoRo.Database.Interfaces.IKeywordManager>();
 
             // Load "recently used" keywords for specified user
-            var usedKeywordsByUser = keywordManager.GetKeywordUsageHistoryEntrys(Common.GardatraMain.GardatraStatusInfo.CurrentUserShortName).Where(i => i.TableId == tableId).ToList();
+            var usedKeywordsByUser = keywordManager.GetKeywordUsageHistoryEntrys(ValnoRo.GardatraMain.GardatraStatusInfo.CurrentUserShortName).Where(i => i.TableId == tableId).ToList();
 
             if(reinit)
             {
@@ -192,7 +192,7 @@ namespace Gardatra.CommonUI.Keywords
             // Remove all already assigned keywords
             if (recordId != null)
             {
-                var db = Common.GardatraMain.Container.ResolveType<ValnoRo.Database.Interfaces.IKeywordManager>();
+                var db = ValnoRo.GardatraMain.Container.ResolveType<ValnoRo.Database.Interfaces.IKeywordManager>();
                 var assignedKeywords = db.GetAssigned(tableId, recordId);
 
                 listSelectionHelper.Remove(i => i.Keyword != null && assignedKeywords.Contains(i.Keyword));

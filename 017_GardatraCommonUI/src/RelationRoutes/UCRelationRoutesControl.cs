@@ -8,7 +8,6 @@ using ValnoRo;
 using ValnoRo.Database.BusinessObjects.Schema;
 using ValnoRo.Database.Interfaces;
 using ValnoRo.Database.Schema;
-using ValnoRo.UserControlLib.Attributes;
 using ValnoRo.UserControlLib.Interfaces;
 using DevExpress.XtraEditors;
 using DevExpress.XtraLayout;

@@ -114,21 +114,21 @@ namespace Gardatra.CommonUI.Styles
         #region IStyleController Members
 
         /// <summary>
-        /// All applies the skin and its palette tweaks. DataOnly rereads the palette XML and then
-        /// pushes the values into the skin elements and button images. SkinsOnly reapplies the
+        /// System applies the skin and its palette tweaks. User rereads the palette XML and then
+        /// pushes the values into the skin elements and button images. ViewLoaded reapplies the
         /// current values without reading any file.
         /// </summary>
         public void Init(InitializationMode mode)
         {
             switch (mode)
             {
-                case InitializationMode.All:
+                case InitializationMode.System:
                     // SetSkin must run before SetPallet, because SetPallet edits the palette of
                     // the skin that is active on UserLookAndFeel.Default.
                     SetSkin(SkinName);
                     SetPallet(SkinName);
                     break;
-                case InitializationMode.DataOnly:
+                case InitializationMode.User:
                     // The palette must be read first, because SetSkinElements copies Common and
                     // Grid colours that ReadPaletteSettings may overwrite.
                     ReadPaletteSettings();
@@ -136,7 +136,7 @@ namespace Gardatra.CommonUI.Styles
                     SetButtonImagesGridControl();
                     SetButtonImagesInputmask();
                     break;
-                case InitializationMode.SkinsOnly:
+                case InitializationMode.ViewLoaded:
                     SetSkinElements();
                     SetButtonImagesGridControl();
                     SetButtonImagesInputmask();

@@ -90,8 +90,8 @@ namespace Gardatra.CommonUI.Support
         /// </summary>
         private void ManageExtensions(Extensions checkedExtensions = Extensions.None)
         {
-            checkView.Checked = ((checkedExtensions & Extensions.View) == Extensions.View);
-            checkAddressDatabaseTemplate.Checked = ((checkedExtensions & Extensions.AddressDatabase) == Extensions.AddressDatabase);
+            checkView.Checked = ((checkedExtensions & Extensions.CurrentView) == Extensions.CurrentView);
+            checkAddressDatabaseTemplate.Checked = ((checkedExtensions & Extensions.CurrentDatabasTemplate) == Extensions.CurrentDatabasTemplate);
             string name = Path.GetFileNameWithoutExtension(GardatraMain.UnitOfWorkProvider.CurrentAddressDataBase);
             // A null or empty name skips truncation and leaves the parentheses empty.
             if (!string.IsNullOrEmpty(name) && name.Length > 27)
@@ -115,11 +115,11 @@ namespace Gardatra.CommonUI.Support
             Extensions extensions = Extensions.None;
             if (checkView.Checked)
             {
-                extensions |= Extensions.View;
+                extensions |= Extensions.CurrentView;
             }
             if (checkAddressDatabaseTemplate.Checked)
             {
-                extensions |= Extensions.AddressDatabase;
+                extensions |= Extensions.CurrentDatabasTemplate;
             }
             _SupportLoggerController.SetActivatedExtensions(extensions);
             _SupportLoggerController.OutputLogFileName = btnChooseFile.Text;

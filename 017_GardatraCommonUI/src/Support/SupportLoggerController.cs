@@ -89,19 +89,19 @@ namespace Gardatra.CommonUI.Support
         {
             // Each later launch failure overwrites this value, so an explorer failure hides an
             // earlier mail failure.
-            var result = CreateSupportLoggerPackageResult.Successful;
+            var result = CreateSupportLoggerPackageResult.NoError;
 
             var activatedProcesses = GetActivatedProcesses().ToList();
 
             if (!activatedProcesses.Any())
             {
-                return CreateSupportLoggerPackageResult.ErrorNoLogLevelSelected;
+                return CreateSupportLoggerPackageResult.NotActivated;
             }
 
             if (string.IsNullOrEmpty(_settings.OutputLogFileName))
             {
                 return CreateSupportLoggerPackageResult
-                    .ErrorOutputFileMissing;
+                    .NoOutputFileName;
             }
 
             var fileName = _settings.OutputLogFileName;
@@ -174,7 +174,7 @@ namespace Gardatra.CommonUI.Support
             catch (Exception ex)
             {
                 Logger.Logger.Error("Error in CreateSupportLoggerPackage mial: ", ex);
-                result = CreateSupportLoggerPackageResult.ErrorMailToStart;
+                result = CreateSupportLoggerPackageResult.NoMail;
             }
 
             //Explorer aufmachen
@@ -186,7 +186,7 @@ namespace Gardatra.CommonUI.Support
             catch (Exception ex)
             {
                 Logger.Logger.Error("Error in CreateSupportLoggerPackage explorer: ", ex);
-                result = CreateSupportLoggerPackageResult.ErrorExplorerStart;
+                result = CreateSupportLoggerPackageResult.NoExplorer;
             }
 
             // After packaging, every option and logger is switched off and saved, so the next
@@ -209,7 +209,7 @@ namespace Gardatra.CommonUI.Support
         /// </summary>
         public CreateSupportLoggerPackageResult SendCurrentLogfilesPackage()
         {
-            var result = CreateSupportLoggerPackageResult.Successful;
+            var result = CreateSupportLoggerPackageResult.NoError;
 
             var tempPath = Path.GetTempPath();
 
@@ -232,7 +232,7 @@ namespace Gardatra.CommonUI.Support
             //--------------------------------------------Zip erstellen--------------
             if (!Directory.EnumerateFiles(logFileSubDir).Any())
             {
-                return CreateSupportLoggerPackageResult.ErrorNoLogfilesExists;
+                return CreateSupportLoggerPackageResult.NoLogfilesAvailable;
             }
             using (var zip = new ZipFile())
             {
@@ -259,7 +259,7 @@ namespace Gardatra.CommonUI.Support
             catch (Exception ex)
             {
                 Logger.Logger.Error("Error in SendCurrentLogfilesPackage explorer: ", ex);
-                result = CreateSupportLoggerPackageResult.ErrorExplorerStart;
+                result = CreateSupportLoggerPackageResult.NoExplorer;
             }
 
             // mailto: aufmache
@@ -270,7 +270,7 @@ namespace Gardatra.CommonUI.Support
             catch (Exception ex)
             {
                 Logger.Logger.Error("Error in SendCurrentLogfilesPackage mial: ", ex);
-                result = CreateSupportLoggerPackageResult.ErrorMailToStart;
+                result = CreateSupportLoggerPackageResult.NoMail;
             }
 
             return result;
@@ -438,13 +438,13 @@ namespace Gardatra.CommonUI.Support
             {
                 switch (GardatraMain.ApplicationType)
                 {
-                    case GardatraApplicationType.AdressPLUS:
+                    case GardatraApplicationType.AdressPlus:
                         return Path.Combine(logFileInfo.FullName, "gardatraAdressPLUS.log");
-                    case GardatraApplicationType.GardatraCRMPlus:
+                    case GardatraApplicationType.CrmPlus:
                         return Path.Combine(logFileInfo.FullName, "gardatraCRMPLUS.log");
-                    case GardatraApplicationType.GardatraCRM:
+                    case GardatraApplicationType.CrmPro:
                         return Path.Combine(logFileInfo.FullName, "gardatraCRMPRO.log");
-                    case GardatraApplicationType.GardatraBI:
+                    case GardatraApplicationType.CrmBi:
                         return Path.Combine(logFileInfo.FullName, "gardatraCRMBI.log");
                 }
             }
@@ -478,7 +478,7 @@ namespace Gardatra.CommonUI.Support
 
             if (_settings.AddCurrentDatabaseTemplate)
             {
-                result |= Extensions.DatabaseTemplate;
+                result |= Extensions.CurrentDatabasTemplate;
             }
 
             return result;
@@ -489,7 +489,7 @@ namespace Gardatra.CommonUI.Support
             // Each flag is set from its own bit, so a flag missing from the argument is turned
             // off.
             _settings.AddCurrentView = (extensions & Extensions.CurrentView) == Extensions.CurrentView;
-            _settings.AddCurrentDatabaseTemplate = (extensions & Extensions.DatabaseTemplate) == Extensions.DatabaseTemplate;
+            _settings.AddCurrentDatabaseTemplate = (extensions & Extensions.CurrentDatabasTemplate) == Extensions.CurrentDatabasTemplate;
         }
 
         /// <summary>

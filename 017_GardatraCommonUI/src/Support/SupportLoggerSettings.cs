@@ -44,9 +44,8 @@ namespace Gardatra.CommonUI.Support
                 var time = DateTime.Now;
                 try
                 {
-                    // Parsing uses the current culture, while the getter always writes the fixed
-                    // "dd.MM.yyyy HH:mm" pattern.
-                    DateTime.TryParse(value, out time);
+                    // Parsed with the same fixed "dd.MM.yyyy HH:mm" pattern the getter writes.
+                    DateTime.TryParseExact(value, "dd.MM.yyyy HH:mm", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out time);
                 }
                 catch (Exception) {}
 

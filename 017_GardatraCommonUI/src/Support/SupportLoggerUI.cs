@@ -26,18 +26,18 @@ namespace Gardatra.CommonUI.Support
                 CreateSupportLoggerPackageResult result = controller.CreateSupportLoggerPackage();
                 // Only a successful package refreshes the logger manager; other results show a
                 // message or do nothing.
-                if (result == CreateSupportLoggerPackageResult.OK)
+                if (result == CreateSupportLoggerPackageResult.NoError)
                 {
                     var manager = GardatraMain.Logger as ISupportLoggerManager;
                     manager?.ManageSupportLogger();
                     return;
                 }
-                else if (result == CreateSupportLoggerPackageResult.NoMailClientAvailable)
+                else if (result == CreateSupportLoggerPackageResult.NoMail)
                 {
                     XtraMessageBox.Show(Resources.NoMailMessage, GardatraMain.MessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
                 // A separate if, not else-if, so it is checked after the mail-client case as well.
-                if (result == CreateSupportLoggerPackageResult.NoExplorerAvailable)
+                if (result == CreateSupportLoggerPackageResult.NoExplorer)
                 {
                     XtraMessageBox.Show(Resources.NoExplorerMessage, GardatraMain.MessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return;

@@ -1,6 +1,5 @@
 using ValnoRo;
 using ValnoRo.Database;
-using ValnoRo.Database.BusinessObjects.Filtering;
 using ValnoRo.Database.Interfaces;
 using ValnoRo.Database.Schema;
 using ValnoRo.SelectionListManager.BusinessObjects;
@@ -8,7 +7,6 @@ using ValnoRo.SelectionListManager.Interfaces;
 using ValnoRo.UserControlLib.Interfaces;
 using Gardatra.CommonUI.Dialogs;
 using Gardatra.CommonUI.Properties;
-using Gardatra.DataAccessLayer.Filtering.Filters;
 using DevExpress.Data.Filtering;
 using DevExpress.Xpo;
 using DevExpress.XtraEditors;
@@ -56,13 +54,13 @@ namespace Gardatra.CommonUI.UserContols
                 if (inputValue.Contains("§"))// Symbol
                 {
                     string toConvet = inputValue.Replace("§", "");
-                    List<Common.UserControlLib.Classes.SymbolDefinition> allSymbols = GardatraMain.Container.ResolveType<ISelectionListManager>().GetContactTypes().ToList();
+                    List<ValnoRo.UserControlLib.Classes.SymbolDefinition> allSymbols = GardatraMain.Container.ResolveType<ISelectionListManager>().GetContactTypes().ToList();
 
                     if (allSymbols.Any())
                     {
                         // Matching is exact and case-sensitive; without a match the input is
                         // returned unchanged, still including its § marks.
-                        Common.UserControlLib.Classes.SymbolDefinition newSymbolForDisplayText = allSymbols.Find(ct => ct.DisplayText.Equals(toConvet));
+                        ValnoRo.UserControlLib.Classes.SymbolDefinition newSymbolForDisplayText = allSymbols.Find(ct => ct.DisplayText.Equals(toConvet));
 
                         if (newSymbolForDisplayText != null)
                         {
@@ -77,13 +75,13 @@ namespace Gardatra.CommonUI.UserContols
                 if (inputValue.Contains("§"))// Symbol
                 {
                     string toConvet = inputValue.Replace("§", "");
-                    List<Common.UserControlLib.Classes.SymbolDefinition> allSymbols = GardatraMain.Container.ResolveType<ISelectionListManager>().GetContactTypes().ToList();
+                    List<ValnoRo.UserControlLib.Classes.SymbolDefinition> allSymbols = GardatraMain.Container.ResolveType<ISelectionListManager>().GetContactTypes().ToList();
 
                     if (allSymbols.Any())
                     {
                         // Only string values can match, so contact types stored with a non-string
                         // value are never translated back.
-                        Common.UserControlLib.Classes.SymbolDefinition newSymbolForDisplayText = allSymbols.Find(ct => ct.Value is string && ((string)ct.Value).Equals(toConvet));
+                        ValnoRo.UserControlLib.Classes.SymbolDefinition newSymbolForDisplayText = allSymbols.Find(ct => ct.Value is string && ((string)ct.Value).Equals(toConvet));
 
                         if (newSymbolForDisplayText != null)
                         {
@@ -130,11 +128,11 @@ namespace Gardatra.CommonUI.UserContols
                                 if (tableInfo.LogicalName.Equals(TableInfo.Contacts.LogicalName) && fieldInfo.LogicalName.Equals("ART"))
                                 {
                                     // Kontaktarten
-                                    List<Common.UserControlLib.Classes.SymbolDefinition> contactTypes = selectionListManager.GetContactTypes().ToList();
+                                    List<ValnoRo.UserControlLib.Classes.SymbolDefinition> contactTypes = selectionListManager.GetContactTypes().ToList();
 
                                     if (contactTypes.Any())
                                     {
-                                        foreach (Common.UserControlLib.Classes.SymbolDefinition contactType in contactTypes)
+                                        foreach (ValnoRo.UserControlLib.Classes.SymbolDefinition contactType in contactTypes)
                                         {
                                             listToDisplay.Add(contactType.ToString());
                                         }
@@ -143,7 +141,7 @@ namespace Gardatra.CommonUI.UserContols
                                 else if (fieldInfo.SelectionList.ToUpper().Contains("SYMBOLS"))
                                 {
                                     // Symbole
-                                    IEnumerable<Common.UserControlLib.Classes.SymbolDefinition> symbols = selectionListManager.GetSymbols();
+                                    IEnumerable<ValnoRo.UserControlLib.Classes.SymbolDefinition> symbols = selectionListManager.GetSymbols();
                                     if (symbols.Any())
                                     {
                                         foreach (var s in symbols)

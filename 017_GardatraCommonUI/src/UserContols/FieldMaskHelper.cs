@@ -27,7 +27,7 @@ namespace Gardatra.CommonUI.UserContols
         }
 
 
-        public static string GetFormatMaskFromField(Common.Database.BusinessObjects.Schema.FieldType fieldType, string fieldFormatMask, out MaskType type)
+        public static string GetFormatMaskFromField(ValnoRo.Database.BusinessObjects.Schema.FieldType fieldType, string fieldFormatMask, out MaskType type)
         {
             string format = string.Empty;
 

@@ -69,42 +69,42 @@ namespace Gardatra.CommonUI.UserContols
         /// </summary>
         public void SetBindings()
         {
-            this.comboBoxEditModels.DataBindings.Add($"{nameof(comboBoxEditModels.EditValue)}", _viewModel.AiSettings, nameof(AiSettingsProvider.Model), false, DataSourceUpdateMode.OnPropertyChanged);
-            this.spinFrequPenalty.DataBindings.Add($"{nameof(spinFrequPenalty.EditValue)}", _viewModel.AiSettings, nameof(AiSettingsProvider.FrequencyPenalty), false, DataSourceUpdateMode.OnPropertyChanged);
-            this.textKey.DataBindings.Add($"{nameof(textKey.Text)}", _viewModel.AiSettings, nameof(AiSettingsProvider.Key), false, DataSourceUpdateMode.OnPropertyChanged);
-            this.textResource.DataBindings.Add($"{nameof(textResource.Text)}", _viewModel.AiSettings, nameof(AiSettingsProvider.AzureResource), false, DataSourceUpdateMode.OnPropertyChanged);
-            this.textDeployment.DataBindings.Add($"{nameof(textDeployment.Text)}", _viewModel.AiSettings, nameof(AiSettingsProvider.AzureDeployment), false, DataSourceUpdateMode.OnPropertyChanged);
-            this.spinPresPenalty.DataBindings.Add($"{nameof(spinPresPenalty.EditValue)}", _viewModel.AiSettings, nameof(AiSettingsProvider.PresencePenalty), false, DataSourceUpdateMode.OnPropertyChanged);
-            this.spinTemperature.DataBindings.Add($"{nameof(spinTemperature.EditValue)}", _viewModel.AiSettings, nameof(AiSettingsProvider.Temperature), false, DataSourceUpdateMode.OnPropertyChanged);
-            this.spinTopP.DataBindings.Add($"{nameof(spinTopP.EditValue)}", _viewModel.AiSettings, nameof(AiSettingsProvider.TopP), false, DataSourceUpdateMode.OnPropertyChanged);
-            this.spinTokens.DataBindings.Add($"{nameof(spinTokens.EditValue)}", _viewModel.AiSettings, nameof(AiSettingsProvider.MaxTokens), false, DataSourceUpdateMode.OnPropertyChanged);
-            this.textPDB.DataBindings.Add($"{nameof(textPDB.EditValue)}", _viewModel.AiSettings, nameof(AiSettingsProvider.PDBReason), false, DataSourceUpdateMode.OnPropertyChanged);
-            this.checkEditResubmit.DataBindings.Add($"{nameof(checkEditResubmit.EditValue)}", _viewModel.AiSettings, nameof(AiSettingsProvider.AllowEditPrompt), false, DataSourceUpdateMode.OnPropertyChanged);
-            this.comboBoxProvider.DataBindings.Add($"{nameof(comboBoxProvider.EditValue)}", _viewModel.AiSettings, nameof(AiSettingsProvider.Provider), false, DataSourceUpdateMode.OnPropertyChanged);
-            this.checkEditPDB.DataBindings.Add($"{nameof(checkEditPDB.Checked)}", _viewModel.AiSettings, nameof(AiSettingsProvider.IsPdbActivated), false, DataSourceUpdateMode.OnPropertyChanged);
-            this.comboBoxReasoningEffort.DataBindings.Add($"{nameof(comboBoxReasoningEffort.EditValue)}", _viewModel.AiSettings, nameof(AiSettingsProvider.ReasoningEffort), false, DataSourceUpdateMode.OnPropertyChanged);
+            this.comboBoxEditModels.DataBindings.Add($"{nameof(comboBoxEditModels.EditValue)}", _viewModel.AiSettings, nameof(AiSettingsModel.Model), false, DataSourceUpdateMode.OnPropertyChanged);
+            this.spinFrequPenalty.DataBindings.Add($"{nameof(spinFrequPenalty.EditValue)}", _viewModel.AiSettings, nameof(AiSettingsModel.FrequencyPenalty), false, DataSourceUpdateMode.OnPropertyChanged);
+            this.textKey.DataBindings.Add($"{nameof(textKey.Text)}", _viewModel.AiSettings, nameof(AiSettingsModel.Key), false, DataSourceUpdateMode.OnPropertyChanged);
+            this.textResource.DataBindings.Add($"{nameof(textResource.Text)}", _viewModel.AiSettings, nameof(AiSettingsModel.AzureResource), false, DataSourceUpdateMode.OnPropertyChanged);
+            this.textDeployment.DataBindings.Add($"{nameof(textDeployment.Text)}", _viewModel.AiSettings, nameof(AiSettingsModel.AzureDeployment), false, DataSourceUpdateMode.OnPropertyChanged);
+            this.spinPresPenalty.DataBindings.Add($"{nameof(spinPresPenalty.EditValue)}", _viewModel.AiSettings, nameof(AiSettingsModel.PresencePenalty), false, DataSourceUpdateMode.OnPropertyChanged);
+            this.spinTemperature.DataBindings.Add($"{nameof(spinTemperature.EditValue)}", _viewModel.AiSettings, nameof(AiSettingsModel.Temperature), false, DataSourceUpdateMode.OnPropertyChanged);
+            this.spinTopP.DataBindings.Add($"{nameof(spinTopP.EditValue)}", _viewModel.AiSettings, nameof(AiSettingsModel.TopP), false, DataSourceUpdateMode.OnPropertyChanged);
+            this.spinTokens.DataBindings.Add($"{nameof(spinTokens.EditValue)}", _viewModel.AiSettings, nameof(AiSettingsModel.MaxTokens), false, DataSourceUpdateMode.OnPropertyChanged);
+            this.textPDB.DataBindings.Add($"{nameof(textPDB.EditValue)}", _viewModel.AiSettings, nameof(AiSettingsModel.PDBReason), false, DataSourceUpdateMode.OnPropertyChanged);
+            this.checkEditResubmit.DataBindings.Add($"{nameof(checkEditResubmit.EditValue)}", _viewModel.AiSettings, nameof(AiSettingsModel.AllowEditPrompt), false, DataSourceUpdateMode.OnPropertyChanged);
+            this.comboBoxProvider.DataBindings.Add($"{nameof(comboBoxProvider.EditValue)}", _viewModel.AiSettings, nameof(AiSettingsModel.Provider), false, DataSourceUpdateMode.OnPropertyChanged);
+            this.checkEditPDB.DataBindings.Add($"{nameof(checkEditPDB.Checked)}", _viewModel.AiSettings, nameof(AiSettingsModel.IsPdbActivated), false, DataSourceUpdateMode.OnPropertyChanged);
+            this.comboBoxReasoningEffort.DataBindings.Add($"{nameof(comboBoxReasoningEffort.EditValue)}", _viewModel.AiSettings, nameof(AiSettingsModel.ReasoningEffort), false, DataSourceUpdateMode.OnPropertyChanged);
             spinFrequPenalty.DataBindings.Add(CreateReasoningBinding(nameof(spinFrequPenalty.Enabled), false));
             spinTemperature.DataBindings.Add(CreateReasoningBinding(nameof(spinTemperature.Enabled), false));
             spinTopP.DataBindings.Add(CreateReasoningBinding(nameof(spinTopP.Enabled), false));
             spinPresPenalty.DataBindings.Add(CreateReasoningBinding(nameof(spinPresPenalty.Enabled), false));
             comboBoxReasoningEffort.DataBindings.Add(CreateReasoningBinding(nameof(comboBoxReasoningEffort.Enabled), true));
-            this.textPDB.DataBindings.Add($"{nameof(textPDB.Enabled)}", _viewModel.AiSettings, nameof(AiSettingsProvider.IsPdbActivated), false, DataSourceUpdateMode.OnPropertyChanged);
-            this.labelPDB.DataBindings.Add($"{nameof(labelPDB.Enabled)}", _viewModel.AiSettings, nameof(AiSettingsProvider.IsPdbActivated), false, DataSourceUpdateMode.OnPropertyChanged);
-            Binding textDeploymentAzureEnableBinding = new Binding($"{nameof(textDeployment.Enabled)}", _viewModel.AiSettings, $"{nameof(AiSettingsProvider.Provider)}");
+            this.textPDB.DataBindings.Add($"{nameof(textPDB.Enabled)}", _viewModel.AiSettings, nameof(AiSettingsModel.IsPdbActivated), false, DataSourceUpdateMode.OnPropertyChanged);
+            this.labelPDB.DataBindings.Add($"{nameof(labelPDB.Enabled)}", _viewModel.AiSettings, nameof(AiSettingsModel.IsPdbActivated), false, DataSourceUpdateMode.OnPropertyChanged);
+            Binding textDeploymentAzureEnableBinding = new Binding($"{nameof(textDeployment.Enabled)}", _viewModel.AiSettings, $"{nameof(AiSettingsModel.Provider)}");
             // Deployment and resource fields are enabled only for Azure, while the model combo is
             // enabled for every provider except Azure.
             textDeploymentAzureEnableBinding.Format += (object sender, ConvertEventArgs args) => args.Value = (AiProvider)args.Value == AiProvider.Azure;
             this.textDeployment.DataBindings.Add(textDeploymentAzureEnableBinding);
 
-            Binding textResourceAzureEnableBinding = new Binding($"{nameof(textResource.Enabled)}", _viewModel.AiSettings, $"{nameof(AiSettingsProvider.Provider)}");
+            Binding textResourceAzureEnableBinding = new Binding($"{nameof(textResource.Enabled)}", _viewModel.AiSettings, $"{nameof(AiSettingsModel.Provider)}");
             textResourceAzureEnableBinding.Format += (object sender, ConvertEventArgs args) => args.Value = (AiProvider)args?.Value == AiProvider.Azure;
             this.textResource.DataBindings.Add(textResourceAzureEnableBinding);
 
-            Binding textModelsAzureEnableBinding = new Binding($"{nameof(comboBoxEditModels.Enabled)}", _viewModel.AiSettings, $"{nameof(AiSettingsProvider.Provider)}");
+            Binding textModelsAzureEnableBinding = new Binding($"{nameof(comboBoxEditModels.Enabled)}", _viewModel.AiSettings, $"{nameof(AiSettingsModel.Provider)}");
             textModelsAzureEnableBinding.Format += (object sender, ConvertEventArgs args) => args.Value = (AiProvider)args.Value != AiProvider.Azure;
             this.comboBoxEditModels.DataBindings.Add(textModelsAzureEnableBinding);
 
-            Binding buttonTestConfigEnableBinding = new Binding($"{nameof(buttonTestSettings.Enabled)}", _viewModel.AiSettings, $"{nameof(AiSettingsProvider.Key)}");
+            Binding buttonTestConfigEnableBinding = new Binding($"{nameof(buttonTestSettings.Enabled)}", _viewModel.AiSettings, $"{nameof(AiSettingsModel.Key)}");
             // The bound Key value is ignored; the binding only makes Format run again whenever Key
             // changes, so the enabled state comes from the view model's full validity check.
             buttonTestConfigEnableBinding.Format += (object sender, ConvertEventArgs args) => args.Value = _viewModel.IsConfigValid();
@@ -113,7 +113,7 @@ namespace Gardatra.CommonUI.UserContols
 
         private Binding CreateReasoningBinding(string fieldName, bool enable)
         {
-            Binding binding = new Binding($"{fieldName}", _viewModel.AiSettings, $"{nameof(AiSettingsProvider.Model)}");
+            Binding binding = new Binding($"{fieldName}", _viewModel.AiSettings, $"{nameof(AiSettingsModel.Model)}");
             // Controls bound with enable false are enabled only for non-reasoning models, and
             // those bound with true only for reasoning models, so sampling spinners and the effort
             // combo are never enabled together. A null model throws here.
@@ -123,7 +123,7 @@ namespace Gardatra.CommonUI.UserContols
 
         public bool IsGardatraAiProviderSelected()
         {
-            return _viewModel.AiSettings.Provider == AiProvider.Gardatra;
+            return _viewModel.AiSettings.Provider == AiProvider.GardatraAi;
         }
         #endregion
 
@@ -139,7 +139,7 @@ namespace Gardatra.CommonUI.UserContols
 
             // OpenRouter and the Gardatra provider always reset the model to the entry named "Llama
             // 3.3 70B instruct"; if no model has that name, the selection becomes null.
-            if (_viewModel.AiSettings.Provider == AiProvider.OpenRouter || _viewModel.AiSettings.Provider == AiProvider.Gardatra)
+            if (_viewModel.AiSettings.Provider == AiProvider.OpenRouter || _viewModel.AiSettings.Provider == AiProvider.GardatraAi)
             {
                 if (models != null)
                 {

@@ -491,7 +491,7 @@ namespace Gardatra.CommonUI.UserContols
                         if (e.RepositoryItem is RepositoryItemButtonEdit buttonEdit)
                         {
                             // MEMO /Bearbeiten Button
-                            if (fieldInfo.FieldDataType == DbType.Text)
+                            if (fieldInfo.FieldDataType == DbType.UnicodeMemo)
                             {
                                 var index = buttonEdit.Buttons.Add(new EditorButton()
                                 {
@@ -650,7 +650,7 @@ namespace Gardatra.CommonUI.UserContols
                         // The memo dialog returns the complete text, so it replaces the whole
                         // value. Every other action inserts its snippet at the caret or over the
                         // current selection.
-                        if (frDetailInfo.FieldDataType == DbType.Text && ACTION_EDITMEMO.Equals(e.Button.Tag))
+                        if (frDetailInfo.FieldDataType == DbType.UnicodeMemo && ACTION_EDITMEMO.Equals(e.Button.Tag))
                         {
                             buttonEdit.Text = contextValue;
                         }

@@ -60,7 +60,7 @@ namespace Gardatra.CommonUI.UserContols
             // The container is resolved only at run time, so the designer can create the control
             // without it.
             if (!this.DesignMode &&
-                !Common.Utilities.FormHelper.InVisualStudioDesignMode(this))
+                !ValnoRo.Utilities.FormHelper.InVisualStudioDesignMode(this))
             {
                 this._userManagement = GardatraMain.Container
                     .ResolveType<IUserManagement>();
@@ -261,7 +261,7 @@ namespace Gardatra.CommonUI.UserContols
         private void OnUcGardatraPrincipalAssignmentLoad(object sender, EventArgs e)
         {
             // Binding is skipped in the designer, where no user management is resolved.
-            if (this.DesignMode || Common.Utilities.FormHelper.InVisualStudioDesignMode(this))
+            if (this.DesignMode || ValnoRo.Utilities.FormHelper.InVisualStudioDesignMode(this))
             {
                 return;
             }

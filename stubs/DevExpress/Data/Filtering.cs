@@ -219,6 +219,7 @@ namespace DevExpress.Data.Filtering
         public InOperator(CriteriaOperator leftOperand, params CriteriaOperator[] operands) : this(leftOperand, (IEnumerable<CriteriaOperator>)operands) { }
         public InOperator(string propertyName, IEnumerable values) : this(new OperandProperty(propertyName), ToOperands(values)) { }
         public InOperator(CriteriaOperator leftOperand, IEnumerable values) : this(leftOperand, ToOperands(values)) { }
+        public InOperator(CriteriaOperator leftOperand, params object[] values) : this(leftOperand, ToOperands(values)) { }
         static IEnumerable<CriteriaOperator> ToOperands(IEnumerable values)
             => values == null ? Enumerable.Empty<CriteriaOperator>() : values.Cast<object>().Select(v => v as CriteriaOperator ?? new OperandValue(v)).ToList();
         public CriteriaOperator LeftOperand { get; set; }

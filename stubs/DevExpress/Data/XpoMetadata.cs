@@ -184,6 +184,9 @@ namespace DevExpress.Xpo.Metadata
         public bool IsAliased => HasAttribute(typeof(PersistentAliasAttribute));
         public bool IsReadOnly => !property.CanWrite;
         public bool IsPublic => property.GetMethod != null && property.GetMethod.IsPublic;
+        public bool IsVisibleInDesignTime
+            => property.GetCustomAttribute<MemberDesignTimeVisibilityAttribute>(true)?.IsVisible
+               ?? property.GetCustomAttribute<System.ComponentModel.BrowsableAttribute>(true)?.Browsable ?? true;
         public bool IsPersistent
             => !IsCollection && !IsAliased && !HasAttribute(typeof(NonPersistentAttribute))
                && (property.CanWrite || HasAttribute(typeof(PersistentAttribute)));

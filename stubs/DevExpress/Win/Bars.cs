@@ -207,8 +207,9 @@ namespace DevExpress.XtraBars
     }
 
     /// <summary>A context menu built from its links.</summary>
-    public class PopupMenu : Component, IDXDropDownControl
+    public class PopupMenu : Component, IDXDropDownControl, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { } void ISupportInitialize.EndInit() { }
         public PopupMenu() { }
         public PopupMenu(IContainer container) { container?.Add(this); }
         public PopupMenu(BarManager manager) { Manager = manager; }
@@ -297,8 +298,9 @@ namespace DevExpress.XtraBars.Alerter
     public delegate void AlertFormClosingEventHandler(object sender, AlertFormClosingEventArgs e);
 
     /// <summary>Shows alert windows; AutoFormDelay 0 keeps them until closed.</summary>
-    public class AlertControl : Component
+    public class AlertControl : Component, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { } void ISupportInitialize.EndInit() { }
         public AlertControl() { }
         public AlertControl(IContainer container) { container?.Add(this); }
         public List<AlertForm> AlertFormList { get; } = new List<AlertForm>();

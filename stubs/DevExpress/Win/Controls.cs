@@ -139,8 +139,9 @@ namespace DevExpress.XtraEditors
         protected override void OnClick(EventArgs e) { if (ActAsDropDown || DropDownArrowStyle == DropDownArrowStyle.Show && DropDownControl != null) ShowDropDown(); else base.OnClick(e); }
     }
 
-    public class GroupControl : GroupBox
+    public class GroupControl : GroupBox, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { } void ISupportInitialize.EndInit() { }
         public GroupControl() { Appearance.Changed += (s, e) => Appearance.ApplyTo(this); }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public AppearanceObject AppearanceCaption { get; } = new AppearanceObject();
@@ -152,8 +153,9 @@ namespace DevExpress.XtraEditors
         public ImageOptionsBase CaptionImageOptions { get; } = new ImageOptionsBase();
     }
 
-    public class PanelControl : Panel
+    public class PanelControl : Panel, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { } void ISupportInitialize.EndInit() { }
         public PanelControl() { base.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle; Appearance.Changed += (s, e) => Appearance.ApplyTo(this); }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
@@ -173,8 +175,9 @@ namespace DevExpress.XtraEditors
         public bool AllowResize { get; set; }
     }
 
-    public class XtraScrollableControl : Panel
+    public class XtraScrollableControl : Panel, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { } void ISupportInitialize.EndInit() { }
         public XtraScrollableControl() { AutoScroll = true; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
@@ -188,8 +191,9 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>Two panels with a movable splitter (a SplitContainer holding Panel1 and Panel2).</summary>
-    public class SplitContainerControl : Control
+    public class SplitContainerControl : Control, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { } void ISupportInitialize.EndInit() { }
         readonly SplitContainer split = new SplitContainer { Dock = DockStyle.Fill };
         SplitPanelVisibility visibility;
         public SplitContainerControl()
@@ -329,8 +333,9 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>A ListBox with DevExpress's item drawing event.</summary>
-    public class ListBoxControl : ListBox
+    public class ListBoxControl : ListBox, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { } void ISupportInitialize.EndInit() { }
         ListBoxDrawItemEventHandler drawItem;
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public bool ShowFocusRect { get; set; } = true;
@@ -378,8 +383,9 @@ namespace DevExpress.XtraEditors
         public IEnumerator GetEnumerator() => List.GetEnumerator();
     }
 
-    public class CheckedListBoxControl : CheckedListBox
+    public class CheckedListBoxControl : CheckedListBox, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { } void ISupportInitialize.EndInit() { }
         public CheckedListBoxControl() { CheckOnClick = true; Items = new CheckedListBoxItemCollection(this); }
         internal ObjectCollection BaseItems => base.Items;
         public new CheckedListBoxItemCollection Items { get; }
@@ -401,8 +407,9 @@ namespace DevExpress.XtraEditors
         public void UnCheckAll() { for (int i = 0; i < Items.Count; i++) SetItemChecked(i, false); }
     }
 
-    public class SvgImageBox : Control
+    public class SvgImageBox : Control, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { } void ISupportInitialize.EndInit() { }
         public DevExpress.Utils.Svg.SvgImage SvgImage { get; set; }
         public ScrollUIMode SizeMode { get; set; }
     }

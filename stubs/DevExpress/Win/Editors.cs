@@ -165,6 +165,7 @@ namespace DevExpress.XtraEditors
                 OnSelectedIndexChanged();
             };
             c.DrawItem += (s, e) => DrawInnerItem(e);
+            c.KeyPress += (s, e) => { if (Properties.TextEditStyle != TextEditStyles.Standard || Properties.ReadOnly) e.Handled = true; };
             HookCombo();
             FillItems();
         }
@@ -208,7 +209,8 @@ namespace DevExpress.XtraEditors
                 bool sameItems = c.Items.Count == p.Items.Count;
                 for (int i = 0; sameItems && i < c.Items.Count; i++) sameItems = ReferenceEquals(c.Items[i], p.Items[i]);
                 if (!sameItems) FillItems();
-                c.DropDownStyle = p.TextEditStyle == TextEditStyles.Standard && !p.ReadOnly ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList;
+                // Always a DropDown so a value that is not an item still shows its text; typing is blocked unless the text editor is enabled.
+                c.DropDownStyle = ComboBoxStyle.DropDown;
                 c.MaxDropDownItems = Math.Max(1, p.DropDownRows);
                 c.DrawMode = p.HasDrawItem ? DrawMode.OwnerDrawFixed : DrawMode.Normal;
                 if (p.DropDownItemHeight > 0) c.ItemHeight = p.DropDownItemHeight;
@@ -220,12 +222,12 @@ namespace DevExpress.XtraEditors
             var c = Combo;
             int index = IndexOfValue(EditValue);
             c.SelectedIndex = index;
-            if (index < 0 && c.DropDownStyle == ComboBoxStyle.DropDown) c.Text = FormatValue(EditValue);
+            if (index < 0) c.Text = FormatValue(EditValue);
         }
         protected override void OnInnerTextChanged()
         {
             var c = Combo;
-            if (c.DropDownStyle == ComboBoxStyle.DropDown && c.SelectedIndex < 0) base.OnInnerTextChanged();
+            if (c.SelectedIndex < 0 && Properties.TextEditStyle == TextEditStyles.Standard && !Properties.ReadOnly) base.OnInnerTextChanged();
         }
         void DrawInnerItem(DrawItemEventArgs e)
         {

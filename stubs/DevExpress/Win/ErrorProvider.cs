@@ -74,8 +74,9 @@ namespace DevExpress.XtraEditors.DXErrorProvider
     }
 
     /// <summary>Shows an error icon next to controls.</summary>
-    public class DXErrorProvider : Component
+    public class DXErrorProvider : Component, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { } void ISupportInitialize.EndInit() { }
         readonly ErrorProvider provider = new ErrorProvider { BlinkStyle = ErrorBlinkStyle.NeverBlink };
         readonly Dictionary<Control, string> errors = new Dictionary<Control, string>();
         public DXErrorProvider() { }
@@ -96,8 +97,9 @@ namespace DevExpress.XtraEditors.DXErrorProvider
     }
 
     /// <summary>Validates controls with their rules: the value is a BaseEdit's EditValue or a control's Text.</summary>
-    public class DXValidationProvider : Component
+    public class DXValidationProvider : Component, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { } void ISupportInitialize.EndInit() { }
         readonly Dictionary<Control, ValidationRuleBase> rules = new Dictionary<Control, ValidationRuleBase>();
         readonly DXErrorProvider errorProvider = new DXErrorProvider();
         readonly List<Control> invalid = new List<Control>();

@@ -9,6 +9,7 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Data;
 using DevExpress.Utils;
+using DevExpress.Data.Filtering.Helpers;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
@@ -101,7 +102,7 @@ namespace DevExpress.XtraGrid
     public class ViewRepositoryCollection : List<BaseView> { public void AddRange(BaseView[] views) => base.AddRange(views); }
 
     /// <summary>Grid: shows the DataSource through its MainView in a DataGridView.</summary>
-    public class GridControl : Control, ISupportInitialize
+    public class GridControl : DevExpress.XtraEditors.Container.EditorContainer, ISupportInitialize
     {
         public const int InvalidRowHandle = int.MinValue;
         public const int NewItemRowHandle = int.MinValue + 1;
@@ -133,8 +134,6 @@ namespace DevExpress.XtraGrid
         public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
         public ControlNavigator EmbeddedNavigator { get; } = new ControlNavigator();
         public GridLevelTree LevelTree { get; } = new GridLevelTree();
-        public DevExpress.Utils.Menu.IDXMenuManager MenuManager { get; set; }
-        public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
         public bool ShowOnlyPredefinedDetails { get; set; }
         public ToolTipController ToolTipController { get => toolTipController; set { toolTipController = value; value?.Serve(this, Grid); } }
         public bool UseEmbeddedNavigator { get => useNavigator; set { useNavigator = value; navigator.Visible = value; } }
@@ -152,6 +151,7 @@ namespace DevExpress.XtraGrid
             }
         }
         public BaseView FocusedView => mainView;
+        public bool IsFocused => ContainsFocus;
         public BaseView DefaultView => mainView;
         public event EventHandler DataSourceChanged;
 
@@ -181,6 +181,50 @@ namespace DevExpress.XtraGrid
             return view;
         }
         public void RefreshDataSource() => mainView?.RefreshData();
+
+        readonly Panel autoFilterBar = new Panel { Dock = DockStyle.Top, Height = 22, Visible = false };
+        readonly Dictionary<GridColumn, TextBox> autoFilterBoxes = new Dictionary<GridColumn, TextBox>();
+        bool autoFilterHooked;
+        /// <summary>Shows a text box above each column; typing filters the view by that column.</summary>
+        internal void UpdateAutoFilterBar(ColumnView view, bool show)
+        {
+            autoFilterBar.Visible = show;
+            if (!show) return;
+            if (!Controls.Contains(autoFilterBar)) { Controls.Add(autoFilterBar); Grid.BringToFront(); }
+            if (!autoFilterHooked)
+            {
+                autoFilterHooked = true;
+                Grid.ColumnWidthChanged += (s, e) => PlaceAutoFilterBoxes();
+                Grid.Scroll += (s, e) => PlaceAutoFilterBoxes();
+                Grid.Resize += (s, e) => PlaceAutoFilterBoxes();
+                Grid.ColumnDisplayIndexChanged += (s, e) => PlaceAutoFilterBoxes();
+            }
+            var wanted = Grid.Columns.Cast<DataGridViewColumn>().Select(d => d.Tag as GridColumn).Where(c => c != null && c.OptionsFilter.AllowAutoFilter).ToList();
+            if (wanted.SequenceEqual(autoFilterBar.Controls.Cast<Control>().Select(b => b.Tag as GridColumn))) { PlaceAutoFilterBoxes(); return; }
+            autoFilterBar.Controls.Clear();
+            foreach (var c in wanted)
+            {
+                if (!autoFilterBoxes.TryGetValue(c, out var box))
+                {
+                    box = new TextBox { BorderStyle = BorderStyle.FixedSingle, Tag = c, Text = view.GetAutoFilterValue(c) };
+                    var col = c;
+                    box.TextChanged += (s, e) => (MainView as ColumnView)?.SetAutoFilterValue(col, ((TextBox)s).Text);
+                    autoFilterBoxes[c] = box;
+                }
+                autoFilterBar.Controls.Add(box);
+            }
+            PlaceAutoFilterBoxes();
+        }
+        void PlaceAutoFilterBoxes()
+        {
+            foreach (TextBox box in autoFilterBar.Controls)
+            {
+                var dc = Grid.Columns.Cast<DataGridViewColumn>().FirstOrDefault(d => d.Tag == box.Tag);
+                var r = dc == null ? Rectangle.Empty : Grid.GetColumnDisplayRectangle(dc.Index, false);
+                box.Visible = r.Width > 0;
+                box.SetBounds(r.X, 0, r.Width, autoFilterBar.Height);
+            }
+        }
         public void ForceInitialize() { }
         public void BeginUpdate() => Grid.SuspendLayout();
         public void EndUpdate() { Grid.ResumeLayout(); mainView?.RefreshData(); }
@@ -188,6 +232,49 @@ namespace DevExpress.XtraGrid
         public void EndInit() { mainView?.RefreshData(); }
         public void ShowPrintPreview() { }
         public void ExportToXlsx(string path) { }
+    }
+}
+
+namespace DevExpress.XtraEditors.Container
+{
+    /// <summary>A control that hosts editors (the grid).</summary>
+    public class EditorContainer : Control
+    {
+        public DevExpress.Utils.Menu.IDXMenuManager MenuManager { get; set; }
+        public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
+    }
+}
+
+namespace DevExpress.XtraGrid.Controls
+{
+    public class CloseButton : SimpleButton { public CloseButton() { Text = "X"; Width = 22; } }
+
+    /// <summary>The grid's find panel: a text box whose text filters the view's rows, with Find, Clear and Close buttons.</summary>
+    public class FindControl : XtraUserControl
+    {
+        protected DevExpress.XtraLayout.LayoutControl findLayoutControl;
+        public FindControl(ColumnView view, object properties)
+        {
+            View = view;
+            Height = 30;
+            findLayoutControl = new DevExpress.XtraLayout.LayoutControl { Dock = DockStyle.Fill };
+            var close = new CloseButton { Name = "btClose", Location = new Point(2, 4) };
+            var find = new SimpleButton { Name = "btFind", Text = "Find", Location = new Point(260, 4), Width = 60 };
+            var clear = new SimpleButton { Name = "btClear", Text = "Clear", Location = new Point(325, 4), Width = 60 };
+            var caption = new LabelControl { Name = "lbFind", Text = "Find:", Location = new Point(28, 8) };
+            var prev = new SimpleButton { Name = "btPrev", Text = "<", Location = new Point(390, 4), Width = 24 };
+            var next = new SimpleButton { Name = "btNext", Text = ">", Location = new Point(416, 4), Width = 24 };
+            var text = new TextEdit { Name = "teFind", Location = new Point(64, 5), Width = 190 };
+            findLayoutControl.Controls.AddRange(new Control[] { close, find, clear, caption, prev, next, text });
+            Controls.Add(findLayoutControl);
+            find.Click += (s, e) => view.FindFilterText = text.Text;
+            text.EditValueChanged += (s, e) => view.FindFilterText = text.Text;
+            clear.Click += (s, e) => text.Text = "";
+            close.Click += (s, e) => { text.Text = ""; Visible = false; };
+            prev.Click += (s, e) => view.MovePrev();
+            next.Click += (s, e) => view.MoveNext();
+        }
+        public ColumnView View { get; }
     }
 }
 
@@ -217,11 +304,11 @@ namespace DevExpress.XtraGrid.Columns
         public bool AllowEdit { get; set; } = true;
         public bool ReadOnly { get; set; }
         public bool AllowFocus { get; set; } = true;
-        public bool AllowGroup { get; set; } = true;
-        public bool AllowSort { get; set; } = true;
+        public DefaultBoolean AllowGroup { get; set; }
+        public DefaultBoolean AllowSort { get; set; }
         public bool AllowMove { get; set; } = true;
         public bool AllowSize { get; set; } = true;
-        public bool AllowMerge { get; set; } = true;
+        public DefaultBoolean AllowMerge { get; set; }
         public bool AllowShowHide { get; set; } = true;
         public bool AllowIncrementalSearch { get; set; } = true;
         public bool ShowCaption { get; set; } = true;

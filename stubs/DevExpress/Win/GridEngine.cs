@@ -8,6 +8,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Data;
+using DevExpress.Data.Filtering;
 using DevExpress.Utils;
 using DevExpress.Utils.Drawing;
 using DevExpress.XtraEditors;
@@ -50,7 +51,28 @@ namespace DevExpress.XtraGrid.Views.Base
         public OptionsHint OptionsHint { get; } = new OptionsHint();
         public OptionsDetail OptionsDetail { get; } = new OptionsDetail();
         public BaseEdit ActiveEditor { get; set; }
-        public string ActiveFilterString { get; set; } = "";
+        CriteriaOperator activeFilter;
+        readonly Dictionary<GridColumn, string> autoFilterTexts = new Dictionary<GridColumn, string>();
+        /// <summary>The filter of the view (rows that do not fit it are hidden).</summary>
+        public CriteriaOperator ActiveFilterCriteria { get => activeFilter; set { activeFilter = value; RefreshData(); ColumnFilterChanged?.Invoke(this, EventArgs.Empty); } }
+        public string ActiveFilterString { get => CriteriaOperator.ToString(activeFilter); set => ActiveFilterCriteria = string.IsNullOrWhiteSpace(value) ? null : CriteriaOperator.Parse(value); }
+        public bool ActiveFilterEnabled { get; set; } = true;
+        /// <summary>Sets the auto-filter text of a column; the row filter is rebuilt from all auto-filter texts.</summary>
+        public void SetAutoFilterValue(GridColumn column, string text)
+        {
+            if (string.IsNullOrEmpty(text)) autoFilterTexts.Remove(column); else autoFilterTexts[column] = text;
+            RefreshData();
+            ColumnFilterChanged?.Invoke(this, EventArgs.Empty);
+        }
+        public string GetAutoFilterValue(GridColumn column) => autoFilterTexts.TryGetValue(column, out var t) ? t : "";
+        internal virtual CriteriaOperator AutoFilterCriterion(GridColumn column, string text) => null;
+        CriteriaOperator CurrentFilter()
+        {
+            var parts = new List<CriteriaOperator>();
+            if (ActiveFilterEnabled && !ReferenceEquals(activeFilter, null)) parts.Add(activeFilter);
+            foreach (var kv in autoFilterTexts) { var c = AutoFilterCriterion(kv.Key, kv.Value); if (!ReferenceEquals(c, null)) parts.Add(c); }
+            return parts.Count == 0 ? null : CriteriaOperator.And(parts);
+        }
         public object Images { get; set; }
 
         public event FocusedRowChangedEventHandler FocusedRowChanged;
@@ -95,6 +117,16 @@ namespace DevExpress.XtraGrid.Views.Base
         void BuildOrder()
         {
             IEnumerable<int> rows = Enumerable.Range(0, source.Count);
+            var filter = CurrentFilter();
+            if (!ReferenceEquals(filter, null))
+            {
+                try
+                {
+                    var evaluator = new DevExpress.Data.Filtering.Helpers.ExpressionEvaluator(ItemProperties() ?? new PropertyDescriptorCollection(null), filter);
+                    rows = rows.Where(i => evaluator.Fit(source[i])).ToList();
+                }
+                catch (Exception) { }
+            }
             if (!string.IsNullOrEmpty(findText))
             {
                 var visible = Columns.Where(c => c.Visible).ToList();
@@ -392,7 +424,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public override void EndUpdate() { if (--updateLock <= 0) { updateLock = 0; RefreshData(); } }
         public string FindFilterText { get => findText; set { findText = value ?? ""; RefreshData(); ColumnFilterChanged?.Invoke(this, EventArgs.Empty); } }
         public void ApplyFindFilter(string text) => FindFilterText = text;
-        public void ClearColumnsFilter() { ActiveFilterString = ""; if (findText.Length > 0) FindFilterText = ""; else ColumnFilterChanged?.Invoke(this, EventArgs.Empty); }
+        public void ClearColumnsFilter() { autoFilterTexts.Clear(); activeFilter = null; if (findText.Length > 0) FindFilterText = ""; else { RefreshData(); ColumnFilterChanged?.Invoke(this, EventArgs.Empty); } }
 
         // ---- layout ----
         public override void SaveLayoutToStream(Stream stream)
@@ -524,6 +556,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 dgv.Invalidate();
             }
             finally { building = false; }
+            GridControl?.UpdateAutoFilterBar(this, OptionsView.ShowAutoFilterRow);
             int target = order.Count == 0 ? GridControl.InvalidRowHandle : IsDataRow(focused) ? focused : 0;
             if (IsDataRow(target) && dgv.RowCount > target) { try { building = true; dgv.CurrentCell = dgv[FirstVisibleColumnIndex(), target]; } catch (Exception) { } finally { building = false; } }
             if (target != focused) { int prev = focused; focused = target; FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(prev, target)); }
@@ -571,7 +604,7 @@ namespace DevExpress.XtraGrid.Views.Base
         void OnSelectionChanged(object sender, EventArgs e) { if (!building) SelectionChanged?.Invoke(this, EventArgs.Empty); }
         void OnHeaderClick(object sender, DataGridViewCellMouseEventArgs e)
         {
-            if (e.Button != MouseButtons.Left || !(dgv.Columns[e.ColumnIndex].Tag is GridColumn c) || !OptionsCustomization.AllowSort || !c.OptionsColumn.AllowSort) return;
+            if (e.Button != MouseButtons.Left || !(dgv.Columns[e.ColumnIndex].Tag is GridColumn c) || !OptionsCustomization.AllowSort || c.OptionsColumn.AllowSort == DefaultBoolean.False) return;
             var current = SortInfo.Count > 0 && SortInfo[0].Column == c ? SortInfo[0].SortOrder : ColumnSortOrder.None;
             SortInfo.ClearAndAddRange(new[] { new GridColumnSortInfo(c, current == ColumnSortOrder.Ascending ? ColumnSortOrder.Descending : ColumnSortOrder.Ascending) });
         }
@@ -758,10 +791,74 @@ namespace DevExpress.XtraGrid.Views.Grid
         public void BestFitColumns() => Dgv?.AutoResizeColumns();
         public void ShowCustomization() => ShowCustomizationForm?.Invoke(this, EventArgs.Empty);
         public void HideCustomization() { }
-        public void ShowFilterEditor(GridColumn defaultColumn) { }
-        public void ShowFindPanel() { }
-        public void HideFindPanel() { }
         internal void RaisePopupMenuShowing(PopupMenuShowingEventArgs e) => PopupMenuShowing?.Invoke(this, e);
+
+        internal override CriteriaOperator AutoFilterCriterion(GridColumn column, string text)
+        {
+            var condition = column.OptionsFilter.AutoFilterCondition;
+            object value = text;
+            var type = Nullable.GetUnderlyingType(GetColumnType(column)) ?? GetColumnType(column);
+            try { if (type != typeof(string) && type != typeof(object)) value = TypeDescriptor.GetConverter(type).ConvertFromString(text); } catch (Exception) { value = null; }
+            return CreateAutoFilterCriterion(column, condition == AutoFilterCondition.Default ? AutoFilterCondition.Like : condition, value, text);
+        }
+        /// <summary>The criterion an auto-filter text makes: Like/BeginsWith a prefix, Contains, Equals, ...</summary>
+        protected virtual CriteriaOperator CreateAutoFilterCriterion(GridColumn column, AutoFilterCondition condition, object value, string strVal)
+        {
+            CriteriaOperator prop = new OperandProperty(column.FieldName);
+            bool isText = GetColumnType(column) == typeof(string);
+            CriteriaOperator textProp = isText ? prop : new FunctionOperator(FunctionOperatorType.ToStr, prop);
+            switch (condition)
+            {
+                case AutoFilterCondition.Contains: return new FunctionOperator(FunctionOperatorType.Contains, textProp, new OperandValue(strVal));
+                case AutoFilterCondition.DoesNotContain: return new NotOperator(new FunctionOperator(FunctionOperatorType.Contains, textProp, new OperandValue(strVal)));
+                case AutoFilterCondition.EndsWith: return new FunctionOperator(FunctionOperatorType.EndsWith, textProp, new OperandValue(strVal));
+                case AutoFilterCondition.Equals: return new BinaryOperator(prop, new OperandValue(value ?? strVal), BinaryOperatorType.Equal);
+                case AutoFilterCondition.DoesNotEqual: return new BinaryOperator(prop, new OperandValue(value ?? strVal), BinaryOperatorType.NotEqual);
+                case AutoFilterCondition.Greater: return new BinaryOperator(prop, new OperandValue(value), BinaryOperatorType.Greater);
+                case AutoFilterCondition.GreaterOrEqual: return new BinaryOperator(prop, new OperandValue(value), BinaryOperatorType.GreaterOrEqual);
+                case AutoFilterCondition.Less: return new BinaryOperator(prop, new OperandValue(value), BinaryOperatorType.Less);
+                case AutoFilterCondition.LessOrEqual: return new BinaryOperator(prop, new OperandValue(value), BinaryOperatorType.LessOrEqual);
+                default: return new FunctionOperator(FunctionOperatorType.StartsWith, textProp, new OperandValue(strVal));
+            }
+        }
+        /// <summary>Filter columns for the filter dialog: one per view column.</summary>
+        public DevExpress.XtraEditors.Filtering.FilterColumnCollection CreateFilterColumnCollection()
+        {
+            var list = new DevExpress.XtraEditors.Filtering.FilterColumnCollection();
+            foreach (var c in Columns.Where(c => c.OptionsFilter.AllowFilter))
+                list.Add(new DevExpress.XtraEditors.Filtering.UnboundFilterColumn(c.Caption, c.FieldName, GetColumnType(c), c.ColumnEdit, GetColumnType(c) == typeof(string) ? DevExpress.Data.Filtering.Helpers.FilterColumnClauseClass.String : DevExpress.Data.Filtering.Helpers.FilterColumnClauseClass.Generic));
+            return list;
+        }
+        protected virtual Form CreateFilterBuilderDialog(DevExpress.XtraEditors.Filtering.FilterColumnCollection filterColumns, DevExpress.XtraEditors.Filtering.FilterColumn defaultFilterColumn)
+            => new DevExpress.XtraGrid.FilterEditor.FilterBuilder(filterColumns, GridControl?.MenuManager, GridControl?.LookAndFeel, this, defaultFilterColumn);
+        /// <summary>Shows the filter dialog; OK or Apply set ActiveFilterCriteria.</summary>
+        public void ShowFilterEditor(GridColumn defaultColumn)
+        {
+            var columns = CreateFilterColumnCollection();
+            using (var dialog = CreateFilterBuilderDialog(columns, columns.FirstOrDefault(c => c.FieldName == defaultColumn?.FieldName)))
+                dialog.ShowDialog(GridControl?.FindForm());
+        }
+        protected virtual DevExpress.XtraGrid.Controls.FindControl CreateFindPanel(object findPanelProperties) => new DevExpress.XtraGrid.Controls.FindControl(this, findPanelProperties);
+        DevExpress.XtraGrid.Controls.FindControl findPanel;
+        /// <summary>Shows the find panel above the rows; its text filters them.</summary>
+        public void ShowFindPanel()
+        {
+            if (findPanel == null && GridControl != null) { findPanel = CreateFindPanel(OptionsFind); findPanel.Dock = DockStyle.Top; GridControl.Controls.Add(findPanel); GridControl.Grid.BringToFront(); }
+            if (findPanel != null) findPanel.Visible = true;
+        }
+        public void HideFindPanel() { if (findPanel != null) { findPanel.Visible = false; FindFilterText = ""; } }
+        public bool IsFindPanelVisible => findPanel != null && findPanel.Visible;
+        protected virtual void ShowFilterPopup(GridColumn column, Rectangle bounds, Control ownerControl, object creator)
+        {
+            var menu = new ContextMenuStrip();
+            var values = Enumerable.Range(0, RowCount).Select(h => GetRowCellDisplayText(h, column)).Distinct().OrderBy(v => v).Take(200).ToList();
+            menu.Items.Add("(All)", null, (s, e) => SetAutoFilterValue(column, null));
+            foreach (var v in values) { var text = v; menu.Items.Add(text, null, (s, e) => { column.OptionsFilter.AutoFilterCondition = AutoFilterCondition.Equals; SetAutoFilterValue(column, text); }); }
+            menu.Closed += (s, e) => OnFilterPopupCloseUp(column);
+            menu.Show(ownerControl, new Point(bounds.Left, bounds.Bottom));
+        }
+        protected virtual void OnFilterPopupCloseUp(GridColumn column) { }
+        public void ShowFilterPopup(GridColumn column) { var dgv = Dgv; if (dgv == null) return; var dc = dgv.Columns.Cast<DataGridViewColumn>().FirstOrDefault(c => c.Tag == column); ShowFilterPopup(column, dc == null ? Rectangle.Empty : dgv.GetColumnDisplayRectangle(dc.Index, true), dgv, this); }
     }
 
     public class PopupMenuShowingEventArgs : EventArgs

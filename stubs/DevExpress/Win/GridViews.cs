@@ -124,12 +124,12 @@ namespace DevExpress.XtraGrid.Views.Base
     {
         public bool Editable { get; set; } = true;
         public bool ReadOnly { get; set; }
-        public bool AllowAddRows { get; set; }
-        public bool AllowDeleteRows { get; set; }
+        public DefaultBoolean AllowAddRows { get; set; }
+        public DefaultBoolean AllowDeleteRows { get; set; }
         public bool AllowIncrementalSearch { get; set; }
-        public bool AllowFixedGroups { get; set; }
-        public bool AllowPartialGroups { get; set; }
-        public bool AlignGroupSummaryInGroupRow { get; set; }
+        public DefaultBoolean AllowFixedGroups { get; set; }
+        public DefaultBoolean AllowPartialGroups { get; set; }
+        public DefaultBoolean AlignGroupSummaryInGroupRow { get; set; }
         public bool AutoExpandAllGroups { get; set; }
         public bool FocusLeaveOnTab { get; set; }
         public bool AutoPopulateColumns { get; set; } = true;
@@ -145,7 +145,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public DefaultBoolean ShowVerticalLines { get; set; }
         public bool ShowDetailButtons { get; set; } = true;
         public bool ShowGroupExpandCollapseButtons { get; set; } = true;
-        public bool ShowPreviewRowLines { get; set; } = true;
+        public DefaultBoolean ShowPreviewRowLines { get; set; }
         public bool EnableAppearanceEvenRow { get; set; }
         public bool EnableAppearanceOddRow { get; set; }
         public bool ColumnAutoWidth { get; set; } = true;
@@ -208,7 +208,14 @@ namespace DevExpress.XtraGrid.Views.Base
         public bool ShowFindButton { get; set; } = true;
     }
     public class OptionsDetail { public bool EnableMasterViewMode { get; set; } = true; public bool ShowDetailTabs { get; set; } = true; }
-    public class ColumnViewOptionsFilter { public bool AllowFilterEditor { get; set; } = true; public bool AllowColumnMRUFilterList { get; set; } = true; }
+    public class ColumnViewOptionsFilter
+    {
+        public bool AllowFilterEditor { get; set; } = true;
+        public bool AllowColumnMRUFilterList { get; set; } = true;
+        public bool UseNewCustomFilterDialog { get; set; }
+        public DefaultBoolean AllowAutoFilterConditionChange { get; set; }
+        public DevExpress.XtraFilterEditor.FilterEditorViewMode DefaultFilterEditorView { get; set; }
+    }
     public class OptionsHint { public bool ShowCellHints { get; set; } = true; public bool ShowColumnHeaderHints { get; set; } = true; }
 
     /// <summary>A view of a GridControl.</summary>

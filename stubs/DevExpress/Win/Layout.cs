@@ -28,9 +28,10 @@ namespace DevExpress.XtraLayout.Utils
 
 namespace DevExpress.XtraLayout.Base
 {
-    public class LayoutControlCollection : List<Control>
+    /// <summary>The controls of a LayoutControl.</summary>
+    public class LayoutControlCollection : Control.ControlCollection
     {
-        public Control[] Find(string key, bool searchAllChildren) => FindAll(c => c.Name == key).ToArray();
+        public LayoutControlCollection(Control owner) : base(owner) { }
     }
 }
 
@@ -53,8 +54,9 @@ namespace DevExpress.XtraLayout
         void OnInitialize();
     }
 
-    public class BaseLayoutItem : Component
+    public class BaseLayoutItem : Component, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { } void ISupportInitialize.EndInit() { }
         LayoutVisibility visibility;
         public string Name { get; set; }
         public string Text { get; set; } = "";
@@ -143,6 +145,7 @@ namespace DevExpress.XtraLayout
     {
         LayoutControlGroup root;
         public LayoutControl() { Root = new LayoutControlGroup(); }
+        protected override Control.ControlCollection CreateControlsInstance() => new LayoutControlCollection(this);
         public LayoutControlGroup Root { get => root; set { root = value; if (value != null) value.Owner = this; } }
         public List<BaseLayoutItem> Items { get { var all = new List<BaseLayoutItem>(); void Walk(LayoutControlGroup g) { foreach (var i in g.Items) { all.Add(i); if (i is LayoutControlGroup sub) Walk(sub); } } if (root != null) { all.Add(root); Walk(root); } return all; } }
         public OptionsCustomizationForm OptionsCustomizationForm { get; } = new OptionsCustomizationForm();

@@ -18,6 +18,8 @@ namespace DevExpress.LookAndFeel
         public UserLookAndFeel ActiveLookAndFeel => this;
         public string ActiveSkinName => SkinName;
         public event EventHandler StyleChanged;
+        public static bool CompactUIMode { get; private set; }
+        public static void ForceCompactUIMode(bool force, bool updateOpenForms) => CompactUIMode = force;
         public void SetSkinStyle(string skinName) { SkinName = skinName; StyleChanged?.Invoke(this, EventArgs.Empty); }
         public void SetDefaultStyle() { SkinName = ""; StyleChanged?.Invoke(this, EventArgs.Empty); }
         public void Assign(UserLookAndFeel source) { SkinName = source.SkinName; Style = source.Style; }
@@ -56,8 +58,9 @@ namespace DevExpress.XtraCharts
     }
     public enum PaletteScaleMode { Repeat, Extrapolate }
 
-    public class ChartControl : Control
+    public class ChartControl : Control, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { } void ISupportInitialize.EndInit() { }
         public object DataSource { get; set; }
         public bool RefreshDataOnRepaint { get; set; } = true;
         public string PaletteName { get; set; }
@@ -222,5 +225,49 @@ namespace DevExpress.XtraSplashScreen
         public static void CloseForm(bool throwExceptionIfAlreadyClosed, int closingDelay, Form parentForm) => CloseForm(throwExceptionIfAlreadyClosed);
         public void SetWaitFormCaption(string text) { (form as WaitForm)?.SetCaption(text); Application.DoEvents(); }
         public void SetWaitFormDescription(string text) { (form as WaitForm)?.SetDescription(text); Application.DoEvents(); }
+    }
+}
+
+// Namespaces the parts import without using a type from them.
+namespace DevExpress.Utils.Extensions
+{
+    public static class CollectionExtensions
+    {
+        /// <summary>Removes every item that matches <paramref name="predicate"/>.</summary>
+        public static void Remove<T>(this System.Collections.Generic.ICollection<T> list, System.Func<T, bool> predicate)
+        {
+            foreach (var item in System.Linq.Enumerable.ToList(System.Linq.Enumerable.Where(list, predicate))) list.Remove(item);
+        }
+    }
+}
+namespace DevExpress.DataAccess.Sql { internal static class SqlNamespace { } }
+namespace DevExpress.DataAccess.UI { internal static class UINamespace { } }
+namespace DevExpress.XtraGrid.Localization { internal static class LocalizationNamespace { } }
+namespace DevExpress.XtraGrid.Filter { internal static class FilterNamespace { } }
+namespace DevExpress.XtraPrinting.Native { internal static class NativeNamespace { } }
+namespace DevExpress.XtraRichEdit.Fields.Expression { internal static class ExpressionNamespace { } }
+namespace DevExpress.XtraEditors.Popup { internal static class PopupNamespace { } }
+namespace DevExpress.XtraEditors.Drawing { internal static class DrawingNamespace { } }
+namespace DevExpress.XtraEditors.Columns { internal static class ColumnsNamespace { } }
+
+namespace DevExpress.XtraEditors.CustomEditor
+{
+    public class AnyControlEditViewInfo { public System.Drawing.Rectangle Bounds { get; set; } }
+
+    /// <summary>A control shown inside an AnyControlEdit.</summary>
+    public interface IAnyControlEdit
+    {
+        object EditValue { get; set; }
+        event System.EventHandler EditValueChanged;
+        System.Drawing.Size CalcSize(System.Drawing.Graphics g);
+        void Draw(DevExpress.Utils.Drawing.GraphicsCache cache, AnyControlEditViewInfo viewInfo);
+        string GetDisplayText(object editValue);
+        bool IsNeededKey(System.Windows.Forms.KeyEventArgs e);
+        bool AllowClick(System.Drawing.Point point);
+        bool SupportsDraw { get; }
+        bool AllowBorder { get; }
+        void SetupAsDrawControl();
+        void SetupAsEditControl();
+        bool AllowBitmapCache { get; }
     }
 }

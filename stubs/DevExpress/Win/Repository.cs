@@ -46,8 +46,10 @@ namespace DevExpress.XtraEditors.Mask
 
 namespace DevExpress.XtraEditors.Repository
 {
+    public enum ExportMode { Default, Value, DisplayText }
+
     /// <summary>Settings of an editor; owner editors and grid columns read them. Changed tells the owner to re-apply.</summary>
-    public class RepositoryItem : Component
+    public class RepositoryItem : Component, ISupportInitialize
     {
         bool readOnly; string nullText = "";
         public event EventHandler PropertiesChanged;
@@ -60,6 +62,7 @@ namespace DevExpress.XtraEditors.Repository
         public bool AutoHeight { get; set; } = true;
         public bool AllowFocused { get; set; } = true;
         public BorderStyles BorderStyle { get; set; }
+        public ExportMode ExportMode { get; set; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public AppearanceObject AppearanceDisabled { get; } = new AppearanceObject();
         public AppearanceObject AppearanceFocused { get; } = new AppearanceObject();

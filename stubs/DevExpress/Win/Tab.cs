@@ -39,8 +39,9 @@ namespace DevExpress.XtraTab
     public delegate void TabPageChangingEventHandler(object sender, TabPageChangingEventArgs e);
 
     /// <summary>A TabControl raising SelectedPageChanging (may cancel) and SelectedPageChanged.</summary>
-    public class XtraTabControl : TabControl
+    public class XtraTabControl : TabControl, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { } void ISupportInitialize.EndInit() { }
         XtraTabPage current; DefaultBoolean showTabHeader;
         public event TabPageChangingEventHandler SelectedPageChanging;
         public event TabPageChangedEventHandler SelectedPageChanged;

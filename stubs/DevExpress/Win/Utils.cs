@@ -151,8 +151,9 @@ namespace DevExpress.Utils
     public delegate void ToolTipControllerGetActiveObjectInfoEventHandler(object sender, ToolTipControllerGetActiveObjectInfoEventArgs e);
 
     /// <summary>Asks GetActiveObjectInfo for the text under the mouse of each control it serves and shows it in a tool tip.</summary>
-    public class ToolTipController : Component
+    public class ToolTipController : Component, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { } void ISupportInitialize.EndInit() { }
         readonly ToolTip tip = new ToolTip();
         readonly HashSet<Control> served = new HashSet<Control>();
         public ToolTipController() { }
@@ -214,8 +215,9 @@ namespace DevExpress.Utils
     }
 
     /// <summary>Image list the designer fills with AddImage.</summary>
-    public class ImageCollection : Component
+    public class ImageCollection : Component, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { } void ISupportInitialize.EndInit() { }
         public ImageCollection() { }
         public ImageCollection(IContainer container) { container?.Add(this); }
         public List<Image> Images { get; } = new List<Image>();
@@ -306,12 +308,14 @@ namespace DevExpress.Utils.Frames
         public LabelInfoItemClickEventArgs(LabelInfoText infoText) { InfoText = infoText; }
         public LabelInfoText InfoText { get; }
     }
+    public delegate void LabelInfoItemClickEventHandler(object sender, LabelInfoItemClickEventArgs e);
 }
 
 namespace DevExpress.Utils.Behaviors
 {
-    public class BehaviorManager : Component
+    public class BehaviorManager : Component, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { } void ISupportInitialize.EndInit() { }
         public BehaviorManager() { }
         public BehaviorManager(IContainer container) { container?.Add(this); }
     }

@@ -6,7 +6,6 @@ using Gardatra.BririZa;
 using ValnoRo;
 using ValnoRo.Database;
 using ValnoRo.Database.Data;
-using ValnoRo.Database.Extensions;
 using ValnoRo.Database.Interfaces;
 using ValnoRo.Settings;
 using ValnoRo.Settings.Interfaces;

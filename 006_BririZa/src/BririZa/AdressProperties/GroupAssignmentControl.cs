@@ -6,7 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 using APDatabaseManagerModuleLib;
 using APModuleManagerModuleLib;
-using Gardatra.APUtil.APModules;
+using static Gardatra.APUtil.APModules;
 using ValnoRo;
 using ValnoRo.Permissions.Interfaces;
 using ValnoRo.Types;

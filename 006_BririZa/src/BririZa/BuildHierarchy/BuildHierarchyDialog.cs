@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using BririZa.Properties;
-using Gardatra.APUtil.APModules;
+using static Gardatra.APUtil.APModules;
 using ValnoRo;
 using ValnoRo.Database.Interfaces;
 using ValnoRo.Database.Schema;

@@ -1,4 +1,3 @@
-using ValnoRoUI.ResourcesUI;
 
 namespace BririZa.SelectionListManager
 {

@@ -12,6 +12,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 
 using BririZa.Properties;
+using APDatabaseUI.SelectionListManager;
 using BririZa.SelectionListManager.Forms;
 using BririZa.SelectionListManager.Helper;
 
@@ -25,7 +26,6 @@ using ValnoRo.Permissions;
 using ValnoRo.SessionManagement.Interfaces;
 using DevExpress.XtraEditors.DXErrorProvider;
 using ValnoRo.Help.Interfaces;
-using ValnoRo.Event;
 
 using FieldInfo = ValnoRo.Database.Schema.FieldInfo;
 

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using APClipboard;
 using DevExpress.Utils;
 using ValnoRo;
-using Gardatra.APUtil.APModules;
+using static Gardatra.APUtil.APModules;
 using BririZa.Properties;
 using DevExpress.XtraEditors;
 using APClipboard.Vcard;

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using BririZa;
-using Gardatra.APUtil.APModules;
+using static Gardatra.APUtil.APModules;
 using ValnoRo;
 using ValnoRo.Database;
 using ValnoRo.Database.Classes;

@@ -14,13 +14,11 @@ using ValnoRo.GridControls.Interfaces;
 using ValnoRo.Permissions.Interfaces;
 
 using Gardatra.APUtil;
-using Gardatra.APServiceManager;
 
 using APModuleManagerModuleLib;
 using APDatabaseManagerModuleLib;
 using System.Diagnostics;
 using ValnoRo.UserManagement;
-using ValnoRo.Units.Data;
 using ValnoRo.GridControls;
 using ValnoRo.Database.Schema;
 using System.Linq;

@@ -6,20 +6,8 @@ using System.Xml.Serialization;
 using log4net;
 using log4net.Config;
 using ValnoRo;
-using ValnoRoUI;
-using ValnoRoUI.TableLayoutPanel;
-using ValnoRoUI.APMessageBox;
 
-using APDatabase;
-using APDefine;
-using APTableLibObjects;
-using BririZa.DocumentUI;
-using BririZa.DatabaseRecordUI;
 using APDatabaseManagerModuleLib;
-using APDatabaseModuleLib;
-using APUtil.VariableHandler;
-using APDefine.VariableHandler;
-using DataAccessLayerUI;
 
 namespace Gardatra.BririZa
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Xml.Serialization;
 using System.Runtime.InteropServices;
-using APDatabase;
 
 namespace  Gardatra.BririZa
 {

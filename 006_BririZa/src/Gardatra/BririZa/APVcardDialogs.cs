@@ -4,8 +4,6 @@ using System.Runtime.InteropServices;
 using System.Resources;
 
 using Gardatra.APUtil;
-using Gardatra.Vcard;
-using Gardatra.Vcard.Components;
 using ValnoRo;
 using ValnoRo.Permissions.Interfaces;
 using ValnoRo.Database.Interfaces.Data;

@@ -13,7 +13,6 @@ using ValnoRo.Database.Interfaces;
 using ValnoRo.Database.Schema;
 using ValnoRo.Database;
 using ValnoRo.Permissions.Interfaces;
-using ValnoRo.Modules.Core.Interfaces;
 
 using DevExpress.XtraEditors;
 

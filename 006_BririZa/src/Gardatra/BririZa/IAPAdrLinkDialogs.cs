@@ -1,6 +1,4 @@
 using System;
-using APDatabase;
-using APTableLibObjects;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 

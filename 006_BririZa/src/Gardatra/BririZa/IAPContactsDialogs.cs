@@ -1,5 +1,4 @@
 using System;
-using APTableLibObjects;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using APDatabaseManagerModuleLib;

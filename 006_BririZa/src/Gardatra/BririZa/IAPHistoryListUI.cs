@@ -1,10 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
-using APDatabase;
-using APTableLibObjects;
-using APDefine.VariableHandler;
-using APUtil.VariableHandler;
 
 namespace  Gardatra.BririZa
 {

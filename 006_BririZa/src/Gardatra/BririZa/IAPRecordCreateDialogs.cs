@@ -1,10 +1,7 @@
 using System;
-using APDatabase;
-using APTableLibObjects;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using APDatabaseManagerModuleLib;
-using APDatabaseModuleLib;
 
 namespace  Gardatra.BririZa
 {

@@ -1,10 +1,7 @@
 using System;
-using APDatabase;
-using APTableLibObjects;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using APDatabaseManagerModuleLib;
-using ValnoRoUI;
 
 namespace  Gardatra.BririZa
 {

@@ -3,9 +3,7 @@
 using System;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
-using APDatabase;
 using BririZa.SelectionListManager;
-using ValnoRoUI.APMessageBox;
 
 #endregion
 

@@ -4,7 +4,6 @@ using System.Resources;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using Gardatra.APUtil;
-using Gardatra.Interfaces;
 using ValnoRo;
 using ValnoRo.Permissions.Interfaces;
 using ValnoRo.Database;

@@ -70,6 +70,8 @@ namespace ValnoRo.APServices.Types
         AddressLinkChanged              = 50,
         UseTrack                        = 51,
         MailSyncWindowOpened            = 52,
+        ACC_ZW_SELECT_HIERARCHY_ACTION  = 53,
+        ADDRESS_DIALOG_OPENED           = 54,
 
     }
 }

@@ -18,6 +18,8 @@ namespace ValnoRo.AiIntegration.DataModels
         [EnumDisplayName("Enum_AiProvider_Ionos")]
         IONOS = 2,
         [EnumDisplayName("Enum_AiProvider_GardatraAi")]
-        GardatraAi = 3
+        GardatraAi = 3,
+        [EnumDisplayName("Enum_AiProvider_OpenRouter")]
+        OpenRouter = 4
     }
 }

@@ -25,5 +25,7 @@ namespace ValnoRo.Database.Classes
         IgnoreFillAsynchronousFields,
         SuppressUserInputQuestions,
         SetRecordOnForeignDataSourceID,
+        OperatesOnView,
+        CommitChangesOnPositionChange,
     }
 }

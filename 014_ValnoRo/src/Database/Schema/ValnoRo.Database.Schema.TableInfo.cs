@@ -92,9 +92,9 @@ namespace ValnoRo.Database.Schema
         // Stays null when no clause applies, and a null criteria on the filtered collection leaves
         // every field in it.
         CriteriaOperator FKFilter = null;
-        // && binds tighter than ||, so AdressPlus and Base always filter, while other editions filter
+        // && binds tighter than ||, so None and Base always filter, while other editions filter
         // only when the table is neither a DOI nor a processing table.
-        if (GardatraMain.ApplicationType == GardatraApplicationType.AdressPlus ||
+        if (GardatraMain.ApplicationType == GardatraApplicationType.None ||
              GardatraMain.ApplicationType == GardatraApplicationType.Base || //Auch im Base-Gesamt Xpo/FGF Felder nötig!
                !Options.HasFlag(TableOptions.IsDoiTable) &&
                  !Options.HasFlag(TableOptions.ProcessingTable))
@@ -108,7 +108,7 @@ namespace ValnoRo.Database.Schema
             FKFilter = new OperandProperty("Type") != new OperandValue(FieldType.FK);
           }
 
-          if (GardatraMain.ApplicationType == GardatraApplicationType.AdressPlus ||
+          if (GardatraMain.ApplicationType == GardatraApplicationType.None ||
                 GardatraMain.ApplicationType == GardatraApplicationType.Base)
           {
             // CriteriaOperator.And ignores a null operand, so this stays correct even if the FK
@@ -137,13 +137,13 @@ namespace ValnoRo.Database.Schema
           }
         }
 
-        if (GardatraMain.ApplicationType == GardatraApplicationType.AdressPlus ||
+        if (GardatraMain.ApplicationType == GardatraApplicationType.None ||
               GardatraMain.ApplicationType == GardatraApplicationType.Base)
         {
           //filter out all default crm fields and fields with name || displayname with current tableName+FieldName 
           if (GetTableType == TableType.Contact)
           {
-            // For contacts in AdressPlus/Base the result is limited to the fixed DefaultContactFields
+            // For contacts in None/Base the result is limited to the fixed DefaultContactFields
             // list, on top of the FK and GFK exclusions.
             CriteriaOperator contactDefaultFieldsOperator = new InOperator("LogicalName", DefaultContactFields);
             FKFilter = CriteriaOperator.And(FKFilter, contactDefaultFieldsOperator); //Contacts sollen nur Defaults im Original-Localsearch anzeigen!
@@ -192,11 +192,11 @@ namespace ValnoRo.Database.Schema
     [Persistent("OPTIONS")]
     public TableOptions Options
     {
-      // In AdressPlus and Base the three company-index flags are masked out on read; the stored value
+      // In None and Base the three company-index flags are masked out on read; the stored value
       // keeps them. Example: stored IsIndexedByCompany|X reads as X.
       get
       {
-        if (GardatraMain.ApplicationType == GardatraApplicationType.AdressPlus ||
+        if (GardatraMain.ApplicationType == GardatraApplicationType.None ||
               GardatraMain.ApplicationType == GardatraApplicationType.Base)
         {
           //APRINAA-1062: Remove/Hide all not needed and unused CompanyIndex attributes!
@@ -710,7 +710,7 @@ namespace ValnoRo.Database.Schema
     #endregion
 
     /// <summary>
-    /// In AdressPlus/Base, contact tables show only these fields.
+    /// In None/Base, contact tables show only these fields.
     /// </summary>
     private static string[] DefaultContactFields = { "ID", "SUPERID", "CREATEDBY", "DATECREATE", "ART", "PRIVATEMARK", "NOTES0", "MANDANT", "MANDANTID", "PROJECT", "PROJECTID",
                 "PHONETIME", "PHONECOSTS0", "WORKTIME", "WORKCOSTS0", "FIXCOSTS0", "MODIFIEDBY", "DATEMODIFIED", "USERGROUP", "DOCUMENTREF1", "CONTACTFREE0", "CONTACTFREE1", "CONTACTFREE2", "CONTACTFREE3", "CONTACTFREE4"}; //Important Note: Virtual field DOCUMENTREF1 can't be found with standard fggs/db-information && ARTICLE_NUMBER/DEBITOR_NUMBER needs longer sorting times with ms-Access!

@@ -44,6 +44,8 @@ namespace ValnoRo.PersonalData.Classes
         /// <summary>
         /// Highest value so far; a new area takes 35.
         /// </summary>
-        InvitationExport = 34
+        InvitationExport = 34,
+        Search = 35,
+        Any = 36
     }
 }

@@ -12,6 +12,13 @@ namespace ValnoRo.PersonalData.Classes
         DontOverwriteAlways,
         SkipOnce,
         SkipAlways,
-        Cancelled
+        Cancelled,
+        AskUser,
+        ForceIgnore,
+        ForceWrite,
+        Abort,
+        Delete,
+        Modify,
+        RollBackToReference
     }
 }

@@ -9,6 +9,8 @@ namespace ValnoRo.PersonalData.Interfaces
         Cancel,
         Change,
         DontChange,
-        WeissNicht
+        WeissNicht,
+        Background,
+        CreateDialog
     }
 }

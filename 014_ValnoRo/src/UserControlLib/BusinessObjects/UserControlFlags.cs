@@ -53,6 +53,10 @@ namespace ValnoRo.UserControlLib.BusinessObjects
         UseDotNetContainer = 8 * 1024, // 0x0000 - 0x2000 - 8192
 
         LoadOnStart = 16 * 1024, //0x4000
+        HasTitle = 1, //0x0001
+        DocumentScope = 64, //0x0040
+        GlobalScope = 128, //0x0080
+        MultiInstance = 1024, //0x0400
 
     }
 }

@@ -29,7 +29,10 @@ namespace ValnoRo.UserControlLib.ExternalControls
         /// <summary>
         /// only one control per viewmanager instance can be created
         /// </summary>
-        OneControlPerView = 0x00008000
+        OneControlPerView = 0x00008000,
+        DocumentScope = 0x00000040,
+        GlobalScope = 0x00000080,
+        MultiInstance = 0x00000400
     }
 
     /// <summary>

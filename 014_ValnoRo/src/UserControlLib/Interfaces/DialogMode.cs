@@ -13,6 +13,8 @@ namespace ValnoRo.UserControlLib.Interfaces
         /// <summary>
         /// Activates the design mode.
         /// </summary>
-        DesigMode = 1
+        DesigMode = 1,
+        ForeignKey = 2,
+        AdHoc = 3
     }
 }

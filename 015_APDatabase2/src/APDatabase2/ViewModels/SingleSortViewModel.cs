@@ -22,13 +22,13 @@ namespace APDatabase2.ViewModels
     {
       this._sortViewModel = sortViewModel;
       this.IsNew = isNew;
-      // Server-only, read-only, clob and blob fields can never be picked as main field or
+      // System, virtual, clob and blob (image) fields can never be picked as main field or
       // sub-sort.
-      var fieldinfos = Table.AllFieldsCollection.Where(x => !x.Membership.HasFlag(FieldMemberShip.ServerOnly) &&
-                                                            !x.Membership.HasFlag(FieldMemberShip.ReadOnly) &&
+      var fieldinfos = Table.AllFieldsCollection.Where(x => !x.Membership.HasFlag(FieldMemberShip.System) &&
+                                                            !x.Membership.HasFlag(FieldMemberShip.VirtualField) &&
                                                             !x.MembershipExt.HasFlag(FieldMemberShipExt.SRClobDataField) &&
                                                             !x.MembershipExt.HasFlag(FieldMemberShipExt.SDClobField) &&
-                                                            (x.Type != FieldType.Blob));
+                                                            (x.Type != FieldType.Image));
 
       _availableAsMain = new List<FieldInfo>();
       // A field already used as the main field of another live, non-system index is left out, so

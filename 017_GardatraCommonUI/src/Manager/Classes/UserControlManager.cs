@@ -7,6 +7,7 @@ using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using ValnoRo;
+using ValnoRo.UserControlLib.BusinessObjects;
 using ValnoRo.UserControlLib.ExternalControls;
 using ValnoRo.UserControlLib.Interfaces;
 using ValnoRo.Utilities;
@@ -47,8 +48,8 @@ namespace Gardatra.CommonUI.Manager.Classes
         public void AddUserControl(string controlId, UserControlFlags flags, AssemblyLocation assemblyLocation, string assemblyName, string className, string displayName, Image smallIcon = null, Image largeIcon = null)
         {
             // The assemblyLocation argument is not used; every hand-added descriptor is stored as
-            // External and has no factory.
-            UserControlDescriptor descriptor = new UserControlDescriptor(controlId, flags, AssemblyLocation.External,
+            // GardatraModule and has no factory.
+            UserControlDescriptor descriptor = new UserControlDescriptor(controlId, flags, AssemblyLocation.GardatraModule,
                 assemblyName, className, displayName, smallIcon, largeIcon, null);
             _userControlsDescriptors.Add(descriptor);
         }
@@ -125,8 +126,8 @@ namespace Gardatra.CommonUI.Manager.Classes
 
         public AssemblyLocation GetUserControlAssemblyLocation(string controlId)
         {
-            // An unknown control id reports External.
-            var result = AssemblyLocation.External;
+            // An unknown control id reports GardatraModule.
+            var result = AssemblyLocation.GardatraModule;
             UserControlDescriptor descriptor = GetGardatraViewElementDescriptor(controlId);
             if (descriptor != null)
             {
@@ -213,13 +214,13 @@ namespace Gardatra.CommonUI.Manager.Classes
             Assembly assembly = null;
             try
             {
-                if (assemblyLocation == AssemblyLocation.Embedded)
+                if (assemblyLocation == AssemblyLocation.Gac)
                 {
-                    // Embedded means the path is taken as an assembly name and resolved by the
+                    // Gac means the path is taken as an assembly name and resolved by the
                     // normal loader, not as a file path.
                     assembly = Assembly.Load(assemblyPath);
                 }
-                else if (assemblyLocation == AssemblyLocation.Absolute)
+                else if (assemblyLocation == AssemblyLocation.AbsolutePath)
                 {
                     if (File.Exists(assemblyPath))
                     {
@@ -285,7 +286,7 @@ namespace Gardatra.CommonUI.Manager.Classes
                 {
                     // When this check is true, addins are skipped and an empty factory list is
                     // stored, so the view list is not filled from the extension folder.
-                    if (!GardatraMain.GardatraSystemInfo.CheckMalusActiveState())
+                    if (!GardatraMain.GardatraSystemInfo.CheckMalusActiveState(false, false))
                     {
                         // The catalog and container are disposed once composition ends, so factory
                         // instances are used after their container is gone.
@@ -317,9 +318,9 @@ namespace Gardatra.CommonUI.Manager.Classes
                         Image smallIcon = factory.SmallIcon;
                         Image largeIcon = factory.LargeIcon;
                         ControlFlags ctlFlags = factory.Flags;
-                        // Every addin view is External and HasTitle; only the three scope flags
+                        // Every addin view is ControlLoadByMef and HasTitle; only the three scope flags
                         // below are copied from the factory flags.
-                        UserControlFlags flags = UserControlFlags.External | UserControlFlags.HasTitle;
+                        UserControlFlags flags = UserControlFlags.ControlLoadByMef | UserControlFlags.HasTitle;
                         if (ctlFlags.HasFlag(ControlFlags.DocumentScope))
                             flags |= UserControlFlags.DocumentScope;
                         if (ctlFlags.HasFlag(ControlFlags.GlobalScope))
@@ -329,7 +330,7 @@ namespace Gardatra.CommonUI.Manager.Classes
 
                         // Empty assembly and class names: these views are created through the
                         // factory, not through LoadControlFromAssembly.
-                        UserControlDescriptor descriptor = new UserControlDescriptor(controlId, flags, AssemblyLocation.External,
+                        UserControlDescriptor descriptor = new UserControlDescriptor(controlId, flags, AssemblyLocation.GardatraModule,
                                                                                     "", "", displayName, smallIcon, largeIcon, factory);
 
                         _userControlsDescriptors.Add(descriptor);
@@ -352,13 +353,13 @@ namespace Gardatra.CommonUI.Manager.Classes
             UserControlDescriptor controlDesc = GetGardatraViewElementDescriptor(controlId);
             // An unknown control id makes controlDesc null, so this line throws a
             // NullReferenceException.
-            if (controlDesc.Flags.HasFlag(UserControlFlags.FromAssembly))
+            if (controlDesc.Flags.HasFlag(UserControlFlags.ControlLoadByXml))
             {
                 ucControl = LoadControlFromAssembly(controlDesc.AssemblyLocation, controlDesc.AssemblyName, controlDesc.ClassName);
             }
             else
             {
-                // A descriptor without FromAssembly and without a factory, such as one from
+                // A descriptor without ControlLoadByXml and without a factory, such as one from
                 // AddUserControl, gives a null control.
                 ucControl = controlDesc.Factory?.CreateControlInstance();
             }

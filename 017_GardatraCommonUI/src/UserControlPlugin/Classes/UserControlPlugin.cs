@@ -8,7 +8,6 @@ using ValnoRo.UserControlLib.Interfaces;
 using Gardatra.CommonUI.UserControlPlugin.Interfaces;
 using DevExpress.XtraBars;
 using DevExpress.XtraLayout;
-using ITemplateConfigurationControlWrapper = ValnoRo.UserControlLib.Interfaces.ITemplateConfigurationControlWrapper;
 
 namespace Gardatra.CommonUI.UserControlPlugin.Classes
 {

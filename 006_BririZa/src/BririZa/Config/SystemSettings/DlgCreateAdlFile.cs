@@ -12,16 +12,16 @@ using ValnoRo;
 using ValnoRo.Help.Interfaces;
 using ValnoRo.Settings;
 using ValnoRo.Settings.Interfaces;
-using Gardatra.UpsizeLib.Helpers;
+using ValnoRo.UnitOfWorkManagement;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using Gardatra.APUtil.APModules;
+using static Gardatra.APUtil.APModules;
 
 namespace BririZa.Config.SystemSettings
 {
   /// <summary>
   /// Collects server, login mode, credentials, database and target path, then writes a
-  /// connection-description file through ADLWriter.
+  /// connection-description file through AdlWriter.
   /// </summary>
   public class DlgCreateAdlFile : XtraForm
   {
@@ -61,7 +61,7 @@ namespace BririZa.Config.SystemSettings
       // The list is fetched again on every popup, so servers that became visible after the dialog
       // opened also appear.
       cbSqlServer.Properties.Items.Clear();
-      cbSqlServer.Properties.Items.AddRange(UcSystemSqlServer.GetAvailableSqlServers());
+      cbSqlServer.Properties.Items.AddRange(ValnoRo.Utilities.SQLServerEnumerator.GetAvailableSqlServers()?.ToArray() ?? new string[0]);
     }
 
     private void chkUseSqlServerSecurity_CheckedChanged(object sender, EventArgs e)
@@ -225,16 +225,11 @@ namespace BririZa.Config.SystemSettings
 
       try
       {
-          var adl = new ADLWriter(new ADLWriter.SQLServerInfo
-          {
-              NewDatabase = cbDatabase.Text,
-              SQLServerSecurity = chkUseSqlServerSecurity.Checked,
-              Password = tbPassword.Text,
-              ServerName = cbSqlServer.Text,
-              Username = tbUserName.Text
-          }, fileName);
+          var adl = new AdlWriter(cbSqlServer.Text, cbDatabase.Text,
+              chkUseSqlServerSecurity.Checked ? tbUserName.Text : null,
+              chkUseSqlServerSecurity.Checked ? tbPassword.Text : null, fileName);
 
-        adl.SaveADL();
+        adl.SaveAdl();
       }
       catch (Exception ex)
       {

@@ -7,7 +7,6 @@ using ValnoRo.ConfigurationDialog.Classes;
 using ValnoRo.ConfigurationDialog.Interfaces;
 using ValnoRo.Database;
 using ValnoRo.Database.Data;
-using ValnoRo.Resources;
 using ValnoRo.Settings.Interfaces;
 
 using DevExpress.Data;

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 using BririZa.Properties;
 
-using Gardatra.APUtil.APModules;
+using static Gardatra.APUtil.APModules;
 using ValnoRo;
 using ValnoRo.ConfigurationDialog.Interfaces;
 using ValnoRo.Settings;

@@ -4,7 +4,6 @@ using System.Linq;
 using ValnoRo;
 using ValnoRo.Database.Schema;
 using ValnoRo.PersonalData.Interfaces;
-using Gardatra.CommonUI.RelationRoutes.ViewHelpers;
 using DevExpress.XtraEditors;
 using System.Windows.Forms;
 using BririZa.ReplaceAndCompleteFields.Model;

@@ -14,6 +14,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using BririZa.Properties;
+using APDatabaseUI.SelectionListManager;
 
 namespace BririZa.SelectionListManager.Forms
 {

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using BririZa.Properties;
-using Gardatra.APUtil.APModules;
+using static Gardatra.APUtil.APModules;
 using ValnoRo;
 using ValnoRo.Database;
 using ValnoRo.Database.Interfaces;

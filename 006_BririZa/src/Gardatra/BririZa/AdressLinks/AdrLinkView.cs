@@ -37,6 +37,10 @@ using ValnoRo.UnitOfWorkManagement;
 using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.Utils;
 using ValnoRo.Database;
+using ValnoRo.APServices.Interfaces;
+using ValnoRo.APServices.Types;
+using IAPParameters = ValnoRo.APServices.Interfaces.IAPParameters;
+using IStyleController = ValnoRo.Styles.Interfaces.IStyleController;
 
 namespace Gardatra.BririZa.AdressLinks {
     [System.Runtime.InteropServices.Guid("E6836E5F-6CC5-45DB-B75D-036848002DF9")]

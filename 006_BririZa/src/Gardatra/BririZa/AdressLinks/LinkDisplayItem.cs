@@ -2,7 +2,6 @@ using BririZa.Properties;
 using ValnoRo;
 using ValnoRo.Database;
 using ValnoRo.Database.Data;
-using ValnoRo.Permissions.Interfaces.Data;
 using ValnoRo.UserManagement;
 using DevExpress.Data.Filtering;
 using System;

@@ -2,9 +2,8 @@ namespace Gardatra.BririZa.Serialletter {
     using APClipboard;
     using APDatabase2;
     using APModuleManagerModuleLib;
-    using APUtil.APModules;
+    using static Gardatra.APUtil.APModules;
     using APUtil.Helper;
-    using Gardatra.APDatabaseManagerModuleLib.Exportmanager;
     using ValnoRo;
     using ValnoRo.Database;
     using ValnoRo.Database.BusinessObjects.Data;

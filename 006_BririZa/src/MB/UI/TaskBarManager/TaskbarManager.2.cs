@@ -1,4 +1,3 @@
-using ValnoRoUI.ResourcesUI;
 
 using System;
 using System.Runtime.CompilerServices;

@@ -84,5 +84,6 @@ namespace ValnoRo.Database.BusinessObjects.Schema
         UseFieldnameAsPrefix = 67108864, // 0x04000000
         AiExpand = 134217728, // 0x08000000
         AiSummarize = 268435456, // 0x10000000
+        ReturnSourceDataOnCopy = 536870912,
     }
 }

@@ -180,5 +180,9 @@ namespace ValnoRo.Database.BusinessObjects.Schema
         FederalState,
         Iban,
         Bic,
+        DynamicComputed,
+        UserAssociation,
+        UserAssociationTargetList,
+        GroupRefPersistent,
     }
 }

@@ -11,5 +11,6 @@ namespace ValnoRo.Database.BusinessObjects.Schema
         All,
         OneToOne,
         OneToMany,
+        RecordsWithRelationToTable,
     }
 }

@@ -18,5 +18,6 @@ namespace ValnoRo.Database.BusinessObjects.Schema
         OpportunityProduct,
         OpportunityProductStock,
         GardatraTask,
+        ReplicatorTable,
     }
 }

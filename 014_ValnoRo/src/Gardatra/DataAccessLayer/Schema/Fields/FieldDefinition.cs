@@ -212,10 +212,10 @@ namespace Gardatra.DataAccessLayer.Schema.Fields
                     add = false;
                 }
                 
-                // The AdressPlus edition gets an empty list, because every entry is dropped. Base
+                // Without an application type (None) the list is empty, because every entry is dropped. Base
                 // keeps everything except DocumentReference. The two checks are independent, so an
                 // entry must pass both to be added.
-                if (GardatraMain.ApplicationType == GardatraApplicationType.AdressPlus || (GardatraMain.ApplicationType == GardatraApplicationType.Base && definition.FieldType == FieldType.DocumentReference))
+                if (GardatraMain.ApplicationType == GardatraApplicationType.None || (GardatraMain.ApplicationType == GardatraApplicationType.Base && definition.FieldType == FieldType.DocumentReference))
                 {
                     add = false;
                 }

@@ -1,0 +1,147 @@
+using System;
+using System.IO;
+using System.Linq;
+using Gardatra.DataAccessLayer.Schema.Fields;
+using ValnoRo;
+using ValnoRo.Database.BusinessObjects.Schema;
+using ValnoRo.Logging;
+using ValnoRo.SystemInfo;
+using ValnoRo.UnitOfWorkManagement;
+using Xunit;
+
+namespace Gardatra.Tests
+{
+    /// <summary>
+    /// 014 ValnoRo jobs that run without the host.
+    /// </summary>
+    public class ValnoRoTests : IDisposable
+    {
+        private readonly string _folder = Path.Combine(Path.GetTempPath(), "valnoro-tests-" + Guid.NewGuid().ToString("N"));
+
+        public void Dispose()
+        {
+            if (Directory.Exists(_folder))
+                Directory.Delete(_folder, true);
+        }
+
+        [Fact]
+        public void AdlWrittenByAdlWriterReadsBackWithItsConnection()
+        {
+            // The writer creates the missing folder and stores the connection encrypted (revision 2.0).
+            string adlFile = Path.Combine(_folder, "sub", "Kunden.adl");
+            Assert.True(new AdlWriter("SQLHOST\\GARDATRA", "GardatraKunden", "crmuser", "geheim-1", adlFile).SaveAdl());
+            Assert.DoesNotContain("GardatraKunden", File.ReadAllText(adlFile));
+
+            var reader = new AdlReader();
+            Assert.True(reader.ReadAdl(adlFile));
+            Assert.Equal("SQLHOST\\GARDATRA", reader.ServerName);
+            Assert.Equal("GardatraKunden", reader.DatabaseName);
+            Assert.Equal("crmuser", reader.Login);
+            Assert.Equal("geheim-1", reader.Password);
+            Assert.DoesNotContain("Provider", reader.ConnectionString);
+            Assert.Equal("GardatraKunden", reader.ToString());
+            Assert.Equal("GardatraKunden", AdlReader.ReadDatabaseFromAdl(adlFile));
+        }
+
+        [Fact]
+        public void AdlWithIntegratedSecurityHasNoLogin()
+        {
+            string adlFile = Path.Combine(_folder, "Trusted.adl");
+            Assert.True(new AdlWriter("Data Source=(localdb)\\MSSQLLocalDB;Integrated Security=True", "Archiv", adlFile).SaveAdl());
+
+            var reader = new AdlReader();
+            Assert.True(reader.ReadAdl(adlFile));
+            Assert.Equal("(localdb)\\MSSQLLocalDB", reader.ServerName);
+            Assert.Equal("Archiv", reader.DatabaseName);
+            Assert.Equal("", reader.Login);
+            Assert.Equal("", reader.Password);
+        }
+
+        [Fact]
+        public void MissingAdlFileIsReportedNotThrown()
+        {
+            string adlFile = Path.Combine(_folder, "missing.adl");
+            var reader = new AdlReader();
+            Assert.False(reader.ReadAdl(adlFile));
+            Assert.Equal("", AdlReader.ReadDatabaseFromAdl(adlFile));
+        }
+    }
+
+    [Collection("GardatraMain container")]
+    public class FieldDefinitionTests
+    {
+        [Fact]
+        public void FieldCatalogueLookupsHandOutClonesAndFilterTheEdition()
+        {
+            // Without a host the edition is AdressPlus: FK fields are left out of the catalogue,
+            // while the lookup by type still finds them.
+            Assert.Equal(ValnoRo.Types.GardatraApplicationType.AdressPlus, GardatraMain.ApplicationType);
+            var catalogue = FieldDefinition.GetFieldDefinitions().ToList();
+            Assert.DoesNotContain(catalogue, d => d.FieldType == FieldType.FK);
+            Assert.Contains(catalogue, d => d.FieldType == FieldType.GFK);
+
+            FieldDefinition fk = FieldDefinition.GetFieldDefinitionFromType(FieldType.FK);
+            Assert.Equal("FK", fk.LogicalName);
+            Assert.Equal(FieldMemberShipExt.SetNullOnDelete, fk.MembershipExt);
+
+            FieldDefinition text = FieldDefinition.GetFieldDefinitionFromType(FieldType.Text);
+            Assert.Equal(50, text.Size);
+            Assert.Equal("nvarchar(50)", string.Format(FieldDefinition.DataTypes.GetType(text.SqlType), text.Size));
+            text.Size = 10;
+            Assert.Equal(50, FieldDefinition.GetFieldDefinitionFromType(FieldType.Text).Size);
+        }
+    }
+
+    /// <summary>
+    /// GardatraMain.Container is process-wide: these tests run alone, after the parallel ones.
+    /// </summary>
+    [CollectionDefinition("GardatraMain container", DisableParallelization = true)]
+    public class GardatraMainContainerCollection
+    {
+    }
+
+    [Collection("GardatraMain container")]
+    public class GardatraMainContainerTests
+    {
+        private const string UNITY_CONFIG = @"<?xml version=""1.0""?>
+<configuration>
+  <configSections>
+    <section name=""unityBasicAssemblies"" type=""Microsoft.Practices.Unity.Configuration.UnityConfigurationSection, Microsoft.Practices.Unity"" />
+  </configSections>
+  <unityBasicAssemblies xmlns=""http://schemas.microsoft.com/practices/2010/unity"">
+    <alias alias=""singleton"" type=""Microsoft.Practices.Unity.ContainerControlledLifetimeManager, Microsoft.Practices.Unity"" />
+    <assembly name=""ValnoRo"" />
+    <namespace name=""ValnoRo.Logging"" />
+    <container>
+      <register type=""IGardatraLogger"" mapTo=""GardatraLogger""><lifetime type=""singleton"" /></register>
+    </container>
+  </unityBasicAssemblies>
+</configuration>";
+
+        [Fact]
+        public void ContainerIsConfiguredFromUnityConfigBesideValnoRo()
+        {
+            string configFile = Path.Combine(Path.GetDirectoryName(typeof(GardatraMain).Assembly.Location), "Unity.config");
+            File.WriteAllText(configFile, UNITY_CONFIG);
+            try
+            {
+                GardatraMain.Container.DisposeLifetimeContainer();
+                IGardatraUnityContainer container = GardatraMain.Container;
+
+                var logger = container.ResolveType<IGardatraLogger>();
+                Assert.IsType<GardatraLogger>(logger);
+                Assert.Same(logger, container.ResolveType<IGardatraLogger>());
+                Assert.True(container.MappingExists<IGardatraLogger>());
+
+                // A type without a mapping is logged and comes back as null.
+                Assert.False(container.MappingExists<IConfigManager>());
+                Assert.Null(container.ResolveType<IConfigManager>());
+            }
+            finally
+            {
+                GardatraMain.Container.DisposeLifetimeContainer();
+                File.Delete(configFile);
+            }
+        }
+    }
+}
