@@ -44,7 +44,9 @@ namespace Gardatra.Tests.PhonePlus
                 string dbFile = Path.Combine(Path.GetTempPath(), "phoneplus-" + Guid.NewGuid().ToString("N") + ".db");
                 string exe = Path.Combine(root, "stubs", "SqlServer", "bin", "Debug", "net48", "SqlServerStandIn.exe");
                 _process = Process.Start(new ProcessStartInfo("mono", $"\"{exe}\" {port} \"{dbFile}\" \"{Path.Combine(root, "database", "schema.sql")}\"") { UseShellExecute = false, RedirectStandardOutput = true });
+                // The first line tells that it listens; the rest is drained so its output never blocks it.
                 _process.StandardOutput.ReadLine();
+                _process.StandardOutput.ReadToEndAsync();
             }
             ConnectionString = $"Data Source=127.0.0.1,{port};Initial Catalog=GARDATRA;User ID=gardatra;Password=gardatra;Encrypt=False";
         }
@@ -60,7 +62,7 @@ namespace Gardatra.Tests.PhonePlus
         }
     }
 
-    internal class ListLogger : ILogger
+    internal class SilentLogger : ILogger
     {
         public void Debug(string message) { }
         public void Info(string message) { }
@@ -85,10 +87,34 @@ namespace Gardatra.Tests.PhonePlus
 
         private static ConfigurationDialog ShowDialog(AdoAccess adoAccess, string adlFile)
         {
-            var dialog = new ConfigurationDialog(new ListLogger(), adoAccess, adlFile);
+            var dialog = new ConfigurationDialog(new SilentLogger(), adoAccess, adlFile);
             dialog.Show();
             Application.DoEvents();
             return dialog;
+        }
+
+        /// <summary>
+        /// Message boxes are modal: a timer reads the caption of the one the action opens and closes it.
+        /// </summary>
+        private static string CaptionOfMessageBoxShownBy(Action action)
+        {
+            string caption = null;
+            using (var timer = new System.Windows.Forms.Timer { Interval = 300 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => !(f is ConfigurationDialog));
+                    if (box != null)
+                    {
+                        caption = box.Text;
+                        box.Close();
+                    }
+                };
+                timer.Start();
+                action();
+                timer.Stop();
+            }
+            return caption;
         }
 
         private static string NewAdlFile()
@@ -101,7 +127,7 @@ namespace Gardatra.Tests.PhonePlus
         [Fact]
         public void PreviewFollowsTheOptionsTheDialogBuilds()
         {
-            using (var dialog = new ConfigurationDialog(new ListLogger(), null))
+            using (var dialog = new ConfigurationDialog(new SilentLogger(), null))
             {
                 Control<RadioGroup>(dialog, "LandesvorwahlRadioGroup").SelectedIndex = (int)Landesvorwahl.Plus;
                 Control<RadioGroup>(dialog, "VorwahlTrennzeichenRadioGroup").SelectedIndex = (int)Trennzeichen.Parenthesis;
@@ -191,23 +217,10 @@ namespace Gardatra.Tests.PhonePlus
             var adoAccess = new AdoAccess(_database.ConnectionString, "test");
             adoAccess.ExecuteQueryScalar("INSERT INTO KEYWORDLIST (KEYWORD0) VALUES (@Keyword)",
                 new System.Data.SqlClient.SqlParameter("@Keyword", "PHONE+PLUS.2024-05-01 Optimiert"));
-            string warning = null;
+            string warning;
             using (var dialog = ShowDialog(adoAccess, NewAdlFile()))
-            using (var timer = new System.Windows.Forms.Timer { Interval = 300 })
             {
-                // The warning is modal: a timer reads and closes it.
-                timer.Tick += (s, e) =>
-                {
-                    var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => !(f is ConfigurationDialog));
-                    if (box != null)
-                    {
-                        warning = box.Text;
-                        box.Close();
-                    }
-                };
-                timer.Start();
-                Control<RadioGroup>(dialog, "StichwortOptionsRadioGroup").SelectedIndex = (int)StichwortOptions.Einfach;
-                timer.Stop();
+                warning = CaptionOfMessageBoxShownBy(() => Control<RadioGroup>(dialog, "StichwortOptionsRadioGroup").SelectedIndex = (int)StichwortOptions.Einfach);
                 dialog.Close();
             }
             Assert.Equal("Warnung", warning);
@@ -223,6 +236,9 @@ namespace Gardatra.Tests.PhonePlus
             Assert.False(PhonePlusLicenseManager.IsLicensed(context, false));
             File.WriteAllText(Path.Combine(folder, "PhonePlus 8.0.lic"), "licence");
             Assert.False(PhonePlusLicenseManager.IsLicensed(context, false));
+            bool licensed = true;
+            Assert.Equal("Lizenz", CaptionOfMessageBoxShownBy(() => licensed = PhonePlusLicenseManager.IsLicensed(context, true)));
+            Assert.False(licensed);
         }
     }
 }

@@ -80,7 +80,8 @@ namespace DevExpress.XtraEditors
 
         public BaseEdit()
         {
-            SetStyle(ControlStyles.Selectable, false);
+            // The editor itself takes focus only to hand it to the inner control; Tab stops at the inner control.
+            base.TabStop = false;
             properties = CreateRepositoryItem();
             properties.OwnerEdit = this;
             properties.PropertiesChanged += (s, e) => { if (!IsDisposed) OnPropertiesChanged(); };
@@ -188,6 +189,8 @@ namespace DevExpress.XtraEditors
         public DevExpress.Utils.Menu.IDXMenuManager MenuManager { get; set; }
 
         public new bool Focus() => Inner != null ? Inner.Focus() : base.Focus();
+        public new bool TabStop { get => Inner?.TabStop ?? base.TabStop; set { if (Inner != null) Inner.TabStop = value; else base.TabStop = value; } }
+        protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); if (Inner != null && Inner.CanFocus) Inner.Focus(); }
         public override bool Focused => ContainsFocus;
         protected override void Select(bool directed, bool forward) { if (Inner != null) Inner.Select(); else base.Select(directed, forward); }
 

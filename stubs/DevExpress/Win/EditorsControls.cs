@@ -127,16 +127,20 @@ namespace DevExpress.XtraEditors.Controls
         public RadioGroupItem(object value, string description) { Value = value; Description = description; }
         public RadioGroupItem(object value, string description, bool enabled) : this(value, description) { Enabled = enabled; }
         public RadioGroupItem(object value, string description, bool enabled, object tag) : this(value, description, enabled) { Tag = tag; }
+        string description; bool enabled = true, visible = true;
+        internal event EventHandler Changed;
         public object Value { get; set; }
-        public string Description { get; set; }
-        public bool Enabled { get; set; } = true;
-        public bool Visible { get; set; } = true;
+        public string Description { get => description; set { description = value; Changed?.Invoke(this, EventArgs.Empty); } }
+        public bool Enabled { get => enabled; set { enabled = value; Changed?.Invoke(this, EventArgs.Empty); } }
+        public bool Visible { get => visible; set { visible = value; Changed?.Invoke(this, EventArgs.Empty); } }
         public object Tag { get; set; }
         public override string ToString() => Description;
     }
 
     public class RadioGroupItemCollection : NotifyingCollection<RadioGroupItem>
     {
+        protected override void InsertItem(int index, RadioGroupItem item) { item.Changed -= OnItemChanged; item.Changed += OnItemChanged; base.InsertItem(index, item); }
+        void OnItemChanged(object sender, EventArgs e) { if (Contains((RadioGroupItem)sender)) Raise(); }
         public void AddRange(RadioGroupItem[] items) => base.AddRange(items);
         public int GetItemIndexByValue(object value)
         {

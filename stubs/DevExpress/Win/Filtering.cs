@@ -366,17 +366,12 @@ namespace DevExpress.XtraEditors
         public FilterControl()
         {
             Controls.Add(tree);
+            model = CreateModel();
+            model.NodeChanged += (n, a) => Changed(a, n);
             tree.NodeMouseClick += (s, e) => { tree.SelectedNode = e.Node; if (e.Button == MouseButtons.Right) ShowMenu(e.Node, e.Location); else OnItemClick(e.Node); };
             tree.KeyDown += (s, e) => { if (e.KeyCode == Keys.Delete && tree.SelectedNode?.Tag is Node n && n.ParentNode != null) { n.ParentNode.SubNodes.Remove(n); Changed(FilterChangedAction.RemoveNode, n); } };
         }
-        public WinFilterTreeNodeModel Model
-        {
-            get
-            {
-                if (model == null) { model = CreateModel(); model.NodeChanged += (n, a) => Changed(a, n); }
-                return model;
-            }
-        }
+        public WinFilterTreeNodeModel Model => model;
         protected virtual WinFilterTreeNodeModel CreateModel() => new WinFilterTreeNodeModel(this);
         public FilterColumnCollection FilterColumns => Model.FilterColumns;
         public void SetFilterColumnsCollection(FilterColumnCollection columns) { Model.FilterColumns = columns ?? new FilterColumnCollection(); }

@@ -68,7 +68,9 @@ namespace DevExpress.XtraLayout
         public Size TextSize { get; set; }
         public bool TextVisible { get; set; } = true;
         public Locations TextLocation { get; set; }
-        public Utils.Padding Padding { get; set; }
+        public Utils.Padding Padding { get => padding ?? DefaultPadding; set => padding = value; }
+        Utils.Padding? padding;
+        protected virtual Utils.Padding DefaultPadding => new Utils.Padding(2);
         public Utils.Padding Spacing { get; set; }
         public Size MinSize { get; set; }
         public Size MaxSize { get; set; }
@@ -117,6 +119,7 @@ namespace DevExpress.XtraLayout
 
     public class LayoutControlGroup : BaseLayoutItem
     {
+        protected override Utils.Padding DefaultPadding => new Utils.Padding(0);
         public LayoutControlGroup() { Items = new LayoutGroupItemCollection(this); }
         public LayoutGroupItemCollection Items { get; }
         public OptionsItemText OptionsItemText { get; } = new OptionsItemText();
@@ -165,5 +168,61 @@ namespace DevExpress.XtraLayout
         public Control GetControlByName(string name) => Controls.Find(name, true).FirstOrDefault();
         public BaseLayoutItem GetItemByControl(Control control) => Items.OfType<LayoutControlItem>().FirstOrDefault(i => i.Control == control);
         public void BestFit() { }
+
+        /// <summary>Places each item's control in its item's rectangle (groups nested; text above or left of the control).</summary>
+        protected override void OnLayout(LayoutEventArgs levent)
+        {
+            base.OnLayout(levent);
+            if (root != null) Arrange(root, Point.Empty);
+        }
+        static Point ContentOrigin(LayoutControlGroup g, Point abs) => g.GroupBordersVisible && g.Parent != null ? new Point(abs.X + 12, abs.Y + (g.TextVisible ? 30 : 12)) : abs;
+        void Arrange(LayoutControlGroup group, Point origin)
+        {
+            foreach (var item in group.Items)
+            {
+                var abs = new Point(origin.X + item.Location.X, origin.Y + item.Location.Y);
+                if (item is LayoutControlGroup g) { Arrange(g, ContentOrigin(g, abs)); continue; }
+                if (!(item is LayoutControlItem li) || li.Control == null || item.Size.IsEmpty || li.IsHidden) continue;
+                var p = item.Padding;
+                var r = new Rectangle(abs.X + p.Left, abs.Y + p.Top, item.Size.Width - p.Left - p.Right, item.Size.Height - p.Top - p.Bottom);
+                if (li.TextVisible && !li.TextSize.IsEmpty)
+                {
+                    if (li.TextLocation == Locations.Top) { r.Y += li.TextSize.Height + 3; r.Height -= li.TextSize.Height + 3; }
+                    else if (li.TextLocation == Locations.Bottom) r.Height -= li.TextSize.Height + 3;
+                    else if (li.TextLocation == Locations.Right) r.Width -= li.TextSize.Width + 5;
+                    else { r.X += li.TextSize.Width + 5; r.Width -= li.TextSize.Width + 5; }
+                }
+                var c = li.Control;
+                if (c is TextEdit && !(c is MemoEdit) && r.Height > c.Height) r = new Rectangle(r.X, r.Y + (r.Height - c.Height) / 2, r.Width, c.Height);
+                if (c.Parent != this) continue;
+                c.SetBounds(r.X, r.Y, Math.Max(0, r.Width), Math.Max(0, r.Height));
+            }
+        }
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            if (root != null) Paint(e.Graphics, root, Point.Empty);
+        }
+        void Paint(Graphics g, LayoutControlGroup group, Point origin)
+        {
+            foreach (var item in group.Items)
+            {
+                var abs = new Point(origin.X + item.Location.X, origin.Y + item.Location.Y);
+                if (item.IsHidden) continue;
+                if (item is LayoutControlGroup sub)
+                {
+                    if (sub.GroupBordersVisible)
+                    {
+                        g.DrawRectangle(SystemPens.ControlDark, abs.X + 2, abs.Y + 2, sub.Size.Width - 5, sub.Size.Height - 5);
+                        if (sub.TextVisible) TextRenderer.DrawText(g, sub.Text ?? "", Font, new Point(abs.X + 8, abs.Y + 8), ForeColor);
+                    }
+                    Paint(g, sub, ContentOrigin(sub, abs));
+                }
+                else if (item is LayoutControlItem li && li.TextVisible && !li.TextSize.IsEmpty && !string.IsNullOrEmpty(li.Text))
+                    TextRenderer.DrawText(g, li.Text, Font, new Point(abs.X + li.Padding.Left, abs.Y + li.Padding.Top), ForeColor);
+                else if (item is SimpleSeparator)
+                    g.DrawLine(SystemPens.ControlDark, abs.X, abs.Y + item.Size.Height / 2, abs.X + item.Size.Width, abs.Y + item.Size.Height / 2);
+            }
+        }
     }
 }

@@ -81,7 +81,7 @@ namespace DevExpress.Utils
         public void ApplyTo(Control c)
         {
             if (c == null) return;
-            if (!backColor.IsEmpty) c.BackColor = backColor;
+            if (!backColor.IsEmpty && (backColor.A == 255 || !(c is TextBoxBase || c is ListControl || c is DataGridView))) c.BackColor = backColor;
             if (!foreColor.IsEmpty) c.ForeColor = foreColor;
             if (font != null) c.Font = font;
         }

@@ -28,7 +28,7 @@ public class AdrLinkDialogs : IAPAdrLinkDialogs
 			return;
 		}
 		// If the current address can't be loaded, neither a dialog nor a message is shown.
-		Common.Database.Data.Address currentAddres = GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork.GetObjectByKey<Common.Database.Data.Address>(currentAdrId);
+		ValnoRo.Database.Data.Address currentAddres = GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork.GetObjectByKey<ValnoRo.Database.Data.Address>(currentAdrId);
 		if (currentAddres == null)
 		{
 			return;
@@ -56,7 +56,7 @@ public class AdrLinkDialogs : IAPAdrLinkDialogs
 		}
 		else
 		{
-			dlg.Init(GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork.GetObjectByKey<Common.Database.Data.Address>(sourceAdrId), currentAddres);
+			dlg.Init(GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork.GetObjectByKey<ValnoRo.Database.Data.Address>(sourceAdrId), currentAddres);
 		}
 		dlg.ShowDialog(GardatraMain.MainForm);
 	}
@@ -67,7 +67,7 @@ public class AdrLinkDialogs : IAPAdrLinkDialogs
 		// An ID of 0 means there is no current record, so nothing is shown.
 		if (currentAdrId > 0)
 		{
-			using DlgAdrLinks dlg = new DlgAdrLinks(GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork.GetObjectByKey<Common.Database.Data.Address>(currentAdrId));
+			using DlgAdrLinks dlg = new DlgAdrLinks(GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork.GetObjectByKey<ValnoRo.Database.Data.Address>(currentAdrId));
 			dlg.ShowDialog(GardatraMain.MainForm);
 		}
 	}
