@@ -73,7 +73,7 @@ namespace Gardatra.CommonUI.Dialogs
                 FillCbTable(tablesSubTables, false);
 
             // Only free tables are filtered by a route to Addresses, and they are left out
-            // entirely in GardatraLite, as subtables are.
+            // entirely in Essential, as subtables are.
             if (GardatraMain.ApplicationType != GardatraApplicationType.Essential)
                 FillCbTable(tablesFreeTables, true);
         }

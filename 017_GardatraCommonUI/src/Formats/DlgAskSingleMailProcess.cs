@@ -26,13 +26,13 @@ namespace Gardatra.CommonUI.Formats
             InitializeComponent();
 
             _mailProcess = mailProcess;
-            // Stays Undefined if the dialog is cancelled, because only OK assigns an option.
+            // Stays None if the dialog is cancelled, because only OK assigns an option.
             MailProcessOption = SingleMailProcessOption.None;
         }
 
         /// <summary>
         /// Maps the radio choice to the result. "No assignment" and no selection both yield
-        /// Undefined, but DialogResult is still OK.
+        /// None, but DialogResult is still OK.
         /// </summary>
         private void OnButtonOkClick(object sender, EventArgs e)
         {

@@ -226,7 +226,7 @@ namespace Gardatra.CommonUI.Formats
 			comboBoxFormatAreas.Properties.Items.BeginUpdate();
 			comboBoxFormatAreas.Properties.Items.Clear();
 			var list = new List<string>();
-			// Core areas keep their source order. History areas follow, sorted and shown in
+			// User areas keep their source order. Group areas follow, sorted and shown in
 			// brackets, and system areas come last, sorted.
 			list.AddRange(formatManager.GetFormatAreas(FormatAreaFlags.Users).ToList());
 

@@ -195,7 +195,7 @@ namespace Gardatra.CommonUI.Formats
 
 		/// <summary>
 		/// Fills a list with the template names of the current type in the area chosen in the
-		/// combo. The target list reads through DirectAccess and the source list through Privilege,
+		/// combo. The target list reads through ManageDestAreas and the source list through ManageSourceAreas,
 		/// matching how the constructor built each area list. If no area is selected, the list
 		/// keeps its old content.
 		/// </summary>

@@ -531,7 +531,7 @@ namespace Gardatra.CommonUI.Formats
 			bool createNewProcessMail;
 			string subject = receivedFormat.Subject;
 
-			// Unknown means the format leaves the choice to the user; cancelling the dialog sends
+			// Ask means the format leaves the choice to the user; cancelling the dialog sends
 			// nothing.
 			if (mailProcessOption == SingleMailProcessOption.Ask)
 			{

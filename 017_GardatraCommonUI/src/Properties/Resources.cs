@@ -110,7 +110,7 @@ namespace Gardatra.CommonUI.Properties
         public static string GardatraTaskAssignedCaption => "Zugewiesen";
         public static string GardatraTaskObserverCaption => "Beobachter";
         public static string Hierarchy => "Hierarchie";
-        public static string KEYWORD_COLUMN_CAPTION => "Stichworte";
+        public static string KEYWORD_COLUMN_CAPTION => "Stichwort";
         public static string KEYWORD_FUNCTION_ASSIGNED => "zugeordnet";
         public static string KEYWORD_FUNCTION_DIRECT => "Stichwort direkt";
         public static string KEYWORD_FUNCTION_DIRECTORINDIRECT => "Stichwort direkt oder indirekt";
