@@ -13,6 +13,7 @@ namespace ValnoRo {
         Addresses = 0x1,
         User = 0x2,
         Appointment = 0x4,
-        System = 0x8
+        System = 0x8,
+        PersonalData = 0x10
     }
 }

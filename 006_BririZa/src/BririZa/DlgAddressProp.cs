@@ -86,7 +86,7 @@ namespace BririZa
                 IPrincipal principal = null;
                 try
                 {
-                    principal = um.FindUser(Descriptor.CurrentOwner, PrincipalFindOptions.IncludeDeleted);
+                    principal = um.FindUser(Descriptor.CurrentOwner, PrincipalFindOptions.FindByShortname);
                 }
                 catch
                 {
@@ -125,7 +125,7 @@ namespace BririZa
 
                 foreach (var iGroup in groupAssignmentControl1.GetSelectedGroups)
                 {
-                    var group = um.FindGroup(iGroup, PrincipalFindOptions.IncludeDeleted);
+                    var group = um.FindGroup(iGroup, PrincipalFindOptions.FindByShortname);
                     if (null == group)
                     {
                         continue;
@@ -259,8 +259,8 @@ namespace BririZa
             // RemoveAt(1) relies on the designer order of the two radio items. The check passes
             // for sysadmins or for either user-admin permission.
             if (!(permissionControl.CurrentUserIsSysAdmin
-                || permissionControl.HasPermission(SysPermission.CmUserAdmin, 4) ||
-                permissionControl.GetPrimaryDatabasePermissionController().HasPermission(DBPermission.CMUserAdmin, 32)))
+                || permissionControl.HasPermission(SysPermission.SystemManager, 4) ||
+                permissionControl.GetPrimaryDatabasePermissionController().HasPermission(DBPermission.DatabaseManager, 32)))
             {
                 radioGroup2.Properties.Items.RemoveAt(1); // "Also change access rights" is unavailable for standard users
             }

@@ -91,7 +91,7 @@ namespace BririZa
             string definition = null;
             // The saved column list is read per user under "TableColDef_" plus the table's logical
             // name. A missing or empty value falls back to the table type's defaults.
-            settings.ReadValueApSettings(ValnoRo.Database.SettingsScope.CurrentUser, string.Format("TableColDef_{0}", _tableInfo.LogicalName), ref definition);
+            settings.ReadValueApSettings(ValnoRo.Database.SettingsScope.User, string.Format("TableColDef_{0}", _tableInfo.LogicalName), ref definition);
 
             if (string.IsNullOrEmpty(definition))
             {
@@ -128,12 +128,12 @@ namespace BririZa
         {
             switch (tableInfo.GetTableType)
             {
-                case ValnoRo.Database.BusinessObjects.Schema.TableType.ADDRESS:
+                case ValnoRo.Database.BusinessObjects.Schema.TableType.Address:
                     return "SYMBOL0,COMPANY1,LASTNAME0,FIRSTNAME0,STREET0,CITY0";
-                case ValnoRo.Database.BusinessObjects.Schema.TableType.POSITION:
+                case ValnoRo.Database.BusinessObjects.Schema.TableType.Contact:
                     return "ART,DATECREATE,CREATEDBY,NOTES0";
-                case ValnoRo.Database.BusinessObjects.Schema.TableType.DOCUMENT:
-                case ValnoRo.Database.BusinessObjects.Schema.TableType.DOCUMENTATTACHED:
+                case ValnoRo.Database.BusinessObjects.Schema.TableType.Document:
+                case ValnoRo.Database.BusinessObjects.Schema.TableType.DocumentAttached:
                     return "ID,CREATEDBY,DATECREATE,DATEMODIFIED";
             }
             return "ID";

@@ -27,6 +27,11 @@ namespace ValnoRo.Contacts
         SupressGotoAddress = 2048,
         DisableDateCreateInTemplateMode = 4096,
         DisableAutoStartPhoneTimer = 8192,
-        DisplayHideTemplate = 16384
+        DisplayHideTemplate = 16384,
+        Init = 32768,
+        Notes = 65536,
+        Center = 131072,
+        SalutationRecipient = 262144,
+        BuildSerializableObject = 524288
     }
 }

@@ -33,7 +33,9 @@ namespace ValnoRo.SystemInfo
         Mobile = 9,
         FrontEnd = 10,
         BackEnd = 11,
-        Offline = 12
+        Offline = 12,
+        SPAN,
+        Talkline
     }
 
     public enum AppSubType

@@ -65,6 +65,16 @@ namespace ValnoRo.Types
 
         Undefined,
 
-        GardatraSP
+        GardatraSP,
+        Classic,
+        Lite,
+        Full,
+        Service,
+        Wpf,
+        Console,
+        ApplicationServer,
+        Developer,
+        UnitTestConsole,
+        UnitTestWindows
     }
 }

@@ -350,8 +350,9 @@ namespace DevExpress.XtraBars.Alerter
 
 namespace DevExpress.XtraBars.ToastNotifications
 {
-    public class ToastNotificationsManager : Component
+    public class ToastNotificationsManager : Component, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { } void ISupportInitialize.EndInit() { }
         public ToastNotificationsManager() { }
         public ToastNotificationsManager(IContainer container) { container?.Add(this); }
         public string ApplicationId { get; set; }

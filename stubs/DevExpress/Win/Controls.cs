@@ -58,8 +58,9 @@ namespace DevExpress.XtraEditors
         public bool ShowLineShadow { get; set; }
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public string ToolTip { get => toolTip; set { toolTip = value; Tips.Set(this, value); } }
-        public SuperToolTip SuperTip { get; set; }
-        public ToolTipController ToolTipController { get; set; }
+        SuperToolTip superTip; ToolTipController toolTipController;
+        public SuperToolTip SuperTip { get => superTip; set { superTip = value; Tips.Set(this, value?.ToString()); } }
+        public ToolTipController ToolTipController { get => toolTipController; set { toolTipController = value; value?.Serve(this); } }
 
         public LabelAutoSizeMode AutoSizeMode
         {
@@ -122,8 +123,9 @@ namespace DevExpress.XtraEditors
         public DevExpress.XtraEditors.Controls.PaintStyles PaintStyle { get; set; }
         public string ToolTip { get => toolTip; set { toolTip = value; Tips.Set(this, value); } }
         string toolTip;
-        public SuperToolTip SuperTip { get; set; }
-        public ToolTipController ToolTipController { get; set; }
+        SuperToolTip superTip; ToolTipController toolTipController;
+        public SuperToolTip SuperTip { get => superTip; set { superTip = value; Tips.Set(this, value?.ToString()); } }
+        public ToolTipController ToolTipController { get => toolTipController; set { toolTipController = value; value?.Serve(this); } }
     }
 
     public interface IDXDropDownControl { void Show(DevExpress.Utils.Menu.IDXMenuManager manager, Control control, Point pos); }

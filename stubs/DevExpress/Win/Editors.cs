@@ -25,8 +25,7 @@ namespace DevExpress.XtraEditors
 
         protected virtual void OnInnerTextChanged()
         {
-            Syncing = true;
-            try { SetEditValue(Inner.Text, false); } finally { Syncing = false; }
+            SetEditValue(Inner.Text, false);
         }
         protected override void ShowValue() => Inner.Text = FormatValue(EditValue);
         protected virtual string FormatValue(object value)
@@ -160,9 +159,7 @@ namespace DevExpress.XtraEditors
             c.SelectedIndexChanged += (s, e) =>
             {
                 if (Syncing) return;
-                Syncing = true;
-                try { SetEditValue(c.SelectedIndex >= 0 ? ValueOf(Properties.Items[c.SelectedIndex]) : null, false); } finally { Syncing = false; }
-                OnSelectedIndexChanged();
+                SetEditValue(c.SelectedIndex >= 0 ? ValueOf(Properties.Items[c.SelectedIndex]) : null, false);
             };
             c.DrawItem += (s, e) => DrawInnerItem(e);
             c.KeyPress += (s, e) => { if (Properties.TextEditStyle != TextEditStyles.Standard || Properties.ReadOnly) e.Handled = true; };
@@ -176,7 +173,15 @@ namespace DevExpress.XtraEditors
         public event EventHandler SelectedIndexChanged { add => Properties.SelectedIndexChanged += value; remove => Properties.SelectedIndexChanged -= value; }
         public event EventHandler SelectedValueChanged { add => Properties.SelectedValueChanged += value; remove => Properties.SelectedValueChanged -= value; }
         public event ListBoxDrawItemEventHandler DrawItem { add { Properties.DrawItem += value; OnPropertiesChanged(); } remove => Properties.DrawItem -= value; }
+        int lastIndex = -1;
         protected virtual void OnSelectedIndexChanged() => Properties.RaiseSelectedIndexChanged(this);
+        /// <summary>EditValueChanged, then SelectedIndexChanged when the selected item changed (by the user or in code).</summary>
+        protected override void OnEditValueChanged()
+        {
+            base.OnEditValueChanged();
+            int index = Combo.SelectedIndex;
+            if (index != lastIndex) { lastIndex = index; OnSelectedIndexChanged(); }
+        }
 
         protected virtual object ValueOf(object item) => item;
         protected virtual int IndexOfValue(object value)
@@ -272,12 +277,11 @@ namespace DevExpress.XtraEditors
             var c = Combo;
             c.DropDownStyle = ComboBoxStyle.DropDownList;
             c.FormattingEnabled = true;
-            c.Format += (s, e) => e.Value = Convert.ToString(Properties.GetDisplayValue(e.ListItem));
+            c.Format += (s, e) => e.Value = Convert.ToString(Properties.GetDisplayValue(RowOf(e.ListItem)));
             c.SelectedIndexChanged += (s, e) =>
             {
                 if (Syncing) return;
-                Syncing = true;
-                try { SetEditValue(c.SelectedIndex >= 0 ? Properties.GetKeyValue(c.Items[c.SelectedIndex]) : null, false); } finally { Syncing = false; }
+                SetEditValue(c.SelectedIndex >= 0 ? Properties.GetKeyValue(RowOf(c.Items[c.SelectedIndex])) : null, false);
             };
             HookCombo();
         }
@@ -297,7 +301,7 @@ namespace DevExpress.XtraEditors
             {
                 c.BeginUpdate();
                 c.Items.Clear();
-                foreach (var r in rows) c.Items.Add(r);
+                foreach (var r in rows) c.Items.Add(r ?? NullRow);
                 c.EndUpdate();
             }
             finally { Syncing = false; }
@@ -309,13 +313,16 @@ namespace DevExpress.XtraEditors
         {
             var c = Combo;
             int index = -1;
-            for (int i = 0; i < c.Items.Count && index < 0; i++) if (RepositoryItemLookUpEditBase.KeyEquals(Properties.GetKeyValue(c.Items[i]), EditValue)) index = i;
+            for (int i = 0; i < c.Items.Count && index < 0; i++) if (RepositoryItemLookUpEditBase.KeyEquals(Properties.GetKeyValue(RowOf(c.Items[i])), EditValue)) index = i;
             c.SelectedIndex = index;
         }
         protected override void OnInnerTextChanged() { }
         public override void Refresh() { FillRows(); base.Refresh(); }
-        public int ItemIndex { get => Combo.SelectedIndex; set => EditValue = value >= 0 && value < Combo.Items.Count ? Properties.GetKeyValue(Combo.Items[value]) : null; }
-        public object GetSelectedDataRow() => Combo.SelectedIndex >= 0 ? Combo.Items[Combo.SelectedIndex] : null;
+        public int ItemIndex { get => Combo.SelectedIndex; set => EditValue = value >= 0 && value < Combo.Items.Count ? Properties.GetKeyValue(RowOf(Combo.Items[value])) : null; }
+        public object GetSelectedDataRow() => Combo.SelectedIndex >= 0 ? RowOf(Combo.Items[Combo.SelectedIndex]) : null;
+        /// <summary>Stands in the ComboBox for a null row of the data source (a ComboBox item can't be null); shown as an empty line.</summary>
+        static readonly object NullRow = new object();
+        static object RowOf(object item) => ReferenceEquals(item, NullRow) ? null : item;
         public object GetColumnValue(string fieldName) => Properties.GetRowValue(GetSelectedDataRow(), fieldName);
         public object GetColumnValue(LookUpColumnInfo column) => GetColumnValue(column?.FieldName);
         public override string Text { get => Combo.SelectedIndex >= 0 ? Convert.ToString(Properties.GetDisplayValue(GetSelectedDataRow())) : Properties.NullText ?? ""; set { } }
@@ -340,7 +347,7 @@ namespace DevExpress.XtraEditors
         public DateEdit()
         {
             var p = Picker;
-            p.ValueChanged += (s, e) => { if (Syncing) return; Syncing = true; try { SetEditValue(p.Value, false); } finally { Syncing = false; } p.Format = DateTimePickerFormat.Short; };
+            p.ValueChanged += (s, e) => { if (Syncing) return; SetEditValue(p.Value, false); p.Format = DateTimePickerFormat.Short; };
             UpdateDisplay();
         }
         protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemDateEdit();
@@ -372,7 +379,7 @@ namespace DevExpress.XtraEditors
         public TimeEdit()
         {
             var p = Picker;
-            p.ValueChanged += (s, e) => { if (Syncing) return; Syncing = true; try { SetEditValue(p.Value, false); } finally { Syncing = false; } };
+            p.ValueChanged += (s, e) => { if (Syncing) return; SetEditValue(p.Value, false); };
         }
         protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemTimeEdit();
         protected override Control CreateInnerControl() => new DateTimePicker { Format = DateTimePickerFormat.Custom, CustomFormat = "HH:mm:ss", ShowUpDown = true };
@@ -394,7 +401,7 @@ namespace DevExpress.XtraEditors
         public SpinEdit()
         {
             var n = Numeric;
-            n.ValueChanged += (s, e) => { if (Syncing) return; Syncing = true; try { SetEditValue(n.Value, false); } finally { Syncing = false; } };
+            n.ValueChanged += (s, e) => { if (Syncing) return; SetEditValue(n.Value, false); };
             OnPropertiesChanged();
             EditValue = 0m;
         }
@@ -440,8 +447,7 @@ namespace DevExpress.XtraEditors
             b.CheckStateChanged += (s, e) =>
             {
                 if (Syncing) return;
-                Syncing = true;
-                try { SetEditValue(Properties.GetValue(this, b.CheckState), false); } finally { Syncing = false; }
+                SetEditValue(Properties.GetValue(this, b.CheckState), false);
                 OnCheckStateChanged();
             };
             base.EditValue = false;
@@ -497,6 +503,7 @@ namespace DevExpress.XtraEditors
             var t = Table;
             if (t == null) return;
             var items = Properties.Items;
+            if (selectedIndex < 0 || selectedIndex >= items.Count) selectedIndex = items.GetItemIndexByValue(EditValue);
             t.SuspendLayout();
             t.Controls.Clear();
             t.ColumnStyles.Clear(); t.RowStyles.Clear();
@@ -518,7 +525,9 @@ namespace DevExpress.XtraEditors
         protected override void OnResize(EventArgs e) { base.OnResize(e); if (Properties.Columns == 0 && Properties.Items.Count > 1) OnPropertiesChanged(); }
         protected override void ShowValue()
         {
-            int index = Properties.Items.GetItemIndexByValue(EditValue);
+            var items = Properties.Items;
+            // Items may share a value (often null): the selected one stays while it still matches.
+            int index = selectedIndex >= 0 && selectedIndex < items.Count && Equals(items[selectedIndex].Value, EditValue) ? selectedIndex : items.GetItemIndexByValue(EditValue);
             bool changed = index != selectedIndex;
             selectedIndex = index;
             for (int i = 0; i < Table.Controls.Count; i++) ((RadioButton)Table.Controls[i]).Checked = i == index;

@@ -58,7 +58,8 @@ namespace DevExpress.XtraEditors
         public string ToolTip { get => toolTip; set { toolTip = value; Tips.Set(this, value); } }
         public string ToolTipTitle { get; set; }
         public ToolTipIconType ToolTipIconType { get; set; }
-        public SuperToolTip SuperTip { get; set; }
+        SuperToolTip superTip;
+        public SuperToolTip SuperTip { get => superTip; set { superTip = value; Tips.Set(this, value?.ToString()); } }
         public DefaultBoolean AllowHtmlTextInToolTip { get; set; }
         public ToolTipController ToolTipController { get => toolTipController; set { toolTipController = value; value?.Serve(this); } }
         protected virtual void ApplyAppearance() { }

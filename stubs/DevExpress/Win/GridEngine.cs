@@ -27,7 +27,7 @@ namespace DevExpress.XtraGrid.Views.Base
         readonly Dictionary<(int, GridColumn), object> unbound = new Dictionary<(int, GridColumn), object>();
         readonly HashSet<int> modifiedRows = new HashSet<int>();
         int focused = GridControl.InvalidRowHandle, updateLock;
-        bool columnsDirty = true, building;
+        bool columnsDirty = true, building, builtTyped;
         string findText = "";
         IBindingList watched;
         DataGridView dgv;
@@ -70,7 +70,7 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             var parts = new List<CriteriaOperator>();
             if (ActiveFilterEnabled && !ReferenceEquals(activeFilter, null)) parts.Add(activeFilter);
-            foreach (var kv in autoFilterTexts) { var c = AutoFilterCriterion(kv.Key, kv.Value); if (!ReferenceEquals(c, null)) parts.Add(c); }
+            foreach (var kv in autoFilterTexts.Where(kv => kv.Key.FilterMode != ColumnFilterMode.DisplayText)) { var c = AutoFilterCriterion(kv.Key, kv.Value); if (!ReferenceEquals(c, null)) parts.Add(c); }
             return parts.Count == 0 ? null : CriteriaOperator.And(parts);
         }
         public object Images { get; set; }
@@ -109,6 +109,7 @@ namespace DevExpress.XtraGrid.Views.Base
             if (Columns.Count == 0 && OptionsBehavior.AutoPopulateColumns && source.Count > 0) PopulateColumns();
             BuildOrder();
             if (dgv == null) return;
+            if (!builtTyped && source.Count > 0) columnsDirty = true;
             if (columnsDirty) BuildColumns();
             ShowRows();
         }
@@ -117,6 +118,8 @@ namespace DevExpress.XtraGrid.Views.Base
         void BuildOrder()
         {
             IEnumerable<int> rows = Enumerable.Range(0, source.Count);
+            handleOf = Enumerable.Repeat(GridControl.InvalidRowHandle, source.Count).ToArray();
+            for (int h = 0; h < order.Count; h++) if (order[h] < handleOf.Length) handleOf[order[h]] = h;
             var filter = CurrentFilter();
             if (!ReferenceEquals(filter, null))
             {
@@ -126,6 +129,12 @@ namespace DevExpress.XtraGrid.Views.Base
                     rows = rows.Where(i => evaluator.Fit(source[i])).ToList();
                 }
                 catch (Exception) { }
+            }
+            foreach (var kv in autoFilterTexts.Where(kv => kv.Key.FilterMode == ColumnFilterMode.DisplayText).ToList())
+            {
+                // Display-text columns filter on the text the cell shows (Contains or, by default, BeginsWith).
+                var col = kv.Key; var text = kv.Value; bool contains = col.OptionsFilter.AutoFilterCondition == AutoFilterCondition.Contains;
+                rows = rows.Where(i => { var t = DisplayTextOf(i, col) ?? ""; return contains ? t.IndexOf(text, StringComparison.CurrentCultureIgnoreCase) >= 0 : t.StartsWith(text, StringComparison.CurrentCultureIgnoreCase); }).ToList();
             }
             if (!string.IsNullOrEmpty(findText))
             {
@@ -204,7 +213,8 @@ namespace DevExpress.XtraGrid.Views.Base
             }
             return ReadMember(row, column.FieldName);
         }
-        string DisplayTextOf(int sourceIndex, GridColumn column) => DisplayText(order.IndexOf(sourceIndex), sourceIndex, column);
+        int[] handleOf = new int[0];
+        string DisplayTextOf(int sourceIndex, GridColumn column) => DisplayText(sourceIndex < handleOf.Length ? handleOf[sourceIndex] : GridControl.InvalidRowHandle, sourceIndex, column);
         string DisplayText(int rowHandle, int sourceIndex, GridColumn column)
         {
             var value = ValueOf(sourceIndex, column);
@@ -510,6 +520,7 @@ namespace DevExpress.XtraGrid.Views.Base
             try
             {
                 columnsDirty = false;
+                builtTyped = ItemProperties() != null;
                 dgv.RowCount = 0;
                 dgv.Columns.Clear();
                 foreach (var c in Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex))
@@ -668,7 +679,7 @@ namespace DevExpress.XtraGrid.Views.Base
             set { if (dgv != null && value >= 0 && value < dgv.RowCount) try { dgv.FirstDisplayedScrollingRowIndex = value; } catch (Exception) { } }
         }
         public void MakeRowVisible(int rowHandle) { if (dgv != null && IsDataRow(rowHandle) && rowHandle < dgv.RowCount && !dgv.Rows[rowHandle].Displayed) TopRowIndex = rowHandle; }
-        public void MakeRowVisible(int rowHandle, bool invalidate) => MakeRowVisible(rowHandle);
+        public void MakeRowVisible(int rowHandle, bool makeUncollapsedMasters) => MakeRowVisible(rowHandle);
     }
 }
 
@@ -678,7 +689,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public enum DrawFocusRectStyle { None, CellFocus, RowFocus, RowFullFocus }
     public enum GroupFooterShowMode { Hidden, VisibleIfExpanded, VisibleAlways }
-    public enum GridMenuType { User, Column, Group, Summary, Row, AutoFilter }
 
     public class RowCellStyleEventArgs : EventArgs
     {
@@ -715,11 +725,6 @@ namespace DevExpress.XtraGrid.Views.Grid
     }
     public delegate void InitNewRowEventHandler(object sender, InitNewRowEventArgs e);
 
-    public class GridViewMenu : DevExpress.Utils.Menu.DXPopupMenu
-    {
-        public GridViewMenu(GridView view) { View = view; }
-        public GridView View { get; }
-    }
 
     /// <summary>A grid of rows and columns (no grouping).</summary>
     public class GridView : ColumnView
@@ -741,7 +746,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event CustomDrawEventHandler CustomDrawEmptyForeground;
         public event CustomRowCellEditEventHandler CustomRowCellEdit;
         public event EventHandler ShowCustomizationForm;
-        public event PopupMenuShowingEventHandler PopupMenuShowing;
 
         internal override RepositoryItem GetRowCellRepositoryItem(int rowHandle, GridColumn column)
         {
@@ -791,7 +795,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public void BestFitColumns() => Dgv?.AutoResizeColumns();
         public void ShowCustomization() => ShowCustomizationForm?.Invoke(this, EventArgs.Empty);
         public void HideCustomization() { }
-        internal void RaisePopupMenuShowing(PopupMenuShowingEventArgs e) => PopupMenuShowing?.Invoke(this, e);
 
         internal override CriteriaOperator AutoFilterCriterion(GridColumn column, string text)
         {
@@ -861,16 +864,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public void ShowFilterPopup(GridColumn column) { var dgv = Dgv; if (dgv == null) return; var dc = dgv.Columns.Cast<DataGridViewColumn>().FirstOrDefault(c => c.Tag == column); ShowFilterPopup(column, dc == null ? Rectangle.Empty : dgv.GetColumnDisplayRectangle(dc.Index, true), dgv, this); }
     }
 
-    public class PopupMenuShowingEventArgs : EventArgs
-    {
-        public PopupMenuShowingEventArgs(GridMenuType menuType, GridViewMenu menu, GridHitInfo hitInfo) { MenuType = menuType; Menu = menu; HitInfo = hitInfo; }
-        public GridMenuType MenuType { get; }
-        public GridViewMenu Menu { get; set; }
-        public GridHitInfo HitInfo { get; }
-        public bool Allow { get; set; } = true;
-        public Point Point { get; set; }
-    }
-    public delegate void PopupMenuShowingEventHandler(object sender, PopupMenuShowingEventArgs e);
 }
 
 namespace DevExpress.XtraGrid.Views.Grid.ViewInfo

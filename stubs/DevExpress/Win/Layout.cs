@@ -1,4 +1,4 @@
-// Stand-in for DevExpress WinForms (not served): DevExpress.XtraLayout (layout control, groups and items); controls keep the positions the designer gives them.
+// Stand-in for DevExpress WinForms (not served): DevExpress.XtraLayout (layout control, groups and items); each item places its control in the item's rectangle.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -143,7 +143,7 @@ namespace DevExpress.XtraLayout
     public class OptionsFocus { public bool EnableAutoTabOrder { get; set; } = true; public bool AllowFocusGroups { get; set; } = true; }
     public class OptionsView { public bool UseDefaultDragAndDropRendering { get; set; } = true; public bool AlwaysScrollActiveControlIntoView { get; set; } }
 
-    /// <summary>A container whose items place controls; the controls keep their designer positions.</summary>
+    /// <summary>A container whose items place their controls (see OnLayout).</summary>
     public class LayoutControl : Control, ILayoutControl, IStyleController, ISupportInitialize
     {
         LayoutControlGroup root;
@@ -173,18 +173,25 @@ namespace DevExpress.XtraLayout
         protected override void OnLayout(LayoutEventArgs levent)
         {
             base.OnLayout(levent);
-            if (root != null) Arrange(root, Point.Empty);
+            if (root == null) return;
+            // Items on the right/bottom edge take up the difference between the control's size and the designed root size.
+            int dw = root.Size.IsEmpty ? 0 : Math.Max(0, ClientSize.Width - root.Size.Width), dh = root.Size.IsEmpty ? 0 : Math.Max(0, ClientSize.Height - root.Size.Height);
+            Arrange(root, Point.Empty, dw, dh);
         }
         static Point ContentOrigin(LayoutControlGroup g, Point abs) => g.GroupBordersVisible && g.Parent != null ? new Point(abs.X + 12, abs.Y + (g.TextVisible ? 30 : 12)) : abs;
-        void Arrange(LayoutControlGroup group, Point origin)
+        static Size ContentSize(LayoutControlGroup g) => g.GroupBordersVisible && g.Parent != null ? new Size(g.Size.Width - 24, g.Size.Height - (g.TextVisible ? 42 : 24)) : g.Size;
+        void Arrange(LayoutControlGroup group, Point origin, int dw, int dh)
         {
+            var content = ContentSize(group);
             foreach (var item in group.Items)
             {
                 var abs = new Point(origin.X + item.Location.X, origin.Y + item.Location.Y);
-                if (item is LayoutControlGroup g) { Arrange(g, ContentOrigin(g, abs)); continue; }
+                int w = item.Size.Width + (item.Location.X + item.Size.Width >= content.Width - 1 ? dw : 0);
+                int h = item.Size.Height + (item.Location.Y + item.Size.Height >= content.Height - 1 ? dh : 0);
+                if (item is LayoutControlGroup g) { Arrange(g, ContentOrigin(g, abs), w - item.Size.Width, h - item.Size.Height); continue; }
                 if (!(item is LayoutControlItem li) || li.Control == null || item.Size.IsEmpty || li.IsHidden) continue;
                 var p = item.Padding;
-                var r = new Rectangle(abs.X + p.Left, abs.Y + p.Top, item.Size.Width - p.Left - p.Right, item.Size.Height - p.Top - p.Bottom);
+                var r = new Rectangle(abs.X + p.Left, abs.Y + p.Top, w - p.Left - p.Right, h - p.Top - p.Bottom);
                 if (li.TextVisible && !li.TextSize.IsEmpty)
                 {
                     if (li.TextLocation == Locations.Top) { r.Y += li.TextSize.Height + 3; r.Height -= li.TextSize.Height + 3; }
@@ -198,25 +205,31 @@ namespace DevExpress.XtraLayout
                 c.SetBounds(r.X, r.Y, Math.Max(0, r.Width), Math.Max(0, r.Height));
             }
         }
+        protected override void OnResize(EventArgs e) { base.OnResize(e); Invalidate(); }
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            if (root != null) Paint(e.Graphics, root, Point.Empty);
+            if (root == null) return;
+            int dw = root.Size.IsEmpty ? 0 : Math.Max(0, ClientSize.Width - root.Size.Width), dh = root.Size.IsEmpty ? 0 : Math.Max(0, ClientSize.Height - root.Size.Height);
+            Paint(e.Graphics, root, Point.Empty, dw, dh);
         }
-        void Paint(Graphics g, LayoutControlGroup group, Point origin)
+        void Paint(Graphics g, LayoutControlGroup group, Point origin, int dw, int dh)
         {
+            var content = ContentSize(group);
             foreach (var item in group.Items)
             {
                 var abs = new Point(origin.X + item.Location.X, origin.Y + item.Location.Y);
                 if (item.IsHidden) continue;
                 if (item is LayoutControlGroup sub)
                 {
+                    int w = sub.Size.Width + (item.Location.X + sub.Size.Width >= content.Width - 1 ? dw : 0);
+                    int h = sub.Size.Height + (item.Location.Y + sub.Size.Height >= content.Height - 1 ? dh : 0);
                     if (sub.GroupBordersVisible)
                     {
-                        g.DrawRectangle(SystemPens.ControlDark, abs.X + 2, abs.Y + 2, sub.Size.Width - 5, sub.Size.Height - 5);
+                        g.DrawRectangle(SystemPens.ControlDark, abs.X + 2, abs.Y + 2, w - 5, h - 5);
                         if (sub.TextVisible) TextRenderer.DrawText(g, sub.Text ?? "", Font, new Point(abs.X + 8, abs.Y + 8), ForeColor);
                     }
-                    Paint(g, sub, ContentOrigin(sub, abs));
+                    Paint(g, sub, ContentOrigin(sub, abs), w - sub.Size.Width, h - sub.Size.Height);
                 }
                 else if (item is LayoutControlItem li && li.TextVisible && !li.TextSize.IsEmpty && !string.IsNullOrEmpty(li.Text))
                     TextRenderer.DrawText(g, li.Text, Font, new Point(abs.X + li.Padding.Left, abs.Y + li.Padding.Top), ForeColor);

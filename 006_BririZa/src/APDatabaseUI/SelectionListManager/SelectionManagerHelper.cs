@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.IO;
 using System.Linq;
 using System.Text;
 using DevExpress.XtraGrid.Views.Grid;
@@ -15,10 +14,11 @@ namespace APDatabaseUI.SelectionListManager
         private const string Failure = "FAILURE";
 
         /// <summary>
-        /// Symbol names become file names on export, so every character a file name may not hold
-        /// is illegal.
+        /// Symbol names become Windows file names on export, so every character such a name may
+        /// not hold is illegal (whatever the system the check runs on).
         /// </summary>
-        private static readonly char[] IllegalCharacters = Path.GetInvalidFileNameChars();
+        private static readonly char[] IllegalCharacters =
+            "\"<>|:*?\\/".ToCharArray().Concat(Enumerable.Range(0, 32).Select(i => (char)i)).ToArray();
 
         public static bool HaveSymbolnameWrongSigns(string name)
         {

@@ -118,7 +118,7 @@ namespace BririZa.AddressHierarchy
                 var tableId = TableInfo.Addresses.ID;
                 // Templates are not loaded when NoTemplate is set, so _bindingList stays empty and
                 // the template panel is hidden later in ResizeDialog.
-                var allTemplates = _hierarchyMode.HasFlag(HierarchyMode.NoTemplate) ? null : controller.GetTemplates(tableId, true);
+                var allTemplates = _hierarchyMode.HasFlag(HierarchyMode.SuppressTemplate) ? null : controller.GetTemplates(tableId, true);
                 if (allTemplates != null && allTemplates.Count > 0)
                 {
                     _bindingList.AddRange(allTemplates);
@@ -240,7 +240,7 @@ namespace BririZa.AddressHierarchy
                                                        ? Resources.AddressHierarchyDialogSubAddress
                                                        : Resources.AddressHierarchyDialogMainAddress);
             }
-            if (_hierarchyMode == HierarchyMode.Unknown)
+            if (_hierarchyMode == HierarchyMode.None)
             {
                 buttonMainAddress.Visible = false;
                 buttonSubAddress.Visible = false;

@@ -11,6 +11,7 @@ using ValnoRo.Settings;
 using ValnoRo.Settings.Interfaces;
 using ValnoRo.Utilities;
 using Gardatra.UserControlLib.UserControls;
+using SettingsScope = ValnoRo.Settings.SettingsScope;
 using DevExpress.XtraEditors;
 
 namespace BririZa.AdressLinks
@@ -156,7 +157,7 @@ namespace BririZa.AdressLinks
 
 		private void OnOkClick(object sender, EventArgs e)
 		{
-			((GardatraMain.Container.ResolveType<IDatabaseController>() as IDatabaseControllerIntern).ResetDataLayerCache("ADDRESSLINKS"));
+			(GardatraMain.Container.ResolveType<IDatabaseController>() as IDatabaseControllerIntern).ResetDataLayerCache("ADDRESSLINKS");
 			if(!(comboBoxEdit1.EditValue is AddressLinkName))
 				if(String.IsNullOrEmpty(comboBoxEdit1.EditValue as String))
 				{

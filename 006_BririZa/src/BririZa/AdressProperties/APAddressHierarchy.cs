@@ -11,10 +11,11 @@ namespace BririZa.AdressProperties
 {
     /// <summary>
     /// COM class behind IAPAddressHierarchy: the address hierarchy dialog and the build hierarchy
-    /// dialog; the values chosen in the last dialog are read through the properties.
+    /// dialog; the values chosen in the last dialog are read through the properties. Its class id
+    /// and ProgId are not in the sources, so none is given here.
     /// </summary>
     [ClassInterface(ClassInterfaceType.None)]
-    [ComVisible(true), Guid("5C0E47A1-3F7B-4B7E-9B0D-2A8E0D6C1F41"), ProgId("Gardatra.BririZa12.APAddressHierarchy")]
+    [ComVisible(true)]
     public class APAddressHierarchy : IAPAddressHierarchy
     {
         private string _groups = string.Empty;

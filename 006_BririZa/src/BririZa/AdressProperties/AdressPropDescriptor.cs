@@ -59,7 +59,7 @@ namespace BririZa.AdressProperties
         {
             IsNewAddress = isNewAddress;
             IUserManagement usrMgmt = GardatraMain.Container.ResolveType<IUserManagement>();
-            IGardatraDatabaseSessionInfo dbSessInfo = GardatraMain.Container.ResolveType<IDatabaseController>().GetDatabaseConnectionInfo(GardatraDatabaseType.AP);
+            IGardatraDatabaseSessionInfo dbSessInfo = GardatraMain.Container.ResolveType<IDatabaseController>().GetDatabaseConnectionInfo(GardatraDatabaseType.Addresses);
             Address currentAddress = null;
 
             if (currentAddressId != 0)
@@ -69,7 +69,7 @@ namespace BririZa.AdressProperties
                 // stays null and the caller's display string is then dereferenced as null. Only a
                 // nonzero id triggers the lookup.
                 currentAddress = ((Session)GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork).GetObjectByKey<Address>(currentAddressId, true);
-                adressDisplayString = currentAddress.GetDisplayNameForScope(DisplayFormatScope.AddressEntryList, true);
+                adressDisplayString = currentAddress.GetDisplayNameForScope(DisplayFormatScope.AddressProperties, true);
             }
 
             AdressDisplayString = adressDisplayString;
@@ -112,7 +112,7 @@ namespace BririZa.AdressProperties
                 throw new Exception("Error Resolving PermissionController");
             }
             // Any one of the three checks makes the user an administrator.
-            IsUserAdmin = pc.CurrentUserIsSysAdmin || pc.HasPermission(SysPermission.ADMIN, 4) || pc.GetPrimaryDatabasePermissionController().HasPermission(DBPermission.CHANGE_AUTO_NUMBER, 32);
+            IsUserAdmin = pc.CurrentUserIsSysAdmin || pc.HasPermission(SysPermission.SystemManager, 4) || pc.GetPrimaryDatabasePermissionController().HasPermission(DBPermission.DatabaseManager, 32);
 
             IQueryInfo qryInfo = GardatraMain.Container.ResolveType<IQueryInfo>();
             QueriedAddresses =  qryInfo.QueryManager.Count > 0;
@@ -157,7 +157,7 @@ namespace BririZa.AdressProperties
                     string defaultGroup = GetUserSettings("DefaultAddressGroup");
 
                     // An unknown or empty setting yields no group, so Groups stays empty.
-                    IPrincipalGroup pg = usrMgmt.FindGroup(defaultGroup, PrincipalFindOptions.PreferUserGroups);
+                    IPrincipalGroup pg = usrMgmt.FindGroup(defaultGroup, PrincipalFindOptions.FindByShortOrLongName);
                     if (pg != null)
                     {
                         Groups = pg.Shortname;
@@ -174,7 +174,7 @@ namespace BririZa.AdressProperties
         private string GetUserSettings(string name)
         {
             string value = string.Empty;
-            GardatraMain.Container.ResolveType<ISettingsInTable>().ReadValueApSettings((Session)GardatraMain.UnitOfWorkProvider.UnitOfWorkSystemDB, SettingsScope.CURRENT_USER, BuildUserSettingsName(name), ref value);
+            GardatraMain.Container.ResolveType<ISettingsInTable>().ReadValueApSettings((Session)GardatraMain.UnitOfWorkProvider.UnitOfWorkSystemDB, SettingsScope.User, BuildUserSettingsName(name), ref value);
             return value;
         }
 
@@ -235,7 +235,7 @@ namespace BririZa.AdressProperties
 
                 // Read-only applies only when the setting is on and the record's hierarchy type
                 // includes the Abos flag.
-                IsReadOnly = groupSettings.ForeignGroupAddressesReadOnly && addressRecordType.HasFlag(AddressRecordHierarchyType.Abos);
+                IsReadOnly = groupSettings.ForeignGroupAddressesReadOnly && addressRecordType.HasFlag(AddressRecordHierarchyType.IsForeignGroup);
             }
             else
             {

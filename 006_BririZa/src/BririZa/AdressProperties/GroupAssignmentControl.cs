@@ -212,7 +212,7 @@ public class GroupAssignmentControl : XtraUserControl {
         // Users without the EditGroup right lose the public option and are pushed to private (if
         // the descriptor is private) or group.
         if (!permissionController.GetPrimaryDatabasePermissionController()
-                .HasPermission(DBPermission.AssignIntoGroup, (int)DBPermissionMasks.AssignIntoGroup.EditGroup))
+                .HasPermission(DBPermission.GroupAddresses, (int)PermLevelGroupAddresses.CreatePublicAddresses))
         {
             radioGroup1.Properties.Items.RemoveAt(0);
             radioGroup1.EditValue = _Descriptor != null ? _Descriptor.IsPrivate? "P" : "G" : "G";
@@ -375,9 +375,9 @@ public class GroupAssignmentControl : XtraUserControl {
 
     private bool UserHasPremisson(IPermissionController controller) {
         var permissionController = controller.GetPrimaryDatabasePermissionController();
-        return controller.CurrentUserIsSysAdmin || controller.HasPermission(SysPermission.AdminView, (int)SysPermissionMasks.AdminView.SystemRead) ||
-               permissionController.HasPermission(DBPermission.AddressView, 1) ||
-               permissionController.HasPermission(DBPermission.AddressView, (int)DBPermissionMasks.AddressView.DemandRights);
+        return controller.CurrentUserIsSysAdmin || controller.HasPermission(SysPermission.SystemManager, 1) ||
+               permissionController.HasPermission(DBPermission.DatabaseManager, (int)PermLevelDatabaseManager.Manager) ||
+               permissionController.HasPermission(DBPermission.DatabaseManager, (int)PermLevelDatabaseManager.ManageAddresses);
     }
 
     /// <summary>

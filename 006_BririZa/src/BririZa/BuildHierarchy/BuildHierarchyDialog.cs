@@ -146,7 +146,7 @@ namespace BririZa.BuildHierarchy
 
             if (nav != null)
             {
-                id = nav.GetCurrentRecord().ID;
+                id = (int)nav.GetCurrentRecord().ID;
             }
 
             return id;

@@ -93,7 +93,7 @@ namespace BririZa.HistoryList
 			{
 				// Looks up the address field that marks a record inactive; when there is no schema
 				// or no such field, the name stays empty and no row is struck through.
-				FieldInfo fdInfo = schema.GetBlockingInfo(schema.GetTableByName(",ADDRESSES"), BlockingInfoIndices.blkIdxIsInactive);
+				FieldInfo fdInfo = schema.GetBlockingInfo(schema.GetTableByName(",ADDRESSES"), FieldMemberShipExt.BlockingInactiveRecord);
 				_blockingFieldName = fdInfo == null ? string.Empty : fdInfo.LogicalName;
 			}
 
@@ -255,7 +255,7 @@ namespace BririZa.HistoryList
 			try
 			{
 				var controller = GardatraMain.Container.ResolveType<ISettingsController>();
-				var settings = controller.OpenSettings(DataScope.User);
+				var settings = controller.OpenSettings(DataScope.User, null);
 				var node = settings.OpenNode("HistoryList", true, false);
 
 				var posx = node.GetInt32("DlgPosX");
@@ -282,7 +282,7 @@ namespace BririZa.HistoryList
 			try
 			{
 				var controller = GardatraMain.Container.ResolveType<ISettingsController>();
-				var settings = controller.OpenSettings(DataScope.User);
+				var settings = controller.OpenSettings(DataScope.User, null);
 				// Opens the node for writing, unlike the read-only open used when loading.
 				var node = settings.OpenNode("HistoryList", true, true);
 				

@@ -11,6 +11,7 @@ namespace BririZa.SelectionListManager
         /// </summary>
         DontDelete,
         SetEmpty,
-        SelSelectedList
+        SelSelectedList,
+        Cancel
     }
 }

@@ -198,7 +198,7 @@ namespace BririZa.SelectionListManager
             {
                 IPermissionController permissionCtrl = GardatraMain.Container.ResolveType<IPermissionController>();
 
-                _canEditSelLists = permissionCtrl.HasPermission(ValnoRo.Permissions.Interfaces.SysPermission.SystemManagement, 1);
+                _canEditSelLists = permissionCtrl.HasPermission(ValnoRo.Permissions.Interfaces.SysPermission.SelectionListManager, 1);
                 return;
             }
 
@@ -597,7 +597,7 @@ namespace BririZa.SelectionListManager
 
                     // These names use the ID before the first commit. The key is assigned by the
                     // commit, so the names are built again below.
-                    if (listType == SelectionListType.ZIP)
+                    if (listType == SelectionListType.Zips)
                     {
                         slNew.LogicalName = "ZIPs"+slNew.ID.ToString();
                         slNew.Class = "ZIPsSelectionList";
@@ -609,7 +609,7 @@ namespace BririZa.SelectionListManager
                         slNew.Class = "SymbolsSelectionList";
                     }
 
-                    if (listType == SelectionListType.UserSelectionList)
+                    if (listType == SelectionListType.UserList)
                     {
                         slNew.LogicalName = "UserList" + slNew.ID.ToString();
                         slNew.Class = "UserSelectionList";
@@ -627,13 +627,13 @@ namespace BririZa.SelectionListManager
 
                     // Example: a user list that gets ID 57 on commit is named "UserList57". The
                     // default type sets no LogicalName.
-                    if (listType == SelectionListType.ZIP)
+                    if (listType == SelectionListType.Zips)
                         slNew.LogicalName = "ZIPs" + slNew.ID.ToString();
 
                     if (listType == SelectionListType.Symbols)
                         slNew.LogicalName = "Symbols" + slNew.ID.ToString();
 
-                    if (listType == SelectionListType.UserSelectionList)
+                    if (listType == SelectionListType.UserList)
                         slNew.LogicalName = "UserList" + slNew.ID.ToString();
 
                     if (listType == SelectionListType.UserNames)
@@ -714,7 +714,7 @@ namespace BririZa.SelectionListManager
                     AddNewSelectionList(listType);
                     // ZIP and user-name lists have no editable entries, so the right panel is
                     // locked for them.
-                    RightPartLayoutPanel.Enabled = !listType.HasFlag(SelectionListType.ZIP) 
+                    RightPartLayoutPanel.Enabled = !listType.HasFlag(SelectionListType.Zips) 
                         && !listType.HasFlag(SelectionListType.UserNames);
 
                     lastNewSelectionListLogicalName = _NewSelectionListLogicalName;
@@ -779,7 +779,7 @@ namespace BririZa.SelectionListManager
 
                         if (dlg.ShowDialog(this) == DialogResult.OK)
                         {
-                            if (dlg.SelectedDeleteOption != DeleteAssignedSelectionListDialog.DeleteOptions.Cancel)
+                            if (dlg.SelectedDeleteOption != DeleteOption.Cancel)
                             {
                                 DeleteSelectionList(slToDelete);
                                 string nameToSet = dlg.SelectedValue;
@@ -1176,11 +1176,11 @@ namespace BririZa.SelectionListManager
             if (sl != null)
             {
                 _SelectionListNewName = sl.UserLevelName + "_copy";
-                SelectionListType listType = SelectionListType.UserSelectionList;
+                SelectionListType listType = SelectionListType.UserList;
                 // The copy keeps the source's type: ZIPs, Symbols or UserNames, otherwise a user
                 // list. The ZIPs and UserNames prefixes are compared case-sensitively.
                 if (sl.LogicalName.StartsWith("ZIPs"))
-                    listType = SelectionListType.ZIP;
+                    listType = SelectionListType.Zips;
 
                 if (sl.LogicalName.ToUpper().StartsWith("SYMBOLS"))
                 {

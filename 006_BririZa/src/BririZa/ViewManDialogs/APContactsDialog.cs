@@ -18,6 +18,7 @@ using ValnoRo.Permissions.Interfaces;
 using ValnoRo.Settings.Interfaces;
 using ValnoRo.UserManagement;
 using ValnoRo.Utilities;
+using SortingInfo = ValnoRo.GridControls.Classes.SortingInfo;
 using DevExpress.Data.Filtering;
 using DevExpress.Xpo;
 using DevExpress.XtraEditors;
@@ -102,7 +103,7 @@ namespace BririZa.ViewManDialogs
             bool disableEdit = false;
             // The DisableEditContacts setting only clears deleteAllowed. The New, Change and
             // Assign buttons are not affected by it.
-            settings.ReadValueApSettings(SettingsScope.UserScope, "DisableEditContacts", ref disableEdit);
+            settings.ReadValueApSettings(SettingsScope.User, "DisableEditContacts", ref disableEdit);
             if (disableEdit)
             {
                 this.deleteAllowed = false;

@@ -263,7 +263,7 @@ namespace BririZa.ViewManDialogs
 
                 string formatted = "";
 
-                FormatString.FormatOutputString(dateCreateField.FormatMask, valDateCreate, ref formatted);
+                FormatString.FormatOutputString(dateCreateField.FormatMask, valDateCreate, out formatted);
 
                 edDateCreate.Text = formatted;
                 edUser.Text = singleRecord.GetValue("CREATEDBY").ToString();

@@ -173,7 +173,7 @@ namespace BririZa.WarnControl
 
                 // Only tables with at least one field flagged Warning get a buffer. Duplicate data
                 // source IDs are added once.
-                var fields = table.FieldCollection.Where(f => (f.Membership & FieldMembership.Warning) == FieldMembership.Warning).ToList();
+                var fields = table.FieldCollection.Where(f => (f.Membership & FieldMemberShip.Warnfield) == FieldMemberShip.Warnfield).ToList();
                 if (fields.Count == 0)
                 {
                     continue;

@@ -13,6 +13,7 @@ using ValnoRo.Database.Interfaces;
 using ValnoRo.Database.Schema;
 using ValnoRo.Database;
 using ValnoRo.Permissions.Interfaces;
+using Gardatra.APUtil;
 
 using DevExpress.XtraEditors;
 
@@ -202,7 +203,7 @@ namespace Gardatra.BririZa
 				// narrowing to int. Any failure, including a value outside int range, is logged
 				// and leaves MaxID at 0.
 				string strSQL = "select IDENT_CURRENT(@tableName)";
-				dMax = (decimal)dbController.ExecuteScalar(GardatraDatabaseType.Primary, strSQL, 
+				dMax = (decimal)dbController.ExecuteScalar(GardatraDatabaseType.Addresses, strSQL, 
 					new SqlParameter[] { new SqlParameter("@tableName", this.CounterFieldDef.Table.LogicalName) });
 				MaxID = (int)dMax;
 			}

@@ -38,12 +38,12 @@ namespace Gardatra.BririZa
 					= GardatraMain.Container.ResolveType<IPermissionController>();
 				IDatabasePermissionController dbPermController = permController.GetPrimaryDatabasePermissionController();
 				// Permission level 2 or, failing that, 16 is enough to continue.
-				bool hasPerm = dbPermController.HasPermission(DBPermission.SerialLetter,
+				bool hasPerm = dbPermController.HasPermission(DBPermission.DataExchangeManager,
 					2);
 				if (!(hasPerm))
 				{
 					// read selected
-					hasPerm = dbPermController.HasPermission(DBPermission.SerialLetter,
+					hasPerm = dbPermController.HasPermission(DBPermission.DataExchangeManager,
 						16);
 				}
 				if (!(hasPerm))
@@ -120,7 +120,7 @@ namespace Gardatra.BririZa
 	
 		private bool CheckIfWordIsInstalled()
 		{
-			return RegUtils.KeyExists(RegArea.LOCALMACHINE, @"SOFTWARE\Microsoft\Windows\CurrentVersion\App Paths\Winword.exe", RegScope.APPLICATIONS);
+			return RegUtils.KeyExists(RegArea.LocalMachine, @"SOFTWARE\Microsoft\Windows\CurrentVersion\App Paths\Winword.exe", RegScope.AnyCpu);
 		}
 	}
 

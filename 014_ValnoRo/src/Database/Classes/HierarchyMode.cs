@@ -16,5 +16,9 @@ namespace ValnoRo.Database.Classes
         FixedTypeSubAddress = 8,
         UseCurrentModuleManager = 16, // 0x00000010
         SuppressTemplate = 256, // 0x00000100
+        DialogNeeded = 32,
+        InfoNeeded = 64,
+        Element = 128,
+        ExportContact = 512
     }
 }

@@ -203,6 +203,7 @@ namespace  ValnoRo.Database.Interfaces.Data {
     QueryInQuery = 3,
     DeleteExistingQbe = 4,
     Undefined = 5,
+    Linked
   }
 
   /// <summary>
@@ -273,7 +274,8 @@ namespace  ValnoRo.Database.Interfaces.Data {
     Standard,
     Record,
     Play,
-    PlaySingleStep
+    PlaySingleStep,
+    UpdateWithFixedRestrictions
   }
 
   /// <summary>
@@ -980,6 +982,7 @@ namespace ValnoRo.DocumentManagement.Interfaces {
     /// <summary>
     /// nur DMS und es soll kein Schlagwort gesetzt werden
     /// </summary>
-    AlwaysExternal = 3
+    AlwaysExternal = 3,
+    PushToBottom
   }
 }

@@ -18,5 +18,6 @@ namespace ValnoRo.ExportManager.Interfaces
         Xls = 4,
         Xlsx = 5,
         Statistic = 6,
+        People
     }
 }

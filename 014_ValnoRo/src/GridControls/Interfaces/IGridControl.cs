@@ -24,7 +24,11 @@ namespace ValnoRo.GridControls.Interfaces
     public enum GridDisplayMode
     {
         InsideView,
-        InsideDialog
+        InsideDialog,
+        Normal,
+        ColumnsOnly,
+        OneFrame,
+        Scrollable
     }
 
     /// <summary>

@@ -12,6 +12,7 @@ namespace ValnoRo.MailManager.Interfaces
         /// These are flag values, so System | User (3) means both configurations.
         /// </summary>
         System = 1,
-        User = 2
+        User = 2,
+        MailProvider
     }
 }

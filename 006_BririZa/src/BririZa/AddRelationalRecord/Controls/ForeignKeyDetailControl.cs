@@ -47,8 +47,8 @@ namespace BririZa.AddRelationalRecord.Controls
         /// </summary>
         /// <remarks>
         /// If <paramref name="field"/> is <c>null</c>, then thrown is an <see cref="ArgumentNullException"/>.
-        /// If the FieldType of <paramref name="field"/> is neither <see cref="FieldType.InternalReference"/>, nor
-        /// <see cref="FieldType.ExternalReference"/> then thrown is an <see cref="ArgumentException"/>.
+        /// If the FieldType of <paramref name="field"/> is neither <see cref="FieldType.FK"/>, nor
+        /// <see cref="FieldType.GFK"/> then thrown is an <see cref="ArgumentException"/>.
         /// </remarks>
         /// <param name="field">The FieldInfo instance describing the foreign key field.</param>
         public ForeignKeyDetailControl(FieldInfo field)
@@ -58,8 +58,8 @@ namespace BririZa.AddRelationalRecord.Controls
                 throw new ArgumentNullException("field");
             }
 
-            if (field.Type != FieldType.InternalReference &&
-                field.Type != FieldType.ExternalReference)
+            if (field.Type != FieldType.FK &&
+                field.Type != FieldType.GFK)
             {
                 throw new ArgumentException("Fieldtype not suppoerted");
             }
@@ -85,7 +85,7 @@ namespace BririZa.AddRelationalRecord.Controls
 
         private void OnForeignKeyDetailControl_Load(object sender, EventArgs e)
         {
-            labelFkFieldName.Text = _field.Type == FieldType.ExternalReference
+            labelFkFieldName.Text = _field.Type == FieldType.GFK
                                         ? _field.ParentField.Table.DisplayName
                                         : _field.DisplayName;
             // The hierarchy question is asked once, on load, and the answer holds for every later
@@ -95,7 +95,7 @@ namespace BririZa.AddRelationalRecord.Controls
             GardatraMain.Container.ResolveType<IDatabaseSchema>();
             // Queried addresses are offered only for single tables, and only when the query
             // returned at least one ID.
-            if (_field.ParentField.Table.GetTableType == TableType.Single)
+            if (_field.ParentField.Table.GetTableType == TableType.Additional)
             {
                 IQueryInfo queryInfo = GardatraMain.Container.ResolveType<IQueryInfo>();
                 _addressList = new List<int>(queryInfo.GetQueriedAddressIds());
@@ -110,7 +110,7 @@ namespace BririZa.AddRelationalRecord.Controls
                 checkBoxRecherche.Visible = false;
             }
 
-            if (Field.Type == FieldType.ExternalReference)
+            if (Field.Type == FieldType.GFK)
             {
                 // External references hide the active checkbox, so IsActive then depends on its
                 // state as set in the designer.
@@ -317,15 +317,15 @@ namespace BririZa.AddRelationalRecord.Controls
             // und diese extern auf eine Einzeltabelle verweist, und der Anwender zustimmt, dann ist die Option zur
             // Auswertung der Hierarchie verfügbar.
 
-            if (_field.Table.GetTableType == TableType.Multi && // Aktuelle Feldtabelle ist eine Mehrfachtabelle
-                Table.GetTableType == TableType.Single && // Die Jeweils eingebundene Tabelle ist eine Einzeltabelle
-                _field.Type == FieldType.ExternalReference && // die aktuelle Referenz ist eine externe Referenz
-                (_field.Table.Options & DataSourceOptions.InfoMain) == DataSourceOptions.InfoMain && // Die Mehrfachtabelle wird als Reiter dargestellt
+            if (_field.Table.GetTableType == TableType.Subtable && // Aktuelle Feldtabelle ist eine Mehrfachtabelle
+                Table.GetTableType == TableType.Additional && // Die Jeweils eingebundene Tabelle ist eine Einzeltabelle
+                _field.Type == FieldType.GFK && // die aktuelle Referenz ist eine externe Referenz
+                (_field.Table.Options & TableOptions.AdditionalRecordsOnlyOnMainAdresses) == TableOptions.AdditionalRecordsOnlyOnMainAdresses && // Die Mehrfachtabelle wird als Reiter dargestellt
                 XtraMessageBox.Show(this, Resources.AdditionalRecordsOnlyOnMainAdressesMsg, Resources.AdditionalRecordsOnlyOnMainAdressesCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
             {
                 return true;
             }
-            else if ((_field.Table.Options & DataSourceOptions.InfoSub) == DataSourceOptions.InfoSub && // Die Mehrfachtabelle wird als Reiter dargestellt
+            else if ((_field.Table.Options & TableOptions.AdditionalRecordsOnlyOnSubAdresses) == TableOptions.AdditionalRecordsOnlyOnSubAdresses && // Die Mehrfachtabelle wird als Reiter dargestellt
             XtraMessageBox.Show(this, Resources.AdditionalRecordsOnlyOnSubMsg, Resources.AdditionalRecordsOnlyOnSubCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
             {
                 return true;
@@ -428,11 +428,11 @@ namespace BririZa.AddRelationalRecord.Controls
             // whichever source is selected. It repeats the table and field checks of UseHierarchy,
             // so _useHierarchy alone never triggers it.
             if (_useHierarchy &&
-                _field.Table.GetTableType == TableType.Multi &&
-                Table.GetTableType == TableType.Single &&
-                _field.Type == FieldType.ExternalReference)
+                _field.Table.GetTableType == TableType.Subtable &&
+                Table.GetTableType == TableType.Additional &&
+                _field.Type == FieldType.GFK)
             {
-                if ((_field.Table.Options & DataSourceOptions.InfoMain) == DataSourceOptions.InfoMain)
+                if ((_field.Table.Options & TableOptions.AdditionalRecordsOnlyOnMainAdresses) == TableOptions.AdditionalRecordsOnlyOnMainAdresses)
                 {
                     List<int> ids = new List<int>(_internalList);
                     _internalList.Clear();
@@ -456,7 +456,7 @@ namespace BririZa.AddRelationalRecord.Controls
                 }
                 // This block runs on the output of the InfoMain block when both options are set,
                 // so sub entries collapsed there are expanded again here.
-                if ((_field.Table.Options & DataSourceOptions.InfoSub) == DataSourceOptions.InfoSub)
+                if ((_field.Table.Options & TableOptions.AdditionalRecordsOnlyOnSubAdresses) == TableOptions.AdditionalRecordsOnlyOnSubAdresses)
                 {
                     List<int> ids = new List<int>(_internalList);
                     _internalList.Clear();

@@ -119,7 +119,7 @@ namespace BririZa.Config.SystemSettings
 
             // Stays false when the setting has not been stored yet.
             bool allowShort = false;
-            _settings.ReadValueApSettings(_uow, SettingsScope.System, "ContactTypeAllowShortAll", ref allowShort);
+            _settings.ReadValueApSettings(_uow, SettingsScope.Database, "ContactTypeAllowShortAll", ref allowShort);
             allowShortType.Checked = allowShort;
         }
 
@@ -129,7 +129,7 @@ namespace BririZa.Config.SystemSettings
         {
             // The setting is written into the same nested unit of work so it is committed together
             // with the contact type changes.
-            _settings.WriteValueApSettings(_uow, SettingsScope.System, "ContactTypeAllowShortAll", allowShortType.Checked);
+            _settings.WriteValueApSettings(_uow, SettingsScope.Database, "ContactTypeAllowShortAll", allowShortType.Checked);
             // Order matters: the nested changes move into the parent first, and only then does the
             // parent commit to the database.
             _uow.CommitChanges();

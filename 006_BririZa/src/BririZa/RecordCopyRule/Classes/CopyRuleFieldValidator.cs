@@ -25,7 +25,7 @@ public class CopyRuleFieldValidator : ValidationRule
 
         // A PrimaryKeyFilter rule passes without a field; every other type needs a non-empty
         // LogicalFieldName. Reads the rule object, ignoring the control value.
-        var hasLogicalFieldName = _copyRule.Type == CopyRuleType.PrimaryKeyFilter || !string.IsNullOrEmpty(_copyRule.LogicalFieldName);
+        var hasLogicalFieldName = _copyRule.Type == CopyRuleType.Filter || !string.IsNullOrEmpty(_copyRule.LogicalFieldName);
         if (!hasLogicalFieldName)
         {
             ErrorText = Resources.CopyRuleFieldValidator_Validate_ChooseField;

@@ -17,9 +17,9 @@ public class DisplayActionType
     {
         return new[]
         {
-            new DisplayActionType { Action = CopyRuleType.Change, DisplayName = Resources.DisplayActionType_GetAll_Feldinhalt_geaendert },
-            new DisplayActionType { Action = CopyRuleType.Clear,  DisplayName = Resources.DisplayActionType_GetAll_Feldinhalt_geloescht },
-            new DisplayActionType { Action = CopyRuleType.PrimaryKeyFilter, DisplayName = Resources.DisplayActionType_GetAll_Filter }
+            new DisplayActionType { Action = CopyRuleType.FieldContentChanged, DisplayName = Resources.DisplayActionType_GetAll_Feldinhalt_geaendert },
+            new DisplayActionType { Action = CopyRuleType.FieldContentDeleted,  DisplayName = Resources.DisplayActionType_GetAll_Feldinhalt_geloescht },
+            new DisplayActionType { Action = CopyRuleType.Filter, DisplayName = Resources.DisplayActionType_GetAll_Filter }
         };
     }
 }

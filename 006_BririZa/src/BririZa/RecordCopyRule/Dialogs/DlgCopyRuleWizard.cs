@@ -85,7 +85,7 @@ namespace BririZa.RecordCopyRule.Dialogs
 			{
 			// The dialog caption is the registry value name, so the hidden-page flag is stored per
 			// caption text.
-			return RegUtils.ReadBool(RegArea.ApplicationSetting, "Software\\gardatra\\HiddenWelcomePages", Text, false);
+			return RegUtils.ReadBool(RegArea.CurrentUser, "Software\\gardatra\\HiddenWelcomePages", Text, false);
 			}
 
 		private void InitFilterControl()
@@ -261,9 +261,9 @@ namespace BririZa.RecordCopyRule.Dialogs
 
 			// Item order in the designer must match Always, Never, Ask; the handlers below treat
 			// index 2 as Ask.
-			radioGroupOverwriteMode.Properties.Items[0].Value = CopyRule.OverwriteMode.Always;
-			radioGroupOverwriteMode.Properties.Items[1].Value = CopyRule.OverwriteMode.Never;
-			radioGroupOverwriteMode.Properties.Items[2].Value = CopyRule.OverwriteMode.Ask;
+			radioGroupOverwriteMode.Properties.Items[0].Value = CopyRule.OverwriteMode.Overwrite;
+			radioGroupOverwriteMode.Properties.Items[1].Value = CopyRule.OverwriteMode.NotOverwrite;
+			radioGroupOverwriteMode.Properties.Items[2].Value = CopyRule.OverwriteMode.Complete;
 
 			// Bindings are set after the data sources so bound values find their lookup entries.
 			SetDataBinding(true);
@@ -340,12 +340,12 @@ namespace BririZa.RecordCopyRule.Dialogs
 
 				// Data tables are added to the campaign directly; other tables need a route to the
 				// address table.
-				if (_rule.Table.GetTableType != TableType.DataTable)
+				if (_rule.Table.GetTableType != TableType.Free)
 					{
 					DialogResult dlgResult;
 					var route = GardatraMain.Container.ResolveType<IDatabaseUI>().ShowRelationRouteDialog(_rule.Table,
 						TableInfo.Addresses,
-						RelationRouteType.Directed,
+						RelationRouteType.All,
 						out dlgResult);
 					// show hint
 					if (route == default(RelationRoute) && dlgResult == DialogResult.None)
@@ -369,7 +369,7 @@ namespace BririZa.RecordCopyRule.Dialogs
 
 		private void OnCheckBoxDontShowNextTime_CheckedChanged(object sender, EventArgs e)
 			{
-			RegUtils.SetValue(RegArea.ApplicationSetting, "Software\\gardatra\\HiddenWelcomePages", Text, checkBoxDontShowNextTime.Checked, true);
+			RegUtils.SetValue(RegArea.CurrentUser, "Software\\gardatra\\HiddenWelcomePages", Text, checkBoxDontShowNextTime.Checked, true);
 			}
 
 		private void OnCheckMessageBeforeOverwriting_CheckedChanged(object sender, EventArgs e)
@@ -450,8 +450,8 @@ namespace BririZa.RecordCopyRule.Dialogs
 			// inside the switch would leave it detached.
 			switch ((CopyRuleType)lookUpTypes.EditValue)
 				{
-				case CopyRuleType.CopyValue:
-				case CopyRuleType.CopyableValue:
+				case CopyRuleType.FieldContentChanged:
+				case CopyRuleType.FieldContentDeleted:
 
 					filterControl.Visible = false;
 					// Field-based types drop any filter so the rule never carries both a field and

@@ -200,17 +200,17 @@ ValnoRo.GardatraMain.Container.ResolveType<ValnoRo.Help.Interfaces.IGardatraHelp
 	            // other value falls back to the current address, the narrowest scope.
 	            switch ((AddressScope)_modelView.SelectedAddressScope)
 	            {
-		            case Model.AddressScope.CurrentSelectedAddress:
-			            scope = Scope.CurrentAddress;
+		            case Model.AddressScope.CurrentAddress:
+			            scope = Scope.Current;
 			            break;
 		            case Model.AddressScope.QueriedAddresses:
-			            scope = Scope.AllSelectedAddresses;
+			            scope = Scope.Query;
 			            break;
 		            case Model.AddressScope.AllAddressesOrAllEntries:
-			            scope = Scope.AllAddresses;
+			            scope = Scope.All;
 			            break;
 		            default:
-			            scope = Scope.CurrentAddress;
+			            scope = Scope.Current;
 			            break;
 	            }
 
@@ -237,7 +237,7 @@ ValnoRo.GardatraMain.Container.ResolveType<ValnoRo.Help.Interfaces.IGardatraHelp
                      }
                      // PBD: Im Falle gesperrter Adressen muss entschieden werden, ob diese gesondert behandelt werden sollen.
                      AskChageResult answer = GardatraMain.Container.ResolveType<IPersonalDataControllerUI>().AskPbdChangeFieldOption(_modelView.CurrentSelectedFieldInfo, scope);
-                     if (answer == AskChageResult.Abort)
+                     if (answer == AskChageResult.Cancel)
                      {
                           this.DialogResult = DialogResult.Cancel;
                           this.Close();
@@ -247,7 +247,7 @@ ValnoRo.GardatraMain.Container.ResolveType<ValnoRo.Help.Interfaces.IGardatraHelp
                      {
                           // Locked addresses are skipped unless the user explicitly chose to try
                           // changing all of them.
-                          _modelView.SkipPbdLockedAddresses = answer != AskChageResult.TryChangeAll;
+                          _modelView.SkipPbdLockedAddresses = answer != AskChageResult.Change;
                      }
                 }
 
@@ -426,7 +426,7 @@ ValnoRo.GardatraMain.Container.ResolveType<ValnoRo.Help.Interfaces.IGardatraHelp
                   {
                        // The route control is rebuilt for the current table with addresses as the
                        // target before it is shown.
-                       this.ucRelationRoutesControl1.ReInit(_modelView.CurrentSelectedTableInfo, TableInfo.Addresses, null, ValnoRo.Database.BusinessObjects.Schema.RelationRouteType.SpecifiedRoute);
+                       this.ucRelationRoutesControl1.ReInit(_modelView.CurrentSelectedTableInfo, TableInfo.Addresses, null, ValnoRo.Database.BusinessObjects.Schema.RelationRouteType.RecordsWithRelationToTable);
                        ucRelationRoutesControl1.Refresh();
                   }
                   this.ucRelationRoutesControl1.Visible = _modelView.IsRoutesControlVisible;
@@ -462,7 +462,7 @@ ValnoRo.GardatraMain.Container.ResolveType<ValnoRo.Help.Interfaces.IGardatraHelp
 		             // When not all options are allowed, text and CLOB fields may still fill empty
 		             // values. Every other type may only be replaced completely.
 		             if (_modelView.CurrentSelectedFieldInfo.Type == ValnoRo.Database.BusinessObjects.Schema.FieldType.Text ||
-		                 _modelView.CurrentSelectedFieldInfo.Definition.SqlType == ValnoRo.Database.BusinessObjects.Schema.DbType.Clob)
+		                 _modelView.CurrentSelectedFieldInfo.Definition.SqlType == ValnoRo.Database.BusinessObjects.Schema.DbType.UnicodeMemo)
 		             {
 			             EnableReplaceOptions(ReplaceOptionEnable.AllAndEmptyFields);
 					  }

@@ -353,7 +353,7 @@ namespace BririZa.SelectionListManager.Forms
 				FieldInfo field = dbSchema.GetFieldByLogicalName(table, _fieldName);
 				// Dependency lists get a fixed caption naming the field they depend on. Other
 				// lists fill the "{0}" in the designer caption with the list's display name.
-				if (_selMan.GetSelectionListType(field.ID) == SelectionListType.Depedency)
+				if (_selMan.GetSelectionListType(field.ID) == SelectionListType.DependencyUserList)
 				{
 					FieldInfo dependencyField = _selMan.GetDependencyField(field);
 					if (dependencyField != null)
@@ -380,7 +380,7 @@ namespace BririZa.SelectionListManager.Forms
 
 				var permissionController = GardatraMain.Container.ResolveType<IPermissionController>();
 				// New, edit and delete all need write access to the address item properties.
-				bool bEnableEditingButtons = permissionController.HasPermission(SysPermission.AddressesItemPropsBt, UserAccessLevel.Write);
+				bool bEnableEditingButtons = permissionController.HasPermission(SysPermission.SelectionListManager, 1);
 
 				btnEdit.Enabled = bEnableEditingButtons;
 				btnNew.Enabled = bEnableEditingButtons;
@@ -402,7 +402,7 @@ namespace BririZa.SelectionListManager.Forms
 			// even though the scope is global.
 			string keyPath = "AwlF8DialogSettings_" + GardatraMain.GardatraStatusInfo.CurrentUserShortName;
 			string readValueString = string.Empty;
-			if (settingsInTable.ReadValueApSettings(GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork, SettingsScope.GlobalScope, keyPath, ref readValueString))
+			if (settingsInTable.ReadValueApSettings(GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork, SettingsScope.Database, keyPath, ref readValueString))
 			{
 				try
 				{
@@ -421,7 +421,7 @@ namespace BririZa.SelectionListManager.Forms
 			var settingsInTable = GardatraMain.Container.ResolveType<ISettingsInTable>();
 			string keyPath = "AwlF8DialogSettings_" + GardatraMain.GardatraStatusInfo.CurrentUserShortName;
 
-			settingsInTable.WriteValueApSettings(GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork, SettingsScope.GlobalScope, keyPath, settings.GetSettingsString());
+			settingsInTable.WriteValueApSettings(GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork, SettingsScope.Database, keyPath, settings.GetSettingsString());
 		}
 
 		private void OnBtnCancelClick(object sender, EventArgs e)

@@ -39,7 +39,7 @@ namespace BririZa.Serialletter.Helper
       {
         isSysAdmin = permissionController.CurrentUserIsSysAdmin;
       }
-      bool isAppAdmin = permissionController.HasPermission(SysPermission.ADMINISTRATION, ApplicationPermission.READ);
+      bool isAppAdmin = permissionController.HasPermission(SysPermission.SystemManager, 1);
 
       Membership areaSystem = new Membership();
       areaSystem.Name = SystemArea;

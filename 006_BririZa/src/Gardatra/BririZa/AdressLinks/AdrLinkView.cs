@@ -125,7 +125,7 @@ namespace Gardatra.BririZa.AdressLinks {
             _controlGuid = Guid.NewGuid();
 
             if (!DesignMode) {
-                _cuow = GardatraMain.UnitOfWorkProvider.GetNewUnitOfWork(UnitOfWorkType.Regular);
+                _cuow = GardatraMain.UnitOfWorkProvider.GetNewUnitOfWork(UnitOfWorkType.Addresses);
                 // The unit of work is used for loading, deleting and committing links, and its
                 // identity map is dropped again on each address change.
                 _cuow.DropIdentityMap();
@@ -349,7 +349,7 @@ namespace Gardatra.BririZa.AdressLinks {
             if (settings == null) {
                 return ucSettings;
             }
-            settings.ReadValueApSettings(SettingsScope.User, configIdentifier, out ucSettings);
+            settings.ReadValueApSettings(SettingsScope.User, configIdentifier, ref ucSettings);
             return ucSettings;
         }
 
@@ -846,7 +846,7 @@ namespace Gardatra.BririZa.AdressLinks {
 
         private void On_AddTable(object sender, ValnoRo.Settings.UserControlConfig.BusinessObjects.AddTableEventArgs e) {
             // Only master tables can be offered in the configuration dialog.
-            e.Supress = e.Table.GetTableType != TableType.Master;
+            e.Supress = e.Table.GetTableType != TableType.Address;
         }
 
         private int GetDataSourceId() {

@@ -55,8 +55,8 @@ public class LinkDisplayItem
 		DateCreate = ((link.DateCreate > DateTime.MinValue) ? link.DateCreate.ToString() : string.Empty);
 		DateModified = ((link.DateModified > DateTime.MinValue) ? link.DateModified.ToString() : string.Empty);
 		IUserManagement userManager = GardatraMain.Container.ResolveType<IUserManagement>();
-		IPrincipalUser useObjCreate = userManager.FindUser(link.CreatedBy);
-		IPrincipalUser iPrincipal = userManager.FindUser(link.ModifiedBy);
+		IPrincipalUser useObjCreate = userManager.FindUser(link.CreatedBy, PrincipalFindOptions.FindByShortname);
+		IPrincipalUser iPrincipal = userManager.FindUser(link.ModifiedBy, PrincipalFindOptions.FindByShortname);
 		CreatedBy = SetNameRepresentation(link.CreatedBy, CreatedBy, useObjCreate);
 		ModifiedBy = SetNameRepresentation(link.ModifiedBy, ModifiedBy, iPrincipal);
 		Notes = TextNotes(link.Notes, 200);

@@ -123,7 +123,7 @@ namespace Gardatra.BririZa.Serialletter
           FieldInfo fieldInfo = databaseSchema.GetFieldByLogicalName(tableInfoContacts, @",DOCUMENTREF1");
 
           IDmsSettings settings = DmsController.GetSettings();
-          if (settings.OptionsContact.SerialLetterDocument == OptionsContactDocument.SerielletterContactDocumentOption.MergeIntoContact)
+          if (settings.OptionsContact.SerialLetterDocument == OptionsContactDocument.SerielletterContactDocumentOption.FullCompressedDocument)
           {
             using (ZipFile zipFile = new ZipFile())
             {
@@ -162,7 +162,7 @@ namespace Gardatra.BririZa.Serialletter
               DeleteDocument(zipDocument);
             }
           }
-          else if (settings.OptionsContact.SerialLetterDocument == OptionsContactDocument.SerielletterContactDocumentOption.SplitIntoSeparateContacts)
+          else if (settings.OptionsContact.SerialLetterDocument == OptionsContactDocument.SerielletterContactDocumentOption.SingleCompressedDocument)
           {
             using (DocReader docReader = DocReader.ReadFrom(docDocument))
             {
@@ -216,7 +216,7 @@ namespace Gardatra.BririZa.Serialletter
               }
             }
           }
-          else if (settings.OptionsContact.SerialLetterDocument == OptionsContactDocument.SerielletterContactDocumentOption.AttachToContactsList)
+          else if (settings.OptionsContact.SerialLetterDocument == OptionsContactDocument.SerielletterContactDocumentOption.SingleDraftDocument)
           {
             var addressIdList = GetAddresses(currentConfig);
 
@@ -239,7 +239,7 @@ namespace Gardatra.BririZa.Serialletter
 
         // The template is deleted only for Word documents. The data source is always deleted, even
         // when no contacts were created.
-        if (currentConfig.DocumentType == SerialLetterConfig.DocType.MsWord)
+        if (currentConfig.DocumentType == SerialLetterConfig.MainDocumentType.MSWordDocument)
         {
           DeleteDocument(dotDocument);
         }
@@ -258,11 +258,11 @@ namespace Gardatra.BririZa.Serialletter
     private static void RemoveAddressesIfInactive(ref List<int> addressIdList)
     {
       var blockingService = GardatraMain.Container.ResolveType<IBlockingInfo>();
-      if (blockingService.IsInactive(ValnoRo.Database.BusinessObjects.Data.InactiveScope.Any, "ADDRESSES", null))
+      if (blockingService.IsInactive(ValnoRo.Database.BusinessObjects.Data.InactiveScope.SerialLetter, "ADDRESSES", null))
       {
         // If the service returns anything other than a List<int>, the cast yields null and no
         // address is removed.
-        var blockedAddressIdList = blockingService.GetAllAddressesWithLockFlag(ValnoRo.Database.BusinessObjects.Schema.FieldMemberShipExt.LockAccess) as List<int>;
+        var blockedAddressIdList = blockingService.GetAllAddressesWithLockFlag(ValnoRo.Database.BusinessObjects.Schema.FieldMemberShipExt.BlockingInactiveRecord) as List<int>;
         if(blockedAddressIdList != null)
         {
           addressIdList = addressIdList.Except(blockedAddressIdList).ToList();
@@ -289,7 +289,7 @@ namespace Gardatra.BririZa.Serialletter
         contact.IgnoreOptions = ValnoRo.Database.BusinessObjects.Schema.IgnoreDynamicClassOptions.NotifyOnly;
         contact.SetMemberValue("DOCUMENTREF1", documentRef);
         ((DevExpress.Xpo.UnitOfWork)contact.Session).CommitChanges();
-        contact.IgnoreOptions = ValnoRo.Database.BusinessObjects.Schema.IgnoreDynamicClassOptions.DoNothing;
+        contact.IgnoreOptions = ValnoRo.Database.BusinessObjects.Schema.IgnoreDynamicClassOptions.All;
       }
       catch (Exception ex)
       {
@@ -331,7 +331,7 @@ namespace Gardatra.BririZa.Serialletter
         Contact storedContact = ((DevExpress.Xpo.NestedUnitOfWork)contact.Session).GetParentObject<Contact>(contact);
         contact.Session.Dispose();
         ((DevExpress.Xpo.UnitOfWork)storedContact.Session).CommitChanges();
-        storedContact.IgnoreOptions = ValnoRo.Database.BusinessObjects.Schema.IgnoreDynamicClassOptions.DoNothing;
+        storedContact.IgnoreOptions = ValnoRo.Database.BusinessObjects.Schema.IgnoreDynamicClassOptions.All;
         return storedContact.ID;
       }
       catch (Exception ex)

@@ -446,9 +446,9 @@ namespace Gardatra.BririZa.Serialletter {
                         // The reason dialog appears only when the format exports personal data and
                         // the settings ask for a reason on export. In every other case result
                         // stays null and no audit entries are written later.
-                        if(HasPersonalDataField(format.Fields) && GardatraMain.Container.ResolveType<IPersonalDataController>().CurrentPersonalDataSettings.SettingsExport.ExportAskForReasonAskForArea(AuditArea.Export)) {
+                        if(HasPersonalDataField(format.Fields) && GardatraMain.Container.ResolveType<IPersonalDataController>().CurrentPersonalDataSettings.SettingsExport.ExportAskForReasonAskForArea(AuditArea.SerialLetter)) {
                             IPersonalDataControllerUI personalDataControllerUI = GardatraMain.Container.ResolveType<IPersonalDataControllerUI>();
-                            result = personalDataControllerUI.ShowPersonalDataExportTransferDialog(ownerWindow, null, false, AuditArea.Export);
+                            result = personalDataControllerUI.ShowPersonalDataExportTransferDialog(ownerWindow, null, false, AuditArea.SerialLetter);
                             // On cancel, the progress dialog is closed through its cancel handler
                             // before returning. The finally block still re-enables the main form.
                             if(result == null || result.DlgResult == DialogResult.Cancel) {
@@ -467,9 +467,9 @@ namespace Gardatra.BririZa.Serialletter {
                             docFileName,
                             progressevent,
                             ValnoRo.ExportManager.Interfaces.Scope.Query,
-                            FieldMemberShipExt.Address,
+                            FieldMemberShipExt.BlockingLetter,
                             sorting,
-                            ValnoRo.Database.BusinessObjects.Data.InactiveScope.All,
+                            ValnoRo.Database.BusinessObjects.Data.InactiveScope.SerialLetter,
                             false);
                         // Auditing runs after RunFormat so that ExportedIds holds the IDs that
                         // were actually exported. A planned transfer records the target and
@@ -484,8 +484,8 @@ namespace Gardatra.BririZa.Serialletter {
                                     string.Empty,
                                     result.TransferTarget,
                                     result.TransferTargetCountry,
-                                    AuditOperation.Transfer,
-                                    AuditArea.Export);
+                                    AuditOperation.ExportAndTransfer,
+                                    AuditArea.SerialLetter);
                             }
                             else {
                                 personalDataController.AuditPersonalDataEntrys(
@@ -495,7 +495,7 @@ namespace Gardatra.BririZa.Serialletter {
                                     string.Empty,
                                     string.Empty,
                                     AuditOperation.Export,
-                                    AuditArea.Export);
+                                    AuditArea.SerialLetter);
                             }
                         }
                         Debug("Export geglückt. Word Application in ROT suchen");
@@ -611,10 +611,10 @@ namespace Gardatra.BririZa.Serialletter {
                 GardatraMain.Logger.Error(@"Fehler beim schrieben des Serienbriefes", ex);
             }
             finally {
-                ModuleManager.SafeRelease(oMissType);
-                ModuleManager.SafeRelease(application);
-                ModuleManager.SafeRelease(document);
-                ModuleManager.SafeRelease(mailMerge);
+                SafeRelease(oMissType);
+                SafeRelease(application);
+                SafeRelease(document);
+                SafeRelease(mailMerge);
                 if(GardatraMain.MainForm != null) {
                     GardatraMain.MainForm.Enabled = true;
                 }
@@ -626,7 +626,7 @@ namespace Gardatra.BririZa.Serialletter {
         /// </summary>
         private bool HasPersonalDataField(List<IExportField> formatFields) {
             if (GardatraMain.GardatraStatusInfo.PbdActive)
-                return formatFields.Any(f => f.Field != null && f.Field.MembershipExt.HasFlag(FieldMemberShipExt.PersonalData));
+                return formatFields.Any(f => f.Field != null && f.Field.MembershipExt.HasFlag(FieldMemberShipExt.PersonalDataField));
             return false;
         }
         /// <summary>

@@ -226,7 +226,7 @@ namespace Gardatra.BririZa.Vcard
                         // exception is caught below and suppresses the tooltip.
                         VcardConfigDefinition card = view.GetRow(rowHandle) as VcardConfigDefinition;
                         string curField = info.Column.FieldName;
-                        DevExpress.XtraGrid.Columns.ColumnTypeEnum curType = info.Column.ColumnType;
+                        Type curType = info.Column.ColumnType;
 
                         if (curField == "VcardFieldInfo")
                         {

@@ -184,5 +184,6 @@ namespace ValnoRo.Database.BusinessObjects.Schema
         UserAssociation,
         UserAssociationTargetList,
         GroupRefPersistent,
+        ModuleConnectionID
     }
 }

@@ -22,5 +22,6 @@ namespace ValnoRo.Database.BusinessObjects.Schema
         /// All sets the low sixteen bits, so it also covers flags added later up to 0x8000.
         /// </summary>
         All = 65535, // 0x0000FFFF
+        NotifyOnly = 0x10000
     }
 }

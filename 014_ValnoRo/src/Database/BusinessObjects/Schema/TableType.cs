@@ -19,5 +19,7 @@ namespace ValnoRo.Database.BusinessObjects.Schema
         OpportunityProductStock,
         GardatraTask,
         ReplicatorTable,
+        Document,
+        DocumentAttached
     }
 }

@@ -11,7 +11,8 @@ namespace ValnoRo.Settings.UserControlConfig.BusinessObjects
         Relation,
         ParentGrid,
         Grid,
-        Layout
+        Layout,
+        TableQuery
     } 
 
     

@@ -1,0 +1,224 @@
+// Stand-in for the CRM host: the container services the add-ins resolve (the current database, the
+// users, the views with their current records, the gardatra:// links, the record window), each plain.
+namespace GardatraHost
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Data.SqlClient;
+    using System.Linq;
+    using System.Text;
+    using System.Text.RegularExpressions;
+    using System.Windows.Forms;
+    using DevExpress.Xpo;
+    using ValnoRo;
+    using ValnoRo.Database.Interfaces;
+    using ValnoRo.GridControls.Classes;
+    using ValnoRo.GridControls.Interfaces;
+    using ValnoRo.ProtocolParser.Interfaces;
+    using ValnoRo.TableTemplates;
+    using ValnoRo.UnitOfWorkManagement;
+    using ValnoRo.UserManagement;
+
+    public static class HostSetup
+    {
+        /// <summary>
+        /// Makes the form the CRM's main form and registers the host's services in GardatraMain's
+        /// container, on the database of the .adl file; the first user is the one logged in.
+        /// </summary>
+        public static HostViews Configure(Form mainForm, string adlFile, IList<string> users)
+        {
+            var reader = new AdlReader();
+            if (!reader.ReadAdl(adlFile))
+            {
+                throw new InvalidOperationException("Die ADL-Datei '" + adlFile + "' konnte nicht gelesen werden.");
+            }
+
+            GardatraMain.MainForm = mainForm;
+            var views = new HostViews(reader.ConnectionString);
+            var container = GardatraMain.Container;
+            container.RegisterInstance(typeof(IUnitOfWorkProvider), null, HostService.Create<IUnitOfWorkProvider>(new HostUnitOfWorkProvider(adlFile, reader.ConnectionString)));
+            container.RegisterInstance(typeof(IUserManagement), null, HostService.Create<IUserManagement>(new HostUsers(users)));
+            foreach (var service in new[] { typeof(IGridController), typeof(IDatabaseController), typeof(IDatabaseViewModel), typeof(IRecordViewPresenter), typeof(IGardatraProtocolParser) })
+            {
+                container.RegisterInstance(service, null, HostService.Create(service, views));
+            }
+            return views;
+        }
+    }
+
+    /// <summary>IUnitOfWorkProvider: the address database opened from the .adl file.</summary>
+    public class HostUnitOfWorkProvider
+    {
+        public HostUnitOfWorkProvider(string adlFile, string connectionString)
+        {
+            CurrentAddressDataBase = adlFile;
+            DefaultUnitOfWork = new GardatraUnitOfWork(XpoDefault.GetDataLayer(connectionString, DevExpress.Xpo.DB.AutoCreateOption.None));
+        }
+
+        public string CurrentAddressDataBase { get; set; }
+
+        public GardatraUnitOfWork DefaultUnitOfWork { get; }
+    }
+
+    /// <summary>IUserManagement: the users given to the host; the first one is logged in.</summary>
+    public class HostUsers
+    {
+        private readonly List<IPrincipalUser> _users;
+
+        public HostUsers(IEnumerable<string> names)
+        {
+            _users = names.Select(name => HostService.Create<IPrincipalUser>(new HostUser(name))).ToList();
+        }
+
+        public IPrincipalUser CurrentUser => _users[0];
+
+        public IEnumerable<IPrincipalUser> Users => _users;
+    }
+
+    public class HostUser
+    {
+        public HostUser(string name)
+        {
+            Shortname = name;
+        }
+
+        public string Shortname { get; }
+
+        public string Longname => Shortname;
+
+        public bool IsGroup => false;
+
+        public override string ToString() => Shortname;
+    }
+
+    /// <summary>One view per table as the host shows it: the data source and its current record.</summary>
+    public class HostRecord
+    {
+        public HostRecord(string tableName, int dataSourceIndex)
+        {
+            TableName = tableName;
+            DataSourceIndex = dataSourceIndex;
+        }
+
+        public string TableName { get; }
+
+        public int DataSourceIndex { get; }
+
+        public object CurrentId { get; set; }
+
+        public object GetInnerObject() => this;
+    }
+
+    /// <summary>
+    /// IGridController, IDatabaseController, IDatabaseViewModel, IRecordViewPresenter and
+    /// IGardatraProtocolParser of the host: the default view of each table with its current record
+    /// (the host has no grids and no filters), gardatra://goto links and a window showing a record.
+    /// </summary>
+    public class HostViews
+    {
+        private readonly string _connectionString;
+        private readonly List<HostRecord> _views = new List<HostRecord>();
+
+        public HostViews(string connectionString)
+        {
+            _connectionString = connectionString;
+        }
+
+        /// <summary>Raised when a current record changes or is reloaded.</summary>
+        public event EventHandler Changed;
+
+        public HostRecord View(string tableName)
+        {
+            var view = _views.FirstOrDefault(v => v.TableName == tableName.ToUpperInvariant());
+            if (view == null)
+            {
+                view = new HostRecord(tableName.ToUpperInvariant(), _views.Count + 1);
+                _views.Add(view);
+            }
+            return view;
+        }
+
+        public DataSourceInfo GetDefaultDataSourceInfo(string tableName) => new DataSourceInfo(tableName) { ID = View(tableName).DataSourceIndex };
+
+        public IEnumerable<IGridControl> GetRegisteredGridControls() => Enumerable.Empty<IGridControl>();
+
+        public void ReloadTableDataSources(string tableLogicalName, int newFocusId) => Select(View(tableLogicalName), newFocusId);
+
+        public void TurnAllFiltersOff()
+        {
+        }
+
+        public ICurrentViewData GetViewRecord(int dataSourceId, bool reload) => HostService.Create<ICurrentViewData>(_views[dataSourceId - 1]);
+
+        public void SetCurrentRecord(int dataSourceId, object recordId) => Select(_views[dataSourceId - 1], recordId);
+
+        public IGardatraDataSource GetDataSource(int dataSourceId) => HostService.Create<IGardatraDataSource>(_views[dataSourceId - 1]);
+
+        /// <summary>The record window changes nothing, so there is nothing to write.</summary>
+        public bool Save(IGardatraDataSource dataSource) => true;
+
+        public void ReloadViewRecord(IGardatraDataSource dataSource) => Changed?.Invoke(this, EventArgs.Empty);
+
+        /// <summary>gardatra://goto/TABLE/ID=n makes record n the current one of the table's view.</summary>
+        public bool ProceedGardatraURL(string URL)
+        {
+            var match = Regex.Match(URL ?? "", @"^gardatra://goto/(\w+)/ID=(\d+)$", RegexOptions.IgnoreCase);
+            if (!match.Success)
+            {
+                return false;
+            }
+            Select(View(match.Groups[1].Value), int.Parse(match.Groups[2].Value));
+            return true;
+        }
+
+        /// <summary>Shows the record's fields in a window; OK runs the save and reload actions.</summary>
+        public void ShowEditDialog(IGardatraDatasource record, AP_INPUTMASK inputMask, Action<IGardatraDatasource> saveAction, Action reloadAction)
+        {
+            var view = (HostRecord)record.GetInnerObject();
+            var form = new Form { Text = view.TableName + " " + view.CurrentId + (inputMask == null ? "" : " – " + inputMask.Name), Size = new System.Drawing.Size(420, 360), StartPosition = FormStartPosition.CenterParent };
+            var fields = new TextBox { Multiline = true, ReadOnly = true, Dock = DockStyle.Fill, ScrollBars = ScrollBars.Vertical, Text = Describe(view.TableName, view.CurrentId) };
+            var ok = new Button { Text = "OK", Dock = DockStyle.Bottom };
+            ok.Click += (sender, e) =>
+            {
+                saveAction(record);
+                reloadAction();
+                form.Close();
+            };
+            form.Controls.Add(fields);
+            form.Controls.Add(ok);
+            form.Show(GardatraMain.MainForm);
+        }
+
+        /// <summary>The record's filled fields, one "FIELD: value" per line; empty when there is none.</summary>
+        public string Describe(string tableName, object id)
+        {
+            if (id == null || !Regex.IsMatch(tableName, @"^\w+$"))
+            {
+                return "";
+            }
+            using var connection = new SqlConnection(_connectionString);
+            using var command = new SqlCommand("SELECT * FROM " + tableName + " WHERE ID = @id", connection);
+            command.Parameters.AddWithValue("@id", id);
+            connection.Open();
+            using var reader = command.ExecuteReader();
+            var text = new StringBuilder();
+            if (reader.Read())
+            {
+                for (int i = 0; i < reader.FieldCount; i++)
+                {
+                    if (!reader.IsDBNull(i))
+                    {
+                        text.AppendLine(reader.GetName(i) + ": " + reader.GetValue(i));
+                    }
+                }
+            }
+            return text.ToString();
+        }
+
+        private void Select(HostRecord view, object recordId)
+        {
+            view.CurrentId = recordId;
+            Changed?.Invoke(this, EventArgs.Empty);
+        }
+    }
+}
