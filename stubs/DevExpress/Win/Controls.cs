@@ -23,7 +23,8 @@ namespace DevExpress.XtraEditors
         public object ImageList { get; set; }
         public object Images { get; set; }
         public int ImageIndex { get; set; } = -1;
-        public ImageLocation Location { get; set; }
+        ImageLocation location;
+        public ImageLocation Location { get => location; set { location = value; Changed?.Invoke(this, EventArgs.Empty); } }
         public ImageAlignToText ImageToTextAlignment { get; set; }
         public int ImageToTextIndent { get; set; }
         public bool AllowGlyphSkinning { get; set; }
@@ -105,7 +106,13 @@ namespace DevExpress.XtraEditors
     {
         public SimpleButton()
         {
-            ImageOptions.Changed += (s, e) => { base.Image = ImageOptions.Image; ImageAlign = ContentAlignment.MiddleLeft; TextImageRelation = TextImageRelation.ImageBeforeText; };
+            ImageOptions.Changed += (s, e) =>
+            {
+                base.Image = ImageOptions.Image;
+                var l = ImageOptions.Location;
+                ImageAlign = l == ImageLocation.MiddleCenter ? ContentAlignment.MiddleCenter : l == ImageLocation.TopCenter ? ContentAlignment.TopCenter : ContentAlignment.MiddleLeft;
+                TextImageRelation = l == ImageLocation.MiddleCenter ? TextImageRelation.Overlay : l == ImageLocation.TopCenter ? TextImageRelation.ImageAboveText : TextImageRelation.ImageBeforeText;
+            };
             Appearance.Changed += (s, e) => Appearance.ApplyTo(this);
         }
         public SimpleButtonImageOptions ImageOptions { get; } = new SimpleButtonImageOptions();

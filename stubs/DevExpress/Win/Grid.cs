@@ -124,6 +124,15 @@ namespace DevExpress.XtraGrid
             Controls.Add(navigator);
             foreach (var (text, step) in new[] { ("|<", int.MinValue), ("<", -1), (">", 1), (">|", int.MaxValue) })
                 navigator.Items.Add(text, null, (s, e) => (mainView as ColumnView)?.MoveBy(step));
+            // The grid control raises the mouse and key events of its rows too (handlers read sender.FocusedView).
+            MouseEventArgs Translate(MouseEventArgs e) { var p = PointToClient(Grid.PointToScreen(e.Location)); return new MouseEventArgs(e.Button, e.Clicks, p.X, p.Y, e.Delta); }
+            Grid.MouseClick += (s, e) => { var t = Translate(e); OnClick(t); OnMouseClick(t); };
+            Grid.MouseDoubleClick += (s, e) => { var t = Translate(e); OnDoubleClick(t); OnMouseDoubleClick(t); };
+            Grid.MouseDown += (s, e) => OnMouseDown(Translate(e));
+            Grid.MouseUp += (s, e) => OnMouseUp(Translate(e));
+            Grid.KeyDown += (s, e) => OnKeyDown(e);
+            Grid.KeyUp += (s, e) => OnKeyUp(e);
+            Grid.KeyPress += (s, e) => OnKeyPress(e);
             RegisterAvailableViewsCore(availableViews);
             MainView = CreateDefaultView();
         }

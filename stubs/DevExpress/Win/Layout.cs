@@ -169,72 +169,71 @@ namespace DevExpress.XtraLayout
         public BaseLayoutItem GetItemByControl(Control control) => Items.OfType<LayoutControlItem>().FirstOrDefault(i => i.Control == control);
         public void BestFit() { }
 
-        /// <summary>Places each item's control in its item's rectangle (groups nested; text above or left of the control).</summary>
+        readonly Dictionary<BaseLayoutItem, Rectangle> placed = new Dictionary<BaseLayoutItem, Rectangle>();
+
+        /// <summary>
+        /// Places every item: the designed rectangles are scaled to the control's size (never below the designed root size),
+        /// an item with a Custom MaxSize keeps that size at its right/bottom edge; each item's control fills the item less padding and text.
+        /// </summary>
         protected override void OnLayout(LayoutEventArgs levent)
         {
             base.OnLayout(levent);
+            placed.Clear();
             if (root == null) return;
-            // Items on the right/bottom edge take up the difference between the control's size and the designed root size.
-            int dw = root.Size.IsEmpty ? 0 : Math.Max(0, ClientSize.Width - root.Size.Width), dh = root.Size.IsEmpty ? 0 : Math.Max(0, ClientSize.Height - root.Size.Height);
-            Arrange(root, Point.Empty, dw, dh);
+            var size = root.Size.IsEmpty ? ClientSize : new Size(Math.Max(ClientSize.Width, root.Size.Width), Math.Max(ClientSize.Height, root.Size.Height));
+            Place(root, new Rectangle(Point.Empty, size));
+            Invalidate();
         }
-        static Point ContentOrigin(LayoutControlGroup g, Point abs) => g.GroupBordersVisible && g.Parent != null ? new Point(abs.X + 12, abs.Y + (g.TextVisible ? 30 : 12)) : abs;
-        static Size ContentSize(LayoutControlGroup g) => g.GroupBordersVisible && g.Parent != null ? new Size(g.Size.Width - 24, g.Size.Height - (g.TextVisible ? 42 : 24)) : g.Size;
-        void Arrange(LayoutControlGroup group, Point origin, int dw, int dh)
+        static System.Windows.Forms.Padding Insets(LayoutControlGroup g) => g.GroupBordersVisible && g.Parent != null ? new System.Windows.Forms.Padding(12, g.TextVisible ? 30 : 12, 12, 12) : System.Windows.Forms.Padding.Empty;
+        void Place(LayoutControlGroup group, Rectangle rect)
         {
-            var content = ContentSize(group);
+            placed[group] = rect;
+            var ins = Insets(group);
+            var design = new Size(group.Size.Width - ins.Horizontal, group.Size.Height - ins.Vertical);
+            var area = new Rectangle(rect.X + ins.Left, rect.Y + ins.Top, rect.Width - ins.Horizontal, rect.Height - ins.Vertical);
+            float sx = design.Width > 0 ? area.Width / (float)design.Width : 1, sy = design.Height > 0 ? area.Height / (float)design.Height : 1;
             foreach (var item in group.Items)
             {
-                var abs = new Point(origin.X + item.Location.X, origin.Y + item.Location.Y);
-                int w = item.Size.Width + (item.Location.X + item.Size.Width >= content.Width - 1 ? dw : 0);
-                int h = item.Size.Height + (item.Location.Y + item.Size.Height >= content.Height - 1 ? dh : 0);
-                if (item is LayoutControlGroup g) { Arrange(g, ContentOrigin(g, abs), w - item.Size.Width, h - item.Size.Height); continue; }
-                if (!(item is LayoutControlItem li) || li.Control == null || item.Size.IsEmpty || li.IsHidden) continue;
+                var r = Rectangle.FromLTRB((int)Math.Round(item.Location.X * sx), (int)Math.Round(item.Location.Y * sy),
+                                           (int)Math.Round((item.Location.X + item.Size.Width) * sx), (int)Math.Round((item.Location.Y + item.Size.Height) * sy));
+                if (item.SizeConstraintsType == SizeConstraintsType.Custom && item.MaxSize.Width > 0 && r.Width > item.MaxSize.Width)
+                    r = item.Location.X + item.Size.Width >= design.Width - 1 ? Rectangle.FromLTRB(r.Right - item.MaxSize.Width, r.Top, r.Right, r.Bottom) : new Rectangle(r.X, r.Y, item.MaxSize.Width, r.Height);
+                if (item.SizeConstraintsType == SizeConstraintsType.Custom && item.MaxSize.Height > 0 && r.Height > item.MaxSize.Height)
+                    r = item.Location.Y + item.Size.Height >= design.Height - 1 ? Rectangle.FromLTRB(r.Left, r.Bottom - item.MaxSize.Height, r.Right, r.Bottom) : new Rectangle(r.X, r.Y, r.Width, item.MaxSize.Height);
+                r.Offset(area.Location);
+                if (item is LayoutControlGroup g) { Place(g, r); continue; }
+                placed[item] = r;
+                if (!(item is LayoutControlItem li) || li.Control == null || item.Size.IsEmpty || li.IsHidden || li.Control.Parent != this) continue;
                 var p = item.Padding;
-                var r = new Rectangle(abs.X + p.Left, abs.Y + p.Top, w - p.Left - p.Right, h - p.Top - p.Bottom);
+                var c = new Rectangle(r.X + p.Left, r.Y + p.Top, r.Width - p.Left - p.Right, r.Height - p.Top - p.Bottom);
                 if (li.TextVisible && !li.TextSize.IsEmpty)
                 {
-                    if (li.TextLocation == Locations.Top) { r.Y += li.TextSize.Height + 3; r.Height -= li.TextSize.Height + 3; }
-                    else if (li.TextLocation == Locations.Bottom) r.Height -= li.TextSize.Height + 3;
-                    else if (li.TextLocation == Locations.Right) r.Width -= li.TextSize.Width + 5;
-                    else { r.X += li.TextSize.Width + 5; r.Width -= li.TextSize.Width + 5; }
+                    if (li.TextLocation == Locations.Top) { c.Y += li.TextSize.Height + 3; c.Height -= li.TextSize.Height + 3; }
+                    else if (li.TextLocation == Locations.Bottom) c.Height -= li.TextSize.Height + 3;
+                    else if (li.TextLocation == Locations.Right) c.Width -= li.TextSize.Width + 5;
+                    else { c.X += li.TextSize.Width + 5; c.Width -= li.TextSize.Width + 5; }
                 }
-                var c = li.Control;
-                if (c is TextEdit && !(c is MemoEdit) && r.Height > c.Height) r = new Rectangle(r.X, r.Y + (r.Height - c.Height) / 2, r.Width, c.Height);
-                if (c.Parent != this) continue;
-                c.SetBounds(r.X, r.Y, Math.Max(0, r.Width), Math.Max(0, r.Height));
+                var control = li.Control;
+                if (control is TextEdit && !(control is MemoEdit) && c.Height > control.Height) c = new Rectangle(c.X, c.Y + (c.Height - control.Height) / 2, c.Width, control.Height);
+                control.SetBounds(c.X, c.Y, Math.Max(0, c.Width), Math.Max(0, c.Height));
             }
         }
-        protected override void OnResize(EventArgs e) { base.OnResize(e); Invalidate(); }
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            if (root == null) return;
-            int dw = root.Size.IsEmpty ? 0 : Math.Max(0, ClientSize.Width - root.Size.Width), dh = root.Size.IsEmpty ? 0 : Math.Max(0, ClientSize.Height - root.Size.Height);
-            Paint(e.Graphics, root, Point.Empty, dw, dh);
-        }
-        void Paint(Graphics g, LayoutControlGroup group, Point origin, int dw, int dh)
-        {
-            var content = ContentSize(group);
-            foreach (var item in group.Items)
+            foreach (var kv in placed)
             {
-                var abs = new Point(origin.X + item.Location.X, origin.Y + item.Location.Y);
+                var item = kv.Key; var r = kv.Value;
                 if (item.IsHidden) continue;
-                if (item is LayoutControlGroup sub)
+                if (item is LayoutControlGroup g && g.Parent != null && g.GroupBordersVisible)
                 {
-                    int w = sub.Size.Width + (item.Location.X + sub.Size.Width >= content.Width - 1 ? dw : 0);
-                    int h = sub.Size.Height + (item.Location.Y + sub.Size.Height >= content.Height - 1 ? dh : 0);
-                    if (sub.GroupBordersVisible)
-                    {
-                        g.DrawRectangle(SystemPens.ControlDark, abs.X + 2, abs.Y + 2, w - 5, h - 5);
-                        if (sub.TextVisible) TextRenderer.DrawText(g, sub.Text ?? "", Font, new Point(abs.X + 8, abs.Y + 8), ForeColor);
-                    }
-                    Paint(g, sub, ContentOrigin(sub, abs), w - sub.Size.Width, h - sub.Size.Height);
+                    e.Graphics.DrawRectangle(SystemPens.ControlDark, r.X + 2, r.Y + 2, r.Width - 5, r.Height - 5);
+                    if (g.TextVisible) TextRenderer.DrawText(e.Graphics, g.Text ?? "", Font, new Point(r.X + 8, r.Y + 8), ForeColor);
                 }
                 else if (item is LayoutControlItem li && li.TextVisible && !li.TextSize.IsEmpty && !string.IsNullOrEmpty(li.Text))
-                    TextRenderer.DrawText(g, li.Text, Font, new Point(abs.X + li.Padding.Left, abs.Y + li.Padding.Top), ForeColor);
+                    TextRenderer.DrawText(e.Graphics, li.Text, Font, new Point(r.X + li.Padding.Left, r.Y + li.Padding.Top), ForeColor);
                 else if (item is SimpleSeparator)
-                    g.DrawLine(SystemPens.ControlDark, abs.X, abs.Y + item.Size.Height / 2, abs.X + item.Size.Width, abs.Y + item.Size.Height / 2);
+                    e.Graphics.DrawLine(SystemPens.ControlDark, r.X, r.Y + r.Height / 2, r.Right, r.Y + r.Height / 2);
             }
         }
     }

@@ -10,14 +10,12 @@ namespace Renbetec.Common.WinForms.WaitForm
     {
         private readonly Form _owner;
         private readonly bool _useFadeIn;
-        private readonly bool _useFadeOut;
         private Form _waitForm;
 
         public WaitFormManager(Form owner, bool useFadeIn = false, bool useFadeOut = false)
         {
             _owner = owner;
             _useFadeIn = useFadeIn;
-            _useFadeOut = useFadeOut;
         }
 
         public void ShowWaitForm(string caption, string description)

@@ -5,8 +5,6 @@ namespace Renbetec.GardatraBase.Functions.Access.Ado
     using System;
     using System.Data;
     using System.Data.SqlClient;
-    using System.Linq;
-    using System.Text;
     using System.Text.RegularExpressions;
 
     public class AdoAccess
@@ -55,44 +53,35 @@ namespace Renbetec.GardatraBase.Functions.Access.Ado
         }
 
         /// <summary>
-        /// Loads the rows of a single-table SELECT with an adapter whose commands write them back;
-        /// the insert command reads the new ID back into the row.
+        /// Loads the rows of a single-table SELECT with an adapter whose commands (SqlCommandBuilder)
+        /// write them back; after an insert the row gets its new ID.
         /// </summary>
         public AdoAdapterTable GetAdapterTable(string sql, params SqlParameter[] parameters)
         {
             var table = new AdoAdapterTable { TableName = GetTableName(sql) };
-            SqlConnection connection = GetConnection();
-            var adapter = new SqlDataAdapter(CreateCommand(sql, connection, parameters));
+            var adapter = new SqlDataAdapter(CreateCommand(sql, GetConnection(), parameters));
+            var builder = new SqlCommandBuilder(adapter);
             adapter.Fill(table);
-
-            DataColumn[] columns = table.Columns.Cast<DataColumn>().Where(c => !IsIdColumn(c)).ToArray();
-            string tableName = "[" + table.TableName + "]";
-
-            var insert = new SqlCommand { Connection = connection, UpdatedRowSource = UpdateRowSource.FirstReturnedRecord };
-            insert.CommandText = "INSERT INTO " + tableName + " (" + string.Join(", ", columns.Select(c => "[" + c.ColumnName + "]")) + ") VALUES ("
-                + string.Join(", ", columns.Select((c, i) => "@p" + i)) + "); SELECT CAST(SCOPE_IDENTITY() AS int) AS [ID]";
-            var update = new SqlCommand { Connection = connection, UpdatedRowSource = UpdateRowSource.None };
-            update.CommandText = "UPDATE " + tableName + " SET " + string.Join(", ", columns.Select((c, i) => "[" + c.ColumnName + "] = @p" + i))
-                + " WHERE [ID] = @id";
-            for (int i = 0; i < columns.Length; i++)
-            {
-                insert.Parameters.Add(CreateSourceParameter("@p" + i, columns[i], DataRowVersion.Current));
-                update.Parameters.Add(CreateSourceParameter("@p" + i, columns[i], DataRowVersion.Current));
-            }
-
-            DataColumn idColumn = table.Columns.Cast<DataColumn>().FirstOrDefault(IsIdColumn);
-            if (idColumn != null)
-            {
-                update.Parameters.Add(CreateSourceParameter("@id", idColumn, DataRowVersion.Original));
-                var delete = new SqlCommand("DELETE FROM " + tableName + " WHERE [ID] = @id", connection);
-                delete.Parameters.Add(CreateSourceParameter("@id", idColumn, DataRowVersion.Original));
-                adapter.DeleteCommand = delete;
-                adapter.UpdateCommand = update;
-            }
-
-            adapter.InsertCommand = insert;
+            adapter.InsertCommand = builder.GetInsertCommand();
+            adapter.UpdateCommand = builder.GetUpdateCommand();
+            adapter.DeleteCommand = builder.GetDeleteCommand();
+            adapter.RowUpdated += ReadNewId;
             table.Adapter = adapter;
             return table;
+        }
+
+        /// <summary>Reads the identity the insert created, on the insert's connection and transaction.</summary>
+        private static void ReadNewId(object sender, SqlRowUpdatedEventArgs e)
+        {
+            if (e.StatementType != StatementType.Insert || e.Status != UpdateStatus.Continue || !e.Row.Table.Columns.Contains("ID"))
+            {
+                return;
+            }
+
+            using (var command = new SqlCommand("SELECT @@IDENTITY", e.Command.Connection, e.Command.Transaction))
+            {
+                e.Row["ID"] = Convert.ToInt32(command.ExecuteScalar());
+            }
         }
 
         /// <summary>Runs a single-value query on a connection of its own; DBNull comes back as null.</summary>
@@ -116,37 +105,6 @@ namespace Renbetec.GardatraBase.Functions.Access.Ado
             }
 
             return command;
-        }
-
-        private static SqlParameter CreateSourceParameter(string name, DataColumn column, DataRowVersion version)
-        {
-            return new SqlParameter(name, GetDbType(column.DataType)) { SourceColumn = column.ColumnName, SourceVersion = version, IsNullable = true };
-        }
-
-        private static SqlDbType GetDbType(Type type)
-        {
-            switch (Type.GetTypeCode(type))
-            {
-                case TypeCode.Boolean: return SqlDbType.Bit;
-                case TypeCode.Byte: return SqlDbType.TinyInt;
-                case TypeCode.Int16: return SqlDbType.SmallInt;
-                case TypeCode.Int32: return SqlDbType.Int;
-                case TypeCode.Int64: return SqlDbType.BigInt;
-                case TypeCode.Single: return SqlDbType.Real;
-                case TypeCode.Double: return SqlDbType.Float;
-                case TypeCode.Decimal: return SqlDbType.Decimal;
-                case TypeCode.DateTime: return SqlDbType.DateTime;
-                case TypeCode.String: return SqlDbType.NVarChar;
-            }
-
-            if (type == typeof(Guid)) return SqlDbType.UniqueIdentifier;
-            if (type == typeof(byte[])) return SqlDbType.VarBinary;
-            return SqlDbType.Variant;
-        }
-
-        private static bool IsIdColumn(DataColumn column)
-        {
-            return string.Equals(column.ColumnName, "ID", StringComparison.OrdinalIgnoreCase);
         }
 
         /// <summary>The first table after FROM, e.g. "CONTACTS" for "SELECT * FROM CONTACTS WHERE 1 = 2".</summary>

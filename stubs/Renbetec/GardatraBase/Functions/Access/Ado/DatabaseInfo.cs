@@ -17,7 +17,7 @@ namespace Renbetec.GardatraBase.Functions.Access.Ado
             _adoAccess = adoAccess;
         }
 
-        public IReadOnlyList<TableInfo> Tables => _tables ??= LoadTables();
+        private IReadOnlyList<TableInfo> Tables => _tables ??= LoadTables();
 
         /// <summary>The table of that logical name (case-insensitive), or null.</summary>
         public TableInfo GetTableByLogical(string logicalName)

@@ -25,7 +25,5 @@ namespace Renbetec.GardatraBase.Functions.Access.Ado
 
         /// <summary>The column's .NET type; null for a virtual field.</summary>
         public Type FieldType { get; internal set; }
-
-        public override string ToString() => UserLevelName;
     }
 }

@@ -44,12 +44,6 @@ namespace Renbetec.GardatraBase.Functions.Access.Ado
             return Fields.FirstOrDefault(f => string.Equals(f.UserLevelName, userLevelName, StringComparison.OrdinalIgnoreCase));
         }
 
-        /// <summary>The field of that logical name (case-insensitive), or null.</summary>
-        public FieldInfo GetFieldByLogical(string logicalName)
-        {
-            return Fields.FirstOrDefault(f => string.Equals(f.LogicalName, logicalName, StringComparison.OrdinalIgnoreCase));
-        }
-
         private void ReadFieldTypes()
         {
             _typesRead = true;

@@ -20,8 +20,6 @@ namespace Renbetec.GardatraBase.Functions.Access.Xpo
 
         public int DataSourceIndex => _record.DataSourceIndex;
 
-        public ICurrentViewData Record => _record;
-
         object IGardatraDatasource.CurrentId => _record.CurrentId;
 
         TableInfo IGardatraDatasource.DataSourceTable => _record.DataSourceTable;
