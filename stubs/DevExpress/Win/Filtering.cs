@@ -260,7 +260,7 @@ namespace DevExpress.XtraEditors.Filtering
         public DataColumnInfoFilterColumn Parent { get; internal set; }
         public override string ColumnCaption => Column.Caption ?? Column.Name;
         public override string FieldName => Column.Name;
-        public override string FullName => Parent == null ? ColumnCaption : Parent.FullName + "." + ColumnCaption;
+        public override string FullName => Parent == null ? FieldName : Parent.FullName + "." + FieldName;
         public override Type ColumnType => Column.Type ?? typeof(object);
         public override RepositoryItem ColumnEditor => editor;
         public override void SetColumnEditor(RepositoryItem item) => editor = item;
@@ -288,9 +288,8 @@ namespace DevExpress.XtraEditors.Filtering
         public DataColumnInfoFilterColumnCollection(DataColumnInfo[] columns) { foreach (var c in columns ?? new DataColumnInfo[0]) Add(new DataColumnInfoFilterColumn(c)); }
         public DataColumnInfoFilterColumnCollection(object dataSource, FilterTreeNodeModel model)
         {
-            if (dataSource == null) return;
-            PropertyDescriptorCollection props;
-            try { props = ListBindingHelper.GetListItemProperties(dataSource); } catch (Exception) { return; }
+            var props = DevExpress.XtraGrid.DataSourceProperties.Of(dataSource);
+            if (props == null) return;
             foreach (PropertyDescriptor pd in props)
                 Add(new DataColumnInfoFilterColumn(new DataColumnInfo { Name = pd.Name, Caption = pd.DisplayName, Type = pd.PropertyType }));
         }
@@ -375,7 +374,8 @@ namespace DevExpress.XtraEditors
         protected virtual WinFilterTreeNodeModel CreateModel() => new WinFilterTreeNodeModel(this);
         public FilterColumnCollection FilterColumns => Model.FilterColumns;
         public void SetFilterColumnsCollection(FilterColumnCollection columns) { Model.FilterColumns = columns ?? new FilterColumnCollection(); }
-        public object SourceControl { get => Model.SourceControl; set => Model.SourceControl = value; }
+        /// <summary>The data source whose item properties become the filter columns.</summary>
+        public object SourceControl { get => Model.SourceControl; set { Model.SourceControl = value; if (value != null) SetFilterColumnsCollection(new DataColumnInfoFilterColumnCollection(value, Model)); } }
         public FilterControlAllowAggregateEditing AllowAggregateEditing { get => Model.AllowAggregateEditing; set => Model.AllowAggregateEditing = value; }
         public bool ShowOperandTypeIcon { get; set; }
         public bool ShowGroupCommandsIcon { get; set; }
@@ -539,7 +539,7 @@ namespace DevExpress.XtraGrid.FilterEditor
             var editor = new FilterEditorControl();
             fcMain = editor;
             OnFilterControlCreated(fcMain);
-            fcMain.SetFilterColumnsCollection(columns);
+            if (fcMain.FilterColumns == null || fcMain.FilterColumns.Count == 0) fcMain.SetFilterColumnsCollection(columns);
             try { fcMain.FilterCriteria = view?.ActiveFilterCriteria; } catch (Exception) { }
             var host = new Panel { Dock = DockStyle.Fill };
             if (fcMain is Control c) { c.Dock = DockStyle.Fill; host.Controls.Add(c); }

@@ -99,6 +99,20 @@ namespace DevExpress.XtraGrid
         public bool Visible { get; set; } = true;
     }
 
+    /// <summary>The item properties of a data source: its typed-list properties, an XPO collection's class, or its first item.</summary>
+    internal static class DataSourceProperties
+    {
+        public static PropertyDescriptorCollection Of(object dataSource)
+        {
+            if (dataSource == null) return null;
+            try { var p = ListBindingHelper.GetListItemProperties(dataSource); if (p != null && p.Count > 0) return p; } catch (Exception) { }
+            var list = dataSource is IListSource ls ? ls.GetList() : dataSource;
+            if (list is DevExpress.Xpo.XPBaseCollection xp && xp.ObjectClassInfo?.ClassType != null) return TypeDescriptor.GetProperties(xp.ObjectClassInfo.ClassType);
+            if (list is IList l && l.Count > 0 && l[0] != null) return TypeDescriptor.GetProperties(l[0]);
+            return null;
+        }
+    }
+
     public class ViewRepositoryCollection : List<BaseView> { public void AddRange(BaseView[] views) => base.AddRange(views); }
 
     /// <summary>Grid: shows the DataSource through its MainView in a DataGridView.</summary>

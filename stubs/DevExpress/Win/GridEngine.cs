@@ -174,11 +174,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 Columns.Add(new GridColumn { FieldName = pd.Name, Caption = pd.DisplayName, Name = "col" + pd.Name, VisibleIndex = i++ });
             }
         }
-        PropertyDescriptorCollection ItemProperties()
-        {
-            try { var p = ListBindingHelper.GetListItemProperties(source); if (p != null && p.Count > 0) return p; } catch (Exception) { }
-            return source.Count > 0 && source[0] != null ? TypeDescriptor.GetProperties(source[0]) : null;
-        }
+        PropertyDescriptorCollection ItemProperties() => DataSourceProperties.Of(source);
 
         static object ReadMember(object row, string path)
         {
