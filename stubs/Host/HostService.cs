@@ -31,7 +31,10 @@ namespace GardatraHost
 
             try
             {
-                return new ReturnMessage(method.Invoke(_target, call.Args), null, 0, call.LogicalCallContext, call);
+                // ref and out values come back in the arguments.
+                object[] args = call.Args;
+                object result = method.Invoke(_target, args);
+                return new ReturnMessage(result, args, args.Length, call.LogicalCallContext, call);
             }
             catch (TargetInvocationException e)
             {

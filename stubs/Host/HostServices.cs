@@ -21,6 +21,9 @@ namespace GardatraHost
 
     public static class HostSetup
     {
+        /// <summary>The module manager the host hands to the CRM parts.</summary>
+        public static HostModuleManager ModuleManager { get; private set; }
+
         /// <summary>
         /// Makes the form the CRM's main form and registers the host's services in GardatraMain's
         /// container, on the database of the .adl file; the first user is the one logged in.
@@ -42,6 +45,8 @@ namespace GardatraHost
             {
                 container.RegisterInstance(service, null, HostService.Create(service, views));
             }
+            ModuleManager = new HostModuleManager(mainForm, views, adlFile, reader.ConnectionString);
+            HostCrmServices.Register(container, ModuleManager);
             return views;
         }
     }
@@ -58,6 +63,9 @@ namespace GardatraHost
         public string CurrentAddressDataBase { get; set; }
 
         public GardatraUnitOfWork DefaultUnitOfWork { get; }
+
+        /// <summary>A new unit of work on the address database (the host has only that one).</summary>
+        public GardatraUnitOfWork GetNewUnitOfWork(UnitOfWorkType unitOfWorkType) => new GardatraUnitOfWork(DefaultUnitOfWork.DataLayer);
     }
 
     /// <summary>IUserManagement: the users given to the host; the first one is logged in.</summary>

@@ -33,6 +33,8 @@ namespace GardatraHost
             }
 
             Application.EnableVisualStyles();
+            // As the CRM does, an error in a window is shown and the program goes on.
+            Application.ThreadException += (sender, e) => MessageBox.Show(e.Exception.Message, "Fehler", MessageBoxButtons.OK, MessageBoxIcon.Error);
             // SYSDIR: is the CRM's own switch for its system folder, read by GardatraMain.SystemPath.
             Application.Run(new HostForm(adlFile, args.Skip(1).Where(a => !a.StartsWith("SYSDIR:")).ToList()));
             return 0;
@@ -74,11 +76,11 @@ namespace GardatraHost
         public HostForm(string adlFile, IList<string> users)
         {
             Text = "Gardatra – Host-Stand-in – " + Path.GetFileName(adlFile) + " – " + users[0];
-            Size = new System.Drawing.Size(900, 560);
+            Size = new System.Drawing.Size(900, 580);
             _views = HostSetup.Configure(this, adlFile, users);
             CreateHandle();
 
-            var ribbon = new TabControl { Dock = DockStyle.Top, Height = 130 };
+            var ribbon = new TabControl { Dock = DockStyle.Top, Height = 150 };
             try
             {
                 _extensions = HostExtensions.Load();
@@ -120,6 +122,8 @@ namespace GardatraHost
                 page.Controls.Add(groups);
                 ribbon.TabPages.Add(page);
             }
+
+            ribbon.TabPages.Add(new HostCrmPage());
 
             var phone = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 36 };
             var device = _extensions.TapiDevices.FirstOrDefault();

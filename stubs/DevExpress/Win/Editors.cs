@@ -481,7 +481,7 @@ namespace DevExpress.XtraEditors
             if (b != null) { b.Text = Properties.Caption; b.AutoCheck = !Properties.ReadOnly; b.ThreeState = Properties.AllowGrayed; }
             base.OnPropertiesChanged();
         }
-        public override string Text { get => Properties.Caption; set => Properties.Caption = value; }
+        public override string Text { get => Properties.Caption ?? ""; set => Properties.Caption = value; }
         public bool Checked { get => Box.CheckState == CheckState.Checked; set => CheckState = value ? CheckState.Checked : CheckState.Unchecked; }
         public CheckState CheckState { get => Box.CheckState; set => EditValue = Properties.GetValue(this, value); }
         public void Toggle() => Checked = !Checked;

@@ -1,0 +1,337 @@
+// Stand-in for the native CRM's side of its .NET parts: CreateObject by ProgId over the assemblies beside
+// the exe, calls on a class's COM interface, the module manager it hands to Gardatra.APUtil.APModules, and
+// the registrations of the CRM parts' services in GardatraMain's container.
+namespace GardatraHost
+{
+    using System;
+    using System.Collections;
+    using System.Collections.Generic;
+    using System.Data.SqlClient;
+    using System.IO;
+    using System.Linq;
+    using System.Reflection;
+    using System.Runtime.InteropServices;
+    using System.Windows.Forms;
+    using APModuleManagerModuleLib;
+    using Gardatra.APServiceManager12;
+    using ValnoRo;
+    using ValnoRo.ConfigurationDialog.Interfaces;
+
+    /// <summary>The COM classes of the CRM parts beside the exe, found by ProgId as CreateObject finds them.</summary>
+    public static class HostComClasses
+    {
+        private static Dictionary<string, Type> _classes;
+
+        /// <summary>ProgId to class: the [ProgId] given, else the full name of a [ComVisible(true)] class (COM's default).</summary>
+        public static IDictionary<string, Type> Classes
+        {
+            get
+            {
+                if (_classes == null)
+                {
+                    _classes = new Dictionary<string, Type>(StringComparer.OrdinalIgnoreCase);
+                    // The CRM's own assemblies are the ones registered for COM.
+                    foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "Gardatra.*.dll"))
+                    {
+                        Type[] types;
+                        try
+                        {
+                            types = Assembly.LoadFrom(file).GetTypes();
+                        }
+                        catch (ReflectionTypeLoadException e)
+                        {
+                            types = e.Types.Where(t => t != null).ToArray();
+                        }
+                        catch (BadImageFormatException)
+                        {
+                            continue;
+                        }
+                        foreach (var type in types.Where(t => t.IsClass && t.IsPublic && !t.IsAbstract))
+                        {
+                            // A ProgId given wins over a class's default one of the same name.
+                            var progId = type.GetCustomAttribute<ProgIdAttribute>()?.Value;
+                            if (progId != null)
+                            {
+                                _classes[progId] = type;
+                            }
+                            else if (type.GetCustomAttribute<ComVisibleAttribute>()?.Value == true && !_classes.ContainsKey(type.FullName))
+                            {
+                                _classes[type.FullName] = type;
+                            }
+                        }
+                    }
+                }
+                return _classes;
+            }
+        }
+
+        public static object CreateObject(string progId) =>
+            Classes.TryGetValue(progId, out var type) ? Activator.CreateInstance(type) : throw new COMException("ActiveX-Komponente kann nicht erstellt werden: " + progId);
+
+        /// <summary>The class's COM interface: the class itself for AutoDual, else its first interface (the default one).</summary>
+        public static Type ComInterface(Type type) =>
+            type.GetCustomAttribute<ClassInterfaceAttribute>()?.Value == ClassInterfaceType.AutoDual ? type : type.GetInterfaces().FirstOrDefault() ?? type;
+
+        /// <summary>The methods of the COM interface (property accessors as get_/set_), by signature.</summary>
+        public static IEnumerable<MethodInfo> Members(Type type)
+        {
+            var com = ComInterface(type);
+            var methods = com.IsInterface ? com.GetInterfaces().Prepend(com).SelectMany(i => i.GetMethods()) : com.GetMethods(BindingFlags.Public | BindingFlags.Instance).Where(m => m.DeclaringType != typeof(object));
+            return methods.Where(m => !m.IsGenericMethodDefinition).OrderBy(m => m.Name);
+        }
+
+        public static string Signature(MethodInfo method) =>
+            method.Name + "(" + string.Join(", ", method.GetParameters().Select(p => p.ParameterType.Name + " " + p.Name)) + ")";
+
+        /// <summary>Calls the member with the arguments in text, as late-bound COM converts them; returns the result and the out values.</summary>
+        public static string Call(object target, MethodInfo method, IList<string> arguments)
+        {
+            var parameters = method.GetParameters();
+            var values = new object[parameters.Length];
+            for (int i = 0; i < parameters.Length; i++)
+            {
+                var type = parameters[i].ParameterType.IsByRef ? parameters[i].ParameterType.GetElementType() : parameters[i].ParameterType;
+                string text = i < arguments.Count ? arguments[i] : null;
+                values[i] = text == null || parameters[i].IsOut ? (type.IsValueType ? Activator.CreateInstance(type) : null)
+                    : type.IsEnum ? Enum.Parse(type, text, true)
+                    : type == typeof(object) ? text
+                    : Convert.ChangeType(text, type);
+            }
+            object result;
+            try
+            {
+                result = method.Invoke(target, values);
+            }
+            catch (TargetInvocationException e)
+            {
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+                throw;
+            }
+            var text2 = method.ReturnType == typeof(void) ? "" : Show(result);
+            foreach (var parameter in parameters.Where(p => p.ParameterType.IsByRef))
+            {
+                text2 += Environment.NewLine + parameter.Name + " = " + Show(values[parameter.Position]);
+            }
+            return text2.Trim();
+        }
+
+        private static string Show(object value) =>
+            value == null ? "(null)" : value is string || !(value is IEnumerable list) ? value.ToString() : "[" + string.Join(", ", list.Cast<object>().Select(Show)) + "]";
+    }
+
+    /// <summary>The CRM's module manager as the host hands it to the parts (Gardatra.APUtil.APModules.ModuleManager).</summary>
+    public class HostModuleManager : IAPModuleManager, IAPStatusObject
+    {
+        private readonly Form _mainForm;
+        private readonly HostViews _views;
+        private readonly SqlConnectionStringBuilder _connection;
+
+        public HostModuleManager(Form mainForm, HostViews views, string adlFile, string connectionString)
+        {
+            _mainForm = mainForm;
+            _views = views;
+            _connection = new SqlConnectionStringBuilder(connectionString);
+            DataDirectory = Path.GetDirectoryName(adlFile);
+            // The database service's direct read opens the record: it becomes the current one of its table's view.
+            var database = new APService(APServiceCode.SVC0001_DATABASE, "DATABASE");
+            database.Functions.Add(new APFunction(APFunctionCode.FUNC0002_DATABASE_READ_DIRECTLY, "READ_DIRECTLY", (input, output) =>
+                output.SetValue("RESULT", _views.ProceedGardatraURL("gardatra://goto/" + Convert.ToString(input.GetValue("TABLE")).TrimStart(',') + "/ID=" + input.GetValue("ID")) ? "OK" : "ERROR")));
+            Services.Services.Add(database);
+        }
+
+        /// <summary>The CRM's service manager (Gardatra.APServiceManager12.APServiceManager) with the host's services.</summary>
+        public APServiceManager Services { get; } = new APServiceManager();
+
+        /// <summary>The messages the modules were sent, newest last.</summary>
+        public List<string> Messages { get; } = new List<string>();
+
+        public string DataDirectory { get; set; }
+
+        public string UserDirectory => GardatraMain.UserPath;
+
+        public string SystemDirectory => GardatraMain.SystemPath;
+
+        public string ProgramDirectory => AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
+
+        public int MainWindow => (int)_mainForm.Handle;
+
+        public APServerInfo ServerInfo => new APServerInfo { SQLServerName = _connection.DataSource, vbUseNTSecurity = _connection.IntegratedSecurity, LoginName = _connection.UserID };
+
+        /// <summary>The module of that ProgId: the service manager, the CRM parts' classes; the native modules are not in the host.</summary>
+        public object GetModule(string progId) =>
+            progId == "Gardatra.APServiceManager12.APServiceManager" ? Services : HostComClasses.Classes.ContainsKey(progId) ? HostComClasses.CreateObject(progId) : null;
+
+        public object GetModuleByEnum(APModuleEnum module) => null;
+
+        /// <summary>The host has no query, so no queried addresses.</summary>
+        public IAPStatusObject GetStatusObject() => this;
+
+        public int GetQueriedAddressesCount() => 0;
+
+        /// <summary>$SYS_MODMSG_GOTOADDRESS makes the address the current one; every message is kept.</summary>
+        public void SendModuleMessage(string module, string message, object parameter)
+        {
+            Messages.Add(module + " " + message + " " + parameter);
+            if (message == "$SYS_MODMSG_GOTOADDRESS")
+            {
+                _views.ProceedGardatraURL("gardatra://goto/ADDRESSES/ID=" + parameter);
+            }
+        }
+
+        public void SendModuleMessageByEnum(APModuleEnum module, string message, object parameter) => SendModuleMessage(module.ToString(), message, parameter);
+
+        public void CallHelp(string helpFile, string topic) => Messages.Add("Hilfe " + helpFile + " " + topic);
+
+        public void StandardWinHelp(int helpId) => Messages.Add("Hilfe " + helpId);
+
+        public void ActivateApplication() => _mainForm.Activate();
+    }
+
+    /// <summary>ISettings: the CRM's settings by scope, path and node, kept for the host's run.</summary>
+    public class HostSettings
+    {
+        private readonly Dictionary<string, object> _values = new Dictionary<string, object>();
+
+        public bool ReadValue(ValnoRo.Settings.SettingsScope scope, string path, string node, ref string value) => Read(scope, path, node, ref value);
+
+        public bool ReadValue(ValnoRo.Settings.SettingsScope scope, string path, string node, ref int value) => Read(scope, path, node, ref value);
+
+        public bool ReadValue(ValnoRo.Settings.SettingsScope scope, string path, string node, ref bool value) => Read(scope, path, node, ref value);
+
+        public bool ReadValues(ValnoRo.Settings.SettingsScope scope, string path, string node, ref List<string> values) => Read(scope, path, node, ref values);
+
+        public bool WriteValue(ValnoRo.Settings.SettingsScope scope, string path, string node, string value) => Write(scope, path, node, value);
+
+        public bool WriteValue(ValnoRo.Settings.SettingsScope scope, string path, string node, int value) => Write(scope, path, node, value);
+
+        public bool WriteValue(ValnoRo.Settings.SettingsScope scope, string path, string node, bool value) => Write(scope, path, node, value);
+
+        public bool WriteValues(ValnoRo.Settings.SettingsScope scope, string path, string node, List<string> values) => Write(scope, path, node, new List<string>(values));
+
+        public bool SettingsNodeExists(ValnoRo.Settings.SettingsScope scope, string path, string node) => _values.ContainsKey(scope + "/" + path + "/" + node);
+
+        private bool Read<T>(ValnoRo.Settings.SettingsScope scope, string path, string node, ref T value)
+        {
+            if (!_values.TryGetValue(scope + "/" + path + "/" + node, out var stored) || !(stored is T typed))
+            {
+                return false;
+            }
+            value = typed;
+            return true;
+        }
+
+        private bool Write(ValnoRo.Settings.SettingsScope scope, string path, string node, object value)
+        {
+            _values[scope + "/" + path + "/" + node] = value;
+            return true;
+        }
+    }
+
+    /// <summary>The CRM parts' services in GardatraMain's container, as the CRM's Unity.config maps them.</summary>
+    public static class HostCrmServices
+    {
+        /// <summary>Service, implementation and registration name (settings tabs, pages and fields are named by their place).</summary>
+        public static readonly (Type Service, string Implementation, string Name)[] Registrations =
+        {
+            (typeof(ValnoRo.ConfigurationDialog.Interfaces.IDialogManager), "Gardatra.CommonUI.ConfigurationDialog.DialogManager, Gardatra.CommonUI", null),
+            (typeof(ValnoRo.Styles.Interfaces.IStyleController), "Gardatra.CommonUI.Styles.StyleController, Gardatra.CommonUI", null),
+            (typeof(ValnoRo.UserControlLib.Interfaces.IUserControlManager), "Gardatra.CommonUI.Manager.Classes.UserControlManager, Gardatra.CommonUI", null),
+            (typeof(ValnoRo.Logging.Interfaces.ISupportLoggerController), "Gardatra.CommonUI.Support.SupportLoggerController, Gardatra.CommonUI", null),
+            (typeof(ValnoRo.Logging.Interfaces.ISupportLoggerUI), "Gardatra.CommonUI.Support.SupportLoggerUI, Gardatra.CommonUI", null),
+            (typeof(ValnoRo.Utilities.Interfaces.IColumnFormatter), "Gardatra.APUtil.GardatraDataFormatter, Gardatra.APUtil", null),
+            (typeof(ValnoRo.SerialLetter.Interfaces.ISerialLetterCreatorBridge), "Gardatra.BririZa.Serialletter.SerialLetterCreatorBridge, Gardatra.BririZa", null),
+            (typeof(ITabControl), "Gardatra.CommonUI.ConfigurationDialog.TabSystemGeneric, Gardatra.CommonUI", "SystemSettings.Generic"),
+            (typeof(IPageControl), "Gardatra.CommonUI.ConfigurationDialog.PageSystemSettings, Gardatra.CommonUI", "SystemSettings.Generic.Settings"),
+            (typeof(IInputControl), "BririZa.Config.SystemSettings.UcSystemSettingsEmail, Gardatra.BririZa", "SystemSettings.Generic.Settings.Email"),
+            (typeof(IPageControl), "Gardatra.CommonUI.ConfigurationDialog.PageSystemSettings2, Gardatra.CommonUI", "SystemSettings.Generic.Advanced"),
+            (typeof(ITabControl), "BririZa.Config.SystemSettings.TabSystemSqlServer, Gardatra.BririZa", "SystemSettings.SqlServer"),
+            (typeof(IPageControl), "BririZa.Config.SystemSettings.PageSystemSqlServer, Gardatra.BririZa", "SystemSettings.SqlServer.Page"),
+            (typeof(IInputControl), "BririZa.Config.SystemSettings.UcSystemSettingsData, Gardatra.BririZa", "SystemSettings.SqlServer.Page.Data"),
+            (typeof(ITabControl), "BririZa.Config.SystemSettings.TabSystemView, Gardatra.BririZa", "SystemSettings.View"),
+            (typeof(IPageControl), "BririZa.Config.SystemSettings.PageSystemView, Gardatra.BririZa", "SystemSettings.View.Page"),
+            (typeof(ITabControl), "BririZa.Config.SystemSettings.TabSystemContacts, Gardatra.BririZa", "SystemSettings.Contacts"),
+            (typeof(IPageControl), "BririZa.Config.SystemSettings.PageSystemContacts, Gardatra.BririZa", "SystemSettings.Contacts.Page"),
+            (typeof(IInputControl), "BririZa.Config.SystemSettings.UcContactTypes, Gardatra.BririZa", "SystemSettings.Contacts.Page.ContactTypes"),
+        };
+
+        /// <summary>Registers the CRM parts' services and hands the module manager to Gardatra.APUtil.</summary>
+        public static void Register(IGardatraUnityContainer container, IAPModuleManager moduleManager)
+        {
+            container.RegisterInstance(typeof(ValnoRo.Settings.Interfaces.ISettings), null, HostService.Create<ValnoRo.Settings.Interfaces.ISettings>(new HostSettings()));
+            foreach (var (service, implementation, name) in Registrations)
+            {
+                // Services are one per CRM; settings controls are made anew for each dialog.
+                container.RegisterType(service, Type.GetType(implementation, true), name, name == null);
+            }
+            Gardatra.APUtil.APModules.ModuleManager = moduleManager;
+        }
+    }
+}
+
+namespace GardatraHost
+{
+    using System;
+    using System.Linq;
+    using System.Reflection;
+    using System.Windows.Forms;
+    using ValnoRo;
+    using ValnoRo.ConfigurationDialog.Interfaces;
+
+    /// <summary>The "CRM" tab: creates a CRM part's COM class by ProgId and calls a member of its COM interface, as the native CRM does; opens the settings.</summary>
+    public class HostCrmPage : TabPage
+    {
+        private readonly ComboBox _progIds = new ComboBox { Width = 320, DropDownStyle = ComboBoxStyle.DropDownList };
+        private readonly ComboBox _members = new ComboBox { Width = 420, DropDownStyle = ComboBoxStyle.DropDownList };
+        private readonly TextBox _arguments = new TextBox { Width = 420 };
+        private readonly TextBox _result = new TextBox { Width = 860, ReadOnly = true };
+        private object _object;
+
+        public HostCrmPage() : base("CRM")
+        {
+            var create = new Button { Text = "Erstellen", AutoSize = true };
+            var call = new Button { Text = "Aufrufen", AutoSize = true };
+            var settings = new ComboBox { Width = 160, DropDownStyle = ComboBoxStyle.DropDownList, DataSource = Enum.GetValues(typeof(DialogType)) };
+            var open = new Button { Text = "Einstellungen", AutoSize = true };
+            _progIds.Items.AddRange(HostComClasses.Classes.Keys.OrderBy(k => k).Cast<object>().ToArray());
+            _progIds.SelectedIndexChanged += (sender, e) =>
+            {
+                _object = null;
+                _members.DisplayMember = "Text";
+                _members.ValueMember = "Method";
+                _members.DataSource = HostComClasses.Members(HostComClasses.Classes[(string)_progIds.SelectedItem]).Select(m => new { Text = HostComClasses.Signature(m), Method = m }).ToList();
+            };
+            create.Click += (sender, e) => Run(() =>
+            {
+                _object = HostComClasses.CreateObject((string)_progIds.SelectedItem);
+                // A control (the CRM's embedded views) is shown in a window of the host, as the CRM embeds it.
+                if (_object is Control control && !(control is Form))
+                {
+                    var window = new Form { Text = (string)_progIds.SelectedItem, Size = new System.Drawing.Size(640, 420) };
+                    control.Dock = DockStyle.Fill;
+                    window.Controls.Add(control);
+                    window.Show(FindForm());
+                }
+                return _object.GetType().FullName;
+            });
+            // Arguments are separated by ';', as the CRM's scripts pass them in order.
+            call.Click += (sender, e) => Run(() => HostComClasses.Call(_object ??= HostComClasses.CreateObject((string)_progIds.SelectedItem), (MethodInfo)_members.SelectedValue,
+                _arguments.Text.Length == 0 ? new string[0] : _arguments.Text.Split(';')));
+            open.Click += (sender, e) => Run(() => GardatraMain.Container.ResolveType<IDialogManager>().ShowDialog((DialogType)settings.SelectedItem, FindForm()).ToString());
+            var rows = new FlowLayoutPanel { Dock = DockStyle.Fill };
+            rows.Controls.AddRange(new Control[] { new Label { Text = "ProgId:", AutoSize = true }, _progIds, create, _members, new Label { Text = "Argumente (;):", AutoSize = true }, _arguments, call, settings, open, _result });
+            Controls.Add(rows);
+        }
+
+        private void Run(Func<string> action)
+        {
+            try
+            {
+                _result.Text = action().Replace(Environment.NewLine, " | ");
+            }
+            catch (Exception e)
+            {
+                _result.Text = e.GetType().Name + ": " + e.Message;
+            }
+        }
+    }
+}
