@@ -54,7 +54,7 @@ namespace GardatraHost
                             {
                                 _classes[progId] = type;
                             }
-                            else if (type.GetCustomAttribute<ComVisibleAttribute>()?.Value == true && !_classes.ContainsKey(type.FullName))
+                            else if (IsComClass(type) && !_classes.ContainsKey(type.FullName))
                             {
                                 _classes[type.FullName] = type;
                             }
@@ -65,18 +65,29 @@ namespace GardatraHost
             }
         }
 
+        /// <summary>
+        /// A class regasm registers: [ComVisible(true)], or a public class with a public default constructor that
+        /// implements a COM interface, in an assembly that does not switch COM visibility off.
+        /// </summary>
+        private static bool IsComClass(Type type) =>
+            type.GetCustomAttribute<ComVisibleAttribute>()?.Value ?? (type.Assembly.GetCustomAttribute<ComVisibleAttribute>()?.Value != false
+                && type.GetConstructor(Type.EmptyTypes) != null && ComInterfaces(type).Any());
+
+        /// <summary>The class's COM interfaces: those of the parts marked [ComImport], [ComVisible(true)] or with a [Guid] (not the framework's).</summary>
+        public static IEnumerable<Type> ComInterfaces(Type type) =>
+            type.GetInterfaces().Where(i => i.IsPublic && !i.Assembly.GetName().Name.StartsWith("System") && i.Assembly != typeof(object).Assembly
+                && (i.IsImport || i.GetCustomAttribute<ComVisibleAttribute>()?.Value == true || i.GetCustomAttribute<GuidAttribute>() != null));
+
         public static object CreateObject(string progId) =>
             Classes.TryGetValue(progId, out var type) ? Activator.CreateInstance(type) : throw new COMException("ActiveX-Komponente kann nicht erstellt werden: " + progId);
 
-        /// <summary>The class's COM interface: the class itself for AutoDual, else its first interface (the default one).</summary>
-        public static Type ComInterface(Type type) =>
-            type.GetCustomAttribute<ClassInterfaceAttribute>()?.Value == ClassInterfaceType.AutoDual ? type : type.GetInterfaces().FirstOrDefault() ?? type;
-
-        /// <summary>The methods of the COM interface (property accessors as get_/set_), by signature.</summary>
+        /// <summary>The methods the CRM calls (property accessors as get_/set_), by signature: the class's own for AutoDual, else those of all its COM interfaces.</summary>
         public static IEnumerable<MethodInfo> Members(Type type)
         {
-            var com = ComInterface(type);
-            var methods = com.IsInterface ? com.GetInterfaces().Prepend(com).SelectMany(i => i.GetMethods()) : com.GetMethods(BindingFlags.Public | BindingFlags.Instance).Where(m => m.DeclaringType != typeof(object));
+            var interfaces = ComInterfaces(type).ToList();
+            var methods = type.GetCustomAttribute<ClassInterfaceAttribute>()?.Value == ClassInterfaceType.AutoDual || interfaces.Count == 0
+                ? type.GetMethods(BindingFlags.Public | BindingFlags.Instance).Where(m => m.DeclaringType != typeof(object))
+                : interfaces.SelectMany(i => i.GetMethods()).Distinct();
             return methods.Where(m => !m.IsGenericMethodDefinition).OrderBy(m => m.Name);
         }
 
