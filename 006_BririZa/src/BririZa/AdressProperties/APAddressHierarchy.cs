@@ -1,11 +1,21 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using BririZa.AddressHierarchy;
 using BririZa.BuildHierarchy;
+using BririZa.Properties;
+using DevExpress.Data.Filtering;
+using DevExpress.XtraEditors;
+using DevExpress.Xpo;
 using Gardatra.BririZa;
 using ValnoRo;
+using ValnoRo.Database.BusinessObjects.Data;
 using ValnoRo.Database.Classes;
+using ValnoRo.Database.Data;
+using ValnoRo.Database.Interfaces;
+using ValnoRo.GridControls.Interfaces;
 
 namespace BririZa.AdressProperties
 {
@@ -75,21 +85,99 @@ namespace BririZa.AdressProperties
             return false;
         }
 
+        /// <summary>
+        /// Makes the current address of the data source a sub address of a new main address, made from it as the
+        /// family configuration says; in build-hierarchy mode every other address of the data source joins as a sub
+        /// address too. newId is the new main address.
+        /// </summary>
         public bool CreateHierarchyFamily(int dataSourceId, bool buildHMode, out int newId)
         {
             newId = 0;
-            throw new NotSupportedException("CreateHierarchyFamily is not part of this build.");
+            var dataSource = GardatraMain.Container.ResolveType<IDatabaseController>().GetDataSource(dataSourceId);
+            var family = new HierarchyFamily();
+            Address source = family.GetAddress(dataSource?.CurrentRecord?.CurrentId);
+            if (source == null)
+            {
+                return false;
+            }
+            var others = buildHMode ? new XPCollection<Address>(GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork, dataSource.Filter).Where(a => a.ID != source.ID).ToList() : new List<Address>();
+            newId = family.CreateMain(source, others).ID;
+            GardatraMain.Container.ResolveType<IGridController>().ReloadTableDataSources("ADDRESSES", newId);
+            return true;
         }
 
+        /// <summary>
+        /// Shows the family of the main address (the main address and its sub addresses); returns the address
+        /// chosen, 0 when none was.
+        /// </summary>
         public int DisplayMainAndSubAddresses(int mainId)
         {
-            throw new NotSupportedException("DisplayMainAndSubAddresses is not part of this build.");
+            using (var dialog = new DlgTableView("ADDRESSES", new BinaryOperator("MAINID", mainId).ToString()))
+            {
+                return dialog.ShowDialog(GardatraMain.MainForm) == DialogResult.OK && dialog.SelectedRecordId != null ? Convert.ToInt32(dialog.SelectedRecordId) : 0;
+            }
         }
 
+        /// <summary>
+        /// A single address that is to take part in a hierarchy: as the family configuration says, it stays single,
+        /// or becomes a sub address of a main address with the same family fields, or of a new main address made
+        /// from it (asking the user first when so configured). newAdrId is the main address to use (the address
+        /// itself when it stays single); false when the user cancels. An address in a hierarchy gives its main
+        /// address.
+        /// </summary>
         public bool HandleSingleAddresses(int tableHandle, int adrId, out int newAdrId)
         {
             newAdrId = 0;
-            throw new NotSupportedException("HandleSingleAddresses is not part of this build.");
+            var family = new HierarchyFamily();
+            Address address = family.GetAddress(adrId);
+            if (address == null)
+            {
+                return false;
+            }
+            if (!address.GetAddressRecordHierarchyType().HasFlag(AddressRecordHierarchyType.SingleAddress))
+            {
+                newAdrId = Convert.ToInt32(address.GetMemberValue("MAINID"));
+                return true;
+            }
+
+            newAdrId = adrId;
+            var handling = family.Config.SingleAddressHandling;
+            if (handling == SingleAddressHandlingType.Default)
+            {
+                return true;
+            }
+            bool ask = handling == SingleAddressHandlingType.AskUser;
+            Address main = family.FindMain(address);
+            if (main != null)
+            {
+                var answer = ask ? XtraMessageBox.Show(GardatraMain.MainForm, string.Format(Resources.RES_HandleSingleAddress_FoundMainAddress, main.GetMultilineDisplayName()),
+                    Resources.CaptionSkeepSingleAddressOrCreateNewAddressHIerarchie, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question) : DialogResult.Yes;
+                if (answer == DialogResult.Cancel)
+                {
+                    newAdrId = 0;
+                    return false;
+                }
+                if (answer == DialogResult.Yes)
+                {
+                    family.MakeSub(address, main);
+                    family.Save();
+                    newAdrId = main.ID;
+                    return true;
+                }
+            }
+            var build = ask ? XtraMessageBox.Show(GardatraMain.MainForm, string.Format(Resources.RES_HandleSingleAddress_AskBuildHierarchy, address.GetMultilineDisplayName()),
+                Resources.CaptionSkeepSingleAddressOrCreateNewAddressHIerarchie, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question) : DialogResult.Yes;
+            if (build == DialogResult.Cancel)
+            {
+                newAdrId = 0;
+                return false;
+            }
+            if (build == DialogResult.Yes)
+            {
+                newAdrId = family.CreateMain(address, new List<Address>()).ID;
+            }
+            GardatraMain.Container.ResolveType<IGridController>().ReloadTableDataSources("ADDRESSES", newAdrId);
+            return true;
         }
     }
 }
