@@ -716,9 +716,9 @@ namespace ValnoRo {
             string         assemblyCode = Assembly.GetAssembly(typeof(GardatraMain)).CodeBase;
 
             //
-            // UNC path ohne sharename (beginnend mit file:///\\)
+            // UNC path ohne sharename (beginnend mit file:///\\); a Unix path keeps its leading '/'
             if (assemblyCode.ToLower().StartsWith("file:///"))
-                assemblyCode = assemblyCode.Substring(8);
+                assemblyCode = assemblyCode.Substring(Path.DirectorySeparatorChar == '/' ? 7 : 8);
 
             var         directoryName = Path.GetDirectoryName(assemblyCode);
             string         execPath      = null;
@@ -734,7 +734,7 @@ namespace ValnoRo {
                 programPath = Directory.GetParent(Environment.CurrentDirectory).FullName;
                 execPath    = !string.IsNullOrEmpty(programPath) ? Path.Combine(programPath, ADDRESSPLUS_FILENAME) : null;
                 if (!File.Exists(execPath))
-                    programPath = Path.GetDirectoryName(System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName);
+                    programPath = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar); // the exe's folder (under Mono the main module is the runtime)
             }
 
             if (!string.IsNullOrEmpty(programPath) && !programPath.EndsWith(@"\")) {

@@ -240,6 +240,9 @@ namespace GardatraHost
             (typeof(ValnoRo.Logging.Interfaces.ISupportLoggerUI), "Gardatra.CommonUI.Support.SupportLoggerUI, Gardatra.CommonUI", null),
             (typeof(ValnoRo.Utilities.Interfaces.IColumnFormatter), "Gardatra.APUtil.GardatraDataFormatter, Gardatra.APUtil", null),
             (typeof(ValnoRo.SerialLetter.Interfaces.ISerialLetterCreatorBridge), "Gardatra.BririZa.Serialletter.SerialLetterCreatorBridge, Gardatra.BririZa", null),
+            (typeof(ValnoRo.APServices.Interfaces.IAPEventManager), "ValnoRo.APServices.Classes.ServiceManager, ValnoRo", null),
+            // One support logger per process it collects for: 014's is the CRM's own ("gardatra").
+            (typeof(ValnoRo.Logging.Interfaces.ISupportLogger), "ValnoRo.Logging.Classes.SupportLogger, ValnoRo", "gardatra"),
             (typeof(ITabControl), "Gardatra.CommonUI.ConfigurationDialog.TabSystemGeneric, Gardatra.CommonUI", "SystemSettings.Generic"),
             (typeof(IPageControl), "Gardatra.CommonUI.ConfigurationDialog.PageSystemSettings, Gardatra.CommonUI", "SystemSettings.Generic.Settings"),
             (typeof(IInputControl), "BririZa.Config.SystemSettings.UcSystemSettingsEmail, Gardatra.BririZa", "SystemSettings.Generic.Settings.Email"),
@@ -258,6 +261,9 @@ namespace GardatraHost
         public static void Register(IGardatraUnityContainer container, IAPModuleManager moduleManager)
         {
             container.RegisterInstance(typeof(ValnoRo.Settings.Interfaces.ISettings), null, HostService.Create<ValnoRo.Settings.Interfaces.ISettings>(new HostSettings()));
+            // The system info and config manager GardatraMain holds (014's own classes) are the ones the container hands out.
+            container.RegisterInstance(typeof(ValnoRo.SystemInfo.IGardatraSystemInfo), null, GardatraMain.GardatraSystemInfo);
+            container.RegisterInstance(typeof(ValnoRo.SystemInfo.IConfigManager), null, GardatraMain.ConfigManager);
             foreach (var (service, implementation, name) in Registrations)
             {
                 // Services are one per CRM; settings controls are made anew for each dialog.

@@ -5,17 +5,23 @@ namespace GardatraHost
     using System;
     using System.Collections.Generic;
     using System.Data.SqlClient;
+    using System.IO;
     using System.Linq;
     using System.Text;
     using System.Text.RegularExpressions;
     using System.Windows.Forms;
     using DevExpress.Xpo;
+    using log4net;
+    using log4net.Appender;
+    using log4net.Layout;
+    using log4net.Repository.Hierarchy;
     using ValnoRo;
     using ValnoRo.Database.Interfaces;
     using ValnoRo.GridControls.Classes;
     using ValnoRo.GridControls.Interfaces;
     using ValnoRo.ProtocolParser.Interfaces;
     using ValnoRo.TableTemplates;
+    using ValnoRo.Types;
     using ValnoRo.UnitOfWorkManagement;
     using ValnoRo.UserManagement;
 
@@ -23,6 +29,12 @@ namespace GardatraHost
     {
         /// <summary>The module manager the host hands to the CRM parts.</summary>
         public static HostModuleManager ModuleManager { get; private set; }
+
+        /// <summary>The CRM's log, in the temp folder where its support logger collects gardatra*.log.</summary>
+        public static string LogFile { get; } = Path.Combine(Path.GetTempPath(), "gardatra.log");
+
+        /// <summary>The CRM's passport for GardatraMain's internal calls (as 010's SystemInfoBridge holds it).</summary>
+        private const string Passport = "{8DF3AB60-DA9F-465d-842C-BB90F0487E89}";
 
         /// <summary>
         /// Makes the form the CRM's main form and registers the host's services in GardatraMain's
@@ -36,6 +48,9 @@ namespace GardatraHost
                 throw new InvalidOperationException("Die ADL-Datei '" + adlFile + "' konnte nicht gelesen werden.");
             }
 
+            // As the CRM does at its start: its log, then its application type (the desktop CRM).
+            ConfigureLog();
+            GardatraMain.SetApplicationType(Passport, GardatraApplicationType.Classic);
             GardatraMain.MainForm = mainForm;
             var views = new HostViews(reader.ConnectionString);
             var container = GardatraMain.Container;
@@ -48,6 +63,34 @@ namespace GardatraHost
             ModuleManager = new HostModuleManager(mainForm, views, adlFile, reader.ConnectionString);
             HostCrmServices.Register(container, ModuleManager);
             return views;
+        }
+
+        /// <summary>log4net's root logger writes the CRM's log file (the parts log through GardatraMain.Logger and log4net).</summary>
+        private static void ConfigureLog()
+        {
+            var hierarchy = (Hierarchy)LogManager.GetRepository(typeof(GardatraMain).Assembly);
+            if (hierarchy.Root.GetAppender("gardatra") != null)
+            {
+                return;
+            }
+            var layout = new PatternLayout("%date [%thread] %-5level %logger - %message%newline%exception");
+            layout.ActivateOptions();
+            var appender = new RollingFileAppender
+            {
+                Name = "gardatra",
+                File = LogFile,
+                AppendToFile = true,
+                RollingStyle = RollingFileAppender.RollingMode.Size,
+                MaxSizeRollBackups = 2,
+                MaximumFileSize = "1MB",
+                StaticLogFileName = true,
+                LockingModel = new FileAppender.MinimalLock(),
+                Layout = layout,
+            };
+            appender.ActivateOptions();
+            hierarchy.Root.AddAppender(appender);
+            hierarchy.Root.Level = log4net.Core.Level.Info;
+            hierarchy.Configured = true;
         }
     }
 
