@@ -80,3 +80,14 @@ INSERT INTO AP_FIELDINFOS (TABLE_ID, SEQUENCE_NUMBER, LOGICAL_NAME, USERLEVEL_NA
   (2, 9, 'DATEMODIFIED', 'Geändert am', 43, 1),
   (2, 10, 'CREATEDBY', 'Erstellt von', 44, 1),
   (2, 11, 'MODIFIEDBY', 'Geändert von', 45, 1);
+
+-- The CRM's user management (its system database; the host has one database): users, groups, group
+-- memberships, user attribute definitions and the users' values. Columns as 014's User, Group, UserGroupLink,
+-- UserAttribute and UserAttributeLink map them; LoggedIn 32768 marks a mobile (external) user.
+CREATE TABLE IF NOT EXISTS Users (Id INTEGER PRIMARY KEY AUTOINCREMENT, Sign NVARCHAR(20) UNIQUE, Name NVARCHAR(40), Password NVARCHAR(100),
+  PasswordHash NVARCHAR, Deleted BIT NOT NULL DEFAULT 0, DeleteDate DATETIME, DeletedFromUser NVARCHAR(20), LoggedIn INT NOT NULL DEFAULT 0,
+  ActiveDirectoryUser BIT NOT NULL DEFAULT 0);
+CREATE TABLE IF NOT EXISTS Groups (Id INTEGER PRIMARY KEY AUTOINCREMENT, Sign NVARCHAR(50) UNIQUE, Name NVARCHAR(50));
+CREATE TABLE IF NOT EXISTS GroupAssigns (Id INTEGER PRIMARY KEY AUTOINCREMENT, GroupRecId INT, UserRecId INT);
+CREATE TABLE IF NOT EXISTS UserAttrib (AttribID INTEGER PRIMARY KEY AUTOINCREMENT, Logical NVARCHAR(100), Userlevel NVARCHAR(100), ConfigurationName NVARCHAR(100));
+CREATE TABLE IF NOT EXISTS UserAttribItem (ID UNIQUEIDENTIFIER PRIMARY KEY, AttribID INT, FK_USER INT, Val NVARCHAR);

@@ -19,6 +19,7 @@ namespace GardatraHost
     using ValnoRo.Database.Interfaces;
     using ValnoRo.GridControls.Classes;
     using ValnoRo.GridControls.Interfaces;
+    using ValnoRo.Permissions.Interfaces;
     using ValnoRo.ProtocolParser.Interfaces;
     using ValnoRo.TableTemplates;
     using ValnoRo.Types;
@@ -40,7 +41,7 @@ namespace GardatraHost
         /// Makes the form the CRM's main form and registers the host's services in GardatraMain's
         /// container, on the database of the .adl file; the first user is the one logged in.
         /// </summary>
-        public static HostViews Configure(Form mainForm, string adlFile, IList<string> users)
+        public static HostViews Configure(Form mainForm, string adlFile, IList<string> userNames)
         {
             var reader = new AdlReader();
             if (!reader.ReadAdl(adlFile))
@@ -55,7 +56,10 @@ namespace GardatraHost
             var views = new HostViews(reader.ConnectionString);
             var container = GardatraMain.Container;
             container.RegisterInstance(typeof(IUnitOfWorkProvider), null, HostService.Create<IUnitOfWorkProvider>(new HostUnitOfWorkProvider(adlFile, reader.ConnectionString)));
-            container.RegisterInstance(typeof(IUserManagement), null, HostService.Create<IUserManagement>(new HostUsers(users)));
+            var users = new HostUsers(userNames, reader.ConnectionString);
+            container.RegisterInstance(typeof(IUserManagement), null, HostService.Create<IUserManagement>(users));
+            container.RegisterInstance(typeof(IDatabaseSchema), null, HostService.Create<IDatabaseSchema>(new HostSchema()));
+            container.RegisterInstance(typeof(IPermissionController), null, HostService.Create<IPermissionController>(new HostPermissions(users)));
             foreach (var service in new[] { typeof(IGridController), typeof(IDatabaseController), typeof(IDatabaseViewModel), typeof(IRecordViewPresenter), typeof(IGardatraProtocolParser) })
             {
                 container.RegisterInstance(service, null, HostService.Create(service, views));
@@ -111,26 +115,72 @@ namespace GardatraHost
         public GardatraUnitOfWork GetNewUnitOfWork(UnitOfWorkType unitOfWorkType) => new GardatraUnitOfWork(DefaultUnitOfWork.DataLayer);
     }
 
-    /// <summary>IUserManagement: the users given to the host; the first one is logged in.</summary>
+    /// <summary>
+    /// IUserManagement: the users given to the host; the first one is logged in. Their groups and user attributes
+    /// come from the CRM's user tables (Users, Groups, GroupAssigns, UserAttrib, UserAttribItem).
+    /// </summary>
     public class HostUsers
     {
         private readonly List<IPrincipalUser> _users;
+        private readonly string _connectionString;
 
-        public HostUsers(IEnumerable<string> names)
+        public HostUsers(IEnumerable<string> names, string connectionString)
         {
-            _users = names.Select(name => HostService.Create<IPrincipalUser>(new HostUser(name))).ToList();
+            _connectionString = connectionString;
+            _users = names.Select(name => HostService.Create<IPrincipalUser>(new HostUser(name, this))).ToList();
         }
 
         public IPrincipalUser CurrentUser => _users[0];
 
         public IEnumerable<IPrincipalUser> Users => _users;
+
+        /// <summary>Every group of the CRM, each with the host's users that are its members.</summary>
+        public IEnumerable<IPrincipalGroup> Groups => GroupsOf(null);
+
+        /// <summary>The attributes set for the logged-in user.</summary>
+        public IEnumerable<IUserAttribute> UserAttributes => GetUserAttributes(CurrentUser.Shortname);
+
+        public IEnumerable<IUserAttribute> GetUserAttributes(string shortname) => Attributes(shortname, false);
+
+        /// <summary>Every attribute defined, with the logged-in user's value (empty where he has none).</summary>
+        public IEnumerable<IUserAttribute> GetAllUserAttributes() => Attributes(CurrentUser.Shortname, true);
+
+        public IEnumerable<IUserAttribute> AllUserAttributes => GetAllUserAttributes();
+
+        /// <summary>The attribute definitions, as the CRM keeps them in its system database.</summary>
+        public IEnumerable<UserAttribute> GetUserAttributeDefinitions() => new XPCollection<UserAttribute>(GardatraMain.UnitOfWorkProvider.UnitOfWorkSystemDB).ToList();
+
+        /// <summary>The users flagged as mobile (external) users in LoggedIn.</summary>
+        public int GetMobileUserCount() =>
+            Convert.ToInt32(HostSql.Query(_connectionString, "SELECT COUNT(*) FROM Users WHERE (LoggedIn & @flag) = @flag AND Deleted = 0", ("@flag", User.VALUE_APPCODE_EXTERNUSER))[0][0]);
+
+        /// <summary>The groups (all, or those of one user), each with its members among the host's users.</summary>
+        internal List<IPrincipalGroup> GroupsOf(string userShortname)
+        {
+            var rows = HostSql.Query(_connectionString, userShortname == null ? "SELECT Id, Sign, Name FROM Groups ORDER BY Sign"
+                : "SELECT g.Id, g.Sign, g.Name FROM Groups g JOIN GroupAssigns a ON a.GroupRecId = g.Id JOIN Users u ON u.Id = a.UserRecId WHERE u.Sign = @user ORDER BY g.Sign", ("@user", userShortname));
+            return rows.Select(row =>
+            {
+                var members = HostSql.Query(_connectionString, "SELECT u.Sign FROM Users u JOIN GroupAssigns a ON a.UserRecId = u.Id WHERE a.GroupRecId = @group", ("@group", row[0])).Select(m => Convert.ToString(m[0])).ToList();
+                return HostService.Create<IPrincipalGroup>(new HostGroup(Convert.ToString(row[1]), Convert.ToString(row[2]), _users.Where(u => members.Contains(u.Shortname, StringComparer.OrdinalIgnoreCase)).ToList()));
+            }).ToList();
+        }
+
+        private List<IUserAttribute> Attributes(string shortname, bool allDefined) =>
+            HostSql.Query(_connectionString, allDefined
+                    ? "SELECT d.Logical, d.Userlevel, i.Val FROM UserAttrib d LEFT JOIN UserAttribItem i ON i.AttribID = d.AttribID AND i.FK_USER = (SELECT Id FROM Users WHERE Sign = @user) ORDER BY d.AttribID"
+                    : "SELECT d.Logical, d.Userlevel, i.Val FROM UserAttrib d JOIN UserAttribItem i ON i.AttribID = d.AttribID JOIN Users u ON u.Id = i.FK_USER WHERE u.Sign = @user ORDER BY d.AttribID", ("@user", shortname))
+                .Select(row => HostService.Create<IUserAttribute>(new HostUserAttribute(Convert.ToString(row[0]), Convert.ToString(row[1]), Convert.ToString(row[2])))).ToList();
     }
 
     public class HostUser
     {
-        public HostUser(string name)
+        private readonly HostUsers _users;
+
+        public HostUser(string name, HostUsers users)
         {
             Shortname = name;
+            _users = users;
         }
 
         public string Shortname { get; }
@@ -139,7 +189,98 @@ namespace GardatraHost
 
         public bool IsGroup => false;
 
+        public IEnumerable<IPrincipalGroup> Groups => _users.GroupsOf(Shortname);
+
+        public bool IsMemberOf(string groupShortName) => Groups.Any(g => string.Equals(g.Shortname, groupShortName, StringComparison.OrdinalIgnoreCase));
+
+        public bool IsMemberOf(IPrincipalGroup group) => IsMemberOf(group.Shortname);
+
+        /// <summary>The same user, whichever proxy stands for him (the parts compare users with Contains).</summary>
+        public override bool Equals(object obj) => obj is IPrincipal other && !other.IsGroup && other.Shortname == Shortname;
+
+        public override int GetHashCode() => Shortname.GetHashCode();
+
         public override string ToString() => Shortname;
+    }
+
+    /// <summary>A group of the CRM's user management with its members among the host's users.</summary>
+    public class HostGroup
+    {
+        public HostGroup(string shortname, string longname, IEnumerable<IPrincipalUser> users)
+        {
+            Shortname = shortname;
+            Longname = string.IsNullOrEmpty(longname) ? shortname : longname;
+            Users = users;
+        }
+
+        public string Shortname { get; }
+
+        public string Longname { get; }
+
+        public bool IsGroup => true;
+
+        public IEnumerable<IPrincipalUser> Users { get; }
+
+        public override bool Equals(object obj) => obj is IPrincipal other && other.IsGroup && other.Shortname == Shortname;
+
+        public override int GetHashCode() => Shortname.GetHashCode();
+
+        public override string ToString() => Shortname;
+    }
+
+    /// <summary>A user attribute: its logical name, caption and the user's value.</summary>
+    public class HostUserAttribute
+    {
+        public HostUserAttribute(string name, string caption, string value)
+        {
+            Name = name;
+            Caption = caption;
+            Value = value;
+        }
+
+        public string Name { get; }
+
+        public string Caption { get; }
+
+        public string Value { get; }
+
+        public override string ToString() => Caption;
+    }
+
+    /// <summary>Statements on the CRM database with their values as parameters.</summary>
+    public static class HostSql
+    {
+        public static List<object[]> Query(string connectionString, string sql, params (string Name, object Value)[] parameters)
+        {
+            using var connection = new SqlConnection(connectionString);
+            using var command = new SqlCommand(sql, connection);
+            foreach (var (name, value) in parameters)
+            {
+                command.Parameters.AddWithValue(name, value ?? DBNull.Value);
+            }
+            connection.Open();
+            using var reader = command.ExecuteReader();
+            var rows = new List<object[]>();
+            while (reader.Read())
+            {
+                var row = new object[reader.FieldCount];
+                reader.GetValues(row);
+                rows.Add(row.Select(v => v == DBNull.Value ? null : v).ToArray());
+            }
+            return rows;
+        }
+
+        public static int Execute(string connectionString, string sql, params (string Name, object Value)[] parameters)
+        {
+            using var connection = new SqlConnection(connectionString);
+            using var command = new SqlCommand(sql, connection);
+            foreach (var (name, value) in parameters)
+            {
+                command.Parameters.AddWithValue(name, value ?? DBNull.Value);
+            }
+            connection.Open();
+            return command.ExecuteNonQuery();
+        }
     }
 
     /// <summary>One view per table as the host shows it: the data source and its current record.</summary>

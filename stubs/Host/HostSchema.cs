@@ -1,0 +1,170 @@
+// Stand-in for the CRM's database schema service (IDatabaseSchema): the tables and fields of the CRM
+// database as 014's TableInfo and FieldInfo, read through XPO from AP_TABLES and AP_FIELDINFOS, and the
+// relations between them (a ParentId or ForeignKey field ties its table's records to the parent table's
+// ID, the SUPERID; an FK or GFK field to the field it names in PK_FIELD_ID).
+namespace GardatraHost
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+    using DevExpress.Data.Filtering;
+    using DevExpress.Xpo;
+    using ValnoRo;
+    using ValnoRo.Database.BusinessObjects.Schema;
+    using ValnoRo.Database.Schema;
+    using ValnoRo.UnitOfWorkManagement;
+
+    /// <summary>IDatabaseSchema: the schema of the address database, read on each call (nothing is cached).</summary>
+    public class HostSchema
+    {
+        private GardatraUnitOfWork _unitOfWork;
+
+        /// <summary>The unit of work the schema is read in; the default one of the address database unless set.</summary>
+        public GardatraUnitOfWork UnitOfWork
+        {
+            get => _unitOfWork ?? GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork;
+            set => _unitOfWork = value;
+        }
+
+        public List<TableInfo> GetTables() => new XPCollection<TableInfo>(UnitOfWork).OrderBy(t => t.ID).ToList();
+
+        /// <summary>A table by its user-level or logical name, or by both as FullName writes them ("Adressen,ADDRESSES", ",ADDRESSES").</summary>
+        public TableInfo GetTableByName(string name)
+        {
+            var (display, logical) = Split(name);
+            return GetTables().FirstOrDefault(t => logical != null ? Same(t.LogicalName, logical) : Same(t.DisplayName, display) || Same(t.LogicalName, display));
+        }
+
+        public TableInfo GetTableByLogicalName(string name) => GetTables().FirstOrDefault(t => Same(t.LogicalName, name));
+
+        public TableInfo GetTableById(int tableId) => GetTables().FirstOrDefault(t => t.ID == tableId);
+
+        public FieldInfo GetFieldByName(TableInfo table, string fieldName) => GetFieldByName(table, fieldName, true, false);
+
+        public FieldInfo GetFieldByName(TableInfo table, string fieldName, bool autoResolveName) => GetFieldByName(table, fieldName, autoResolveName, false);
+
+        /// <summary>A field by its user-level name; with autoResolveName also by its logical name; "Caption,LOGICAL" by the logical one.</summary>
+        public FieldInfo GetFieldByName(TableInfo table, string fieldName, bool autoResolveName, bool checkColumnExists)
+        {
+            var (display, logical) = Split(fieldName);
+            return Fields(table).FirstOrDefault(f => logical != null ? Same(f.LogicalName, logical) : Same(f.DisplayName, display) || autoResolveName && Same(f.LogicalName, display));
+        }
+
+        public FieldInfo GetFieldByName(string tableName, string fieldName) => GetFieldByName(GetTableByName(tableName), fieldName, true, false);
+
+        public FieldInfo GetFieldByName(string tableName, string fieldName, bool autoResolveName) => GetFieldByName(GetTableByName(tableName), fieldName, autoResolveName, false);
+
+        public FieldInfo GetFieldByName(string tableName, string fieldName, bool autoResolveName, bool checkColumnExists) => GetFieldByName(GetTableByName(tableName), fieldName, autoResolveName, checkColumnExists);
+
+        public FieldInfo GetFieldById(int fieldId) => new XPCollection<FieldInfo>(UnitOfWork).FirstOrDefault(f => f.ID == fieldId);
+
+        public FieldInfo GetFieldByLogicalName(TableInfo table, string fieldName) => Fields(table).FirstOrDefault(f => Same(f.LogicalName, fieldName));
+
+        public FieldInfo GetFieldByLogicalName(string tableName, string fieldName) => GetFieldByLogicalName(GetTableByLogicalName(tableName), fieldName);
+
+        /// <summary>The field that carries the blocking mode (e.g. inactive records) in its extended membership; null when the table has none.</summary>
+        public FieldInfo GetBlockingInfo(TableInfo table, FieldMemberShipExt blockingMode) => Fields(table).FirstOrDefault(f => (f.MembershipExt & blockingMode) == blockingMode);
+
+        /// <summary>The tables offered to the user: the host's CRM has no edition-only tables, so no criteria limits them.</summary>
+        public CriteriaOperator GetFilter() => GetFilter(TableScope.VersionDepending);
+
+        public CriteriaOperator GetFilter(TableScope tableScope) => null;
+
+        /// <summary>The table a table's records hang under by their SUPERID: its ParentID where set, else the addresses; null without such a field.</summary>
+        public TableInfo GetSuperIdParentTable(TableInfo table) =>
+            !Fields(table).Any(IsSuperId) ? null : table.ParentID != 0 ? GetTableById(table.ParentID) : GetTableByLogicalName("ADDRESSES");
+
+        public IEnumerable<TableInfo> GetParentTables(TableInfo table) => Distinct(Links().Where(l => SameTable(l.Child.Table, table)).Select(l => l.Parent.Table));
+
+        public IEnumerable<TableInfo> GetChildTables(TableInfo table) => Distinct(Links().Where(l => SameTable(l.Parent.Table, table)).Select(l => l.Child.Table));
+
+        /// <summary>The fields of other tables that point at this table's records.</summary>
+        public IEnumerable<FieldInfo> GetChildFields(TableInfo table) => Links().Where(l => SameTable(l.Parent.Table, table)).Select(l => l.Child).ToList();
+
+        public IEnumerable<RelationRoute> GetRelationRoutes(TableInfo fromTable, TableInfo toTable, RelationRouteType relationRouteTypes = RelationRouteType.All) =>
+            GetRelationRoutes(fromTable, toTable, true, 3, relationRouteTypes);
+
+        public IEnumerable<RelationRoute> GetRelationRoutes(TableInfo fromTable, TableInfo toTable, List<FieldInfo> cachedFieldsCollection, RelationRouteType relationRouteTypes = RelationRouteType.All) =>
+            GetRelationRoutes(fromTable, toTable, true, 3, relationRouteTypes);
+
+        /// <summary>
+        /// The routes from one table to another over the relations, each hop a RelationPoint from a field of one table
+        /// to the field of the next; no table is passed twice. OneToOne routes go only from child to parent (one record
+        /// at the end for each at the start); the other types take both directions. GFK fields only when asked.
+        /// </summary>
+        public IEnumerable<RelationRoute> GetRelationRoutes(TableInfo fromTable, TableInfo toTable, bool takeGfkFieldsToo, int maxDeep, RelationRouteType relationRouteType = RelationRouteType.All)
+        {
+            var routes = new List<RelationRoute>();
+            if (fromTable == null || toTable == null)
+            {
+                return routes;
+            }
+            var hops = new List<(FieldInfo From, FieldInfo To)>();
+            foreach (var link in Links().Where(l => takeGfkFieldsToo || l.Child.Type != FieldType.GFK))
+            {
+                hops.Add((link.Child, link.Parent));
+                if (relationRouteType != RelationRouteType.OneToOne)
+                {
+                    hops.Add((link.Parent, link.Child));
+                }
+            }
+            void Walk(TableInfo table, List<RelationRoute.RelationPoint> route, List<int> passed)
+            {
+                foreach (var hop in hops.Where(h => SameTable(h.From.Table, table) && !passed.Contains(h.To.Table.ID)))
+                {
+                    var next = new List<RelationRoute.RelationPoint>(route) { new RelationRoute.RelationPoint(hop.From, hop.To) };
+                    if (SameTable(hop.To.Table, toTable))
+                    {
+                        var found = new RelationRoute();
+                        next.ForEach(found.Add);
+                        routes.Add(found);
+                    }
+                    else if (next.Count < maxDeep)
+                    {
+                        Walk(hop.To.Table, next, passed.Append(hop.To.Table.ID).ToList());
+                    }
+                }
+            }
+            Walk(fromTable, new List<RelationRoute.RelationPoint>(), new List<int> { fromTable.ID });
+            return routes;
+        }
+
+        private static IEnumerable<FieldInfo> Fields(TableInfo table) => table == null ? Enumerable.Empty<FieldInfo>() : table.AllFieldsCollection.OrderBy(f => f.SequenceNumber);
+
+        private static bool IsSuperId(FieldInfo field) => field.Type == FieldType.ParentId || field.Type == FieldType.ForeignKey;
+
+        /// <summary>Every relation of the schema: the pointing (child) field and the field it points at.</summary>
+        private List<(FieldInfo Child, FieldInfo Parent)> Links()
+        {
+            var links = new List<(FieldInfo Child, FieldInfo Parent)>();
+            foreach (var table in GetTables())
+            {
+                var superIdParent = GetSuperIdParentTable(table);
+                foreach (var field in Fields(table))
+                {
+                    var parent = IsSuperId(field) ? Fields(superIdParent).FirstOrDefault(f => f.Type == FieldType.Id)
+                        : field.Type == FieldType.FK || field.Type == FieldType.GFK ? field.ParentField : null;
+                    if (parent != null)
+                    {
+                        links.Add((field, parent));
+                    }
+                }
+            }
+            return links;
+        }
+
+        private static IEnumerable<TableInfo> Distinct(IEnumerable<TableInfo> tables) => tables.GroupBy(t => t.ID).Select(g => g.First()).ToList();
+
+        private static bool SameTable(TableInfo a, TableInfo b) => a != null && b != null && a.ID == b.ID;
+
+        private static bool Same(string a, string b) => !string.IsNullOrEmpty(a) && string.Equals(a, b, StringComparison.OrdinalIgnoreCase);
+
+        /// <summary>"{Display,Logical}" or "Display,Logical" into its parts (logical null without a comma).</summary>
+        private static (string Display, string Logical) Split(string name)
+        {
+            name = (name ?? "").Trim('{', '}');
+            int comma = name.IndexOf(',');
+            return comma < 0 ? (name, null) : (name.Substring(0, comma), name.Substring(comma + 1));
+        }
+    }
+}
