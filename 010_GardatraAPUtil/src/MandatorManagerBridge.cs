@@ -164,7 +164,7 @@ namespace Gardatra.APUtil
     public int GetProjectIdByPhoneNumber(string phoneNumber, MandatorViewFilter filter)
     {
       int projectId = 0;
-      string criteria = "DirectPhone = ?";
+      string criteria = "DirectPhone = ? ";
       // The deleted-state condition is picked by the ProjectFilter property, not by the filter
       // argument, which is applied again below to the row found.
       if (ProjectFilter == MandatorViewFilter.FilterActive)

@@ -539,7 +539,7 @@ namespace Gardatra.APUtil
                 {
                     if (configManager == null)
                     {
-                        configManager = ValnoRo.GardatraMain.Container.ResolveType<IConfigManager>();
+                        configManager = ValnoRo.GardatraMain.Container.ResolveType<IConfigManager>() ?? ValnoRo.GardatraMain.ConfigManager;
                         ValnoRo.GardatraMain.SetConfigManager(myPassport, configManager);
                     }
                     gardatraSystemInfo = ValnoRo.GardatraMain.Container.ResolveType<IGardatraSystemInfo>();
@@ -554,7 +554,7 @@ namespace Gardatra.APUtil
             {
                 if (null == configManager)
                 {
-                    configManager = ValnoRo.GardatraMain.Container.ResolveType<IConfigManager>();
+                    configManager = ValnoRo.GardatraMain.Container.ResolveType<IConfigManager>() ?? ValnoRo.GardatraMain.ConfigManager;
                     ValnoRo.GardatraMain.SetConfigManager(myPassport, configManager);
                 }
                 return configManager;
