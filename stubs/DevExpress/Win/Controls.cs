@@ -354,6 +354,8 @@ namespace DevExpress.XtraEditors
         public new event ListBoxDrawItemEventHandler DrawItem { add { drawItem += value; DrawMode = DrawMode.OwnerDrawFixed; } remove => drawItem -= value; }
         public object GetItem(int index) => index >= 0 && index < Items.Count ? Items[index] : null;
         public object GetItemValue(int index) => FilterItemValue(GetItem(index));
+        /// <summary>The selected item's ValueMember value; the item itself when there is no ValueMember, also without a DataSource.</summary>
+        public new object SelectedValue { get => GetItemValue(SelectedIndex); set => base.SelectedValue = value; }
         object FilterItemValue(object item) => item == null || string.IsNullOrEmpty(ValueMember) ? item : FilterItemOnProperty(item, ValueMember);
         protected override void OnDrawItem(DrawItemEventArgs e)
         {

@@ -235,8 +235,8 @@ namespace Gardatra.CommonUI.Manager.Classes
 
                     if (appAssemblyPath.ToLower().StartsWith("file:///"))
                     {
-                        //Remove file:/// 
-                        appAssemblyPath = appAssemblyPath.Substring(8);
+                        // The file URI as a local path (C:\App\x.dll, /app/x.dll)
+                        appAssemblyPath = new Uri(appAssemblyPath).LocalPath;
                     }
 
                     string appFolder = Path.GetDirectoryName(appAssemblyPath);
