@@ -47,6 +47,7 @@ namespace GardatraHost
             }
             ModuleManager = new HostModuleManager(mainForm, views, adlFile, reader.ConnectionString);
             HostCrmServices.Register(container, ModuleManager);
+            HostCommonUIServices.Register(container, views);
             return views;
         }
     }

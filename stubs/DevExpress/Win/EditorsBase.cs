@@ -127,11 +127,16 @@ namespace DevExpress.XtraEditors
         [Bindable(true)]
         public virtual object EditValue { get => editValue; set => SetEditValue(value, true); }
         public object OldEditValue { get; private set; }
+        bool settingFromBinding;
         public bool IsModified { get; set; }
 
         /// <summary>Sets the value: EditValueChanging (may cancel), then display, then EditValueChanged.</summary>
         protected bool SetEditValue(object value, bool updateDisplay)
         {
+            // Mono's binding shows a null source value as DBNull and, unlike .NET's, takes the change back at once (as
+            // DBNull, which a typed property refuses): the value is kept as null and no binding hears of its own change.
+            bool bindingSetsNull = value is DBNull;
+            if (bindingSetsNull) value = null;
             if (Equals(editValue, value)) { if (updateDisplay) UpdateDisplay(); return false; }
             var e = new ChangingEventArgs(editValue, value);
             OnEditValueChanging(e);
@@ -140,14 +145,16 @@ namespace DevExpress.XtraEditors
             editValue = e.NewValue;
             if (updateDisplay || !Equals(e.NewValue, value)) UpdateDisplay();
             IsModified = true;
-            OnEditValueChanged();
+            settingFromBinding = bindingSetsNull;
+            try { OnEditValueChanged(); } finally { settingFromBinding = false; }
             return true;
         }
         protected virtual void OnEditValueChanging(ChangingEventArgs e) { properties.RaiseEditValueChanging(this, e); EditValueChanging?.Invoke(this, e); }
         protected virtual void OnEditValueChanged()
         {
             properties.RaiseEditValueChanged(this);
-            EditValueChanged?.Invoke(this, EventArgs.Empty);
+            foreach (EventHandler handler in EditValueChanged?.GetInvocationList() ?? new Delegate[0])
+                if (!(settingFromBinding && handler.Target is Binding)) handler(this, EventArgs.Empty);
             Modified?.Invoke(this, EventArgs.Empty);
         }
 
