@@ -67,6 +67,7 @@ namespace GardatraHost
             ModuleManager = new HostModuleManager(mainForm, views, adlFile, reader.ConnectionString);
             HostCrmServices.Register(container, ModuleManager);
             HostApUtilServices.Register(container, views, reader.ConnectionString);
+            HostCommonUIServices.Register(container, views);
             return views;
         }
 
