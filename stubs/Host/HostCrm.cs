@@ -103,7 +103,9 @@ namespace GardatraHost
             {
                 var type = parameters[i].ParameterType.IsByRef ? parameters[i].ParameterType.GetElementType() : parameters[i].ParameterType;
                 string text = i < arguments.Count ? arguments[i] : null;
+                // For an interface the CRM hands in its own module of that name (e.g. "Database" for its database manager).
                 values[i] = text == null || parameters[i].IsOut ? (type.IsValueType ? Activator.CreateInstance(type) : null)
+                    : type.IsInterface ? HostSetup.ModuleManager.GetModuleByEnum((APModuleEnum)Enum.Parse(typeof(APModuleEnum), text, true))
                     : type.IsEnum ? Enum.Parse(type, text, true)
                     : type == typeof(object) ? text
                     : Convert.ChangeType(text, type);
@@ -172,7 +174,10 @@ namespace GardatraHost
         public object GetModule(string progId) =>
             progId == "Gardatra.APServiceManager12.APServiceManager" ? Services : HostComClasses.Classes.ContainsKey(progId) ? HostComClasses.CreateObject(progId) : null;
 
-        public object GetModuleByEnum(APModuleEnum module) => null;
+        /// <summary>The CRM's database manager module; the host's other native modules are not there.</summary>
+        public object GetModuleByEnum(APModuleEnum module) => module == APModuleEnum.Database ? DatabaseManager : null;
+
+        public object DatabaseManager { get; set; }
 
         /// <summary>The host has no query, so no queried addresses.</summary>
         public IAPStatusObject GetStatusObject() => this;

@@ -68,6 +68,7 @@ namespace GardatraHost
             HostCrmServices.Register(container, ModuleManager);
             HostApUtilServices.Register(container, views, reader.ConnectionString);
             HostCommonUIServices.Register(container, views);
+            HostBririZaServices.Register(container, ModuleManager);
             return views;
         }
 

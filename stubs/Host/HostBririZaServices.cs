@@ -1,0 +1,334 @@
+// Stand-in for the native CRM's services that only its BririZa dialogs (006) call: its settings store
+// (ISettingsController, kept in a file of the user or system folder), its configuration window that hosts
+// IControlConfigPage pages (IControlConfig), the copy rules of a table (ICopyRuleController), the web-search
+// settings (IWebSearchUI), the document management's provider (IDmsProviderController), its database manager
+// module as the CRM hands it to a COM call (IAPDatabaseManager), and 006's selection-list dialogs as the
+// CRM's ISelectionListManagerUI. Each works on the CRM database or the host's state.
+namespace GardatraHost
+{
+    using System;
+    using System.Collections.Generic;
+    using System.IO;
+    using System.Linq;
+    using System.Windows.Forms;
+    using System.Xml.Linq;
+    using APDatabaseManagerModuleLib;
+    using DevExpress.Xpo;
+    using ValnoRo;
+    using ValnoRo.Database.Interfaces;
+    using ValnoRo.Database.Schema;
+    using ValnoRo.DocumentManagement;
+    using ValnoRo.DocumentManagement.Interfaces;
+    using ValnoRo.GridControls.Interfaces;
+    using ValnoRo.SelectionListManager.Interfaces;
+    using ValnoRo.Settings.Interfaces;
+    using ValnoRo.Settings.UserControlConfig.BusinessObjects;
+    using ValnoRo.Settings.UserControlConfig.Interfaces;
+    using ValnoRo.UserControlLib.BusinessObjects;
+    using ValnoRo.UserControlLib.Interfaces;
+    using ValnoRo.WebSearch.BusinessObjects;
+    using ValnoRo.WebSearch.Interfaces.Intern;
+
+    /// <summary>The registrations of the BririZa services in GardatraMain's container.</summary>
+    public static class HostBririZaServices
+    {
+        public static void Register(IGardatraUnityContainer container, HostModuleManager moduleManager)
+        {
+            container.RegisterInstance(typeof(ISettingsController), null, HostService.Create<ISettingsController>(new HostSettingsController()));
+            // A configuration window is new for each caller, as the CRM opens one per dialog.
+            ((global::Unity.IUnityContainer)container).RegisterFactory(typeof(IControlConfig), null, (c, type, name) => HostService.Create<IControlConfig>(new HostControlConfig()), null);
+            container.RegisterInstance(typeof(ICopyRuleController), null, HostService.Create<ICopyRuleController>(new HostCopyRules()));
+            container.RegisterInstance(typeof(IWebSearchUI), null, HostService.Create<IWebSearchUI>(new HostWebSearchSettings()));
+            container.RegisterInstance(typeof(IDmsProviderController), null, HostService.Create<IDmsProviderController>(new HostDmsProviders()));
+            container.RegisterType(typeof(ISelectionListManagerUI), typeof(BririZa.SelectionListManager.APSelectionListDialogs), null, true);
+            moduleManager.DatabaseManager = HostService.Create<IAPDatabaseManager>(new HostDatabaseManager());
+        }
+    }
+
+    /// <summary>ISettingsController: the CRM's settings tree of a scope, an XML file in the user folder (user scope) or the system folder.</summary>
+    public class HostSettingsController
+    {
+        public IRootSettings OpenSettings(DataScope scope, string filename) =>
+            HostService.Create<IRootSettings>(new HostRootSettings(filename ?? Path.Combine(scope == DataScope.User ? GardatraMain.UserPath : GardatraMain.SystemPath, scope + "Settings.xml")));
+    }
+
+    /// <summary>IRootSettings: the settings file; its nodes are changed in memory until Save.</summary>
+    public class HostRootSettings
+    {
+        private readonly string _file;
+        private readonly XElement _root;
+
+        public HostRootSettings(string file)
+        {
+            _file = file;
+            _root = File.Exists(file) ? XElement.Load(file) : new XElement("Settings");
+        }
+
+        public ISettingsNode OpenNode(string nodeName, bool followLinks, bool createNode) => HostSettingsNode.Open(_root, nodeName, createNode);
+
+        public bool Save()
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(_file)));
+            _root.Save(_file);
+            return true;
+        }
+    }
+
+    /// <summary>ISettingsNode: named values and sub-nodes; reading a value that is not there throws, as the CRM's store does.</summary>
+    public class HostSettingsNode
+    {
+        private readonly XElement _node;
+
+        private HostSettingsNode(XElement node)
+        {
+            _node = node;
+        }
+
+        /// <summary>The node at the path (parts separated by '\' or '/'); null when it is missing and not to be made.</summary>
+        public static ISettingsNode Open(XElement parent, string path, bool create)
+        {
+            foreach (var name in path.Split(new[] { '\\', '/' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                var child = parent.Elements("Node").FirstOrDefault(e => (string)e.Attribute("Name") == name);
+                if (child == null)
+                {
+                    if (!create)
+                    {
+                        return null;
+                    }
+                    parent.Add(child = new XElement("Node", new XAttribute("Name", name)));
+                }
+                parent = child;
+            }
+            return HostService.Create<ISettingsNode>(new HostSettingsNode(parent));
+        }
+
+        public ISettingsNode OpenNode(string nodeName, bool followLinks, bool createNode) => Open(_node, nodeName, createNode);
+
+        public bool DeleteNode(string nodeName)
+        {
+            var found = _node.Elements().Where(e => (string)e.Attribute("Name") == nodeName).ToList();
+            found.ForEach(e => e.Remove());
+            return found.Count > 0;
+        }
+
+        public int GetInt32(string name) => int.Parse(Value(name));
+
+        public bool SetInt32(string name, int intValue) => SetValue(name, intValue.ToString());
+
+        public string GetString(string name) => Value(name);
+
+        public bool SetString(string name, string stringValue) => SetValue(name, stringValue);
+
+        private string Value(string name) =>
+            (string)_node.Elements("Value").FirstOrDefault(e => (string)e.Attribute("Name") == name) ?? throw new KeyNotFoundException("Der Einstellungswert '" + name + "' fehlt.");
+
+        private bool SetValue(string name, string value)
+        {
+            DeleteNode(name);
+            _node.Add(new XElement("Value", new XAttribute("Name", name), value));
+            return true;
+        }
+    }
+
+    /// <summary>
+    /// IControlConfig: the CRM's configuration window, a tab for each page added. It loads the pages and hands
+    /// them the settings; OK saves every page once all are valid. Of the CRM's own pages the host has the table
+    /// page: it offers the tables the AddTable handlers let through and puts the chosen one in the settings.
+    /// </summary>
+    public class HostControlConfig
+    {
+        private readonly List<IControlConfigPage> _pages = new List<IControlConfigPage>();
+        private ComboBox _tables;
+
+        public event EventHandler<AddTableEventArgs> AddTable;
+
+        public IUserControlSettings Settings { get; set; }
+
+        public IEnumerable<IControlConfigPage> Pages => _pages;
+
+        public void AddPage(IControlConfigPage page) => _pages.Add(page);
+
+        /// <summary>The table page; the CRM's other own pages (fields, relations, grids, queries) are not in the host.</summary>
+        public void AddPage(ConfigPage page)
+        {
+            if (page == ConfigPage.Table)
+            {
+                _tables = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 300 };
+            }
+        }
+
+        public DialogResult Show(IWin32Window owner)
+        {
+            using (var window = new Form { Text = "Konfiguration", Size = new System.Drawing.Size(720, 560), StartPosition = FormStartPosition.CenterParent, MinimizeBox = false })
+            {
+                var tabs = new TabControl { Dock = DockStyle.Fill };
+                if (_tables != null)
+                {
+                    var offered = GardatraMain.Container.ResolveType<IDatabaseSchema>().GetTables().Where(t =>
+                    {
+                        var e = new AddTableEventArgs(t, false);
+                        AddTable?.Invoke(this, e);
+                        return !e.Supress;
+                    }).ToList();
+                    _tables.DisplayMember = nameof(TableInfo.DisplayName);
+                    _tables.DataSource = offered;
+                    _tables.SelectedItem = offered.FirstOrDefault(t => t.LogicalName == Settings?.Helper?.TableName) ?? offered.FirstOrDefault();
+                    var page = new TabPage("Tabelle");
+                    page.Controls.Add(_tables);
+                    tabs.TabPages.Add(page);
+                }
+                foreach (var page in _pages)
+                {
+                    page.LoadSettings();
+                    if (Settings != null)
+                    {
+                        page.LoadSettings(Settings);
+                    }
+                    var tab = new TabPage(page.Title);
+                    page.UserControl.Dock = DockStyle.Fill;
+                    tab.Controls.Add(page.UserControl);
+                    tabs.TabPages.Add(tab);
+                }
+                var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 36, FlowDirection = FlowDirection.RightToLeft };
+                var cancel = new Button { Text = "Abbrechen", DialogResult = DialogResult.Cancel };
+                var ok = new Button { Text = "OK" };
+                ok.Click += (sender, e) =>
+                {
+                    if (!_pages.All(p => p.ValidatePage()))
+                    {
+                        return;
+                    }
+                    if (_tables?.SelectedItem is TableInfo table && Settings?.Helper != null)
+                    {
+                        Settings.Helper.TableName = table.LogicalName;
+                    }
+                    foreach (var page in _pages)
+                    {
+                        page.SaveSettings();
+                        if (Settings != null)
+                        {
+                            page.SaveSettings(Settings);
+                        }
+                    }
+                    window.DialogResult = DialogResult.OK;
+                };
+                buttons.Controls.AddRange(new Control[] { cancel, ok });
+                window.Controls.Add(tabs);
+                window.Controls.Add(buttons);
+                window.CancelButton = cancel;
+                var result = window.ShowDialog(owner);
+                // The pages belong to their callers; the window gives them back.
+                tabs.TabPages.Cast<TabPage>().ToList().ForEach(t => t.Controls.Clear());
+                return result;
+            }
+        }
+    }
+
+    /// <summary>ICopyRuleController: the copy rules of the tables (AP_COPYRULE), changed through the address database's unit of work.</summary>
+    public class HostCopyRules
+    {
+        private static UnitOfWork UnitOfWork => GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork;
+
+        public IEnumerable<TableInfo> GetAvailableTables() => GardatraMain.Container.ResolveType<IDatabaseSchema>().GetTables();
+
+        public IEnumerable<CopyRule> GetCopyRules(TableInfo table) => table == null ? new List<CopyRule>() : GetCopyRules(table.ID);
+
+        public IEnumerable<CopyRule> GetCopyRules(int tableId) =>
+            new XPCollection<CopyRule>(UnitOfWork).Where(r => r.Table != null && r.Table.ID == tableId).OrderBy(r => r.Sequence).ToList();
+
+        /// <summary>A new active rule of the table, last in its order; it is saved by CommitChanges.</summary>
+        public CopyRule Create(TableInfo table) =>
+            new CopyRule(UnitOfWork) { Table = UnitOfWork.GetObjectByKey<TableInfo>(table.ID), Active = true, Sequence = GetCopyRules(table).Select(r => r.Sequence).DefaultIfEmpty(0).Max() + 1 };
+
+        public CopyRule CommitChanges(CopyRule copyRule)
+        {
+            copyRule.Save();
+            UnitOfWork.CommitChanges();
+            return copyRule;
+        }
+
+        public void DiscardChanges(CopyRule copyRule) => copyRule.Reload();
+
+        public void Delete(CopyRule copyRuleToDelete)
+        {
+            copyRuleToDelete.Delete();
+            UnitOfWork.CommitChanges();
+        }
+
+        /// <summary>Swaps the rule's place with the one before (up) or after it.</summary>
+        public void ChangeSequence(CopyRule copyRule, bool up)
+        {
+            var rules = GetCopyRules(copyRule.Table).ToList();
+            int index = rules.IndexOf(copyRule) + (up ? -1 : 1);
+            if (index < 0 || index >= rules.Count)
+            {
+                return;
+            }
+            int sequence = copyRule.Sequence;
+            copyRule.Sequence = rules[index].Sequence;
+            rules[index].Sequence = sequence;
+            UnitOfWork.CommitChanges();
+        }
+    }
+
+    /// <summary>IWebSearchUI: the web-search settings, the providers offered with their automatic search (SEARCHWEB_ACTIVEPROVIDERS).</summary>
+    public class HostWebSearchSettings
+    {
+        public void ShowConfigDialog()
+        {
+            var unitOfWork = new UnitOfWork(GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork.DataLayer);
+            var providers = new XPCollection<ActiveProviders>(unitOfWork);
+            var rows = new System.ComponentModel.BindingList<ActiveProviders>(providers.ToList()) { AllowNew = true };
+            rows.AddingNew += (sender, e) => e.NewObject = new ActiveProviders(unitOfWork);
+            using (var window = new Form { Text = "Websuche", Size = new System.Drawing.Size(480, 360), StartPosition = FormStartPosition.CenterParent, MinimizeBox = false })
+            {
+                var grid = new DataGridView { Dock = DockStyle.Fill, DataSource = rows, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill };
+                var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 36, FlowDirection = FlowDirection.RightToLeft };
+                var cancel = new Button { Text = "Abbrechen", DialogResult = DialogResult.Cancel };
+                var ok = new Button { Text = "OK", DialogResult = DialogResult.OK };
+                buttons.Controls.AddRange(new Control[] { cancel, ok });
+                window.Controls.Add(grid);
+                window.Controls.Add(buttons);
+                grid.DataBindingComplete += (sender, e) =>
+                {
+                    if (grid.Columns.Contains(nameof(ActiveProviders.Provider_ID)))
+                    {
+                        grid.Columns[nameof(ActiveProviders.Provider_ID)].ReadOnly = true;
+                    }
+                };
+                if (window.ShowDialog(GardatraMain.MainForm) == DialogResult.OK)
+                {
+                    grid.EndEdit();
+                    // A provider without a caption is not kept.
+                    providers.Where(p => !rows.Contains(p) || string.IsNullOrWhiteSpace(p.ProviderCaption)).ToList().ForEach(p => p.Delete());
+                    rows.Where(p => !string.IsNullOrWhiteSpace(p.ProviderCaption)).ToList().ForEach(p => p.Save());
+                    unitOfWork.CommitChanges();
+                }
+            }
+        }
+    }
+
+    /// <summary>IDmsProviderController: the document management provider that is active; the host loads none until one is set.</summary>
+    public class HostDmsProviders
+    {
+        public IDmsAddIn ActiveDmsProvider { get; private set; }
+
+        public bool IsDmsActive => ActiveDmsProvider != null;
+
+        public void SetActiveProvider(IDmsAddIn provider) => ActiveDmsProvider = provider;
+    }
+
+    /// <summary>
+    /// IAPDatabaseManager: the CRM's database manager module as the parts ask it for a table's view: a table's
+    /// index and handle are the ID of its default data source, the current ID that of the data source's record.
+    /// </summary>
+    public class HostDatabaseManager
+    {
+        public int GetTableIndex(string bstrTableName) => GardatraMain.Container.ResolveType<IGridController>().GetDefaultDataSourceInfo(bstrTableName.TrimStart(',')).ID;
+
+        public int GetTableHandle(string bstrTableName, APTableHandleType eType) => GetTableIndex(bstrTableName);
+
+        public int GetCurrentId(int nTableIndex) => Convert.ToInt32(GardatraMain.Container.ResolveType<IDatabaseController>().GetDataSource(nTableIndex)?.CurrentRecord?.CurrentId ?? 0);
+    }
+}
