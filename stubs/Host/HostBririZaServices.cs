@@ -1,13 +1,15 @@
 // Stand-in for the native CRM's services that only its BririZa dialogs (006) call: its settings store
 // (ISettingsController, kept in a file of the user or system folder), its configuration window that hosts
 // IControlConfigPage pages (IControlConfig), the copy rules of a table (ICopyRuleController), the web-search
-// settings (IWebSearchUI), the document management's provider (IDmsProviderController), its database manager
-// module as the CRM hands it to a COM call (IAPDatabaseManager), and 006's selection-list dialogs as the
-// CRM's ISelectionListManagerUI. Each works on the CRM database or the host's state.
+// settings (IWebSearchUI), the document management's provider (IDmsProviderController), its text export as the
+// serial letter runs it (IExportManagerController, IExportManagerUI), its database manager module as the CRM
+// hands it to a COM call (IAPDatabaseManager), and 006's selection-list dialogs as the CRM's
+// ISelectionListManagerUI. Each works on the CRM database or the host's state.
 namespace GardatraHost
 {
     using System;
     using System.Collections.Generic;
+    using System.ComponentModel;
     using System.IO;
     using System.Linq;
     using System.Windows.Forms;
@@ -15,10 +17,14 @@ namespace GardatraHost
     using APDatabaseManagerModuleLib;
     using DevExpress.Xpo;
     using ValnoRo;
+    using ValnoRo.Database.BusinessObjects.Schema;
+    using ValnoRo.Database.Data;
     using ValnoRo.Database.Interfaces;
+    using ValnoRo.Database.Interfaces.Data;
     using ValnoRo.Database.Schema;
     using ValnoRo.DocumentManagement;
     using ValnoRo.DocumentManagement.Interfaces;
+    using ValnoRo.ExportManager.Interfaces;
     using ValnoRo.GridControls.Interfaces;
     using ValnoRo.SelectionListManager.Interfaces;
     using ValnoRo.Settings.Interfaces;
@@ -40,6 +46,9 @@ namespace GardatraHost
             container.RegisterInstance(typeof(ICopyRuleController), null, HostService.Create<ICopyRuleController>(new HostCopyRules()));
             container.RegisterInstance(typeof(IWebSearchUI), null, HostService.Create<IWebSearchUI>(new HostWebSearchSettings()));
             container.RegisterInstance(typeof(IDmsProviderController), null, HostService.Create<IDmsProviderController>(new HostDmsProviders()));
+            var export = new HostExport();
+            container.RegisterInstance(typeof(IExportManagerController), null, HostService.Create<IExportManagerController>(export));
+            container.RegisterInstance(typeof(IExportManagerUI), null, HostService.Create<IExportManagerUI>(export));
             container.RegisterType(typeof(ISelectionListManagerUI), typeof(BririZa.SelectionListManager.APSelectionListDialogs), null, true);
             moduleManager.DatabaseManager = HostService.Create<IAPDatabaseManager>(new HostDatabaseManager());
         }
@@ -330,5 +339,126 @@ namespace GardatraHost
         public int GetTableHandle(string bstrTableName, APTableHandleType eType) => GetTableIndex(bstrTableName);
 
         public int GetCurrentId(int nTableIndex) => Convert.ToInt32(GardatraMain.Container.ResolveType<IDatabaseController>().GetDataSource(nTableIndex)?.CurrentRecord?.CurrentId ?? 0);
+    }
+
+    /// <summary>
+    /// IExportManagerController and IExportManagerUI: the CRM's text export as the serial letter runs it. Each
+    /// area has one format of the people provider "CSV", named after the address table and holding its fields
+    /// that are not system fields; it writes the addresses of the scope (the query, the current address or all)
+    /// to a CSV file, one line of field names first.
+    /// </summary>
+    public class HostExport
+    {
+        private const string Provider = "CSV";
+
+        public Dictionary<string, List<string>> ExportedIds { get; } = new Dictionary<string, List<string>>();
+
+        public IEnumerable<IExportDataProvider> GetDataProviders() => new[] { HostService.Create<IExportDataProvider>(new HostExportProvider(Provider, DataType.People)) };
+
+        public IEnumerable<IExportFormat> GetFormats(string membership, bool isGroup)
+        {
+            var table = GardatraMain.Container.ResolveType<IDatabaseSchema>().GetTableByName("ADDRESSES");
+            return table == null ? new IExportFormat[0] : new[] { HostService.Create<IExportFormat>(new HostExportFormat(table, membership, isGroup, Provider)) };
+        }
+
+        public IExportFormat FindFormat(string membership, bool isGroup, string name) => GetFormats(membership, isGroup).FirstOrDefault(f => f.Name == name);
+
+        public bool RunFormat(IExportFormat exportFormat, string saveToFileName, EventHandler<CancelEventArgs> handler, Scope scope, FieldMemberShipExt blockingMode,
+            Dictionary<TableInfo, Dictionary<FieldInfo, DevExpress.Xpo.DB.SortingDirection>> sorting, ValnoRo.Database.BusinessObjects.Data.InactiveScope inactiveScope, bool verify)
+        {
+            var unitOfWork = GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork;
+            IEnumerable<int> ids = scope == Scope.Query ? GardatraMain.Container.ResolveType<IQueryInfo>().GetQueriedAddressIds()
+                : scope == Scope.Current ? new[] { Convert.ToInt32(GardatraMain.Container.ResolveType<IDatabaseController>().GetDefaultDataSource("ADDRESSES")?.CurrentRecord?.CurrentId ?? 0) }
+                : new XPCollection<Address>(unitOfWork).Select(a => a.ID).ToList();
+            var fields = exportFormat.Fields.Where(f => f.Field != null).Select(f => f.Field.LogicalName).ToList();
+            var lines = new List<string> { string.Join(";", new[] { "Id" }.Concat(fields)) };
+            var exported = new List<string>();
+            foreach (var address in ids.Select(id => unitOfWork.GetObjectByKey<Address>(id)).Where(a => a != null))
+            {
+                lines.Add(string.Join(";", new[] { address.ID.ToString() }.Concat(fields.Select(f => Quote(Convert.ToString(address.GetMemberValue(f)))))));
+                exported.Add(address.ID.ToString());
+            }
+            File.WriteAllLines(saveToFileName, lines, System.Text.Encoding.UTF8);
+            ExportedIds["ADDRESSES"] = exported;
+            handler?.Invoke(this, new CancelEventArgs(false));
+            return true;
+        }
+
+        /// <summary>A window that shows the export runs; the handler closes it.</summary>
+        public EventHandler<CancelEventArgs> ShowProgressDialog()
+        {
+            var window = new Form { Text = "Export", Size = new System.Drawing.Size(320, 90), StartPosition = FormStartPosition.CenterParent, ControlBox = false };
+            window.Controls.Add(new Label { Text = "Der Export läuft ...", Dock = DockStyle.Fill, TextAlign = System.Drawing.ContentAlignment.MiddleCenter });
+            window.Show(GardatraMain.MainForm);
+            return (sender, e) => window.Close();
+        }
+
+        private static string Quote(string value) => value.IndexOfAny(new[] { ';', '"', '\n', '\r' }) < 0 ? value : "\"" + value.Replace("\"", "\"\"") + "\"";
+    }
+
+    /// <summary>IExportDataProvider: a provider of the export, by name and data type.</summary>
+    public class HostExportProvider
+    {
+        public HostExportProvider(string name, DataType type)
+        {
+            Name = name;
+            Type = type;
+        }
+
+        public string Name { get; }
+
+        public string Caption => Name;
+
+        public DataType Type { get; }
+    }
+
+    /// <summary>IExportFormat: the export of a table's fields that are not system fields, for an area.</summary>
+    public class HostExportFormat
+    {
+        public HostExportFormat(TableInfo table, string membership, bool isGroup, string providerName)
+        {
+            Name = table.DisplayName;
+            TableName = table.LogicalName;
+            Membership = membership;
+            IsGroup = isGroup;
+            ProviderName = providerName;
+            SourceFileName = Name;
+            Fields = table.FieldCollection.Where(f => !f.Membership.HasFlag(FieldMemberShip.System))
+                .Select(f => HostService.Create<IExportField>(new HostExportField(f))).ToList();
+        }
+
+        public string Name { get; }
+
+        public string TableName { get; set; }
+
+        public string Membership { get; set; }
+
+        public bool IsGroup { get; set; }
+
+        public string ProviderName { get; set; }
+
+        public string SourceFileName { get; set; }
+
+        public List<IExportField> Fields { get; }
+
+        public override string ToString() => Name;
+    }
+
+    /// <summary>IExportField: a field of the table (no user attribute, no route).</summary>
+    public class HostExportField
+    {
+        public HostExportField(FieldInfo field)
+        {
+            Field = field;
+            Caption = field.DisplayName;
+        }
+
+        public FieldInfo Field { get; }
+
+        public string Caption { get; set; }
+
+        public ValnoRo.UserManagement.IUserAttribute UserAttribute => null;
+
+        public RelationRoute Route => null;
     }
 }
