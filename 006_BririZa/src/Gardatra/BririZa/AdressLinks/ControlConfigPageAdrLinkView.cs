@@ -41,7 +41,7 @@ namespace Gardatra.BririZa.AdressLinks
 
         string IControlConfigPage.Name => PageName;
 
-        public string Title => PageName;
+        public string Title => global::BririZa.Properties.Resources.ConfigPageAdrLinkviewTitel;
 
         public Image Image => null;
 
