@@ -51,21 +51,85 @@ namespace GardatraHost
         }
     }
 
-    /// <summary>IUnitOfWorkProvider: the address database opened from the .adl file.</summary>
+    /// <summary>
+    /// IUnitOfWorkProvider: the address database opened from the .adl file and the system database (on the SQL Server
+    /// stand-in the same database). Their units of work carry the connection (server, database, login) and read and
+    /// write the CRM's persistent classes, whose dictionary also holds the table fields of AP_FIELDINFOS.
+    /// </summary>
     public class HostUnitOfWorkProvider
     {
+        private readonly AdlReader _adl = new AdlReader();
+        private readonly IDataLayer _dataLayer;
+        private GardatraUnitOfWork _defaultUnitOfWork;
+        private GardatraUnitOfWork _unitOfWorkSystemDb;
+
         public HostUnitOfWorkProvider(string adlFile, string connectionString)
         {
             CurrentAddressDataBase = adlFile;
-            DefaultUnitOfWork = new GardatraUnitOfWork(XpoDefault.GetDataLayer(connectionString, DevExpress.Xpo.DB.AutoCreateOption.None));
+            _adl.ReadAdl(adlFile);
+            var dictionary = new DevExpress.Xpo.Metadata.ReflectionDictionary();
+            dictionary.CollectClassInfos(typeof(GardatraMain).Assembly);
+            _dataLayer = XpoDefault.GetDataLayer(connectionString, dictionary, DevExpress.Xpo.DB.AutoCreateOption.None);
+            AddFieldMembers(connectionString);
         }
 
         public string CurrentAddressDataBase { get; set; }
 
-        public GardatraUnitOfWork DefaultUnitOfWork { get; }
+        /// <summary>The address database's unit of work, for the user logged in.</summary>
+        public GardatraUnitOfWork DefaultUnitOfWork => _defaultUnitOfWork ?? (_defaultUnitOfWork = GetNewUnitOfWork(UnitOfWorkType.Addresses));
 
-        /// <summary>A new unit of work on the address database (the host has only that one).</summary>
-        public GardatraUnitOfWork GetNewUnitOfWork(UnitOfWorkType unitOfWorkType) => new GardatraUnitOfWork(DefaultUnitOfWork.DataLayer);
+        /// <summary>The system database's unit of work.</summary>
+        public GardatraUnitOfWork UnitOfWorkSystemDB => _unitOfWorkSystemDb ?? (_unitOfWorkSystemDb = GetNewUnitOfWork(UnitOfWorkType.System));
+
+        /// <summary>A new unit of work on the database of the type, initialized as the CRM does (the system database's without a user).</summary>
+        public GardatraUnitOfWork GetNewUnitOfWork(UnitOfWorkType unitOfWorkType)
+        {
+            string user = unitOfWorkType == UnitOfWorkType.System ? null : GardatraMain.Container.ResolveType<IUserManagement>()?.CurrentUser?.Shortname;
+            return new GardatraUnitOfWork(_dataLayer, _adl.ServerName, _adl.DatabaseName, _adl.Login, _adl.Password, user, null, unitOfWorkType);
+        }
+
+        /// <summary>
+        /// Gives the classes of the schema's tables (Address, Contact ...) a member for each field of AP_FIELDINFOS that they
+        /// do not declare and that is a column of their table, typed as the column, as the CRM builds its dynamic classes.
+        /// </summary>
+        private void AddFieldMembers(string connectionString)
+        {
+            using (var session = new Session(_dataLayer))
+            using (var connection = new SqlConnection(connectionString))
+            {
+                connection.Open();
+                foreach (var table in new XPCollection<ValnoRo.Database.Schema.TableInfo>(session))
+                {
+                    var classInfo = table.GetXPClassInfo();
+                    if (classInfo == null || !typeof(ValnoRo.Database.Data.ReadOnlyDynamicClass).IsAssignableFrom(classInfo.ClassType))
+                    {
+                        continue;
+                    }
+
+                    var columns = new Dictionary<string, Type>(StringComparer.OrdinalIgnoreCase);
+                    using (var command = new SqlCommand("SELECT * FROM [" + classInfo.TableName + "] WHERE 1 = 0", connection))
+                    using (var reader = command.ExecuteReader(System.Data.CommandBehavior.KeyInfo))
+                    {
+                        foreach (System.Data.DataRow column in reader.GetSchemaTable().Rows)
+                        {
+                            var type = (Type)column["DataType"];
+                            bool nullable = !(column["AllowDBNull"] is bool allow) || allow;
+                            columns[(string)column["ColumnName"]] = nullable && type.IsValueType ? typeof(Nullable<>).MakeGenericType(type) : type;
+                        }
+                    }
+
+                    foreach (var field in table.AllFieldsCollection)
+                    {
+                        bool declared = classInfo.Members.Any(m => string.Equals(m.Name, field.LogicalName, StringComparison.OrdinalIgnoreCase)
+                                                                || m.IsPersistent && string.Equals(m.MappingField, field.LogicalName, StringComparison.OrdinalIgnoreCase));
+                        if (!declared && columns.TryGetValue(field.LogicalName, out var columnType))
+                        {
+                            classInfo.CreateMember(field.LogicalName, columnType, new PersistentAttribute(field.LogicalName));
+                        }
+                    }
+                }
+            }
+        }
     }
 
     /// <summary>IUserManagement: the users given to the host; the first one is logged in.</summary>

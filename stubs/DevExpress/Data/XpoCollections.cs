@@ -1,4 +1,4 @@
-// Stand-in for DevExpress.Xpo (not served): collections, queries and views over a Session's objects.
+// Stand-in for DevExpress.Xpo (not served): collections, queries and views over a Session's objects (read from the database over a connection).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -110,7 +110,7 @@ namespace DevExpress.Xpo
                     else if (source != null) items = source.Cast<object>().Where(o => CriteriaEvaluator.Fits(criteria, o)).ToList();
                     else
                     {
-                        IEnumerable<object> found = Session.GetObjectsOfClass(ObjectClassInfo).Where(o => CriteriaEvaluator.Fits(criteria, o));
+                        IEnumerable<object> found = Session.GetObjectsOfClass(ObjectClassInfo, true).Where(o => CriteriaEvaluator.Fits(criteria, o));
                         found = SortingCollection.Apply(found, sorting);
                         if (TopReturnedObjects > 0) found = found.Take(TopReturnedObjects);
                         items = found.ToList();
@@ -248,7 +248,7 @@ namespace DevExpress.Xpo
     public class XPQuery<T> : IOrderedQueryable<T>
     {
         readonly Lazy<IQueryable<T>> inner;
-        public XPQuery(Session session) { Session = session; inner = new Lazy<IQueryable<T>>(() => session.GetObjectsOfClass(session.GetClassInfo(typeof(T))).Cast<T>().ToList().AsQueryable()); }
+        public XPQuery(Session session) { Session = session; inner = new Lazy<IQueryable<T>>(() => session.GetObjectsOfClass(session.GetClassInfo(typeof(T)), true).Cast<T>().ToList().AsQueryable()); }
         public XPQuery(Session session, bool inTransaction) : this(session) { }
         public Session Session { get; }
         public Type ElementType => typeof(T);
@@ -305,7 +305,7 @@ namespace DevExpress.Xpo
         {
             if (rows != null) return;
             var ev = new CriteriaEvaluator();
-            var objects = Session.GetObjectsOfClass(ObjectClassInfo).Where(o => CriteriaEvaluator.Fits(Criteria, o));
+            var objects = Session.GetObjectsOfClass(ObjectClassInfo, true).Where(o => CriteriaEvaluator.Fits(Criteria, o));
             var records = objects.Select(o => Properties.Select(p => ev.Eval(p.Property, o)).ToArray());
             if (Properties.Any(p => p.Group))
                 records = records.GroupBy(r => string.Join("\u0001", r.Select(v => Convert.ToString(v)))).Select(g => g.First());
@@ -354,7 +354,7 @@ namespace DevExpress.Xpo
         public bool AllowEdit { get; set; }
         public bool AllowRemove { get; set; }
         public bool ContainsListCollection => false;
-        public IList GetList() => new ServerModeList(Session.GetObjectsOfClass(ObjectClassInfo).Where(o => CriteriaEvaluator.Fits(FixedFilterCriteria, o)));
+        public IList GetList() => new ServerModeList(Session.GetObjectsOfClass(ObjectClassInfo, true).Where(o => CriteriaEvaluator.Fits(FixedFilterCriteria, o)));
         public void Reload() { }
     }
 

@@ -182,15 +182,23 @@ namespace DevExpress.Xpo.DB
         public HashSet<string> DirtyTables { get; } = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
     }
 
-    /// <summary>Holds the SQL Server connection string; the stand-in itself never opens it (objects live in memory).</summary>
+    /// <summary>The SQL Server connection of a data layer: sessions over it read and write their objects through it (XpoSql.cs).</summary>
     public class MSSqlConnectionProvider : IDataStore
     {
+        /// <summary>A new connection (not opened) on the provider's database; an XPO "XpoProvider=" key is left out.</summary>
+        internal SqlConnection CreateConnection()
+        {
+            var builder = new System.Data.Common.DbConnectionStringBuilder { ConnectionString = ConnectionString };
+            builder.Remove("XpoProvider");
+            return new SqlConnection(builder.ConnectionString);
+        }
+
         public MSSqlConnectionProvider(string connectionString, AutoCreateOption autoCreateOption) { ConnectionString = connectionString; AutoCreateOption = autoCreateOption; }
         public string ConnectionString { get; }
         public AutoCreateOption AutoCreateOption { get; }
         System.Data.IDbConnection connection;
         /// <summary>The provider's connection object (created, not opened, here).</summary>
-        public System.Data.IDbConnection Connection => connection ?? (connection = new SqlConnection(ConnectionString));
+        public System.Data.IDbConnection Connection => connection ?? (connection = CreateConnection());
 
         public static string GetConnectionString(string server, string database)
             => new SqlConnectionStringBuilder { DataSource = server, InitialCatalog = database, IntegratedSecurity = true }.ConnectionString;
@@ -198,8 +206,8 @@ namespace DevExpress.Xpo.DB
             => new SqlConnectionStringBuilder { DataSource = server, InitialCatalog = database, UserID = userId, Password = password }.ConnectionString;
 
         public UpdateSchemaResult UpdateSchema(bool dontCreateIfFirstTableNotExist, params DBTable[] tables) => UpdateSchemaResult.SchemaExists;
-        public SelectedData SelectData(params SelectStatement[] selects) => throw new NotSupportedException("The XPO stand-in runs no SQL.");
-        public ModificationResult ModifyData(params ModificationStatement[] dmlStatements) => throw new NotSupportedException("The XPO stand-in runs no SQL.");
+        public SelectedData SelectData(params SelectStatement[] selects) => throw new NotSupportedException("Statement objects are not run by this stand-in; sessions read and write through the connection.");
+        public ModificationResult ModifyData(params ModificationStatement[] dmlStatements) => throw new NotSupportedException("Statement objects are not run by this stand-in; sessions read and write through the connection.");
     }
 }
 

@@ -75,8 +75,9 @@ namespace DevExpress.Xpo.Metadata
         {
             get
             {
+                // ParentTable stores the class in its base's table; a [NonPersistent] base has none, so the class keeps its own.
                 var map = classType.GetCustomAttribute<MapInheritanceAttribute>(false);
-                if (map != null && map.MapType == MapInheritanceType.ParentTable && BaseClass != null) return BaseClass.TableName;
+                if (map != null && map.MapType == MapInheritanceType.ParentTable && BaseClass != null && BaseClass.IsPersistent) return BaseClass.TableName;
                 var p = classType.GetCustomAttribute<PersistentAttribute>(false);
                 return !string.IsNullOrEmpty(p?.MapTo) ? p.MapTo : classType.Name;
             }
@@ -115,6 +116,14 @@ namespace DevExpress.Xpo.Metadata
                 list.RemoveAll(m => m.Name == p.Name);
                 list.Add(new XPMemberInfo(this, p));
             }
+            // public fields and [Persistent] fields are members as well (e.g. an association's reference kept in a field)
+            foreach (var f in classType.GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly))
+            {
+                if (f.IsDefined(typeof(System.Runtime.CompilerServices.CompilerGeneratedAttribute), false) || typeof(Delegate).IsAssignableFrom(f.FieldType)) continue;
+                if (!f.IsPublic && !f.IsDefined(typeof(PersistentAttribute), true)) continue;
+                if (list.Any(m => m.Name == f.Name)) continue;
+                list.Add(new XPMemberInfo(this, f));
+            }
             if (BaseClass == null)
             {
                 // key members declared on the XPO base classes (XPObject.Oid)
@@ -124,6 +133,14 @@ namespace DevExpress.Xpo.Metadata
                             if (p.IsDefined(typeof(KeyAttribute), true)) list.Insert(0, new XPMemberInfo(this, p));
             }
             members = list;
+        }
+
+        /// <summary>Adds a member the class does not declare (its value is kept by the object under its name).</summary>
+        public XPMemberInfo CreateMember(string propertyName, Type propertyType, params Attribute[] attributes)
+        {
+            var member = new XPMemberInfo(this, propertyName, propertyType, attributes);
+            lock (this) { EnsureMembers(); members.RemoveAll(m => m.Name == propertyName); members.Add(member); }
+            return member;
         }
 
         public XPMemberInfo FindMember(string memberName)
@@ -152,27 +169,35 @@ namespace DevExpress.Xpo.Metadata
         public override string ToString() => FullName;
     }
 
-    /// <summary>Metadata of one member (property) of a persistent class.</summary>
+    /// <summary>Metadata of one member of a persistent class: a property, a field, or a member added by CreateMember.</summary>
     public class XPMemberInfo
     {
-        readonly PropertyInfo property;
+        readonly MemberInfo member;
+        readonly Type dynamicType;
+        readonly Attribute[] dynamicAttributes;
 
-        internal XPMemberInfo(XPClassInfo owner, PropertyInfo property) { Owner = owner; this.property = property; }
+        internal XPMemberInfo(XPClassInfo owner, MemberInfo member) { Owner = owner; this.member = member; }
+        internal XPMemberInfo(XPClassInfo owner, string name, Type type, Attribute[] attributes)
+        { Owner = owner; Name = name; dynamicType = type; dynamicAttributes = attributes ?? new Attribute[0]; }
+
+        PropertyInfo property => member as PropertyInfo;
+        System.Reflection.FieldInfo fieldMember => member as System.Reflection.FieldInfo;
 
         public XPClassInfo Owner { get; }
-        public string Name => property.Name;
-        public Type MemberType => property.PropertyType;
-        public string DisplayName => property.GetCustomAttribute<System.ComponentModel.DisplayNameAttribute>()?.DisplayName ?? Name;
+        public string Name { get => member?.Name ?? name; private set => name = value; }
+        string name;
+        public Type MemberType => property?.PropertyType ?? fieldMember?.FieldType ?? dynamicType;
+        public string DisplayName => (FindAttributeInfo(typeof(System.ComponentModel.DisplayNameAttribute)) as System.ComponentModel.DisplayNameAttribute)?.DisplayName ?? Name;
         public string MappingField
         {
             get
             {
-                var p = property.GetCustomAttribute<PersistentAttribute>(true);
+                var p = FindAttributeInfo(typeof(PersistentAttribute)) as PersistentAttribute;
                 return !string.IsNullOrEmpty(p?.MapTo) ? p.MapTo : Name;
             }
         }
-        public int MappingFieldSize => property.GetCustomAttribute<SizeAttribute>(true)?.Size ?? (MemberType == typeof(string) ? SizeAttribute.DefaultStringMappingFieldSize : 0);
-        public ValueConverter Converter => property.GetCustomAttribute<ValueConverterAttribute>(true)?.Converter;
+        public int MappingFieldSize => (FindAttributeInfo(typeof(SizeAttribute)) as SizeAttribute)?.Size ?? (MemberType == typeof(string) ? SizeAttribute.DefaultStringMappingFieldSize : 0);
+        public ValueConverter Converter => (FindAttributeInfo(typeof(ValueConverterAttribute)) as ValueConverterAttribute)?.Converter;
         public Type StorageType => Converter?.StorageType ?? (ReferenceType?.KeyProperty?.StorageType ?? Nullable.GetUnderlyingType(MemberType) ?? MemberType);
 
         public bool IsCollection => typeof(XPBaseCollection).IsAssignableFrom(MemberType);
@@ -182,29 +207,36 @@ namespace DevExpress.Xpo.Metadata
         public bool IsDelayed => HasAttribute(typeof(DelayedAttribute));
         public bool IsKey => HasAttribute(typeof(KeyAttribute));
         public bool IsAliased => HasAttribute(typeof(PersistentAliasAttribute));
-        public bool IsReadOnly => !property.CanWrite;
-        public bool IsPublic => property.GetMethod != null && property.GetMethod.IsPublic;
+        public bool IsReadOnly => property != null && !property.CanWrite || fieldMember != null && fieldMember.IsInitOnly;
+        public bool IsPublic => property != null ? property.GetMethod != null && property.GetMethod.IsPublic : fieldMember == null || fieldMember.IsPublic;
         public bool IsVisibleInDesignTime
-            => property.GetCustomAttribute<MemberDesignTimeVisibilityAttribute>(true)?.IsVisible
-               ?? property.GetCustomAttribute<System.ComponentModel.BrowsableAttribute>(true)?.Browsable ?? true;
+            => (FindAttributeInfo(typeof(MemberDesignTimeVisibilityAttribute)) as MemberDesignTimeVisibilityAttribute)?.IsVisible
+               ?? (FindAttributeInfo(typeof(System.ComponentModel.BrowsableAttribute)) as System.ComponentModel.BrowsableAttribute)?.Browsable ?? true;
         public bool IsPersistent
             => !IsCollection && !IsAliased && !HasAttribute(typeof(NonPersistentAttribute))
-               && (property.CanWrite || HasAttribute(typeof(PersistentAttribute)));
+               && (!IsReadOnly || HasAttribute(typeof(PersistentAttribute)));
         public XPClassInfo ReferenceType => typeof(IXPSessionObject).IsAssignableFrom(MemberType) ? Owner.Dictionary.GetClassInfo(MemberType) : null;
         public XPClassInfo CollectionElementType
         {
             get
             {
-                var t = MemberType.IsGenericType ? MemberType.GetGenericArguments()[0] : property.GetCustomAttribute<AssociationAttribute>(true)?.ElementType;
+                var t = MemberType.IsGenericType ? MemberType.GetGenericArguments()[0] : (FindAttributeInfo(typeof(AssociationAttribute)) as AssociationAttribute)?.ElementType;
                 return t == null ? null : Owner.Dictionary.GetClassInfo(t);
             }
         }
-        public IEnumerable<Attribute> Attributes => property.GetCustomAttributes(true).Cast<Attribute>();
+        public IEnumerable<Attribute> Attributes => member != null ? Attribute.GetCustomAttributes(member, true) : dynamicAttributes;
 
-        public object GetValue(object theObject) => property.GetValue(theObject);
+        public object GetValue(object theObject)
+        {
+            if (property != null) return property.GetValue(theObject);
+            if (fieldMember != null) return fieldMember.GetValue(theObject);
+            return (theObject as PersistentBase)?.GetStoredValue(Name);
+        }
         public void SetValue(object theObject, object theValue)
         {
-            if (property.CanWrite) { property.SetValue(theObject, ConvertTo(theValue, MemberType)); return; }
+            if (property != null && property.CanWrite) { property.SetValue(theObject, ConvertTo(theValue, MemberType)); return; }
+            if (fieldMember != null) { fieldMember.SetValue(theObject, ConvertTo(theValue, MemberType)); return; }
+            if (member == null && theObject is PersistentBase pb) { pb.SetDynamicValue(Name, ConvertTo(theValue, MemberType)); return; }
             if (theObject is XPBaseObject xp) xp.SetStoredValue(Name, theValue);
         }
         public object GetStoredValue(object theObject) => GetValue(theObject);
@@ -220,8 +252,8 @@ namespace DevExpress.Xpo.Metadata
             return value;
         }
 
-        public bool HasAttribute(Type attributeType) => property.IsDefined(attributeType, true);
-        public Attribute FindAttributeInfo(Type attributeType) => property.GetCustomAttributes(attributeType, true).Cast<Attribute>().FirstOrDefault();
+        public bool HasAttribute(Type attributeType) => member != null ? Attribute.IsDefined(member, attributeType, true) : dynamicAttributes.Any(attributeType.IsInstanceOfType);
+        public Attribute FindAttributeInfo(Type attributeType) => Attributes.FirstOrDefault(attributeType.IsInstanceOfType);
         public Attribute GetAttributeInfo(Type attributeType) => FindAttributeInfo(attributeType) ?? throw new InvalidOperationException(attributeType.Name + " not found on " + Name);
         public override string ToString() => Name;
     }

@@ -1,4 +1,4 @@
-// Stand-in for DevExpress.Xpo (not served): the persistent object base classes, kept in memory by their Session.
+// Stand-in for DevExpress.Xpo (not served): the persistent object base classes, kept by their Session.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -39,8 +39,9 @@ namespace DevExpress.Xpo
         {
             Session = session ?? Session.DefaultSession;
             this.classInfo = classInfo;
+            // an object a row is read into is not new: it gets no initialization and is filled while IsLoading
+            if (DevExpress.Xpo.Session.TakeLoading(Session)) { IsLoading = true; return; }
             Session?.RegisterNew(this);
-            // every object here is new (nothing is loaded from a database), so it gets its initialization
             AfterConstruction();
         }
 
@@ -105,6 +106,9 @@ namespace DevExpress.Xpo
         protected bool SetDelayedPropertyValue(string propertyName, object value) => SetPropertyValue(propertyName, value);
 
         internal void SetStoredValue(string name, object value) => values[name] = value;
+        internal object GetStoredValue(string name) => GetPropertyValue(name);
+        /// <summary>Sets a member added by XPClassInfo.CreateMember, recording the change.</summary>
+        internal void SetDynamicValue(string name, object value) => SetPropertyValue(name, value);
 
         /// <summary>The objects of T whose association member (same Association name) points at this object.</summary>
         protected XPCollection<T> GetCollection<T>(string propertyName)

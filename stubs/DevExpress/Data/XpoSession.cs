@@ -1,4 +1,5 @@
-// Stand-in for DevExpress.Xpo (not served): Session, UnitOfWork and the data layers; objects are kept in memory, no database.
+// Stand-in for DevExpress.Xpo (not served): Session, UnitOfWork and the data layers. A data layer over an MSSqlConnectionProvider
+// reads and writes the database (XpoSql.cs); any other keeps its objects in memory.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -77,8 +78,9 @@ namespace DevExpress.Xpo
     }
 
     /// <summary>
-    /// Keeps the objects it was given: new objects join it, Save/Delete write through to the data layer's
-    /// in-memory store (a UnitOfWork holds them until CommitChanges). Queries run the criteria evaluator.
+    /// Keeps the objects it was given: new objects join it, Save/Delete write through to the data layer's database
+    /// (over a SQL Server connection) or in-memory store; a UnitOfWork holds them until CommitChanges. Queries run the
+    /// criteria evaluator on the objects of the class (read from its table over a connection).
     /// </summary>
     public class Session : IDisposable
     {
@@ -94,6 +96,7 @@ namespace DevExpress.Xpo
         {
             DataLayer = layer;
             if (!(layer is SimpleDataLayer)) ownStore = new ObjectStore();
+            db = SqlObjects.For(this, layer);
         }
         public Session(XPDictionary dictionary) : this((IDataLayer)null) { ownDictionary = dictionary; }
 
@@ -113,6 +116,39 @@ namespace DevExpress.Xpo
 
         internal virtual ObjectStore Store => (DataLayer as SimpleDataLayer)?.Store ?? ownStore;
         internal virtual bool HoldsChanges => InTransaction;
+        readonly SqlObjects db;
+        /// <summary>The objects read from and written to the database, when the data layer is over a SQL Server connection.</summary>
+        internal virtual SqlObjects Db => db;
+        /// <summary>Whether this session's CommitChanges writes to the database (a nested unit of work hands its changes to its parent).</summary>
+        internal virtual bool WritesToDatabase => Db != null;
+
+        [ThreadStatic] static Session constructingLoaded;
+        /// <summary>Creates an object for a row being read: its constructor runs, AfterConstruction does not, and it is not new.</summary>
+        internal static object CreateLoaded(XPClassInfo classInfo, Session session)
+        {
+            constructingLoaded = session;
+            try { return classInfo.CreateNewObject(session); }
+            finally { constructingLoaded = null; }
+        }
+        /// <summary>True once for the object a row is being read into (asked by its PersistentBase constructor).</summary>
+        internal static bool TakeLoading(Session session)
+        {
+            if (constructingLoaded == null || !ReferenceEquals(constructingLoaded, session)) return false;
+            constructingLoaded = null;
+            return true;
+        }
+        internal void AddKnown(object o) { lock (known) if (!known.Contains(o)) known.Add(o); }
+        internal MemberInfoCollection PropertiesForUpdateInsert(object theObject, bool isUpdate) => GetPropertiesListForUpdateInsert(theObject, isUpdate, false);
+        internal void TakeChanges(out List<object> saves, out List<object> deletes)
+        {
+            lock (toSave) { saves = toSave.ToList(); toSave.Clear(); }
+            lock (toDelete) { deletes = toDelete.ToList(); toDelete.Clear(); }
+        }
+        internal void ReturnChanges(List<object> saves, List<object> deletes)
+        {
+            lock (toSave) foreach (var o in saves) if (!toSave.Contains(o)) toSave.Add(o);
+            lock (toDelete) foreach (var o in deletes) if (!toDelete.Contains(o)) toDelete.Add(o);
+        }
 
         public void Connect() { IsConnected = true; }
         public void Disconnect() { IsConnected = false; }
@@ -131,10 +167,14 @@ namespace DevExpress.Xpo
 
         // ---- queries ----
 
-        /// <summary>The committed objects of a class (and subclasses) plus the objects this session already holds.</summary>
-        internal IEnumerable<object> GetObjectsOfClass(XPClassInfo classInfo)
+        /// <summary>
+        /// The committed objects of a class (and subclasses) plus the objects this session already holds. Over a database,
+        /// a query (a collection, XPQuery, FindObject ...) reads the class's table again; other reads use what was read.
+        /// </summary>
+        internal IEnumerable<object> GetObjectsOfClass(XPClassInfo classInfo, bool query = false)
         {
             var type = classInfo.ClassType;
+            if (Db != null) return Db.Objects(classInfo, query).Where(o => !(o is PersistentBase pb && pb.IsDeleted) && !IsObjectToDelete(o)).ToList();
             var all = Store.Snapshot();
             lock (known) all.AddRange(known.Where(o => !IsNewObject(o) && !all.Contains(o)));
             return all.Where(o => type.IsInstanceOfType(o) && !(o is PersistentBase pb && pb.IsDeleted) && !toDelete.Contains(o));
@@ -147,7 +187,7 @@ namespace DevExpress.Xpo
 
         public ICollection GetObjects(XPClassInfo classInfo, CriteriaOperator condition, SortingCollection sorting, int topSelectedRecords, bool selectDeleted, bool force)
         {
-            IEnumerable<object> result = GetObjectsOfClass(classInfo).Where(o => CriteriaEvaluator.Fits(condition, o));
+            IEnumerable<object> result = GetObjectsOfClass(classInfo, true).Where(o => CriteriaEvaluator.Fits(condition, o));
             result = SortingCollection.Apply(result, sorting);
             if (topSelectedRecords > 0) result = result.Take(topSelectedRecords);
             return result.ToList();
@@ -155,7 +195,7 @@ namespace DevExpress.Xpo
         public ICollection GetObjects(XPClassInfo classInfo, CriteriaOperator condition) => GetObjects(classInfo, condition, null, 0, false, false);
         public ICollection<T> GetObjects<T>(CriteriaOperator condition) => GetObjects(GetClassInfo(typeof(T)), condition).Cast<T>().ToList();
 
-        public object FindObject(XPClassInfo classInfo, CriteriaOperator criteria) => GetObjectsOfClass(classInfo).FirstOrDefault(o => CriteriaEvaluator.Fits(criteria, o));
+        public object FindObject(XPClassInfo classInfo, CriteriaOperator criteria) => GetObjectsOfClass(classInfo, true).FirstOrDefault(o => CriteriaEvaluator.Fits(criteria, o));
         public object FindObject(XPClassInfo classInfo, CriteriaOperator criteria, bool selectDeleted) => FindObject(classInfo, criteria);
         public object FindObject(Type classType, CriteriaOperator criteria) => FindObject(GetClassInfo(classType), criteria);
         public object FindObject(Type classType, CriteriaOperator criteria, bool selectDeleted) => FindObject(classType, criteria);
@@ -167,6 +207,11 @@ namespace DevExpress.Xpo
         {
             var key = classInfo.KeyProperty;
             if (key == null || id == null) return null;
+            if (Db != null)
+            {
+                var found = Db.ByKey(classInfo, id);
+                return found is PersistentBase pb && pb.IsDeleted || found != null && IsObjectToDelete(found) ? null : found;
+            }
             lock (known)
             {
                 var local = known.FirstOrDefault(o => classInfo.ClassType.IsInstanceOfType(o) && !IsNewObject(o) && KeyEquals(key.GetValue(o), id));
@@ -186,7 +231,7 @@ namespace DevExpress.Xpo
 
         // ---- object state ----
 
-        public bool IsNewObject(object theObject) => !Store.Snapshot().Contains(theObject);
+        public bool IsNewObject(object theObject) => Db != null ? !Db.IsPersisted(theObject) : !Store.Snapshot().Contains(theObject);
         public bool IsObjectToSave(object theObject) { lock (toSave) return toSave.Contains(theObject); }
         public bool IsObjectToDelete(object theObject) { lock (toDelete) return toDelete.Contains(theObject); }
         public bool IsObjectMarkedDeleted(object theObject) => theObject is PersistentBase pb && pb.IsDeleted || IsObjectToDelete(theObject);
@@ -207,14 +252,15 @@ namespace DevExpress.Xpo
         }
         public void Delete(ICollection objects) { foreach (var o in objects.Cast<object>().ToList()) Delete(o); }
 
-        public void Reload(object theObject) { }
-        public void Reload(object theObject, bool forceAggregatesReload) { }
-        public void DropIdentityMap() { lock (known) known.RemoveAll(o => !IsNewObject(o)); }
+        public void Reload(object theObject) => Db?.Reload(theObject);
+        public void Reload(object theObject, bool forceAggregatesReload) => Reload(theObject);
+        public void DropIdentityMap() { Db?.Clear(); lock (known) known.RemoveAll(o => !IsNewObject(o)); }
         public void DropChanges() { lock (toSave) toSave.Clear(); lock (toDelete) toDelete.Clear(); }
 
         /// <summary>Assigns an auto key, runs OnSaving, puts the object into the store, runs OnSaved.</summary>
         internal virtual void SaveCore(object theObject)
         {
+            if (WritesToDatabase) { MarkToSave(theObject); FlushChanges(); return; }
             var pb = theObject as PersistentBase;
             pb?.RaiseSaving();
             AssignKey(theObject);
@@ -226,6 +272,7 @@ namespace DevExpress.Xpo
 
         internal virtual void DeleteCore(object theObject)
         {
+            if (WritesToDatabase) { lock (toDelete) if (!toDelete.Contains(theObject)) toDelete.Add(theObject); FlushChanges(); return; }
             var pb = theObject as PersistentBase;
             pb?.RaiseDeleting();
             if (pb != null)
@@ -263,6 +310,7 @@ namespace DevExpress.Xpo
 
         internal void FlushChanges()
         {
+            if (WritesToDatabase) { Db.Commit(); return; }
             List<object> saves, deletes;
             lock (toSave) { saves = toSave.ToList(); toSave.Clear(); }
             lock (toDelete) { deletes = toDelete.ToList(); toDelete.Clear(); }
@@ -278,7 +326,7 @@ namespace DevExpress.Xpo
             return new MemberInfoCollection(ci, ci.PersistentProperties.Cast<XPMemberInfo>());
         }
 
-        // ---- schema and SQL (no database in this stand-in) ----
+        // ---- schema (never changed here) and SQL on the data layer's connection ----
 
         public void CreateObjectTypeRecords() { }
         public void CreateObjectTypeRecords(params XPClassInfo[] classes) { }
@@ -287,14 +335,29 @@ namespace DevExpress.Xpo
         public void UpdateSchema(params XPClassInfo[] types) { }
         public void UpdateSchema(bool dontCreateIfFirstTableNotExist, params XPClassInfo[] types) { }
 
-        static Exception NoDatabase() => new NotSupportedException("The XPO stand-in keeps objects in memory and runs no SQL.");
-        public SelectedData ExecuteQuery(string sql) => throw NoDatabase();
-        public SelectedData ExecuteQuery(string sql, string[] parameterNames, object[] parameterValues) => throw NoDatabase();
-        public object ExecuteScalar(string sql) => throw NoDatabase();
-        public object ExecuteScalar(string sql, string[] parameterNames, object[] parameterValues) => throw NoDatabase();
-        public int ExecuteNonQuery(string sql) => throw NoDatabase();
-        public int ExecuteNonQuery(string sql, string[] parameterNames, object[] parameterValues) => throw NoDatabase();
-        public SelectedData ExecuteSproc(string sprocName, params OperandValue[] parameters) => throw NoDatabase();
+        static Exception NoDatabase() => new NotSupportedException("This session's data layer has no database connection; its objects are kept in memory.");
+        T Execute<T>(string sql, string[] parameterNames, object[] parameterValues, Func<System.Data.SqlClient.SqlCommand, T> run)
+            => Db == null ? throw NoDatabase() : Db.Execute(sql, parameterNames, parameterValues, run);
+        public SelectedData ExecuteQuery(string sql) => ExecuteQuery(sql, null, null);
+        public SelectedData ExecuteQuery(string sql, string[] parameterNames, object[] parameterValues)
+            => Execute(sql, parameterNames, parameterValues, command =>
+            {
+                var rows = new List<SelectStatementResultRow>();
+                using (var reader = command.ExecuteReader())
+                    while (reader.Read())
+                    {
+                        var values = new object[reader.FieldCount];
+                        reader.GetValues(values);
+                        rows.Add(new SelectStatementResultRow(values.Select(v => v is DBNull ? null : v).ToArray()));
+                    }
+                return new SelectedData(new SelectStatementResult(rows.ToArray()));
+            });
+        public object ExecuteScalar(string sql) => ExecuteScalar(sql, null, null);
+        public object ExecuteScalar(string sql, string[] parameterNames, object[] parameterValues)
+            => Execute(sql, parameterNames, parameterValues, command => command.ExecuteScalar() is var v && v is DBNull ? null : v);
+        public int ExecuteNonQuery(string sql) => ExecuteNonQuery(sql, null, null);
+        public int ExecuteNonQuery(string sql, string[] parameterNames, object[] parameterValues) => Execute(sql, parameterNames, parameterValues, command => command.ExecuteNonQuery());
+        public SelectedData ExecuteSproc(string sprocName, params OperandValue[] parameters) => throw new NotSupportedException("Stored procedures are not run by this stand-in.");
 
         public virtual NestedUnitOfWork BeginNestedUnitOfWork() => new NestedUnitOfWork(this);
 
@@ -328,6 +391,8 @@ namespace DevExpress.Xpo
         internal NestedUnitOfWork(Session parent) : base(parent.DataLayer) { Parent = parent; }
         public Session Parent { get; }
         internal override ObjectStore Store => Parent.Store;
+        internal override SqlObjects Db => Parent.Db;
+        internal override bool WritesToDatabase => false;
         public T GetNestedObject<T>(T obj) => obj;
         public object GetNestedObject(object obj) => obj;
         public T GetParentObject<T>(T obj) => obj;
