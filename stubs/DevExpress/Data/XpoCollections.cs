@@ -83,13 +83,37 @@ namespace DevExpress.Xpo
 
         bool IsAssociation => owner != null;
 
-        XPMemberInfo BackReference()
+        /// <summary>The element member that refers back to the owner: a reference, or a field of a struct member (a composite key).</summary>
+        sealed class BackRef
+        {
+            public XPMemberInfo Member;
+            public System.Reflection.FieldInfo Part;
+            public object GetValue(object o) => Part == null ? Member.GetValue(o) : Member.GetValue(o) is object box ? Part.GetValue(box) : null;
+            public void SetValue(object o, object value)
+            {
+                if (Part == null) { Member.SetValue(o, value); return; }
+                object box = Member.GetValue(o) ?? Activator.CreateInstance(Member.MemberType);
+                Part.SetValue(box, value);
+                Member.SetValue(o, box);
+            }
+        }
+
+        BackRef BackReference()
         {
             var assoc = ownerMember?.FindAttributeInfo(typeof(AssociationAttribute)) as AssociationAttribute;
             var ownerType = owner.GetType();
-            return ObjectClassInfo.Members.FirstOrDefault(m => !m.IsCollection && m.MemberType.IsAssignableFrom(ownerType)
-                       && assoc?.Name != null && (m.FindAttributeInfo(typeof(AssociationAttribute)) as AssociationAttribute)?.Name == assoc.Name)
-                ?? ObjectClassInfo.Members.FirstOrDefault(m => !m.IsCollection && m.MemberType.IsAssignableFrom(ownerType) && m.ReferenceType != null);
+            var member = ObjectClassInfo.Members.FirstOrDefault(m => !m.IsCollection && m.MemberType.IsAssignableFrom(ownerType)
+                       && assoc?.Name != null && (m.FindAttributeInfo(typeof(AssociationAttribute)) as AssociationAttribute)?.Name == assoc.Name);
+            if (member != null) return new BackRef { Member = member };
+            if (assoc?.Name != null)
+                foreach (var m in ObjectClassInfo.Members.Where(m => m.MemberType.IsValueType && !m.MemberType.IsPrimitive))
+                {
+                    var part = m.MemberType.GetFields().FirstOrDefault(f => f.FieldType.IsAssignableFrom(ownerType)
+                        && (f.GetCustomAttributes(typeof(AssociationAttribute), true).FirstOrDefault() as AssociationAttribute)?.Name == assoc.Name);
+                    if (part != null) return new BackRef { Member = m, Part = part };
+                }
+            member = ObjectClassInfo.Members.FirstOrDefault(m => !m.IsCollection && m.MemberType.IsAssignableFrom(ownerType) && m.ReferenceType != null);
+            return member == null ? null : new BackRef { Member = member };
         }
 
         List<object> Items
