@@ -16,6 +16,7 @@ namespace GardatraHost
     using Gardatra.APServiceManager12;
     using ValnoRo;
     using ValnoRo.ConfigurationDialog.Interfaces;
+    using ValnoRo.Database;
 
     /// <summary>The COM classes of the CRM parts beside the exe, found by ProgId as CreateObject finds them.</summary>
     public static class HostComClasses
@@ -187,32 +188,121 @@ namespace GardatraHost
         public void ActivateApplication() => _mainForm.Activate();
     }
 
-    /// <summary>ISettings: the CRM's settings by scope, path and node, kept for the host's run.</summary>
+    /// <summary>
+    /// ISettings and ISettingsInTable: the CRM's settings by scope, path and node, kept in a file in the user folder
+    /// (so they last past a run), and the AP_SETTINGS values: those of the database in its AP_SETTINGS table, those of
+    /// the user (which the CRM keeps in the user's own database) in the same file.
+    /// </summary>
     public class HostSettings
     {
-        private readonly Dictionary<string, object> _values = new Dictionary<string, object>();
+        private readonly string _file;
+        private readonly string _connectionString;
+        private readonly Dictionary<string, object> _values;
 
-        public bool ReadValue(ValnoRo.Settings.SettingsScope scope, string path, string node, ref string value) => Read(scope, path, node, ref value);
+        public HostSettings(string file, string connectionString)
+        {
+            _file = file;
+            _connectionString = connectionString;
+            _values = File.Exists(file) ? Load(file) : new Dictionary<string, object>();
+        }
 
-        public bool ReadValue(ValnoRo.Settings.SettingsScope scope, string path, string node, ref int value) => Read(scope, path, node, ref value);
+        public bool ReadValue(ValnoRo.Settings.SettingsScope scope, string path, string node, ref string value) => Read(scope + "/" + path + "/" + node, ref value);
 
-        public bool ReadValue(ValnoRo.Settings.SettingsScope scope, string path, string node, ref bool value) => Read(scope, path, node, ref value);
+        public bool ReadValue(ValnoRo.Settings.SettingsScope scope, string path, string node, ref int value) => Read(scope + "/" + path + "/" + node, ref value);
 
-        public bool ReadValues(ValnoRo.Settings.SettingsScope scope, string path, string node, ref List<string> values) => Read(scope, path, node, ref values);
+        public bool ReadValue(ValnoRo.Settings.SettingsScope scope, string path, string node, ref bool value) => Read(scope + "/" + path + "/" + node, ref value);
 
-        public bool WriteValue(ValnoRo.Settings.SettingsScope scope, string path, string node, string value) => Write(scope, path, node, value);
+        public bool ReadValues(ValnoRo.Settings.SettingsScope scope, string path, string node, ref List<string> values) => Read(scope + "/" + path + "/" + node, ref values);
 
-        public bool WriteValue(ValnoRo.Settings.SettingsScope scope, string path, string node, int value) => Write(scope, path, node, value);
+        public bool WriteValue(ValnoRo.Settings.SettingsScope scope, string path, string node, string value) => Write(scope + "/" + path + "/" + node, value);
 
-        public bool WriteValue(ValnoRo.Settings.SettingsScope scope, string path, string node, bool value) => Write(scope, path, node, value);
+        public bool WriteValue(ValnoRo.Settings.SettingsScope scope, string path, string node, int value) => Write(scope + "/" + path + "/" + node, value);
 
-        public bool WriteValues(ValnoRo.Settings.SettingsScope scope, string path, string node, List<string> values) => Write(scope, path, node, new List<string>(values));
+        public bool WriteValue(ValnoRo.Settings.SettingsScope scope, string path, string node, bool value) => Write(scope + "/" + path + "/" + node, value);
+
+        public bool WriteValues(ValnoRo.Settings.SettingsScope scope, string path, string node, List<string> values) => Write(scope + "/" + path + "/" + node, new List<string>(values));
 
         public bool SettingsNodeExists(ValnoRo.Settings.SettingsScope scope, string path, string node) => _values.ContainsKey(scope + "/" + path + "/" + node);
 
-        private bool Read<T>(ValnoRo.Settings.SettingsScope scope, string path, string node, ref T value)
+        public bool ReadValueApSettings(SettingsScope scope, string setting, ref string value)
         {
-            if (!_values.TryGetValue(scope + "/" + path + "/" + node, out var stored) || !(stored is T typed))
+            string stored = ReadApSetting(scope, setting);
+            if (stored == null)
+            {
+                return false;
+            }
+            value = stored;
+            return true;
+        }
+
+        public bool ReadValueApSettings(SettingsScope scope, string setting, ref int value)
+        {
+            if (!int.TryParse(ReadApSetting(scope, setting), out int stored))
+            {
+                return false;
+            }
+            value = stored;
+            return true;
+        }
+
+        /// <summary>A flag is stored as 1/0 (true/false also read).</summary>
+        public bool ReadValueApSettings(SettingsScope scope, string setting, ref bool value)
+        {
+            string stored = ReadApSetting(scope, setting);
+            if (stored == null || !(stored == "1" || stored == "0" || bool.TryParse(stored, out _)))
+            {
+                return false;
+            }
+            value = stored == "1" || stored.Equals("true", StringComparison.OrdinalIgnoreCase);
+            return true;
+        }
+
+        public bool WriteValueApSettings(SettingsScope scope, string setting, string value) => WriteApSetting(scope, setting, value);
+
+        public bool WriteValueApSettings(SettingsScope scope, string setting, int value) => WriteApSetting(scope, setting, value.ToString(System.Globalization.CultureInfo.InvariantCulture));
+
+        public bool WriteValueApSettings(SettingsScope scope, string setting, bool value) => WriteApSetting(scope, setting, value ? "1" : "0");
+
+        // The session forms: the host has one database, whichever session the caller has.
+        public bool ReadValueApSettings(DevExpress.Xpo.Session session, SettingsScope scope, string setting, ref string value) => ReadValueApSettings(scope, setting, ref value);
+
+        public bool ReadValueApSettings(DevExpress.Xpo.Session session, SettingsScope scope, string setting, ref int value) => ReadValueApSettings(scope, setting, ref value);
+
+        public bool ReadValueApSettings(DevExpress.Xpo.Session session, SettingsScope scope, string setting, ref bool value) => ReadValueApSettings(scope, setting, ref value);
+
+        public bool WriteValueApSettings(DevExpress.Xpo.Session session, SettingsScope scope, string setting, string value) => WriteValueApSettings(scope, setting, value);
+
+        public bool WriteValueApSettings(DevExpress.Xpo.Session session, SettingsScope scope, string setting, int value) => WriteValueApSettings(scope, setting, value);
+
+        public bool WriteValueApSettings(DevExpress.Xpo.Session session, SettingsScope scope, string setting, bool value) => WriteValueApSettings(scope, setting, value);
+
+        private string ReadApSetting(SettingsScope scope, string setting)
+        {
+            if (scope == SettingsScope.User)
+            {
+                string value = null;
+                return Read("ApSettings/" + setting, ref value) ? value : null;
+            }
+            var rows = HostSql.Query(_connectionString, "SELECT PROPERTY_VALUE FROM AP_SETTINGS WHERE PROPERTY_NAME = @name", ("@name", setting));
+            return rows.Count == 0 ? null : Convert.ToString(rows[0][0]);
+        }
+
+        private bool WriteApSetting(SettingsScope scope, string setting, string value)
+        {
+            if (scope == SettingsScope.User)
+            {
+                return Write("ApSettings/" + setting, value);
+            }
+            if (HostSql.Execute(_connectionString, "UPDATE AP_SETTINGS SET PROPERTY_VALUE = @value WHERE PROPERTY_NAME = @name", ("@value", value), ("@name", setting)) == 0)
+            {
+                HostSql.Execute(_connectionString, "INSERT INTO AP_SETTINGS (PROPERTY_NAME, PROPERTY_VALUE) VALUES (@name, @value)", ("@name", setting), ("@value", value));
+            }
+            return true;
+        }
+
+        private bool Read<T>(string key, ref T value)
+        {
+            if (!_values.TryGetValue(key, out var stored) || !(stored is T typed))
             {
                 return false;
             }
@@ -220,10 +310,86 @@ namespace GardatraHost
             return true;
         }
 
-        private bool Write(ValnoRo.Settings.SettingsScope scope, string path, string node, object value)
+        private bool Write(string key, object value)
         {
-            _values[scope + "/" + path + "/" + node] = value;
+            _values[key] = value;
+            Directory.CreateDirectory(Path.GetDirectoryName(_file));
+            using (var stream = File.Create(_file))
+            {
+                Serializer().WriteObject(stream, _values);
+            }
             return true;
+        }
+
+        private static Dictionary<string, object> Load(string file)
+        {
+            using var stream = File.OpenRead(file);
+            return (Dictionary<string, object>)Serializer().ReadObject(stream);
+        }
+
+        private static System.Runtime.Serialization.DataContractSerializer Serializer() =>
+            new System.Runtime.Serialization.DataContractSerializer(typeof(Dictionary<string, object>), new[] { typeof(List<string>) });
+    }
+
+    /// <summary>IGardatraDatabaseSessionInfo of the address database, with its settings (IDatabaseSettings and the group, hierarchy and efficiency settings) in AP_SETTINGS.</summary>
+    public class HostDatabaseInfo
+    {
+        private readonly HostSettings _settings;
+
+        public HostDatabaseInfo(HostSettings settings)
+        {
+            _settings = settings;
+        }
+
+        public string AdlFileName => GardatraMain.UnitOfWorkProvider.CurrentAddressDataBase;
+
+        public ValnoRo.Database.Interfaces.IDatabaseSettings Settings => HostService.Create<ValnoRo.Database.Interfaces.IDatabaseSettings>(this);
+
+        public ValnoRo.Database.Interfaces.IGroupSettings GroupSettings => HostService.Create<ValnoRo.Database.Interfaces.IGroupSettings>(this);
+
+        public ValnoRo.Database.Interfaces.IHierarchySettings HierarchySettings => HostService.Create<ValnoRo.Database.Interfaces.IHierarchySettings>(this);
+
+        public ValnoRo.Database.Interfaces.IEfficencySettings EfficiencySettings => HostService.Create<ValnoRo.Database.Interfaces.IEfficencySettings>(this);
+
+        public bool GroupAddressesEnabled => Flag(nameof(GroupAddressesEnabled));
+
+        public int UserGroupCount
+        {
+            get
+            {
+                int count = 0;
+                _settings.ReadValueApSettings(SettingsScope.Database, nameof(UserGroupCount), ref count);
+                return count;
+            }
+        }
+
+        public bool ForeignGroupAddressesReadOnly => Flag(nameof(ForeignGroupAddressesReadOnly));
+
+        public bool ShowForeignGroupContacts => Flag(nameof(ShowForeignGroupContacts));
+
+        public bool PrivateAddressesEnabled => Flag(nameof(PrivateAddressesEnabled));
+
+        public bool ShowAllAdditionalDataOnMainAddress => Flag(nameof(ShowAllAdditionalDataOnMainAddress));
+
+        public bool ShowAllContactsOnMainAddress => Flag(nameof(ShowAllContactsOnMainAddress));
+
+        public bool ShowAllHierarchyDataOnSubContacts => Flag(nameof(ShowAllHierarchyDataOnSubContacts));
+
+        public bool ShowAllHierarchyDataOnSubAdditional => Flag(nameof(ShowAllHierarchyDataOnSubAdditional));
+
+        public bool HierarchyActive
+        {
+            get => Flag(nameof(HierarchyActive));
+            set => _settings.WriteValueApSettings(SettingsScope.Database, nameof(HierarchyActive), value);
+        }
+
+        public bool PotentialFilterActive => Flag(nameof(PotentialFilterActive));
+
+        private bool Flag(string name)
+        {
+            bool value = false;
+            _settings.ReadValueApSettings(SettingsScope.Database, name, ref value);
+            return value;
         }
     }
 
@@ -260,7 +426,6 @@ namespace GardatraHost
         /// <summary>Registers the CRM parts' services and hands the module manager to Gardatra.APUtil.</summary>
         public static void Register(IGardatraUnityContainer container, IAPModuleManager moduleManager)
         {
-            container.RegisterInstance(typeof(ValnoRo.Settings.Interfaces.ISettings), null, HostService.Create<ValnoRo.Settings.Interfaces.ISettings>(new HostSettings()));
             // The system info and config manager GardatraMain holds (014's own classes) are the ones the container hands out.
             container.RegisterInstance(typeof(ValnoRo.SystemInfo.IGardatraSystemInfo), null, GardatraMain.GardatraSystemInfo);
             container.RegisterInstance(typeof(ValnoRo.SystemInfo.IConfigManager), null, GardatraMain.ConfigManager);

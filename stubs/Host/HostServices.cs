@@ -10,19 +10,28 @@ namespace GardatraHost
     using System.Text;
     using System.Text.RegularExpressions;
     using System.Windows.Forms;
+    using DevExpress.Data.Filtering;
     using DevExpress.Xpo;
+    using DevExpress.Data.Db;
     using log4net;
     using log4net.Appender;
     using log4net.Layout;
     using log4net.Repository.Hierarchy;
     using ValnoRo;
+    using ValnoRo.Database.Classes;
+    using ValnoRo.Database.Data;
     using ValnoRo.Database.Interfaces;
+    using ValnoRo.Database.Interfaces.Data;
+    using ValnoRo.Database.Schema;
     using ValnoRo.GridControls.Classes;
     using ValnoRo.GridControls.Interfaces;
     using ValnoRo.Permissions.Interfaces;
     using ValnoRo.ProtocolParser.Interfaces;
+    using ValnoRo.Settings.Interfaces;
+    using ValnoRo.HistoryList;
     using ValnoRo.TableTemplates;
     using ValnoRo.Types;
+    using SortingInfo = ValnoRo.Database.Classes.SortingInfo;
     using ValnoRo.UnitOfWorkManagement;
     using ValnoRo.UserManagement;
 
@@ -53,13 +62,25 @@ namespace GardatraHost
             ConfigureLog();
             GardatraMain.SetApplicationType(Passport, GardatraApplicationType.Classic);
             GardatraMain.MainForm = mainForm;
-            var views = new HostViews(reader.ConnectionString);
+            // The settings file lies in the user folder (beside the .adl while the CRM has no system folder).
+            string userFolder = string.IsNullOrEmpty(GardatraMain.SystemPath) ? Path.GetDirectoryName(adlFile) : GardatraMain.UserPath;
+            var settings = new HostSettings(Path.Combine(userFolder, userNames[0] + ".settings.xml"), reader.ConnectionString);
+            var views = new HostViews(reader.ConnectionString, settings);
             var container = GardatraMain.Container;
             container.RegisterInstance(typeof(IUnitOfWorkProvider), null, HostService.Create<IUnitOfWorkProvider>(new HostUnitOfWorkProvider(adlFile, reader.ConnectionString)));
             var users = new HostUsers(userNames, reader.ConnectionString);
+            var schema = new HostSchema();
             container.RegisterInstance(typeof(IUserManagement), null, HostService.Create<IUserManagement>(users));
-            container.RegisterInstance(typeof(IDatabaseSchema), null, HostService.Create<IDatabaseSchema>(new HostSchema()));
+            container.RegisterInstance(typeof(IDatabaseSchema), null, HostService.Create<IDatabaseSchema>(schema));
             container.RegisterInstance(typeof(IPermissionController), null, HostService.Create<IPermissionController>(new HostPermissions(users)));
+            container.RegisterInstance(typeof(ISettings), null, HostService.Create<ISettings>(settings));
+            container.RegisterInstance(typeof(ISettingsInTable), null, HostService.Create<ISettingsInTable>(settings));
+            container.RegisterInstance(typeof(IHistoryListController), null, HostService.Create<IHistoryListController>(new HostHistoryList(views)));
+            var query = new HostQuery(schema);
+            container.RegisterInstance(typeof(IQueryInfo), null, HostService.Create<IQueryInfo>(query));
+            container.RegisterInstance(typeof(IQueryPresenter), null, HostService.Create<IQueryPresenter>(query));
+            container.RegisterInstance(typeof(IRecordServiceProvider), null, HostService.Create<IRecordServiceProvider>(new HostRecordServices(views)));
+            container.RegisterInstance(typeof(IGridControllerUI), null, HostService.Create<IGridControllerUI>(new HostGridControllerUI(views)));
             foreach (var service in new[] { typeof(IGridController), typeof(IDatabaseController), typeof(IDatabaseViewModel), typeof(IRecordViewPresenter), typeof(IGardatraProtocolParser) })
             {
                 container.RegisterInstance(service, null, HostService.Create(service, views));
@@ -283,22 +304,179 @@ namespace GardatraHost
         }
     }
 
-    /// <summary>One view per table as the host shows it: the data source and its current record.</summary>
+    /// <summary>
+    /// A data source of the host (IGardatraDataSource, ICurrentViewData): a table's records under the filter template
+    /// of its DataSourceInfo ("SUPERID=?" for a table under the addresses, its ? the current address), the filters set
+    /// on it and its sort order, with its current record.
+    /// </summary>
     public class HostRecord
     {
-        public HostRecord(string tableName, int dataSourceIndex)
+        private readonly HostViews _views;
+        private readonly Dictionary<Guid, (Dictionary<DataSourceFilterType, CriteriaOperator> Filters, string Sort, bool Descending)> _savedOptions =
+            new Dictionary<Guid, (Dictionary<DataSourceFilterType, CriteriaOperator>, string, bool)>();
+        private string _sortField = "ID";
+        private bool _sortDescending;
+
+        public HostRecord(string tableName, int dataSourceIndex, HostViews views = null, string filterCriteriaTemplate = null)
         {
             TableName = tableName;
             DataSourceIndex = dataSourceIndex;
+            _views = views;
+            FilterCriteriaTemplate = filterCriteriaTemplate ?? new DataSourceInfo(tableName).FilterCriteriaTemplate ?? "";
         }
 
         public string TableName { get; }
 
         public int DataSourceIndex { get; }
 
+        public int DataSourceId => DataSourceIndex;
+
         public object CurrentId { get; set; }
 
+        public object RecordId => CurrentId;
+
+        public GardatraDatabaseType DatabaseType => GardatraDatabaseType.Addresses;
+
+        /// <summary>The template's ? stands for the parent record: the current address unless set.</summary>
+        public string FilterCriteriaTemplate { get; set; }
+
+        public object ParentRecordId { get; set; }
+
+        public Dictionary<DataSourceFilterType, CriteriaOperator> Filters { get; } = new Dictionary<DataSourceFilterType, CriteriaOperator>();
+
+        /// <summary>The template (its ? filled) and every filter set, joined.</summary>
+        public CriteriaOperator Filter
+        {
+            get
+            {
+                CriteriaOperator template = null;
+                if (!string.IsNullOrEmpty(FilterCriteriaTemplate))
+                {
+                    var parent = ParentRecordId ?? (TableName == "ADDRESSES" ? null : _views?.View("ADDRESSES").CurrentId);
+                    template = FilterCriteriaTemplate.Contains("?") ? CriteriaOperator.Parse(FilterCriteriaTemplate, parent ?? 0) : CriteriaOperator.Parse(FilterCriteriaTemplate);
+                }
+                return CriteriaOperator.And(Filters.Values.Where(f => !ReferenceEquals(f, null)).Prepend(template).ToArray());
+            }
+        }
+
+        public SortingInfo SortingInfo => new SortingInfo(new[] { new DataSourceColumnInfo(_sortField, _sortField, !_sortDescending) });
+
+        public void SetSortOrder(string sortOrder, bool sortDescending)
+        {
+            _sortField = Regex.IsMatch(sortOrder ?? "", @"^\w+$") ? sortOrder : "ID";
+            _sortDescending = sortDescending;
+        }
+
+        /// <summary>The ids of the records, in the sort order.</summary>
+        public List<object> Ids() => _views.Select(this, "ID", null).Rows.Cast<System.Data.DataRow>().Select(r => r[0]).ToList();
+
+        public string OrderBy => _sortField + (_sortDescending ? " DESC" : "");
+
+        public int GetRecordCount() => Ids().Count;
+
+        /// <summary>The current record's place among the records; -1 without one.</summary>
+        public int Position
+        {
+            get => CurrentId == null ? -1 : Ids().FindIndex(id => Equals(Convert.ToString(id), Convert.ToString(CurrentId)));
+            set
+            {
+                var ids = Ids();
+                if (value >= 0 && value < ids.Count)
+                {
+                    _views.SetCurrentRecord(DataSourceIndex, ids[value]);
+                }
+            }
+        }
+
+        public bool MoveFirst() => Move(0);
+
+        public bool MoveLast() => Move(GetRecordCount() - 1);
+
+        public bool MoveNext() => Move(Position + 1);
+
+        public bool MovePrevious() => Move(Position - 1);
+
+        public void SetCurrentRecord(object id) => _views.SetCurrentRecord(DataSourceIndex, id);
+
+        /// <summary>The current record as the CRM's XPO object of its table, read in the address database.</summary>
+        public ReadOnlyDynamicClass CurrentRecord => CurrentId == null ? null : GetRecord(CurrentId);
+
+        public ReadOnlyDynamicClass GetRecord(object recordId)
+        {
+            var session = GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork;
+            var classInfo = session.Dictionary.Classes.Cast<DevExpress.Xpo.Metadata.XPClassInfo>().FirstOrDefault(c => string.Equals(c.TableName, TableName, StringComparison.OrdinalIgnoreCase));
+            return classInfo == null ? null : session.GetObjectByKey(classInfo, Convert.ToInt32(recordId)) as ReadOnlyDynamicClass;
+        }
+
+        /// <summary>The address database's unit of work, as the data source's session.</summary>
+        public IGardatraDatabaseSession Session
+        {
+            get => HostService.Create<IGardatraDatabaseSession>(new HostDatabaseSession(this));
+            set { }
+        }
+
+        public void Reload(bool keepCurrentRecord = false) => Reload(null, keepCurrentRecord);
+
+        /// <summary>Reads the records again; a new filter criteria replaces the user-defined one.</summary>
+        public void Reload(CriteriaOperator newFilterCriteria, bool keepCurrentRecord = false)
+        {
+            if (!ReferenceEquals(newFilterCriteria, null))
+            {
+                Filters[DataSourceFilterType.UserDefined] = newFilterCriteria;
+            }
+            var ids = Ids();
+            _views.SetCurrentRecord(DataSourceIndex, keepCurrentRecord && Position >= 0 ? CurrentId : ids.FirstOrDefault());
+        }
+
+        /// <summary>Keeps the filters and sort order under the key, for RestoreDatasourceOptions.</summary>
+        public void SaveDatasourceOptions(Guid key) => _savedOptions[key] = (new Dictionary<DataSourceFilterType, CriteriaOperator>(Filters), _sortField, _sortDescending);
+
+        public bool RestoreDatasourceOptions(Guid key, bool clearSavedOptions)
+        {
+            if (!_savedOptions.TryGetValue(key, out var options))
+            {
+                return false;
+            }
+            Filters.Clear();
+            foreach (var filter in options.Filters)
+            {
+                Filters[filter.Key] = filter.Value;
+            }
+            (_sortField, _sortDescending) = (options.Sort, options.Descending);
+            if (clearSavedOptions)
+            {
+                _savedOptions.Remove(key);
+            }
+            return true;
+        }
+
         public object GetInnerObject() => this;
+
+        private bool Move(int position)
+        {
+            var ids = Ids();
+            if (position < 0 || position >= ids.Count)
+            {
+                return false;
+            }
+            _views.SetCurrentRecord(DataSourceIndex, ids[position]);
+            return true;
+        }
+    }
+
+    /// <summary>IGardatraDatabaseSession of a host data source: the address database's unit of work.</summary>
+    public class HostDatabaseSession
+    {
+        private readonly HostRecord _dataSource;
+
+        public HostDatabaseSession(HostRecord dataSource)
+        {
+            _dataSource = dataSource;
+        }
+
+        public IGardatraDataSource DataSource => HostService.Create<IGardatraDataSource>(_dataSource);
+
+        public GardatraUnitOfWork InnerSession => GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork;
     }
 
     /// <summary>
@@ -311,20 +489,27 @@ namespace GardatraHost
         private readonly string _connectionString;
         private readonly List<HostRecord> _views = new List<HostRecord>();
 
-        public HostViews(string connectionString)
+        private readonly Dictionary<string, string> _layouts = new Dictionary<string, string>();
+        private readonly HashSet<HostRecord> _registered = new HashSet<HostRecord>();
+        private readonly HostSettings _settings;
+
+        public HostViews(string connectionString, HostSettings settings = null)
         {
             _connectionString = connectionString;
+            _settings = settings;
         }
+
+        public string ConnectionString => _connectionString;
 
         /// <summary>Raised when a current record changes or is reloaded.</summary>
         public event EventHandler Changed;
 
         public HostRecord View(string tableName)
         {
-            var view = _views.FirstOrDefault(v => v.TableName == tableName.ToUpperInvariant());
+            var view = _views.FirstOrDefault(v => v != null && !_registered.Contains(v) && v.TableName == tableName.ToUpperInvariant());
             if (view == null)
             {
-                view = new HostRecord(tableName.ToUpperInvariant(), _views.Count + 1);
+                view = new HostRecord(tableName.ToUpperInvariant(), _views.Count + 1, this);
                 _views.Add(view);
             }
             return view;
@@ -340,11 +525,147 @@ namespace GardatraHost
         {
         }
 
-        public ICurrentViewData GetViewRecord(int dataSourceId, bool reload) => HostService.Create<ICurrentViewData>(_views[dataSourceId - 1]);
+        public ICurrentViewData GetViewRecord(int dataSourceId, bool reload) => ViewById(dataSourceId) is HostRecord view ? HostService.Create<ICurrentViewData>(view) : null;
 
-        public void SetCurrentRecord(int dataSourceId, object recordId) => Select(_views[dataSourceId - 1], recordId);
+        public void SetCurrentRecord(int dataSourceId, object recordId)
+        {
+            if (ViewById(dataSourceId) is HostRecord view)
+            {
+                Select(view, recordId);
+            }
+        }
 
-        public IGardatraDataSource GetDataSource(int dataSourceId) => HostService.Create<IGardatraDataSource>(_views[dataSourceId - 1]);
+        public void SetCurrentRecord(string tableName, object recordId) => Select(View(tableName), recordId);
+
+        /// <summary>The data source of that id; null for an id the host does not have.</summary>
+        public IGardatraDataSource GetDataSource(int dataSourceId) => ViewById(dataSourceId) is HostRecord view ? HostService.Create<IGardatraDataSource>(view) : null;
+
+        public HostRecord ViewById(int dataSourceId) => dataSourceId >= 1 && dataSourceId <= _views.Count ? _views[dataSourceId - 1] : null;
+
+        public IGardatraDataSource GetDefaultDataSource(string tableName) => string.IsNullOrEmpty(tableName) ? null : HostService.Create<IGardatraDataSource>(View(tableName.TrimStart(',')));
+
+        public IGardatraDataSource GetDefaultDataSource(TableInfo tableInfo) => tableInfo == null ? null : GetDefaultDataSource(tableInfo.LogicalName);
+
+        /// <summary>A new data source of the table with the DataSourceInfo's filter template; it gets the next id.</summary>
+        public IGardatraDataSource RegisterDataSource(GardatraDatabaseType databaseType, DataSourceInfo dataSourceInfo, SortingInfo sortingInfo = null, bool loadDataSource = false)
+        {
+            var view = new HostRecord(dataSourceInfo.TableLogicalName.ToUpperInvariant(), _views.Count + 1, this, dataSourceInfo.FilterCriteriaTemplate);
+            _views.Add(view);
+            _registered.Add(view);
+            dataSourceInfo.ID = view.DataSourceIndex;
+            var sort = sortingInfo?.SortColumns?.FirstOrDefault();
+            if (sort != null)
+            {
+                view.SetSortOrder(sort.ColumnName, !sort.Ascending);
+            }
+            if (loadDataSource)
+            {
+                view.Reload();
+            }
+            return HostService.Create<IGardatraDataSource>(view);
+        }
+
+        /// <summary>A registered data source is no longer handed out; the default views stay.</summary>
+        public bool UnregisterDataSource(IGardatraDataSource dataSource)
+        {
+            var view = dataSource == null ? null : ViewById(dataSource.DataSourceId);
+            if (view == null || !_registered.Remove(view))
+            {
+                return false;
+            }
+            _views[view.DataSourceIndex - 1] = null;
+            return true;
+        }
+
+        public int ExecuteSql(GardatraDatabaseType databaseType, string sqlStatement, SqlParameter[] parameters = null, int commandTimeOut = 120)
+        {
+            using var connection = new SqlConnection(_connectionString);
+            using var command = Command(connection, sqlStatement, parameters);
+            command.CommandTimeout = commandTimeOut;
+            return command.ExecuteNonQuery();
+        }
+
+        public object ExecuteScalar(GardatraDatabaseType databaseType, string sqlStatement, SqlParameter[] parameters = null)
+        {
+            using var connection = new SqlConnection(_connectionString);
+            using var command = Command(connection, sqlStatement, parameters);
+            return command.ExecuteScalar();
+        }
+
+        /// <summary>The reader closes its connection when it is closed.</summary>
+        public System.Data.IDataReader ExecuteReader(GardatraDatabaseType databaseType, string sqlStatement, SqlParameter[] parameters = null, System.Data.CommandBehavior commandBehavior = System.Data.CommandBehavior.Default)
+        {
+            var connection = new SqlConnection(_connectionString);
+            return Command(connection, sqlStatement, parameters).ExecuteReader(commandBehavior | System.Data.CommandBehavior.CloseConnection);
+        }
+
+        /// <summary>The WHERE text of the table's default view (its template and filters) and the extra criteria.</summary>
+        public string GetSqlWhereStatement(string tableLogicalName, bool ignoreReadOnlyRecords, CriteriaOperator extraCriteriaOperator = null)
+        {
+            var criteria = CriteriaOperator.And(View(tableLogicalName).Filter, extraCriteriaOperator);
+            return ReferenceEquals(criteria, null) ? "" : CriteriaToWhereClauseHelper.GetMsSqlWhere(criteria);
+        }
+
+        /// <summary>The address database: its .adl and its settings in AP_SETTINGS.</summary>
+        public IGardatraDatabaseSessionInfo GetDatabaseConnectionInfo(GardatraDatabaseType databaseType) => HostService.Create<IGardatraDatabaseSessionInfo>(new HostDatabaseInfo(_settings));
+
+        /// <summary>The records of a data source: the columns asked for, under its filter and the extra criteria, in its order.</summary>
+        public System.Data.DataTable Select(HostRecord view, string columns, CriteriaOperator extra)
+        {
+            var criteria = CriteriaOperator.And(view.Filter, extra);
+            var table = new System.Data.DataTable(view.TableName);
+            using var adapter = new SqlDataAdapter("SELECT " + columns + " FROM " + view.TableName
+                + (ReferenceEquals(criteria, null) ? "" : " WHERE " + CriteriaToWhereClauseHelper.GetMsSqlWhere(criteria)) + " ORDER BY " + view.OrderBy, _connectionString);
+            adapter.Fill(table);
+            return table;
+        }
+
+        // IGridController
+
+        public DataSourceInfo GetDataSourceInfo(int dataSourceHandle) =>
+            ViewById(dataSourceHandle) is HostRecord view ? new DataSourceInfo(view.TableName, view.FilterCriteriaTemplate) { ID = view.DataSourceIndex } : null;
+
+        public DataSourceInfo GetDataSourceInfo(string tableLogicalName, string filterCriteriaTemplate) =>
+            new DataSourceInfo(tableLogicalName, filterCriteriaTemplate) { ID = View(tableLogicalName).DataSourceIndex };
+
+        public int GetRecordCount(DataSourceInfo dataSourceInfo) => ViewById(dataSourceInfo.ID)?.GetRecordCount() ?? 0;
+
+        public void ReloadTableDataSource(DataSourceInfo dataSourceInfo) => ReloadTableDataSource(dataSourceInfo, null);
+
+        public void ReloadTableDataSource(DataSourceInfo dataSourceInfo, CriteriaOperator newFilterCriteria) => ViewById(dataSourceInfo.ID)?.Reload(newFilterCriteria, true);
+
+        /// <summary>The grid keeps nothing of its own in the host.</summary>
+        public void Register(IGridControl gridControl)
+        {
+        }
+
+        public void Unregister(IGridControl gridControl)
+        {
+        }
+
+        /// <summary>The layout saved for the grid's place in this run; null when none was.</summary>
+        public System.IO.MemoryStream GetGridLayout(IGridControl gridControl) =>
+            _layouts.TryGetValue(gridControl.ViewControlIdentifier + "/" + gridControl.TableLogicalName, out var layout) ? new System.IO.MemoryStream(Encoding.UTF8.GetBytes(layout)) : null;
+
+        /// <summary>Keeps the grid's layout for its place (view control and table) for the run.</summary>
+        public void SaveGridLayout(IGridControl gridControl)
+        {
+            if (gridControl is IGridLayout layout && layout.GetLayoutAsString() is string text)
+            {
+                _layouts[gridControl.ViewControlIdentifier + "/" + gridControl.TableLogicalName] = text;
+            }
+        }
+
+        private SqlCommand Command(SqlConnection connection, string sql, SqlParameter[] parameters)
+        {
+            var command = new SqlCommand(sql, connection);
+            if (parameters != null)
+            {
+                command.Parameters.AddRange(parameters);
+            }
+            connection.Open();
+            return command;
+        }
 
         /// <summary>The record window changes nothing, so there is nothing to write.</summary>
         public bool Save(IGardatraDataSource dataSource) => true;
