@@ -81,6 +81,8 @@ namespace GardatraHost
             container.RegisterInstance(typeof(IQueryPresenter), null, HostService.Create<IQueryPresenter>(query));
             container.RegisterInstance(typeof(IRecordServiceProvider), null, HostService.Create<IRecordServiceProvider>(new HostRecordServices(views)));
             container.RegisterInstance(typeof(IGridControllerUI), null, HostService.Create<IGridControllerUI>(new HostGridControllerUI(views)));
+            container.RegisterInstance(typeof(ValnoRo.MailManager.Interfaces.IMailManagerControllerBridge), null, HostService.Create<ValnoRo.MailManager.Interfaces.IMailManagerControllerBridge>(new HostMail()));
+            container.RegisterInstance(typeof(ValnoRo.PersonalData.Interfaces.IPersonalDataController), null, HostService.Create<ValnoRo.PersonalData.Interfaces.IPersonalDataController>(new HostPersonalData(settings)));
             foreach (var service in new[] { typeof(IGridController), typeof(IDatabaseController), typeof(IDatabaseViewModel), typeof(IRecordViewPresenter), typeof(IGardatraProtocolParser) })
             {
                 container.RegisterInstance(service, null, HostService.Create(service, views));

@@ -1,0 +1,96 @@
+using System;
+using System.IO;
+using System.Linq;
+using Gardatra.APUtil.FormatManager;
+using GardatraHost;
+using ValnoRo;
+using Xunit;
+
+namespace Gardatra.Tests
+{
+    /// <summary>The CRM's services the host stands in for, reached through the parts' own code as the CRM reaches it (by ProgId, on the COM interface).</summary>
+    [Collection("GardatraMain container")]
+    public class HostServicesTests : IClassFixture<PlacetelAddinHost>
+    {
+        private readonly PlacetelAddinHost _host;
+
+        public HostServicesTests(PlacetelAddinHost host)
+        {
+            _host = host;
+        }
+
+        private string Call(string progId, string member, params string[] arguments) =>
+            _host.Ui(() => HostComClasses.Call(HostComClasses.CreateObject(progId), HostComClasses.Members(HostComClasses.Classes[progId]).First(m => m.Name == member), arguments));
+
+        private int UserId(string sign) =>
+            Convert.ToInt32(_host.Scalar("SELECT Id FROM Users WHERE Sign = @s", ("@s", sign)) ?? _host.Scalar("INSERT INTO Users (Sign, Name) VALUES (@s, @s); SELECT SCOPE_IDENTITY()", ("@s", sign)));
+
+        [Fact]
+        public void UserManagementBridgeGivesTheGroupsOfTheLoggedInUser()
+        {
+            string sales = "V" + Guid.NewGuid().ToString("N").Substring(0, 8), other = "X" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            int anna = UserId("ANNA"), bernd = UserId("BERND");
+            foreach (var (group, user) in new[] { (sales, anna), (other, bernd) })
+            {
+                int id = Convert.ToInt32(_host.Scalar("INSERT INTO Groups (Sign, Name) VALUES (@g, @g); SELECT SCOPE_IDENTITY()", ("@g", group)));
+                _host.Scalar("INSERT INTO GroupAssigns (GroupRecId, UserRecId) VALUES (@g, @u)", ("@g", id), ("@u", user));
+            }
+
+            var bridge = HostComClasses.CreateObject("Gardatra.UserManagementBridge");
+            var names = (IBridgeStringColl)_host.Ui(() => PlacetelAddinHost.Invoke(bridge, "GetCurentUserGroupShortNames"));
+            var groups = Enumerable.Range(0, names.GetCount()).Select(i => names.GetItem(i)).ToList();
+            Assert.Contains(sales, groups);
+            Assert.DoesNotContain(other, groups);
+        }
+
+        [Fact]
+        public void SystemInfoBridgeWritesItsLineToTheCrmLog()
+        {
+            string line = "Protokollzeile " + Guid.NewGuid();
+            Call("Gardatra.APUtil.SystemInfoBridge", "LogInfo", line);
+            Assert.Contains(line, File.ReadAllText(HostSetup.LogFile));
+        }
+
+        [Fact]
+        public void DataSourceOfASubTableHoldsTheRecordsOfTheCurrentAddress()
+        {
+            int address = _host.AddAddress("Kontakt GmbH", "Karl", "Kontakt", PlacetelAddinHost.NewNumber());
+            int other = _host.AddAddress("Andere GmbH", "Anna", "Andere", PlacetelAddinHost.NewNumber());
+            foreach (var (superId, subject) in new[] { (address, "Anruf"), (address, "Brief"), (other, "Besuch") })
+            {
+                _host.Scalar("INSERT INTO CONTACTS (SUPERID, ART, SUBJECT) VALUES (@a, 'T', @s)", ("@a", superId), ("@s", subject));
+            }
+            Assert.Equal("True", Call("Gardatra.APUtil.XpoBridge", "GotoRecord", "ADDRESSES", address.ToString()));
+
+            var bridge = HostComClasses.CreateObject("Gardatra.APUtil.DataSourceBridge");
+            string On(string member, params string[] arguments) =>
+                _host.Ui(() => HostComClasses.Call(bridge, HostComClasses.Members(bridge.GetType()).First(m => m.Name == member), arguments));
+            string id = On("RegisterDataSource", "CONTACTS", "$$DEFAULT$$");
+            Assert.Equal("2", On("GetRecordCount", id));
+            Assert.Equal("True", On("MoveLast", id));
+            Assert.Equal("False", On("MoveNext", id));
+            Assert.Equal("True", On("UnRegisterDataSource", id));
+            // A data source the host does not have counts no records.
+            Assert.Equal("0", On("GetRecordCount", id));
+        }
+
+        [Fact]
+        public void ApSettingsOfTheDatabaseAreItsAPSettingsRows()
+        {
+            string name = "SV_" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Call("Gardatra.APUtil.XpoBridge", "ApSettingsPutValueInt", "false", name, "42");
+            Assert.Equal("42", Convert.ToString(_host.Scalar("SELECT PROPERTY_VALUE FROM AP_SETTINGS WHERE PROPERTY_NAME = @n", ("@n", name))));
+            Call("Gardatra.APUtil.XpoBridge", "ApSettingsPutValueInt", "false", name, "43");
+            Assert.Equal("43", Call("Gardatra.APUtil.XpoBridge", "ApSettingsGetValueInt", "false", name));
+        }
+
+        [Fact]
+        public void ProgramPathIsAFolderOfThisMachine()
+        {
+            // An absolute path such as /opt/crm/ kept its root (it came out as opt/crm/ and failed as a URI).
+            string folder = GardatraMain.ProgramPath.TrimEnd('\\');
+            Assert.True(Path.IsPathRooted(folder), folder);
+            Assert.True(File.Exists(Path.Combine(folder, "ValnoRo.dll")), folder);
+        }
+    }
+}
