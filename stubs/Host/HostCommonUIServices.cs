@@ -1,7 +1,9 @@
 // Stand-in for the native CRM's services that only its CommonUI dialogs (017) call: the route view of the
 // relation-route choosers (IRelationRouteControl), the mail assignment (IAssignMailsUIManager), the AI provider
 // settings and their test command (IAiSettingsControllerUI, IAICompletionCommand) and the database template of
-// the support package (IScriptingEngine); each works on the CRM database or the host's state.
+// the support package (IScriptingEngine), the format configurations the config manager hands out
+// (IFormatConfigurationSettings), the single e-mail's formats, mail accounts and filled-in texts (ISerialMailController,
+// IMailAccountController, ISerialMailUI, IOutlookSecurity); each works on the CRM database or the host's state.
 namespace GardatraHost
 {
     using System;
@@ -10,20 +12,37 @@ namespace GardatraHost
     using System.Drawing;
     using System.IO;
     using System.Linq;
+    using System.Runtime.Remoting.Messaging;
+    using System.Runtime.Remoting.Proxies;
     using System.Text;
     using System.Windows.Forms;
+    using DevExpress.Data.Filtering;
+    using DevExpress.Xpo;
     using DevExpress.XtraEditors;
     using Newtonsoft.Json;
     using ValnoRo;
     using ValnoRo.AiIntegration.DataModels;
     using ValnoRo.AiIntegration.Interfaces;
     using ValnoRo.AssignMails.Interfaces;
+    using ValnoRo.Database.Interfaces;
     using ValnoRo.Database.Schema;
+    using ValnoRo.FormatManager.BusinessObjects;
+    using ValnoRo.FormatManager.Interfaces;
+    using ValnoRo.FormatManager.Types;
+    using ValnoRo.MailAccounts.BusinessObjects;
+    using ValnoRo.MailAccounts.Interfaces;
+    using ValnoRo.OutlookSecurity.Interfaces;
+    using ValnoRo.PersonalData.Classes;
+    using ValnoRo.SerialMailer.BusinessObjects;
+    using ValnoRo.SerialMailer.Interfaces;
     using ValnoRo.MailProcesses.BusinessObjects;
     using ValnoRo.Scripting.Events;
     using ValnoRo.Scripting.Interaces;
     using ValnoRo.Settings.Interfaces;
+    using ValnoRo.SystemInfo;
+    using ValnoRo.UnitOfWorkManagement;
     using ValnoRo.UserControlLib.Interfaces;
+    using ValnoRo.UserManagement;
     using ValnoRo.Utilities;
     using ValnoRo.Utilities.Classes;
 
@@ -39,6 +58,212 @@ namespace GardatraHost
             container.RegisterInstance(typeof(IAiSettingsControllerUI), null, HostService.Create<IAiSettingsControllerUI>(ai));
             container.RegisterInstance(typeof(IAICompletionCommand), null, HostService.Create<IAICompletionCommand>(new HostAiCompletion(ai)));
             container.RegisterInstance(typeof(IScriptingEngine), null, HostService.Create<IScriptingEngine>(new HostScriptingEngine()));
+            container.RegisterInstance(typeof(ISerialMailController), null, HostService.Create<ISerialMailController>(new HostSerialMailFormats()));
+            container.RegisterInstance(typeof(IMailAccountController), null, HostService.Create<IMailAccountController>(new HostMailAccounts()));
+            container.RegisterInstance(typeof(ISerialMailUI), null, HostService.Create<ISerialMailUI>(new HostSerialMailTexts()));
+            container.RegisterInstance(typeof(IOutlookSecurity), null, HostService.Create<IOutlookSecurity>(new HostOutlookSecurity()));
+            // The config manager registered (014's until the CRM sets its own) with the format configurations it leaves out.
+            var configManager = container.ResolveType<IConfigManager>() ?? GardatraMain.ConfigManager;
+            container.RegisterInstance(typeof(IConfigManager), null, new HostFormatConfigurationManager(configManager).GetTransparentProxy());
+        }
+    }
+
+    /// <summary>
+    /// IConfigManager: the config manager registered before, which answers every call; where it hands out no
+    /// format configuration settings, the host's for that format type are handed out.
+    /// </summary>
+    internal class HostFormatConfigurationManager : RealProxy
+    {
+        private readonly IConfigManager _configManager;
+        private readonly Dictionary<(FormatType, bool), object> _settings = new Dictionary<(FormatType, bool), object>();
+
+        public HostFormatConfigurationManager(IConfigManager configManager) : base(typeof(IConfigManager))
+        {
+            _configManager = configManager;
+        }
+
+        public override IMessage Invoke(IMessage message)
+        {
+            var call = (IMethodCallMessage)message;
+            try
+            {
+                object[] args = call.Args;
+                object result = call.MethodBase.Invoke(_configManager, args);
+                if (result == null && call.MethodName == nameof(IConfigManager.GetFormatConfigurationSettings))
+                {
+                    var key = ((FormatType)args[0], (bool)args[1]);
+                    if (!_settings.TryGetValue(key, out result))
+                    {
+                        // One per format type, so the dialogs and the assignment share what is not saved yet.
+                        result = _settings[key] = HostService.Create<IFormatConfigurationSettings>(new HostFormatConfigurationSettings(key.Item1, key.Item2));
+                    }
+                }
+                return new ReturnMessage(result, args, args.Length, call.LogicalCallContext, call);
+            }
+            catch (System.Reflection.TargetInvocationException e)
+            {
+                return new ReturnMessage(e.InnerException, call);
+            }
+        }
+    }
+
+    /// <summary>
+    /// IFormatConfigurationSettings: the named format menu configurations of one format type (AP_SETTINGS, as XML),
+    /// each user's own configuration (AP_SETTINGS) and which configuration each user has (FORMAT_ASSIGNMENT).
+    /// Changes to the configurations are kept until SaveFormatConfigurations.
+    /// </summary>
+    public class HostFormatConfigurationSettings
+    {
+        private readonly FormatType _formatType;
+        private readonly bool _isSerialLetter;
+        private readonly Dictionary<string, FormatConfiguration> _userConfigurations = new Dictionary<string, FormatConfiguration>(StringComparer.OrdinalIgnoreCase);
+        private FormatConfigurations _configurations;
+
+        public HostFormatConfigurationSettings(FormatType formatType, bool isSerialLetter)
+        {
+            _formatType = formatType;
+            _isSerialLetter = isSerialLetter;
+        }
+
+        private string SettingName => "FORMAT_CONFIGURATIONS_" + _formatType + (_isSerialLetter ? "_SERIALLETTER" : "");
+
+        private static ISettings Settings => GardatraMain.Container.ResolveType<ISettings>();
+
+        private static string CurrentUser => GardatraMain.Container.ResolveType<IUserManagement>().CurrentUser.Shortname;
+
+        public bool IsSerialLetter() => _isSerialLetter;
+
+        /// <summary>The configurations, with the user's own one first when asked for and there is one.</summary>
+        public IEnumerable<FormatConfiguration> GetFormatConfigurations(bool forceReload, bool includeUserConfiguration, string userShortName)
+        {
+            var result = new List<FormatConfiguration>();
+            var own = includeUserConfiguration ? GetUserConfiguration(forceReload, userShortName) : null;
+            if (own != null)
+            {
+                result.Add(own);
+            }
+            result.AddRange(Load(forceReload).Configurations);
+            return result;
+        }
+
+        /// <summary>The configuration the user has: the assigned one, the own one, else the default configuration.</summary>
+        public FormatConfiguration GetCurrentUserConfiguration(bool forceReload, string userShortName)
+        {
+            var configurations = Load(forceReload).Configurations;
+            using (var uow = GardatraMain.UnitOfWorkProvider.GetNewUnitOfWork(UnitOfWorkType.Addresses))
+            {
+                var assignment = FindAssignment(uow, userShortName);
+                if (assignment != null)
+                {
+                    return assignment.ConfigurationId == null ? GetUserConfiguration(forceReload, userShortName) : configurations.FirstOrDefault(c => c.Id == assignment.ConfigurationId);
+                }
+            }
+            return configurations.FirstOrDefault(c => c.IsDefaultConfiguration);
+        }
+
+        /// <summary>The user's own configuration (Id null), or null when the user has none.</summary>
+        public FormatConfiguration GetUserConfiguration(bool forceReload, string userShortName)
+        {
+            if (forceReload || !_userConfigurations.ContainsKey(userShortName))
+            {
+                string xml = null;
+                Settings.ReadValueApSettings(ValnoRo.Database.SettingsScope.Database, SettingName + "_USER_" + userShortName, ref xml);
+                _userConfigurations[userShortName] = string.IsNullOrEmpty(xml) ? null : FormatConfiguration.LoadFromString(xml);
+            }
+            return _userConfigurations[userShortName];
+        }
+
+        /// <summary>The current user gets the configuration (null: the own one).</summary>
+        public void SetUserConfiguration(Guid? configId) => Assign(new[] { CurrentUser }, configId);
+
+        public void SetUserConfiguration(string[] userShortName, Guid configId) => Assign(userShortName, configId);
+
+        public bool AddConfiguration(FormatConfiguration configurationToAdd)
+        {
+            Load(false).Configurations.Add(configurationToAdd);
+            return true;
+        }
+
+        public bool DeleteConfiguration(Guid configurationId) => Load(false).Configurations.RemoveAll(c => c.Id == configurationId) > 0;
+
+        /// <summary>The configuration becomes the user's own one (a copy) and the one the user has.</summary>
+        public bool CopyToUserConfiguration(string userShortName, Guid configId)
+        {
+            var source = Load(false).Configurations.FirstOrDefault(c => c.Id == configId);
+            if (source == null)
+            {
+                return false;
+            }
+            var own = new FormatConfiguration { Id = null, Name = source.Name };
+            CopyConfiguration(source, own);
+            _userConfigurations[userShortName] = own;
+            Assign(new[] { userShortName }, null);
+            return true;
+        }
+
+        /// <summary>Copies the groups and their formats (only the visible ones when asked).</summary>
+        public bool CopyConfiguration(FormatConfiguration source, FormatConfiguration destination, bool onlyVisible = false)
+        {
+            destination.Groups.Clear();
+            foreach (var group in source.Groups)
+            {
+                var copy = new ConfigurationGroup { DisplayName = group.DisplayName };
+                copy.Formats.AddRange(group.Formats.Where(f => !onlyVisible || f.IsVisible).Select(f => new ConfigurationFormat
+                {
+                    OrderNumber = f.OrderNumber, Name = f.Name, DisplayName = f.DisplayName, Parameter1 = f.Parameter1, IsVisible = f.IsVisible, DefaultMailAccount = f.DefaultMailAccount,
+                }));
+                destination.Groups.Add(copy);
+            }
+            return true;
+        }
+
+        public bool SetDefaultConfiguration(Guid configId)
+        {
+            var configurations = Load(false).Configurations;
+            configurations.ForEach(c => c.IsDefaultConfiguration = c.Id == configId);
+            return configurations.Any(c => c.IsDefaultConfiguration);
+        }
+
+        /// <summary>Writes the configurations; with userConfigurationChanged also the users' own ones.</summary>
+        public bool SaveFormatConfigurations(bool userConfigurationChanged)
+        {
+            bool saved = Settings.WriteValueApSettings(ValnoRo.Database.SettingsScope.Database, SettingName, Load(false).SaveToString());
+            if (userConfigurationChanged)
+            {
+                foreach (var own in _userConfigurations.Where(u => u.Value != null))
+                {
+                    saved &= Settings.WriteValueApSettings(ValnoRo.Database.SettingsScope.Database, SettingName + "_USER_" + own.Key, own.Value.SaveToString());
+                }
+            }
+            return saved;
+        }
+
+        private FormatConfigurations Load(bool forceReload)
+        {
+            if (_configurations == null || forceReload)
+            {
+                string xml = null;
+                Settings.ReadValueApSettings(ValnoRo.Database.SettingsScope.Database, SettingName, ref xml);
+                _configurations = string.IsNullOrEmpty(xml) ? new FormatConfigurations() : FormatConfigurations.LoadFromString(xml);
+            }
+            return _configurations;
+        }
+
+        private FormatAssignment FindAssignment(Session session, string userShortName) =>
+            new XPCollection<FormatAssignment>(session, CriteriaOperator.Parse("UserShortName = ? And Type = ?", userShortName, (int)_formatType)).FirstOrDefault();
+
+        private void Assign(IEnumerable<string> userShortNames, Guid? configId)
+        {
+            using (var uow = GardatraMain.UnitOfWorkProvider.GetNewUnitOfWork(UnitOfWorkType.Addresses))
+            {
+                foreach (var user in userShortNames)
+                {
+                    var assignment = FindAssignment(uow, user) ?? new FormatAssignment(uow) { UserShortName = user, Type = (int)_formatType };
+                    assignment.ConfigurationId = configId;
+                    assignment.Save();
+                }
+                uow.CommitChanges();
+            }
         }
     }
 
@@ -288,5 +513,131 @@ namespace GardatraHost
             }
             File.WriteAllText(templateFileName, script.ToString());
         }
+    }
+
+    /// <summary>Whether a format or mail account of a membership (a user, a group or "System") is the current user's to use.</summary>
+    internal static class HostMembership
+    {
+        public static bool Allows(string membership, bool isGroup)
+        {
+            var users = GardatraMain.Container.ResolveType<IUserManagement>();
+            string user = users.CurrentUser.Shortname;
+            return isGroup
+                ? users.Groups.Any(g => string.Equals(g.Shortname, membership, StringComparison.OrdinalIgnoreCase) && g.Users.Any(u => u.Shortname == user))
+                : string.Equals(membership, "System", StringComparison.OrdinalIgnoreCase) || string.Equals(membership, user, StringComparison.OrdinalIgnoreCase);
+        }
+    }
+
+    /// <summary>ISerialMailController: the e-mail formats (SERIALMAIL_FORMAT) of a table the current user may use.</summary>
+    public class HostSerialMailFormats
+    {
+        public XPCollection<Format> GetAvailableFormats(TableInfo currentTableInfo)
+        {
+            var session = GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork;
+            var formats = new XPCollection<Format>(session).Where(f => f.TableInfoId == currentTableInfo.ID && HostMembership.Allows(f.Membership, f.IsGroup)).ToList();
+            return new XPCollection<Format>(session, formats);
+        }
+    }
+
+    /// <summary>IMailAccountController: the mail accounts (MAILACCOUNT_ACCOUNTS) the current user may send from.</summary>
+    public class HostMailAccounts
+    {
+        public List<IMailAccount> GetAvailableMailAccounts() =>
+            new XPCollection<MailAccount>(GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork).Where(a => HostMembership.Allows(a.Membership, a.IsGroup)).Cast<IMailAccount>().ToList();
+    }
+
+    /// <summary>IOutlookSecurity: Outlook is not installed beside the host.</summary>
+    public class HostOutlookSecurity
+    {
+        public bool IsAvailable => false;
+    }
+
+    /// <summary>
+    /// ISerialMailUI: an e-mail format's subject and body for one record, its data fields ({Tabelle:Feld} by the
+    /// names the user sees or the logical ones) filled in from the record in the CRM database.
+    /// </summary>
+    public class HostSerialMailTexts
+    {
+        public IReceivedFormat GetReceivedFormat(Format format, int entryId, AuditArea auditArea)
+        {
+            var schema = GardatraMain.Container.ResolveType<IDatabaseSchema>();
+            var table = schema.GetTableById(format.TableInfoId);
+            var fields = table.AllFieldsCollection.ToList();
+            var values = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
+            var reader = new AdlReader();
+            reader.ReadAdl(GardatraMain.UnitOfWorkProvider.CurrentAddressDataBase);
+            // The table's name comes from the schema, the record by its ID as a parameter.
+            using (var connection = new System.Data.SqlClient.SqlConnection(reader.ConnectionString))
+            using (var command = new System.Data.SqlClient.SqlCommand("SELECT * FROM [" + table.LogicalName + "] WHERE ID = @id", connection))
+            {
+                command.Parameters.AddWithValue("@id", entryId);
+                connection.Open();
+                using (var record = command.ExecuteReader())
+                {
+                    if (!record.Read())
+                    {
+                        return null;
+                    }
+                    for (int i = 0; i < record.FieldCount; i++)
+                    {
+                        values[record.GetName(i)] = record.GetValue(i);
+                    }
+                }
+            }
+            string Fill(string text) => System.Text.RegularExpressions.Regex.Replace(text ?? "", @"\{([^{}:]+):([^{}]+)\}", m =>
+            {
+                var field = fields.FirstOrDefault(f => string.Equals(f.DisplayName, m.Groups[2].Value, StringComparison.OrdinalIgnoreCase) || string.Equals(f.LogicalName, m.Groups[2].Value, StringComparison.OrdinalIgnoreCase));
+                bool ofTable = string.Equals(table.DisplayName, m.Groups[1].Value, StringComparison.OrdinalIgnoreCase) || string.Equals(table.LogicalName, m.Groups[1].Value, StringComparison.OrdinalIgnoreCase);
+                return ofTable && field != null && values.TryGetValue(field.LogicalName, out var value) ? Convert.ToString(value is DBNull ? "" : value) : m.Value;
+            });
+            var mailAddress = fields.Where(f => f.Membership.HasFlag(ValnoRo.Database.BusinessObjects.Schema.FieldMemberShip.EMail))
+                .Select(f => values.TryGetValue(f.LogicalName, out var value) ? value as string : null).FirstOrDefault(a => !string.IsNullOrEmpty(a));
+            return HostService.Create<IReceivedFormat>(new HostReceivedFormat
+            {
+                Subject = Fill(format.Subject),
+                Body = Fill(format.Body),
+                MailAddress = mailAddress,
+                AdressIdForContact = entryId,
+                EntryId = entryId,
+                // The format's attachments as files, as the mail is sent with them.
+                Attachments = format.Attachments.Select(a =>
+                {
+                    string file = Path.Combine(Path.GetTempPath(), Path.HasExtension(a.Name) ? a.Name : a.Name + "." + a.Extension?.TrimStart('.'));
+                    File.WriteAllBytes(file, a.Stream ?? new byte[0]);
+                    return file;
+                }).ToList(),
+                SerializedContact = format.SerializedContact,
+            });
+        }
+    }
+
+    /// <summary>IReceivedFormat: the texts of a format filled in for one record.</summary>
+    public class HostReceivedFormat
+    {
+        public string Subject { get; set; }
+
+        public string Body { get; set; }
+
+        public string MailAddress { get; set; }
+
+        public int AdressIdForContact { get; set; }
+
+        public int EntryId { get; set; }
+
+        public List<string> Attachments { get; set; }
+
+        public bool UseFormatContact { get; set; }
+
+        public string SerializedContact { get; set; }
+
+        public Dictionary<string, List<string>> PbdExportDictionary { get; set; }
+
+        public string PbdExportReason { get; set; } = "";
+
+        public string PbdTransferTarget { get; set; } = "";
+
+        public string PbdTransferTargetCountry { get; set; } = "";
+
+        public bool PbdTransferPlanned { get; set; }
     }
 }
