@@ -1,4 +1,4 @@
-// Stand-in for DevExpress.Xpo (not served): collections, queries and views over a Session's objects.
+// Stand-in for DevExpress.Xpo (not served): collections, queries and views over a Session's objects (read from the database over a connection).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -83,13 +83,37 @@ namespace DevExpress.Xpo
 
         bool IsAssociation => owner != null;
 
-        XPMemberInfo BackReference()
+        /// <summary>The element member that refers back to the owner: a reference, or a field of a struct member (a composite key).</summary>
+        sealed class BackRef
+        {
+            public XPMemberInfo Member;
+            public System.Reflection.FieldInfo Part;
+            public object GetValue(object o) => Part == null ? Member.GetValue(o) : Member.GetValue(o) is object box ? Part.GetValue(box) : null;
+            public void SetValue(object o, object value)
+            {
+                if (Part == null) { Member.SetValue(o, value); return; }
+                object box = Member.GetValue(o) ?? Activator.CreateInstance(Member.MemberType);
+                Part.SetValue(box, value);
+                Member.SetValue(o, box);
+            }
+        }
+
+        BackRef BackReference()
         {
             var assoc = ownerMember?.FindAttributeInfo(typeof(AssociationAttribute)) as AssociationAttribute;
             var ownerType = owner.GetType();
-            return ObjectClassInfo.Members.FirstOrDefault(m => !m.IsCollection && m.MemberType.IsAssignableFrom(ownerType)
-                       && assoc?.Name != null && (m.FindAttributeInfo(typeof(AssociationAttribute)) as AssociationAttribute)?.Name == assoc.Name)
-                ?? ObjectClassInfo.Members.FirstOrDefault(m => !m.IsCollection && m.MemberType.IsAssignableFrom(ownerType) && m.ReferenceType != null);
+            var member = ObjectClassInfo.Members.FirstOrDefault(m => !m.IsCollection && m.MemberType.IsAssignableFrom(ownerType)
+                       && assoc?.Name != null && (m.FindAttributeInfo(typeof(AssociationAttribute)) as AssociationAttribute)?.Name == assoc.Name);
+            if (member != null) return new BackRef { Member = member };
+            if (assoc?.Name != null)
+                foreach (var m in ObjectClassInfo.Members.Where(m => m.MemberType.IsValueType && !m.MemberType.IsPrimitive))
+                {
+                    var part = m.MemberType.GetFields().FirstOrDefault(f => f.FieldType.IsAssignableFrom(ownerType)
+                        && (f.GetCustomAttributes(typeof(AssociationAttribute), true).FirstOrDefault() as AssociationAttribute)?.Name == assoc.Name);
+                    if (part != null) return new BackRef { Member = m, Part = part };
+                }
+            member = ObjectClassInfo.Members.FirstOrDefault(m => !m.IsCollection && m.MemberType.IsAssignableFrom(ownerType) && m.ReferenceType != null);
+            return member == null ? null : new BackRef { Member = member };
         }
 
         List<object> Items
@@ -110,7 +134,7 @@ namespace DevExpress.Xpo
                     else if (source != null) items = source.Cast<object>().Where(o => CriteriaEvaluator.Fits(criteria, o)).ToList();
                     else
                     {
-                        IEnumerable<object> found = Session.GetObjectsOfClass(ObjectClassInfo).Where(o => CriteriaEvaluator.Fits(criteria, o));
+                        IEnumerable<object> found = Session.GetObjectsOfClass(ObjectClassInfo, true).Where(o => CriteriaEvaluator.Fits(criteria, o));
                         found = SortingCollection.Apply(found, sorting);
                         if (TopReturnedObjects > 0) found = found.Take(TopReturnedObjects);
                         items = found.ToList();
@@ -248,7 +272,7 @@ namespace DevExpress.Xpo
     public class XPQuery<T> : IOrderedQueryable<T>
     {
         readonly Lazy<IQueryable<T>> inner;
-        public XPQuery(Session session) { Session = session; inner = new Lazy<IQueryable<T>>(() => session.GetObjectsOfClass(session.GetClassInfo(typeof(T))).Cast<T>().ToList().AsQueryable()); }
+        public XPQuery(Session session) { Session = session; inner = new Lazy<IQueryable<T>>(() => session.GetObjectsOfClass(session.GetClassInfo(typeof(T)), true).Cast<T>().ToList().AsQueryable()); }
         public XPQuery(Session session, bool inTransaction) : this(session) { }
         public Session Session { get; }
         public Type ElementType => typeof(T);
@@ -305,7 +329,7 @@ namespace DevExpress.Xpo
         {
             if (rows != null) return;
             var ev = new CriteriaEvaluator();
-            var objects = Session.GetObjectsOfClass(ObjectClassInfo).Where(o => CriteriaEvaluator.Fits(Criteria, o));
+            var objects = Session.GetObjectsOfClass(ObjectClassInfo, true).Where(o => CriteriaEvaluator.Fits(Criteria, o));
             var records = objects.Select(o => Properties.Select(p => ev.Eval(p.Property, o)).ToArray());
             if (Properties.Any(p => p.Group))
                 records = records.GroupBy(r => string.Join("\u0001", r.Select(v => Convert.ToString(v)))).Select(g => g.First());
@@ -354,7 +378,7 @@ namespace DevExpress.Xpo
         public bool AllowEdit { get; set; }
         public bool AllowRemove { get; set; }
         public bool ContainsListCollection => false;
-        public IList GetList() => new ServerModeList(Session.GetObjectsOfClass(ObjectClassInfo).Where(o => CriteriaEvaluator.Fits(FixedFilterCriteria, o)));
+        public IList GetList() => new ServerModeList(Session.GetObjectsOfClass(ObjectClassInfo, true).Where(o => CriteriaEvaluator.Fits(FixedFilterCriteria, o)));
         public void Reload() { }
     }
 
