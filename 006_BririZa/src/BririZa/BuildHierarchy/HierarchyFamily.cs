@@ -63,7 +63,9 @@ namespace BririZa.BuildHierarchy
                     source.SetMemberValue(item.Name, null);
                 }
             }
+            // It is written as a single address first; its own ID, known then, makes it the main address.
             main.SetMemberValue("MAINSUBMARK", "H");
+            main.SetMemberValue("MAINID", 0);
             _unitOfWork.CommitChanges();
             main.SetMemberValue("MAINID", main.ID);
             foreach (var address in new[] { source }.Concat(others))
