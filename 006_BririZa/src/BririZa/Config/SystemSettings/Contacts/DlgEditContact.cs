@@ -47,7 +47,7 @@ namespace BririZa.Config.SystemSettings.Contacts
             var name = _displayName.Text.Trim();
             if (name.Length == 0 || _existing.Any(c => c != Contact && string.Equals(c.DisplayName, name, StringComparison.OrdinalIgnoreCase)))
             {
-                XtraMessageBox.Show(this, name, GardatraMain.MessageBoxTitle);
+                XtraMessageBox.Show(this, name.Length == 0 ? BririZa.Properties.Resources.BitteGebenSieEinNamenAn : BririZa.Properties.Resources.DasNameIstBereitsVergeben, GardatraMain.MessageBoxTitle);
                 _displayName.Focus();
                 return false;
             }
