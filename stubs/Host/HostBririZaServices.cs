@@ -269,7 +269,7 @@ namespace GardatraHost
         public void ChangeSequence(CopyRule copyRule, bool up)
         {
             var rules = GetCopyRules(copyRule.Table).ToList();
-            int index = rules.IndexOf(copyRule) + (up ? -1 : 1);
+            int index = rules.FindIndex(r => r.ID == copyRule.ID) + (up ? -1 : 1);
             if (index < 0 || index >= rules.Count)
             {
                 return;
@@ -277,6 +277,8 @@ namespace GardatraHost
             int sequence = copyRule.Sequence;
             copyRule.Sequence = rules[index].Sequence;
             rules[index].Sequence = sequence;
+            copyRule.Save();
+            rules[index].Save();
             UnitOfWork.CommitChanges();
         }
     }
