@@ -40,7 +40,7 @@ namespace GardatraHost
     {
         public static void Register(IGardatraUnityContainer container, HostModuleManager moduleManager)
         {
-            container.RegisterInstance(typeof(ISettingsController), null, HostService.Create<ISettingsController>(new HostSettingsController()));
+            container.RegisterInstance(typeof(ISettingsController), null, HostService.Create<ISettingsController>(new HostSettingsController(moduleManager.DataDirectory)));
             // A configuration window is new for each caller, as the CRM opens one per dialog.
             ((global::Unity.IUnityContainer)container).RegisterFactory(typeof(IControlConfig), null, (c, type, name) => HostService.Create<IControlConfig>(new HostControlConfig()), null);
             container.RegisterInstance(typeof(ICopyRuleController), null, HostService.Create<ICopyRuleController>(new HostCopyRules()));
@@ -54,11 +54,22 @@ namespace GardatraHost
         }
     }
 
-    /// <summary>ISettingsController: the CRM's settings tree of a scope, an XML file in the user folder (user scope) or the system folder.</summary>
+    /// <summary>
+    /// ISettingsController: the CRM's settings tree of a scope, an XML file in the user folder (user scope) or the
+    /// system folder; beside the .adl while the CRM has no system folder.
+    /// </summary>
     public class HostSettingsController
     {
+        private readonly string _adlFolder;
+
+        public HostSettingsController(string adlFolder)
+        {
+            _adlFolder = adlFolder;
+        }
+
         public IRootSettings OpenSettings(DataScope scope, string filename) =>
-            HostService.Create<IRootSettings>(new HostRootSettings(filename ?? Path.Combine(scope == DataScope.User ? GardatraMain.UserPath : GardatraMain.SystemPath, scope + "Settings.xml")));
+            HostService.Create<IRootSettings>(new HostRootSettings(filename ?? Path.Combine(
+                string.IsNullOrEmpty(GardatraMain.SystemPath) ? _adlFolder : scope == DataScope.User ? GardatraMain.UserPath : GardatraMain.SystemPath, scope + "Settings.xml")));
     }
 
     /// <summary>IRootSettings: the settings file; its nodes are changed in memory until Save.</summary>
