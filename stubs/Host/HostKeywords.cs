@@ -32,7 +32,7 @@ namespace GardatraHost
         public void Bind(Address address) => _address = address;
 
         public IEnumerable<Keyword> GetKeywordsFromAddress() =>
-            _address == null ? Enumerable.Empty<Keyword>() : _address.KeywordLinks.Select(l => l.Key.Keyword).Where(k => k != null).ToList();
+            _address == null ? Enumerable.Empty<Keyword>() : Links(_address).Select(l => l.Key.Keyword).Where(k => k != null).OrderBy(k => k.Name).ToList();
 
         public IEnumerable<Keyword> GetKeywords() => new XPCollection<Keyword>(Session).OrderBy(k => k.Name).ToList();
 
@@ -108,8 +108,12 @@ namespace GardatraHost
             }
         }
 
+        /// <summary>The address's rows in KEYWORDS.</summary>
+        private static IEnumerable<KeywordLink> Links(Address address) =>
+            new XPCollection<KeywordLink>(address.Session).Where(l => l.Key.Address != null && l.Key.Address.ID == address.ID).ToList();
+
         private static IEnumerable<KeywordLink> Links(Address address, Keyword keyword) =>
-            address.KeywordLinks.Where(l => l.Key.Keyword != null && l.Key.Keyword.ID == keyword.ID).ToList();
+            Links(address).Where(l => l.Key.Keyword != null && l.Key.Keyword.ID == keyword.ID).ToList();
 
         private void Add(Keyword keyword, AddressScope scope)
         {
@@ -127,7 +131,7 @@ namespace GardatraHost
         {
             if (!Links(address, keyword).Any())
             {
-                address.KeywordLinks.Add(new KeywordLink(address.Session) { Key = new KeywordKey { Address = address, Keyword = keyword }, TableId = AddressTableId });
+                new KeywordLink(address.Session) { Key = new KeywordKey { Address = address, Keyword = keyword }, TableId = AddressTableId };
             }
         }
 
