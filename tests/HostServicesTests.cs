@@ -1,9 +1,15 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
+using Gardatra.CommonUI.Dialogs;
+using Gardatra.CommonUI.Enums;
 using Gardatra.APUtil.FormatManager;
 using GardatraHost;
 using ValnoRo;
+using ValnoRo.Database.BusinessObjects.Schema;
 using Xunit;
 
 namespace Gardatra.Tests
@@ -91,6 +97,75 @@ namespace Gardatra.Tests
             string folder = GardatraMain.ProgramPath.TrimEnd('\\');
             Assert.True(Path.IsPathRooted(folder), folder);
             Assert.True(File.Exists(Path.Combine(folder, "ValnoRo.dll")), folder);
+        }
+
+        /// <summary>Calls a member that opens a dialog, as the CRM does, and returns the dialog once it has loaded.</summary>
+        private Form Open(string progId, string member, string dialog, params string[] arguments)
+        {
+            var target = HostComClasses.CreateObject(progId);
+            _host.Ui(() => _host.MainForm.BeginInvoke(new Action(() =>
+                HostComClasses.Call(target, HostComClasses.Members(HostComClasses.Classes[progId]).First(m => m.Name == member), arguments))));
+            Form form = null;
+            _host.WaitFor(() => (form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == dialog && f.Visible)) != null, dialog);
+            return form;
+        }
+
+        private static IEnumerable<Control> AllControls(Control control) =>
+            control.Controls.Cast<Control>().SelectMany(c => AllControls(c).Prepend(c));
+
+        [Fact]
+        public void SchemaBridgeListsTheTablesAndFieldsOfTheSchema()
+        {
+            Assert.Equal(Convert.ToString(_host.Scalar("SELECT COUNT(*) FROM AP_TABLES")), Call("Gardatra.APUtil.SchemaBridge", "GetTableCount"));
+            Assert.Equal(Convert.ToString(_host.Scalar("SELECT COUNT(*) FROM AP_FIELDINFOS WHERE TABLE_ID = 2")), Call("Gardatra.APUtil.SchemaBridge", "GetFieldCount", "CONTACTS"));
+            Assert.Equal("2", Call("Gardatra.APUtil.SchemaBridge", "GetTableIdByUserLevelName", "Kontakte"));
+            Assert.Equal("-1", Call("Gardatra.APUtil.SchemaBridge", "GetFieldCount", "NICHTDA"));
+        }
+
+        [Fact]
+        public void TableChooserListsTheTablesWithTheirParents()
+        {
+            var names = _host.Ui(() =>
+            {
+                using var dialog = new DlgTableChooser(TableChooserMode.Default, new List<TableType> { TableType.Contact, TableType.Address });
+                dialog.Show(_host.MainForm);
+                var items = AllControls(dialog).OfType<ListBox>().Single().Items.Cast<object>().Select(i => (string)i.GetType().GetProperty("UserLevelName").GetValue(i)).ToList();
+                dialog.Close();
+                return items;
+            });
+            Assert.Equal(new[] { "Adressen", "Kontakte [Adressen]" }, names.Where(n => !n.StartsWith("-")));
+        }
+
+        [Fact]
+        public void ContactsDialogListsTheContactsOfTheAddress()
+        {
+            int address = _host.AddAddress("Zwei Kontakte GmbH", "Zora", "Zwei", PlacetelAddinHost.NewNumber());
+            int other = _host.AddAddress("Ein Kontakt GmbH", "Eva", "Eins", PlacetelAddinHost.NewNumber());
+            foreach (var (superId, subject) in new[] { (address, "Erstgespräch"), (address, "Angebot"), (other, "Rückruf") })
+            {
+                _host.Scalar("INSERT INTO CONTACTS (SUPERID, ART, SUBJECT) VALUES (@a, 'T', @s)", ("@a", superId), ("@s", subject));
+            }
+            Call("Gardatra.APUtil.XpoBridge", "GotoRecord", "ADDRESSES", address.ToString());
+
+            var dialog = Open("Gardatra.BririZa.APViewManDialog", "ShowContactsDialog", "APContactsDialog", _host.Views.View("CONTACTS").DataSourceIndex.ToString(), address.ToString());
+            var subjects = _host.Ui(() => AllControls(dialog).OfType<HostGridControl>().Single().Rows.Rows.Cast<System.Data.DataRow>().Select(r => (string)r["SUBJECT"]).OrderBy(s => s).ToList());
+            _host.Ui(() => dialog.Close());
+            Assert.Equal(new[] { "Angebot", "Erstgespräch" }, subjects);
+        }
+
+        [Fact]
+        public void HistoryListDialogListsTheAddressesVisitedLatestFirst()
+        {
+            int first = _host.AddAddress("Erst GmbH", "Emil", "Erster", PlacetelAddinHost.NewNumber());
+            int second = _host.AddAddress("Zweit GmbH", "Zoe", "Zweiter", PlacetelAddinHost.NewNumber());
+            Call("Gardatra.APUtil.XpoBridge", "GotoRecord", "ADDRESSES", first.ToString());
+            Call("Gardatra.APUtil.XpoBridge", "GotoRecord", "ADDRESSES", second.ToString());
+
+            var dialog = Open("Gardatra.BririZa.APHistoryListUI", "ShowDialog", "DlgHistoryList");
+            var names = _host.Ui(() => ((IEnumerable)AllControls(dialog).OfType<DevExpress.XtraGrid.GridControl>().Single().DataSource).Cast<object>()
+                .Select(i => (string)i.GetType().GetProperty("Name").GetValue(i)).ToList());
+            _host.Ui(() => dialog.Close());
+            Assert.Equal(new[] { "Zweiter", "Erster" }, names.Take(2));
         }
     }
 }
