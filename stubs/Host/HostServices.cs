@@ -80,6 +80,7 @@ namespace GardatraHost
             container.RegisterInstance(typeof(IQueryInfo), null, HostService.Create<IQueryInfo>(query));
             container.RegisterInstance(typeof(IQueryPresenter), null, HostService.Create<IQueryPresenter>(query));
             container.RegisterInstance(typeof(IKeywordManager), null, HostService.Create<IKeywordManager>(new HostKeywords(schema, query)));
+            container.RegisterInstance(typeof(ValnoRo.SelectionListManager.Interfaces.ISelectionListManager), null, HostService.Create<ValnoRo.SelectionListManager.Interfaces.ISelectionListManager>(new HostSelectionLists(schema)));
             container.RegisterInstance(typeof(ValnoRo.FormatManager.Interfaces.IFormatManager), null, HostService.Create<ValnoRo.FormatManager.Interfaces.IFormatManager>(new HostFormats(users, Path.GetDirectoryName(adlFile))));
             container.RegisterInstance(typeof(IRecordServiceProvider), null, HostService.Create<IRecordServiceProvider>(new HostRecordServices(views)));
             container.RegisterInstance(typeof(IGridControllerUI), null, HostService.Create<IGridControllerUI>(new HostGridControllerUI(views)));
