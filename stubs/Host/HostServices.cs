@@ -84,6 +84,8 @@ namespace GardatraHost
             container.RegisterInstance(typeof(ValnoRo.FormatManager.Interfaces.IFormatManager), null, HostService.Create<ValnoRo.FormatManager.Interfaces.IFormatManager>(new HostFormats(users, Path.GetDirectoryName(adlFile))));
             container.RegisterInstance(typeof(IRecordServiceProvider), null, HostService.Create<IRecordServiceProvider>(new HostRecordServices(views)));
             container.RegisterInstance(typeof(IGridControllerUI), null, HostService.Create<IGridControllerUI>(new HostGridControllerUI(views)));
+            // Each view control gets its own settings.
+            container.RegisterType(typeof(ValnoRo.Settings.UserControlConfig.Interfaces.IUserControlSettings), typeof(HostUserControlSettings), null, false);
             container.RegisterInstance(typeof(ValnoRo.MailManager.Interfaces.IMailManagerControllerBridge), null, HostService.Create<ValnoRo.MailManager.Interfaces.IMailManagerControllerBridge>(new HostMail()));
             container.RegisterInstance(typeof(ValnoRo.PersonalData.Interfaces.IPersonalDataController), null, HostService.Create<ValnoRo.PersonalData.Interfaces.IPersonalDataController>(new HostPersonalData(settings)));
             foreach (var service in new[] { typeof(IGridController), typeof(IDatabaseController), typeof(IDatabaseViewModel), typeof(IRecordViewPresenter), typeof(IGardatraProtocolParser) })
