@@ -1,7 +1,7 @@
 // Stand-in for the CRM's database schema service (IDatabaseSchema): the tables and fields of the CRM
 // database as 014's TableInfo and FieldInfo, read through XPO from AP_TABLES and AP_FIELDINFOS, and the
 // relations between them (a ParentId or ForeignKey field ties its table's records to the parent table's
-// ID, the SUPERID; an FK or GFK field to the field it names in PK_FIELD_ID).
+// ID, the SUPERID; an FK or GFK field to the field it names in PK_FIELD_ID), and the tables' sort indexes in AP_INDEXES.
 namespace GardatraHost
 {
     using System;
@@ -11,6 +11,7 @@ namespace GardatraHost
     using DevExpress.Xpo;
     using ValnoRo;
     using ValnoRo.Database.BusinessObjects.Schema;
+    using ValnoRo.Database.Classes;
     using ValnoRo.Database.Schema;
     using ValnoRo.UnitOfWorkManagement;
 
@@ -127,6 +128,69 @@ namespace GardatraHost
             }
             Walk(fromTable, new List<RelationRoute.RelationPoint>(), new List<int> { fromTable.ID });
             return routes;
+        }
+
+        /// <summary>The database keeps its own (system) index on a table's key and relation fields.</summary>
+        public bool ExistsSystemIndex(int tableId, int fieldId) =>
+            GetFieldById(fieldId) is FieldInfo field && field.Table?.ID == tableId
+            && new[] { FieldType.Id, FieldType.ParentId, FieldType.ForeignKey, FieldType.FK, FieldType.GFK, FieldType.MainId }.Contains(field.Type);
+
+        /// <summary>A sort index of up to five fields of one table, kept in AP_INDEXES.</summary>
+        public bool CreateIndex(IEnumerable<IndexFieldInfo> fields, bool systemIndex, bool nonClustered)
+        {
+            var list = fields?.Select(f => f.FieldInfo).ToList();
+            if (list == null || list.Count == 0 || list.Count > 5 || list.Any(f => f?.Table == null || f.Table.ID != list[0].Table.ID))
+            {
+                return false;
+            }
+            var index = new IndexInfo(UnitOfWork) { Table = UnitOfWork.GetObjectByKey<TableInfo>(list[0].Table.ID) };
+            SetFields(index, list);
+            UnitOfWork.CommitChanges();
+            return true;
+        }
+
+        public bool ModifyIndex(int indexId, IEnumerable<IndexFieldInfo> fields, bool systemIndex, bool nonClustered)
+        {
+            var index = Index(indexId);
+            var list = fields?.Select(f => f.FieldInfo).ToList();
+            if (index == null || list == null || list.Count == 0 || list.Count > 5 || list.Any(f => f?.Table == null || f.Table.ID != index.Table?.ID))
+            {
+                return false;
+            }
+            SetFields(index, list);
+            UnitOfWork.CommitChanges();
+            return true;
+        }
+
+        public bool DestroyIndex(int tableId, int indexId)
+        {
+            var index = Index(indexId);
+            if (index == null || index.Table?.ID != tableId)
+            {
+                return false;
+            }
+            UnitOfWork.Delete(index);
+            UnitOfWork.CommitChanges();
+            return true;
+        }
+
+        /// <summary>The sort index whose first field is the field; 0 when there is none.</summary>
+        public int GetIndexId(FieldInfo fieldInfo) => new XPCollection<IndexInfo>(UnitOfWork).FirstOrDefault(i => i.FIELD_ID_1 == fieldInfo?.ID)?.ID ?? 0;
+
+        public IEnumerable<IndexFieldInfo> GetIndexFields(int indexId) =>
+            Index(indexId) is IndexInfo index ? new[] { index.Field1, index.Field2, index.Field3, index.Field4, index.Field5 }.Where(f => f != null).Select(f => new IndexFieldInfo(f)).ToList() : new List<IndexFieldInfo>();
+
+        public bool IsIndexedField(FieldInfo field) => field != null && (GetIndexId(field) != 0 || ExistsSystemIndex(field.Table.ID, field.ID));
+
+        private IndexInfo Index(int indexId) => new XPCollection<IndexInfo>(UnitOfWork).FirstOrDefault(i => i.ID == indexId);
+
+        private static void SetFields(IndexInfo index, List<FieldInfo> fields)
+        {
+            index.FIELD_ID_1 = fields[0].ID;
+            index.FIELD_ID_2 = fields.Count > 1 ? fields[1].ID : 0;
+            index.FIELD_ID_3 = fields.Count > 2 ? fields[2].ID : 0;
+            index.FIELD_ID_4 = fields.Count > 3 ? fields[3].ID : 0;
+            index.FIELD_ID_5 = fields.Count > 4 ? fields[4].ID : 0;
         }
 
         private static IEnumerable<FieldInfo> Fields(TableInfo table) => table == null ? Enumerable.Empty<FieldInfo>() : table.AllFieldsCollection.OrderBy(f => f.SequenceNumber);
