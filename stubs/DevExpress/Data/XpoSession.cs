@@ -24,7 +24,7 @@ namespace DevExpress.Xpo.Helpers
 
 namespace DevExpress.Xpo
 {
-    /// <summary>The committed objects of one data layer (the stand-in's "database").</summary>
+    /// <summary>The committed objects of a data layer without a database connection.</summary>
     internal class ObjectStore
     {
         readonly List<object> objects = new List<object>();

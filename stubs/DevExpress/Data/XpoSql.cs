@@ -130,6 +130,20 @@ namespace DevExpress.Xpo
         readonly Dictionary<string, HashSet<string>> tableColumns = new Dictionary<string, HashSet<string>>(StringComparer.OrdinalIgnoreCase);
         readonly HashSet<object> persisted = new HashSet<object>(Identity.Instance);
         readonly Dictionary<string, string> objectTypes = new Dictionary<string, string>();
+        readonly Dictionary<XPClassInfo, KeyValuePair<int, List<SqlColumn>>> classColumns = new Dictionary<XPClassInfo, KeyValuePair<int, List<SqlColumn>>>();
+
+        /// <summary>The columns of a class's persistent members (made again when members were added).</summary>
+        List<SqlColumn> ColumnsOf(XPClassInfo ci)
+        {
+            int count = ci.Members.Count;
+            lock (this)
+            {
+                if (classColumns.TryGetValue(ci, out var known) && known.Key == count) return known.Value;
+                var columns = SqlColumn.Of(ci.PersistentProperties.Cast<XPMemberInfo>());
+                classColumns[ci] = new KeyValuePair<int, List<SqlColumn>>(count, columns);
+                return columns;
+            }
+        }
 
         SqlObjects(Session session, MSSqlConnectionProvider provider) { this.session = session; this.provider = provider; }
 
@@ -305,14 +319,15 @@ namespace DevExpress.Xpo
             if (pb != null) pb.IsLoading = true;
             try
             {
-                foreach (var column in SqlColumn.Of(session.GetClassInfo(o).PersistentProperties.Cast<XPMemberInfo>()))
+                foreach (var column in ColumnsOf(session.GetClassInfo(o)))
                 {
                     if ((column.Reference != null) != references) continue;
                     int index = rows.Index(column.Name);
                     if (index < 0) continue;
                     object value = row[index];
-                    if (references) column.Set(o, value is DBNull ? null : session.GetObjectByKey(column.Reference, value));
-                    else column.Set(o, column.FromDb(value));
+                    value = references ? (value is DBNull ? null : session.GetObjectByKey(column.Reference, value)) : column.FromDb(value);
+                    // a value the member holds already is not set again (a setter may not take the default, e.g. null image data)
+                    if (!Equals(column.Get(o), value)) column.Set(o, value);
                 }
             }
             finally
