@@ -137,7 +137,6 @@ namespace DevExpress.Xpo
             constructingLoaded = null;
             return true;
         }
-        internal void AddKnown(object o) { lock (known) if (!known.Contains(o)) known.Add(o); }
         internal MemberInfoCollection PropertiesForUpdateInsert(object theObject, bool isUpdate) => GetPropertiesListForUpdateInsert(theObject, isUpdate, false);
         internal void TakeChanges(out List<object> saves, out List<object> deletes)
         {
@@ -227,7 +226,10 @@ namespace DevExpress.Xpo
         public T GetObjectByKey<T>(object id, bool alwaysGetFromDb) => GetObjectByKey<T>(id);
         public object GetKeyValue(object theObject) => GetClassInfo(theObject).KeyProperty?.GetValue(theObject);
         public void SetKeyValue(object theObject, object key) => GetClassInfo(theObject).KeyProperty?.SetValue(theObject, key);
-        public ICollection GetLoadedObjects(XPClassInfo classInfo) { lock (known) return known.Where(o => classInfo.ClassType.IsInstanceOfType(o)).ToList(); }
+        public ICollection GetLoadedObjects(XPClassInfo classInfo)
+        {
+            lock (known) return known.Where(o => classInfo.ClassType.IsInstanceOfType(o)).Concat(Db?.Loaded(classInfo) ?? Enumerable.Empty<object>()).Distinct().ToList();
+        }
 
         // ---- object state ----
 

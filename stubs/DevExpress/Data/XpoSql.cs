@@ -306,7 +306,6 @@ namespace DevExpress.Xpo
                 if (pb == null || !pb.IsLoading) continue;
                 pb.IsLoading = false;
                 pb.ClearModifications();
-                session.AddKnown(pb);
                 pb.RaiseLoaded();
             }
             return result;
@@ -344,6 +343,12 @@ namespace DevExpress.Xpo
             lock (this) complete = Map(ci.TableName).Complete;
             if (query || !complete) Load(ci, null, null, true);
             lock (this) return Map(ci.TableName).Order.Where(ci.ClassType.IsInstanceOfType).ToList();
+        }
+
+        /// <summary>The objects of a class read so far (nothing is read).</summary>
+        public List<object> Loaded(XPClassInfo ci)
+        {
+            lock (this) return tables.TryGetValue(ci.TableName, out var map) ? map.Order.Where(ci.ClassType.IsInstanceOfType).ToList() : new List<object>();
         }
 
         public object ByKey(XPClassInfo ci, object id)
@@ -431,7 +436,6 @@ namespace DevExpress.Xpo
                     string key = KeyOfObject(KeyColumns(ci), o);
                     if (!map.ByKey.ContainsKey(key)) { map.ByKey[key] = o; map.Order.Add(o); }
                 }
-                session.AddKnown(o);
                 (o as PersistentBase)?.ClearModifications();
                 (o as PersistentBase)?.RaiseSaved();
             }
