@@ -113,7 +113,13 @@ namespace DevExpress.XtraLayout
     {
         readonly LayoutControlGroup owner;
         internal LayoutGroupItemCollection(LayoutControlGroup owner) { this.owner = owner; }
-        public new void Add(BaseLayoutItem item) { item.Parent = owner; base.Add(item); }
+        public new void Add(BaseLayoutItem item)
+        {
+            item.Parent = owner;
+            // The item's control belongs to the layout control, also for an item added at run time.
+            if (item is LayoutControlItem li && li.Control != null && owner.Owner is LayoutControl lc && li.Control.Parent != lc) lc.Controls.Add(li.Control);
+            base.Add(item);
+        }
         public void AddRange(BaseLayoutItem[] items) { foreach (var i in items) Add(i); }
     }
 
@@ -192,8 +198,12 @@ namespace DevExpress.XtraLayout
             var design = new Size(group.Size.Width - ins.Horizontal, group.Size.Height - ins.Vertical);
             var area = new Rectangle(rect.X + ins.Left, rect.Y + ins.Top, rect.Width - ins.Horizontal, rect.Height - ins.Vertical);
             float sx = design.Width > 0 ? area.Width / (float)design.Width : 1, sy = design.Height > 0 ? area.Height / (float)design.Height : 1;
+            int next = area.Top;
+            var added = new List<BaseLayoutItem>();
             foreach (var item in group.Items)
             {
+                // Items added at run time without a place are stacked below the others (see below).
+                if (item.Size.IsEmpty && item.Location.IsEmpty && !(item is LayoutControlGroup)) { added.Add(item); continue; }
                 var r = Rectangle.FromLTRB((int)Math.Round(item.Location.X * sx), (int)Math.Round(item.Location.Y * sy),
                                            (int)Math.Round((item.Location.X + item.Size.Width) * sx), (int)Math.Round((item.Location.Y + item.Size.Height) * sy));
                 if (item.SizeConstraintsType == SizeConstraintsType.Custom && item.MaxSize.Width > 0 && r.Width > item.MaxSize.Width)
@@ -201,6 +211,7 @@ namespace DevExpress.XtraLayout
                 if (item.SizeConstraintsType == SizeConstraintsType.Custom && item.MaxSize.Height > 0 && r.Height > item.MaxSize.Height)
                     r = item.Location.Y + item.Size.Height >= design.Height - 1 ? Rectangle.FromLTRB(r.Left, r.Bottom - item.MaxSize.Height, r.Right, r.Bottom) : new Rectangle(r.X, r.Y, r.Width, item.MaxSize.Height);
                 r.Offset(area.Location);
+                next = Math.Max(next, r.Bottom);
                 if (item is LayoutControlGroup g) { Place(g, r); continue; }
                 placed[item] = r;
                 if (!(item is LayoutControlItem li) || li.Control == null || item.Size.IsEmpty || li.IsHidden || li.Control.Parent != this) continue;
@@ -216,6 +227,16 @@ namespace DevExpress.XtraLayout
                 var control = li.Control;
                 if (control is TextEdit && !(control is MemoEdit) && c.Height > control.Height) c = new Rectangle(c.X, c.Y + (c.Height - control.Height) / 2, c.Width, control.Height);
                 control.SetBounds(c.X, c.Y, Math.Max(0, c.Width), Math.Max(0, c.Height));
+            }
+            // As DevExpress arranges them: one below the other, full width, each control at its own height.
+            foreach (var item in added)
+            {
+                var p = item.Padding;
+                var li = item as LayoutControlItem;
+                int height = item is SimpleSeparator ? 2 : li?.Control != null && !li.IsHidden ? li.Control.Height + p.Top + p.Bottom : 0;
+                placed[item] = new Rectangle(area.X, next, area.Width, height);
+                if (height > 0 && li?.Control != null && li.Control.Parent == this) li.Control.SetBounds(area.X + p.Left, next + p.Top, Math.Max(0, area.Width - p.Left - p.Right), li.Control.Height);
+                next += height;
             }
         }
         protected override void OnPaint(PaintEventArgs e)
