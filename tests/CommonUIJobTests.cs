@@ -1,12 +1,31 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using APDatabase2.ViewModels;
+using DevExpress.XtraEditors;
 using Gardatra.CommonUI.Dialogs;
+using Gardatra.CommonUI.Enums;
+using Gardatra.CommonUI.Formats;
+using Gardatra.CommonUI.RelationRoutes;
+using Gardatra.CommonUI.UserContols;
 using GardatraHost;
 using ValnoRo;
+using ValnoRo.AiIntegration.ViewModels;
+using ValnoRo.Database.BusinessObjects.Schema;
+using ValnoRo.Database.Interfaces;
+using ValnoRo.Database.Schema;
+using ValnoRo.FormatManager.BusinessObjects;
+using ValnoRo.Logging.Classes;
+using ValnoRo.Logging.Interfaces;
+using ValnoRo.MailProcesses.BusinessObjects;
+using ValnoRo.SerialMailer.Interfaces;
+using ValnoRo.SystemInfo;
+using ValnoRo.TableTemplates;
 using ValnoRo.UserControlLib.BusinessObjects;
 using ValnoRo.UserControlLib.Interfaces;
+using ValnoRo.UserManagement;
 using ValnoRo.Utilities;
 using Xunit;
 
@@ -66,5 +85,243 @@ namespace Gardatra.Tests
             Assert.Equal(DialogResult.OK, dialog.DialogResult);
             Assert.Equal("Zwei", dialog.SelectedItem);
         }
+
+        private static TableInfo Table(string logicalName) => GardatraMain.Container.ResolveType<IDatabaseSchema>().GetTableByLogicalName(logicalName);
+
+        private static string Unique(string name) => name + " " + Guid.NewGuid().ToString("N").Substring(0, 6);
+
+        [Fact]
+        public void AiProviderSettingsRefuseAnEmptyKeyAndKeepTheKeyEncrypted()
+        {
+            var viewModel = new AiSettingsProviderConfigViewModel();
+            var control = _host.Ui(() =>
+            {
+                var c = new UcAiSettingsProviderConfig();
+                c.Init(viewModel);
+                return c;
+            });
+            Assert.Contains(viewModel.AiSettings.Model, _host.Ui(() => PlacetelAddinHost.Field<ComboBoxEdit>(control, "comboBoxEditModels").Properties.Items.Cast<object>().ToList()));
+
+            _host.Ui(() => _host.MainForm.BeginInvoke(new Action(() => PlacetelAddinHost.Invoke(control, "OnClick_buttonTestSettings", null, EventArgs.Empty))));
+            _host.AnswerMessageBox();
+            Assert.True(string.IsNullOrEmpty(viewModel.AiSettings.Key));
+
+            _host.Ui(() =>
+            {
+                control.Key = "sk-job-test";
+                PlacetelAddinHost.Invoke(control, "OnClick_buttonTestSettings", null, EventArgs.Empty);
+            });
+            string encrypted = viewModel.AiSettings.Key;
+            Assert.EndsWith("@", encrypted);
+            Assert.DoesNotContain("sk-job-test", encrypted);
+
+            Assert.True(viewModel.Save(true));
+            var loaded = new AiSettingsProviderConfigViewModel();
+            loaded.Load();
+            Assert.Equal(encrypted, loaded.AiSettings.Key);
+            Assert.Equal(viewModel.AiSettings.Model, loaded.AiSettings.Model);
+        }
+
+        [Fact]
+        public void ConfigurationAssignmentGivesTheCheckedUsersTheConfiguration()
+        {
+            var settings = GardatraMain.Container.ResolveType<IConfigManager>().GetFormatConfigurationSettings(ValnoRo.FormatManager.Types.FormatType.List, false);
+            var configuration = new FormatConfiguration { Id = Guid.NewGuid(), Name = Unique("Vertrieb") };
+            settings.AddConfiguration(configuration);
+            Assert.True(settings.SaveFormatConfigurations(false));
+
+            var dialog = Modal(() => new ConfigurationAssignmentDlg(configuration, ValnoRo.FormatManager.Types.FormatType.List, false), d =>
+            {
+                var users = PlacetelAddinHost.Field<CheckedListBox>(d, "listUsers");
+                users.SetItemChecked(1, true);
+                PlacetelAddinHost.Field<SimpleButton>(d, "buttonOK").PerformClick();
+            });
+
+            Assert.Equal(DialogResult.OK, dialog.DialogResult);
+            Assert.Equal(configuration.Name, settings.GetCurrentUserConfiguration(true, "BERND")?.Name);
+            Assert.NotEqual(configuration.Name, settings.GetCurrentUserConfiguration(true, "ANNA")?.Name);
+        }
+
+        [Fact]
+        public void SingleMailProcessDialogOffersTheTaskSelectedInTheView()
+        {
+            int id = Convert.ToInt32(_host.Scalar("INSERT INTO MAILPROCESSES (Name, TableId, SubjectTemplate) VALUES (@n, @t, '#P-'); SELECT SCOPE_IDENTITY()",
+                ("@n", Unique("Anfragen")), ("@t", Table("CONTACTS").ID)));
+            var process = GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork.GetObjectByKey<MailProcess>(id);
+            _host.Views.View("CONTACTS").CurrentId = 4711;
+
+            var dialog = Modal(() => new DlgAskSingleMailProcess(process), d =>
+            {
+                var currentTask = PlacetelAddinHost.Field<CheckEdit>(d, "checkEditCurrentTask");
+                Assert.True(currentTask.Checked);
+                Assert.Contains("4711", currentTask.Text);
+                PlacetelAddinHost.Field<SimpleButton>(d, "buttonOK").PerformClick();
+            });
+
+            Assert.Equal(SingleMailProcessOption.AssignToSelected, dialog.MailProcessOption);
+        }
+
+        [Fact]
+        public void SingleEmailFormatHelperListsTheAreasFormatsAndMailAddressesTheUserMayUse()
+        {
+            string mine = Unique("Angebot"), others = Unique("Privat");
+            foreach (var (caption, membership) in new[] { (mine, "ANNA"), (others, "BERND") })
+            {
+                _host.Scalar("INSERT INTO SERIALMAIL_FORMAT (FORMAT_PK, CAPTION, SUBJECT, BODY, MEMBERSHIP, ISGROUP, TABLEID) VALUES (@id, @c, 'Betreff', 'Text', @m, 0, @t)",
+                    ("@id", Guid.NewGuid()), ("@c", caption), ("@m", membership), ("@t", Table("ADDRESSES").ID));
+            }
+            int address = Convert.ToInt32(_host.Scalar("INSERT INTO ADDRESSES (COMPANY0, EMAIL0) VALUES ('Mail GmbH', 'info@mail.example'); SELECT SCOPE_IDENTITY()"));
+
+            Assert.Contains("ANNA", SingleEmailFormatHelper.GetSingleMailAreas());
+            Assert.Contains(mine, SingleEmailFormatHelper.GetDisplayFormats("ANNA"));
+            Assert.DoesNotContain(others, SingleEmailFormatHelper.GetDisplayFormats("BERND"));
+            Assert.Equal("info@mail.example", SingleEmailFormatHelper.GetEMailFieldsAndAddresses(address)["E-Mail"]);
+        }
+
+        [Fact]
+        public void RelationRoutesControlShowsTheRouteBetweenTheTablesAsTheSelection()
+        {
+            var control = _host.Ui(() =>
+            {
+                var c = new UcRelationRoutesControl();
+                var window = new Form { Size = new System.Drawing.Size(500, 300) };
+                c.Dock = DockStyle.Fill;
+                window.Controls.Add(c);
+                c.Init(Table("ADDRESSES"), Table("CONTACTS"), null, RelationRouteType.All);
+                window.Show(_host.MainForm);
+                return c;
+            });
+            var views = _host.Ui(() => AllControls(control).OfType<IRelationRouteControl>().ToList());
+            Assert.Equal(control.RouteCount, views.Count);
+            Assert.Equal(control.SelectedRoute, Assert.Single(views, v => v.Checked).Route);
+            Assert.Contains(views, v => v.Route[0].To.LogicalName == "SUPERID");
+
+            // Checking another route's view makes it the only one checked and the selection.
+            _host.Ui(() => views.Last().Checked = true);
+            _host.Ui(() => control.FindForm().Close());
+            Assert.Equal(views.Last().Route, control.SelectedRoute);
+            Assert.Single(views, v => v.Checked);
+        }
+
+        [Fact]
+        public void HierarchyOptionsAreSavedAndLoadedAgain()
+        {
+            var hierarchy = new HierarchyViewModel();
+            Assert.True(hierarchy.LoadSettings());
+            hierarchy.IsHierarchyActive = true;
+            hierarchy.ShowContacts = !hierarchy.ShowContacts;
+            var city = hierarchy.AvaliableFields.FirstOrDefault(f => f.LogicalName == "CITY0") ?? hierarchy.HierarchyFields.First(f => f.LogicalName == "CITY0");
+            if (hierarchy.AvaliableFields.Contains(city))
+            {
+                hierarchy.AddSelected(city);
+            }
+            Assert.True(hierarchy.SaveSettings());
+
+            var loaded = new HierarchyViewModel();
+            Assert.True(loaded.LoadSettings());
+            Assert.True(loaded.IsHierarchyActive);
+            Assert.Equal(hierarchy.ShowContacts, loaded.ShowContacts);
+            Assert.Contains(loaded.HierarchyFields, f => f.LogicalName == "CITY0");
+        }
+
+        [Fact]
+        public void DatabaseOptionsAreSavedAndLoadedAgain()
+        {
+            var options = new OptionsViewModel();
+            Assert.True(options.LoadSettings());
+            options.IsMandProActive = true;
+            options.IsTeleActive = true;
+            options.UserGroupCount = options.UserGroupCount + 2;
+            Assert.True(options.SaveSettings());
+
+            var loaded = new OptionsViewModel();
+            Assert.True(loaded.LoadSettings());
+            Assert.True(loaded.CanModifyTeleSubSettings);
+            Assert.Equal(options.UserGroupCount, loaded.UserGroupCount);
+        }
+
+        [Fact]
+        public void DataLinkDialogGivesThePlaceholderOfTheChosenField()
+        {
+            var dialog = Modal(() => new DlgDataLink(Table("ADDRESSES")), d =>
+            {
+                PlacetelAddinHost.Field<ComboBoxEdit>(d, "cbTable").SelectedIndex = 0;
+                var fields = PlacetelAddinHost.Field<ComboBoxEdit>(d, "cbFields");
+                fields.SelectedItem = fields.Properties.Items.Cast<object>().First(i => i.ToString() == "Betreff");
+                d.DialogResult = DialogResult.OK;
+                d.Close();
+            });
+
+            Assert.Equal("{Kontakte:Betreff}", dialog.SelectedString);
+            Assert.Equal("{CONTACTS:SUBJECT}", dialog.SelectedStringLogicalName);
+        }
+
+        [Fact]
+        public void TableChooserReturnsThePickedTable()
+        {
+            var dialog = Modal(() => new DlgTableChooser(TableChooserMode.Default, new List<TableType> { TableType.Address, TableType.Contact }), d =>
+            {
+                var tables = PlacetelAddinHost.Field<ListBoxControl>(d, "listBoxTable");
+                tables.SelectedIndex = tables.Items.Count - 1;
+                PlacetelAddinHost.Field<SimpleButton>(d, "buttonOk").PerformClick();
+            });
+
+            Assert.Equal(DialogResult.OK, dialog.DialogResult);
+            Assert.Equal(Table("CONTACTS").ID, dialog.SelectedTableId);
+        }
+
+        [Fact]
+        public void UserAttributeDialogAppendsTheChosenAttribute()
+        {
+            string logical = "JOB" + Guid.NewGuid().ToString("N").Substring(0, 6).ToUpperInvariant();
+            _host.Scalar("INSERT INTO UserAttrib (Logical, Userlevel) VALUES (@l, @u)", ("@l", logical), ("@u", "Abteilung " + logical));
+
+            var dialog = Modal(() => new DlgUserAttribute("Text: "), d =>
+            {
+                var attributes = PlacetelAddinHost.Field<ListBoxControl>(d, "listAttributes");
+                attributes.SelectedItem = attributes.Items.Cast<UserAttributeReturn>().Single(a => a.Attribute == "$" + logical + "$");
+                PlacetelAddinHost.Field<SimpleButton>(d, "buttonOK").PerformClick();
+            });
+
+            Assert.Equal("Text: $" + logical + "$", dialog.Content);
+        }
+
+        [Fact]
+        public void PrincipalAssignmentMovesAPrincipalFromAvailableToAssigned()
+        {
+            var users = GardatraMain.Container.ResolveType<IUserManagement>();
+            var control = _host.Ui(() =>
+            {
+                var c = new UcGardatraPrincipalAssignment();
+                c.InitAlreadyAssignedPrincipals(new IPrincipal[] { users.CurrentUser });
+                return c;
+            });
+            var bernd = _host.Ui(() => PlacetelAddinHost.Field<System.Collections.IEnumerable>(control, "_principalsAvailable").Cast<IPrincipal>().Single(p => p.Shortname == "BERND"));
+
+            _host.Ui(() => PlacetelAddinHost.Invoke(control, "AssignPrincipal", bernd));
+
+            Assert.Equal(new[] { "ANNA", "BERND" }, control.PrincipalAssigned.Select(p => p.Shortname).ToArray());
+            Assert.Equal("BERND", Assert.Single(control.PrincipalsToAdd).Shortname);
+        }
+
+        [Fact]
+        public void SupportPackageHoldsTheDatabaseTemplateOfTheActivatedLogging()
+        {
+            var controller = GardatraMain.Container.ResolveType<ISupportLoggerController>();
+            string package = Path.Combine(Path.GetTempPath(), "support-" + Guid.NewGuid().ToString("N") + ".zip");
+            controller.SetActivatedProcesses(new[] { "gardatra", "outlook" });
+            controller.SetActivatedExtensions(Extensions.CurrentDatabasTemplate);
+            controller.OutputLogFileName = package;
+
+            Assert.Equal(new[] { "gardatra" }, controller.GetActivatedProcesses().ToArray());
+            Assert.NotEqual(CreateSupportLoggerPackageResult.NotActivated, controller.CreateSupportLoggerPackage());
+            using (var zip = Ionic.Zip.ZipFile.Read(package))
+            {
+                Assert.Contains("CREATE TABLE [ADDRESSES]", new StreamReader(zip["database.tdb"].OpenReader()).ReadToEnd());
+            }
+        }
+
+        private static IEnumerable<Control> AllControls(Control parent) =>
+            parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c)));
     }
 }
