@@ -292,7 +292,7 @@ namespace Gardatra.Tests
             Assert.Contains("Placetel Call-ID", (List<string>)PlacetelAddinHost.Field<DevExpress.XtraEditors.LookUpEdit>(dialog, "PlacetelAnrufIdLookUpEdit").Properties.DataSource);
             Assert.Equal("Firma", _host.Ui(() => firma.EditValue));
 
-            _host.Ui(() => PlacetelAddinHost.Invoke(dialog, "OnButtonCheckLogin_Click", null, EventArgs.Empty));
+            _host.Ui(() => dialog.BeginInvoke(new Action(() => PlacetelAddinHost.Invoke(dialog, "OnButtonCheckLogin_Click", null, EventArgs.Empty))));
             Assert.Equal("Überprüfung erfolgreich", _host.AnswerMessageBox());
 
             int resets = (int)PlacetelAddinHost.GatewayState()["PhoneBookResets"];
