@@ -27,6 +27,10 @@ using Renbetec.GardatraPlacetel.Views;
 using ValnoRo.UnitOfWorkManagement;
 using Xunit;
 
+// Mono's Windows Forms is set up once per process and is not safe to start from two threads at once,
+// so the test classes (several open windows) run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Gardatra.Tests
 {
     /// <summary>
