@@ -86,10 +86,13 @@ namespace Gardatra.Tests
             Value("UPDATE ADDRESSES SET MAINSUBMARK = 'H', MAINID = ID WHERE ID = @id", ("@id", main));
             int single = Address("Zweig KG");
             var config = new global::BririZa.BuildHierarchy.BuildHierarchyConfig { SingleAddressHandling = global::BririZa.BuildHierarchy.SingleAddressHandlingType.AskUser };
-            Value("INSERT INTO AP_SETTINGS (PROPERTY_NAME, PROPERTY_VALUE) VALUES ('HIERARCHY_FAMILY_CONFIG', @v)", ("@v", config.SaveToString()));
+            var settings = GardatraMain.Container.ResolveType<ISettingsInTable>();
+            settings.WriteValueApSettings(GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork, ValnoRo.Database.SettingsScope.Database, "HIERARCHY_FAMILY_CONFIG", config.SaveToString());
             try
             {
                 var result = Post(HostComClasses.CreateObject("BririZa.AdressProperties.APAddressHierarchy"), "BririZa.AdressProperties.APAddressHierarchy", "HandleSingleAddresses", "1", single.ToString());
+                _host.WaitFor(() => result() != null || Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name.Contains("MessageBox")), "question");
+                Assert.Null(result());
                 _host.AnswerMessageBox(DialogResult.Yes);
                 _host.WaitFor(() => result() != null, "handled");
                 Assert.Equal("True" + Environment.NewLine + "newAdrId = " + main, result());
@@ -97,7 +100,7 @@ namespace Gardatra.Tests
             }
             finally
             {
-                Value("DELETE FROM AP_SETTINGS WHERE PROPERTY_NAME = 'HIERARCHY_FAMILY_CONFIG'");
+                settings.WriteValueApSettings(GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork, ValnoRo.Database.SettingsScope.Database, "HIERARCHY_FAMILY_CONFIG", "");
             }
         }
 
