@@ -302,7 +302,8 @@ namespace GardatraHost
             var unitOfWork = new UnitOfWork(GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork.DataLayer);
             var providers = new XPCollection<ActiveProviders>(unitOfWork);
             var rows = new System.ComponentModel.BindingList<ActiveProviders>(providers.ToList()) { AllowNew = true };
-            rows.AddingNew += (sender, e) => e.NewObject = new ActiveProviders(unitOfWork);
+            var added = new List<ActiveProviders>();
+            rows.AddingNew += (sender, e) => added.Add((ActiveProviders)(e.NewObject = new ActiveProviders(unitOfWork)));
             using (var window = new Form { Text = "Websuche", Size = new System.Drawing.Size(480, 360), StartPosition = FormStartPosition.CenterParent, MinimizeBox = false })
             {
                 var grid = new DataGridView { Dock = DockStyle.Fill, DataSource = rows, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill };
@@ -322,9 +323,8 @@ namespace GardatraHost
                 if (window.ShowDialog(GardatraMain.MainForm) == DialogResult.OK)
                 {
                     grid.EndEdit();
-                    // A provider without a caption is not kept.
-                    providers.Where(p => !rows.Contains(p) || string.IsNullOrWhiteSpace(p.ProviderCaption)).ToList().ForEach(p => p.Delete());
-                    rows.Where(p => !string.IsNullOrWhiteSpace(p.ProviderCaption)).ToList().ForEach(p => p.Save());
+                    // A provider removed or without a caption is not kept.
+                    providers.Concat(added).Where(p => !rows.Contains(p) || string.IsNullOrWhiteSpace(p.ProviderCaption)).ToList().ForEach(p => p.Delete());
                     unitOfWork.CommitChanges();
                 }
             }
