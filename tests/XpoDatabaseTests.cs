@@ -126,4 +126,43 @@ namespace Gardatra.Tests
             Assert.Equal(new[] { name + ".2" }, new XPCollection<Setting>(uow, CriteriaOperator.Parse("StartsWith(PropertyName, ?)", name + ".")).Cast<Setting>().Select(s => s.PropertyName));
         }
     }
+
+    /// <summary>The host's units of work: the .adl's connection, and the fields of AP_FIELDINFOS as members of the schema's classes.</summary>
+    [Collection("GardatraMain container")]
+    public class XpoHostUnitOfWorkTests : IClassFixture<PlacetelAddinHost>
+    {
+        private readonly PlacetelAddinHost _host;
+
+        public XpoHostUnitOfWorkTests(PlacetelAddinHost host)
+        {
+            _host = host;
+        }
+
+        [Fact]
+        public void AddressFieldsOfTheSchemaAreReadAndWritten()
+        {
+            int id = _host.AddAddress("Feld GmbH", "Fritz", "Feld", PlacetelAddinHost.NewNumber());
+            var uow = GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork;
+            // the unit of work carries the .adl's connection (010's direct SQL opens it)
+            object City()
+            {
+                using (var connection = uow.CreateNewSqlConnection())
+                using (var command = new SqlCommand("SELECT CITY0 FROM ADDRESSES WHERE ID = @p0", connection))
+                {
+                    connection.Open();
+                    command.Parameters.AddWithValue("@p0", id);
+                    return command.ExecuteScalar();
+                }
+            }
+            Assert.Equal(DBNull.Value, City());
+
+            var address = uow.GetObjectByKey<Address>(id);
+            Assert.Equal("Feld GmbH", address.GetMemberValue("COMPANY0"));
+            Assert.Equal(typeof(int?), uow.GetClassInfo<Contact>().GetMember("PHONETIME").MemberType);
+            address.SetMemberValue("CITY0", "Ulm");
+            uow.CommitChanges();
+            Assert.Equal("Ulm", City());
+            Assert.Equal(UnitOfWorkType.System, GardatraMain.UnitOfWorkProvider.UnitOfWorkSystemDB.UnitOfWorkType);
+        }
+    }
 }

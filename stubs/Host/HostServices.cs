@@ -180,15 +180,24 @@ namespace GardatraHost
                     }
 
                     var columns = new Dictionary<string, Type>(StringComparer.OrdinalIgnoreCase);
-                    using (var command = new SqlCommand("SELECT * FROM [" + classInfo.TableName + "] WHERE 1 = 0", connection))
-                    using (var reader = command.ExecuteReader(System.Data.CommandBehavior.KeyInfo))
+                    try
                     {
-                        foreach (System.Data.DataRow column in reader.GetSchemaTable().Rows)
+                        using (var command = new SqlCommand("SELECT * FROM [" + classInfo.TableName + "] WHERE 1 = 0", connection))
+                        using (var reader = command.ExecuteReader(System.Data.CommandBehavior.KeyInfo))
                         {
-                            var type = (Type)column["DataType"];
-                            bool nullable = !(column["AllowDBNull"] is bool allow) || allow;
-                            columns[(string)column["ColumnName"]] = nullable && type.IsValueType ? typeof(Nullable<>).MakeGenericType(type) : type;
+                            foreach (System.Data.DataRow column in reader.GetSchemaTable().Rows)
+                            {
+                                var type = (Type)column["DataType"];
+                                bool nullable = !(column["AllowDBNull"] is bool allow) || allow;
+                                columns[(string)column["ColumnName"]] = nullable && type.IsValueType ? typeof(Nullable<>).MakeGenericType(type) : type;
+                            }
                         }
+                    }
+                    catch (SqlException e)
+                    {
+                        // a table the schema describes but the database lacks: its class keeps the members it declares
+                        GardatraMain.Logger.Warn("Table " + classInfo.TableName + " of AP_TABLES is not in the database: " + e.Message);
+                        continue;
                     }
 
                     foreach (var field in table.AllFieldsCollection)
