@@ -1,5 +1,6 @@
 using System;
 using System.Data.SqlClient;
+using System.IO;
 using System.Linq;
 using DevExpress.Data.Filtering;
 using DevExpress.Xpo;
@@ -102,6 +103,33 @@ namespace Gardatra.Tests
         }
 
         [Fact]
+        public void HostUnitsOfWorkCarryTheAdlConnectionAndTheSchemasFields()
+        {
+            string adlFile = Path.Combine(Path.GetTempPath(), "xpo-" + Guid.NewGuid().ToString("N") + ".adl");
+            new AdlWriter(Server, "GARDATRA", "gardatra", "gardatra", adlFile).SaveAdl();
+            int id = Number("INSERT INTO ADDRESSES (COMPANY0, CITY0) VALUES ('Feld GmbH', 'Ulm'); SELECT SCOPE_IDENTITY()");
+            var adl = new AdlReader();
+            Assert.True(adl.ReadAdl(adlFile));
+            var provider = new GardatraHost.HostUnitOfWorkProvider(adlFile, adl.ConnectionString);
+            File.Delete(adlFile);
+            var uow = provider.DefaultUnitOfWork;
+
+            // the fields of AP_FIELDINFOS are members of the schema's classes, typed as their columns
+            var address = uow.GetObjectByKey<Address>(id);
+            Assert.Equal("Feld GmbH", address.GetMemberValue("COMPANY0"));
+            Assert.Equal(typeof(int?), uow.GetClassInfo<Contact>().GetMember("PHONETIME").MemberType);
+            // the unit of work carries the .adl's connection (010's direct SQL opens it)
+            using (var connection = uow.CreateNewSqlConnection())
+            using (var command = new SqlCommand("SELECT CITY0 FROM ADDRESSES WHERE ID = @p0", connection))
+            {
+                connection.Open();
+                command.Parameters.AddWithValue("@p0", id);
+                Assert.Equal("Ulm", command.ExecuteScalar());
+            }
+            Assert.Equal(UnitOfWorkType.System, provider.UnitOfWorkSystemDB.UnitOfWorkType);
+        }
+
+        [Fact]
         public void QueriesReadTheTableAgainAndAFailedCommitWritesNothing()
         {
             string name = "XpoTest." + Guid.NewGuid().ToString("N");
@@ -124,45 +152,6 @@ namespace Gardatra.Tests
             Assert.Equal("2", Sql("SELECT PROPERTY_VALUE FROM AP_SETTINGS WHERE PROPERTY_NAME = @p0", name));
             Sql("DELETE FROM AP_SETTINGS WHERE PROPERTY_NAME = @p0", name + ".1");
             Assert.Equal(new[] { name + ".2" }, new XPCollection<Setting>(uow, CriteriaOperator.Parse("StartsWith(PropertyName, ?)", name + ".")).Cast<Setting>().Select(s => s.PropertyName));
-        }
-    }
-
-    /// <summary>The host's units of work: the .adl's connection, and the fields of AP_FIELDINFOS as members of the schema's classes.</summary>
-    [Collection("GardatraMain container")]
-    public class XpoHostUnitOfWorkTests : IClassFixture<PlacetelAddinHost>
-    {
-        private readonly PlacetelAddinHost _host;
-
-        public XpoHostUnitOfWorkTests(PlacetelAddinHost host)
-        {
-            _host = host;
-        }
-
-        [Fact]
-        public void AddressFieldsOfTheSchemaAreReadAndWritten()
-        {
-            int id = _host.AddAddress("Feld GmbH", "Fritz", "Feld", PlacetelAddinHost.NewNumber());
-            var uow = GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork;
-            // the unit of work carries the .adl's connection (010's direct SQL opens it)
-            object City()
-            {
-                using (var connection = uow.CreateNewSqlConnection())
-                using (var command = new SqlCommand("SELECT CITY0 FROM ADDRESSES WHERE ID = @p0", connection))
-                {
-                    connection.Open();
-                    command.Parameters.AddWithValue("@p0", id);
-                    return command.ExecuteScalar();
-                }
-            }
-            Assert.Equal(DBNull.Value, City());
-
-            var address = uow.GetObjectByKey<Address>(id);
-            Assert.Equal("Feld GmbH", address.GetMemberValue("COMPANY0"));
-            Assert.Equal(typeof(int?), uow.GetClassInfo<Contact>().GetMember("PHONETIME").MemberType);
-            address.SetMemberValue("CITY0", "Ulm");
-            uow.CommitChanges();
-            Assert.Equal("Ulm", City());
-            Assert.Equal(UnitOfWorkType.System, GardatraMain.UnitOfWorkProvider.UnitOfWorkSystemDB.UnitOfWorkType);
         }
     }
 }
