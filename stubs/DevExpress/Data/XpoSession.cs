@@ -259,7 +259,7 @@ namespace DevExpress.Xpo
         public void DropIdentityMap() { Db?.Clear(); lock (known) known.RemoveAll(o => !IsNewObject(o)); }
         public void DropChanges() { lock (toSave) toSave.Clear(); lock (toDelete) toDelete.Clear(); }
 
-        /// <summary>Assigns an auto key, runs OnSaving, puts the object into the store, runs OnSaved.</summary>
+        /// <summary>Over a database writes the object at once; else assigns an auto key, runs OnSaving, puts the object into the store, runs OnSaved.</summary>
         internal virtual void SaveCore(object theObject)
         {
             if (WritesToDatabase) { MarkToSave(theObject); FlushChanges(); return; }
