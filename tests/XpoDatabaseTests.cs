@@ -1,5 +1,6 @@
 using System;
 using System.Data.SqlClient;
+using System.IO;
 using System.Linq;
 using DevExpress.Data.Filtering;
 using DevExpress.Xpo;
@@ -99,6 +100,33 @@ namespace Gardatra.Tests
             var link = uow.GetObjectByKey<Address>(addressId).KeywordLinks.Cast<KeywordLink>().Single();
             Assert.Equal(name, link.Key.Keyword.Name);
             Assert.Same(link, uow.GetObjectByKey<KeywordLink>(new KeywordKey { Address = link.Key.Address, Keyword = link.Key.Keyword }));
+        }
+
+        [Fact]
+        public void HostUnitsOfWorkCarryTheAdlConnectionAndTheSchemasFields()
+        {
+            string adlFile = Path.Combine(Path.GetTempPath(), "xpo-" + Guid.NewGuid().ToString("N") + ".adl");
+            new AdlWriter(Server, "GARDATRA", "gardatra", "gardatra", adlFile).SaveAdl();
+            int id = Number("INSERT INTO ADDRESSES (COMPANY0, CITY0) VALUES ('Feld GmbH', 'Ulm'); SELECT SCOPE_IDENTITY()");
+            var adl = new AdlReader();
+            Assert.True(adl.ReadAdl(adlFile));
+            var provider = new GardatraHost.HostUnitOfWorkProvider(adlFile, adl.ConnectionString);
+            File.Delete(adlFile);
+            var uow = provider.DefaultUnitOfWork;
+
+            // the fields of AP_FIELDINFOS are members of the schema's classes, typed as their columns
+            var address = uow.GetObjectByKey<Address>(id);
+            Assert.Equal("Feld GmbH", address.GetMemberValue("COMPANY0"));
+            Assert.Equal(typeof(int?), uow.GetClassInfo<Contact>().GetMember("PHONETIME").MemberType);
+            // the unit of work carries the .adl's connection (010's direct SQL opens it)
+            using (var connection = uow.CreateNewSqlConnection())
+            using (var command = new SqlCommand("SELECT CITY0 FROM ADDRESSES WHERE ID = @p0", connection))
+            {
+                connection.Open();
+                command.Parameters.AddWithValue("@p0", id);
+                Assert.Equal("Ulm", command.ExecuteScalar());
+            }
+            Assert.Equal(UnitOfWorkType.System, provider.UnitOfWorkSystemDB.UnitOfWorkType);
         }
 
         [Fact]
