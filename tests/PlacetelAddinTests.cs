@@ -27,6 +27,10 @@ using Renbetec.GardatraPlacetel.Views;
 using ValnoRo.UnitOfWorkManagement;
 using Xunit;
 
+// Mono's Windows Forms is set up once per process and is not safe to start from two threads at once,
+// so the test classes (several open windows) run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Gardatra.Tests
 {
     /// <summary>
@@ -292,7 +296,7 @@ namespace Gardatra.Tests
             Assert.Contains("Placetel Call-ID", (List<string>)PlacetelAddinHost.Field<DevExpress.XtraEditors.LookUpEdit>(dialog, "PlacetelAnrufIdLookUpEdit").Properties.DataSource);
             Assert.Equal("Firma", _host.Ui(() => firma.EditValue));
 
-            _host.Ui(() => PlacetelAddinHost.Invoke(dialog, "OnButtonCheckLogin_Click", null, EventArgs.Empty));
+            _host.Ui(() => dialog.BeginInvoke(new Action(() => PlacetelAddinHost.Invoke(dialog, "OnButtonCheckLogin_Click", null, EventArgs.Empty))));
             Assert.Equal("Überprüfung erfolgreich", _host.AnswerMessageBox());
 
             int resets = (int)PlacetelAddinHost.GatewayState()["PhoneBookResets"];

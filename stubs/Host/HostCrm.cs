@@ -16,6 +16,7 @@ namespace GardatraHost
     using Gardatra.APServiceManager12;
     using ValnoRo;
     using ValnoRo.ConfigurationDialog.Interfaces;
+    using ValnoRo.Database;
 
     /// <summary>The COM classes of the CRM parts beside the exe, found by ProgId as CreateObject finds them.</summary>
     public static class HostComClasses
@@ -54,7 +55,7 @@ namespace GardatraHost
                             {
                                 _classes[progId] = type;
                             }
-                            else if (type.GetCustomAttribute<ComVisibleAttribute>()?.Value == true && !_classes.ContainsKey(type.FullName))
+                            else if (IsComClass(type) && !_classes.ContainsKey(type.FullName))
                             {
                                 _classes[type.FullName] = type;
                             }
@@ -65,18 +66,29 @@ namespace GardatraHost
             }
         }
 
+        /// <summary>
+        /// A class regasm registers: [ComVisible(true)], or a public class with a public default constructor that
+        /// implements a COM interface, in an assembly that does not switch COM visibility off.
+        /// </summary>
+        private static bool IsComClass(Type type) =>
+            type.GetCustomAttribute<ComVisibleAttribute>()?.Value ?? (type.Assembly.GetCustomAttribute<ComVisibleAttribute>()?.Value != false
+                && type.GetConstructor(Type.EmptyTypes) != null && ComInterfaces(type).Any());
+
+        /// <summary>The class's COM interfaces: those of the parts marked [ComImport], [ComVisible(true)] or with a [Guid] (not the framework's).</summary>
+        public static IEnumerable<Type> ComInterfaces(Type type) =>
+            type.GetInterfaces().Where(i => i.IsPublic && !i.Assembly.GetName().Name.StartsWith("System") && i.Assembly != typeof(object).Assembly
+                && (i.IsImport || i.GetCustomAttribute<ComVisibleAttribute>()?.Value == true || i.GetCustomAttribute<GuidAttribute>() != null));
+
         public static object CreateObject(string progId) =>
             Classes.TryGetValue(progId, out var type) ? Activator.CreateInstance(type) : throw new COMException("ActiveX-Komponente kann nicht erstellt werden: " + progId);
 
-        /// <summary>The class's COM interface: the class itself for AutoDual, else its first interface (the default one).</summary>
-        public static Type ComInterface(Type type) =>
-            type.GetCustomAttribute<ClassInterfaceAttribute>()?.Value == ClassInterfaceType.AutoDual ? type : type.GetInterfaces().FirstOrDefault() ?? type;
-
-        /// <summary>The methods of the COM interface (property accessors as get_/set_), by signature.</summary>
+        /// <summary>The methods the CRM calls (property accessors as get_/set_), by signature: the class's own for AutoDual, else those of all its COM interfaces.</summary>
         public static IEnumerable<MethodInfo> Members(Type type)
         {
-            var com = ComInterface(type);
-            var methods = com.IsInterface ? com.GetInterfaces().Prepend(com).SelectMany(i => i.GetMethods()) : com.GetMethods(BindingFlags.Public | BindingFlags.Instance).Where(m => m.DeclaringType != typeof(object));
+            var interfaces = ComInterfaces(type).ToList();
+            var methods = type.GetCustomAttribute<ClassInterfaceAttribute>()?.Value == ClassInterfaceType.AutoDual || interfaces.Count == 0
+                ? type.GetMethods(BindingFlags.Public | BindingFlags.Instance).Where(m => m.DeclaringType != typeof(object))
+                : interfaces.SelectMany(i => i.GetMethods()).Distinct();
             return methods.Where(m => !m.IsGenericMethodDefinition).OrderBy(m => m.Name);
         }
 
@@ -92,7 +104,9 @@ namespace GardatraHost
             {
                 var type = parameters[i].ParameterType.IsByRef ? parameters[i].ParameterType.GetElementType() : parameters[i].ParameterType;
                 string text = i < arguments.Count ? arguments[i] : null;
+                // For an interface the CRM hands in its own module of that name (e.g. "Database" for its database manager).
                 values[i] = text == null || parameters[i].IsOut ? (type.IsValueType ? Activator.CreateInstance(type) : null)
+                    : type.IsInterface ? HostSetup.ModuleManager.GetModuleByEnum((APModuleEnum)Enum.Parse(typeof(APModuleEnum), text, true))
                     : type.IsEnum ? Enum.Parse(type, text, true)
                     : type == typeof(object) ? text
                     : Convert.ChangeType(text, type);
@@ -161,7 +175,10 @@ namespace GardatraHost
         public object GetModule(string progId) =>
             progId == "Gardatra.APServiceManager12.APServiceManager" ? Services : HostComClasses.Classes.ContainsKey(progId) ? HostComClasses.CreateObject(progId) : null;
 
-        public object GetModuleByEnum(APModuleEnum module) => null;
+        /// <summary>The CRM's database manager module; the host's other native modules are not there.</summary>
+        public object GetModuleByEnum(APModuleEnum module) => module == APModuleEnum.Database ? DatabaseManager : null;
+
+        public object DatabaseManager { get; set; }
 
         /// <summary>The host has no query, so no queried addresses.</summary>
         public IAPStatusObject GetStatusObject() => this;
@@ -187,32 +204,121 @@ namespace GardatraHost
         public void ActivateApplication() => _mainForm.Activate();
     }
 
-    /// <summary>ISettings: the CRM's settings by scope, path and node, kept for the host's run.</summary>
+    /// <summary>
+    /// ISettings and ISettingsInTable: the CRM's settings by scope, path and node, kept in a file in the user folder
+    /// (so they last past a run), and the AP_SETTINGS values: those of the database in its AP_SETTINGS table, those of
+    /// the user (which the CRM keeps in the user's own database) in the same file.
+    /// </summary>
     public class HostSettings
     {
-        private readonly Dictionary<string, object> _values = new Dictionary<string, object>();
+        private readonly string _file;
+        private readonly string _connectionString;
+        private readonly Dictionary<string, object> _values;
 
-        public bool ReadValue(ValnoRo.Settings.SettingsScope scope, string path, string node, ref string value) => Read(scope, path, node, ref value);
+        public HostSettings(string file, string connectionString)
+        {
+            _file = file;
+            _connectionString = connectionString;
+            _values = File.Exists(file) ? Load(file) : new Dictionary<string, object>();
+        }
 
-        public bool ReadValue(ValnoRo.Settings.SettingsScope scope, string path, string node, ref int value) => Read(scope, path, node, ref value);
+        public bool ReadValue(ValnoRo.Settings.SettingsScope scope, string path, string node, ref string value) => Read(scope + "/" + path + "/" + node, ref value);
 
-        public bool ReadValue(ValnoRo.Settings.SettingsScope scope, string path, string node, ref bool value) => Read(scope, path, node, ref value);
+        public bool ReadValue(ValnoRo.Settings.SettingsScope scope, string path, string node, ref int value) => Read(scope + "/" + path + "/" + node, ref value);
 
-        public bool ReadValues(ValnoRo.Settings.SettingsScope scope, string path, string node, ref List<string> values) => Read(scope, path, node, ref values);
+        public bool ReadValue(ValnoRo.Settings.SettingsScope scope, string path, string node, ref bool value) => Read(scope + "/" + path + "/" + node, ref value);
 
-        public bool WriteValue(ValnoRo.Settings.SettingsScope scope, string path, string node, string value) => Write(scope, path, node, value);
+        public bool ReadValues(ValnoRo.Settings.SettingsScope scope, string path, string node, ref List<string> values) => Read(scope + "/" + path + "/" + node, ref values);
 
-        public bool WriteValue(ValnoRo.Settings.SettingsScope scope, string path, string node, int value) => Write(scope, path, node, value);
+        public bool WriteValue(ValnoRo.Settings.SettingsScope scope, string path, string node, string value) => Write(scope + "/" + path + "/" + node, value);
 
-        public bool WriteValue(ValnoRo.Settings.SettingsScope scope, string path, string node, bool value) => Write(scope, path, node, value);
+        public bool WriteValue(ValnoRo.Settings.SettingsScope scope, string path, string node, int value) => Write(scope + "/" + path + "/" + node, value);
 
-        public bool WriteValues(ValnoRo.Settings.SettingsScope scope, string path, string node, List<string> values) => Write(scope, path, node, new List<string>(values));
+        public bool WriteValue(ValnoRo.Settings.SettingsScope scope, string path, string node, bool value) => Write(scope + "/" + path + "/" + node, value);
+
+        public bool WriteValues(ValnoRo.Settings.SettingsScope scope, string path, string node, List<string> values) => Write(scope + "/" + path + "/" + node, new List<string>(values));
 
         public bool SettingsNodeExists(ValnoRo.Settings.SettingsScope scope, string path, string node) => _values.ContainsKey(scope + "/" + path + "/" + node);
 
-        private bool Read<T>(ValnoRo.Settings.SettingsScope scope, string path, string node, ref T value)
+        public bool ReadValueApSettings(SettingsScope scope, string setting, ref string value)
         {
-            if (!_values.TryGetValue(scope + "/" + path + "/" + node, out var stored) || !(stored is T typed))
+            string stored = ReadApSetting(scope, setting);
+            if (stored == null)
+            {
+                return false;
+            }
+            value = stored;
+            return true;
+        }
+
+        public bool ReadValueApSettings(SettingsScope scope, string setting, ref int value)
+        {
+            if (!int.TryParse(ReadApSetting(scope, setting), out int stored))
+            {
+                return false;
+            }
+            value = stored;
+            return true;
+        }
+
+        /// <summary>A flag is stored as 1/0 (true/false also read).</summary>
+        public bool ReadValueApSettings(SettingsScope scope, string setting, ref bool value)
+        {
+            string stored = ReadApSetting(scope, setting);
+            if (stored == null || !(stored == "1" || stored == "0" || bool.TryParse(stored, out _)))
+            {
+                return false;
+            }
+            value = stored == "1" || stored.Equals("true", StringComparison.OrdinalIgnoreCase);
+            return true;
+        }
+
+        public bool WriteValueApSettings(SettingsScope scope, string setting, string value) => WriteApSetting(scope, setting, value);
+
+        public bool WriteValueApSettings(SettingsScope scope, string setting, int value) => WriteApSetting(scope, setting, value.ToString(System.Globalization.CultureInfo.InvariantCulture));
+
+        public bool WriteValueApSettings(SettingsScope scope, string setting, bool value) => WriteApSetting(scope, setting, value ? "1" : "0");
+
+        // The session forms: the host has one database, whichever session the caller has.
+        public bool ReadValueApSettings(DevExpress.Xpo.Session session, SettingsScope scope, string setting, ref string value) => ReadValueApSettings(scope, setting, ref value);
+
+        public bool ReadValueApSettings(DevExpress.Xpo.Session session, SettingsScope scope, string setting, ref int value) => ReadValueApSettings(scope, setting, ref value);
+
+        public bool ReadValueApSettings(DevExpress.Xpo.Session session, SettingsScope scope, string setting, ref bool value) => ReadValueApSettings(scope, setting, ref value);
+
+        public bool WriteValueApSettings(DevExpress.Xpo.Session session, SettingsScope scope, string setting, string value) => WriteValueApSettings(scope, setting, value);
+
+        public bool WriteValueApSettings(DevExpress.Xpo.Session session, SettingsScope scope, string setting, int value) => WriteValueApSettings(scope, setting, value);
+
+        public bool WriteValueApSettings(DevExpress.Xpo.Session session, SettingsScope scope, string setting, bool value) => WriteValueApSettings(scope, setting, value);
+
+        private string ReadApSetting(SettingsScope scope, string setting)
+        {
+            if (scope == SettingsScope.User)
+            {
+                string value = null;
+                return Read("ApSettings/" + setting, ref value) ? value : null;
+            }
+            var rows = HostSql.Query(_connectionString, "SELECT PROPERTY_VALUE FROM AP_SETTINGS WHERE PROPERTY_NAME = @name", ("@name", setting));
+            return rows.Count == 0 ? null : Convert.ToString(rows[0][0]);
+        }
+
+        private bool WriteApSetting(SettingsScope scope, string setting, string value)
+        {
+            if (scope == SettingsScope.User)
+            {
+                return Write("ApSettings/" + setting, value);
+            }
+            if (HostSql.Execute(_connectionString, "UPDATE AP_SETTINGS SET PROPERTY_VALUE = @value WHERE PROPERTY_NAME = @name", ("@value", value), ("@name", setting)) == 0)
+            {
+                HostSql.Execute(_connectionString, "INSERT INTO AP_SETTINGS (PROPERTY_NAME, PROPERTY_VALUE) VALUES (@name, @value)", ("@name", setting), ("@value", value));
+            }
+            return true;
+        }
+
+        private bool Read<T>(string key, ref T value)
+        {
+            if (!_values.TryGetValue(key, out var stored) || !(stored is T typed))
             {
                 return false;
             }
@@ -220,10 +326,86 @@ namespace GardatraHost
             return true;
         }
 
-        private bool Write(ValnoRo.Settings.SettingsScope scope, string path, string node, object value)
+        private bool Write(string key, object value)
         {
-            _values[scope + "/" + path + "/" + node] = value;
+            _values[key] = value;
+            Directory.CreateDirectory(Path.GetDirectoryName(_file));
+            using (var stream = File.Create(_file))
+            {
+                Serializer().WriteObject(stream, _values);
+            }
             return true;
+        }
+
+        private static Dictionary<string, object> Load(string file)
+        {
+            using var stream = File.OpenRead(file);
+            return (Dictionary<string, object>)Serializer().ReadObject(stream);
+        }
+
+        private static System.Runtime.Serialization.DataContractSerializer Serializer() =>
+            new System.Runtime.Serialization.DataContractSerializer(typeof(Dictionary<string, object>), new[] { typeof(List<string>) });
+    }
+
+    /// <summary>IGardatraDatabaseSessionInfo of the address database, with its settings (IDatabaseSettings and the group, hierarchy and efficiency settings) in AP_SETTINGS.</summary>
+    public class HostDatabaseInfo
+    {
+        private readonly HostSettings _settings;
+
+        public HostDatabaseInfo(HostSettings settings)
+        {
+            _settings = settings;
+        }
+
+        public string AdlFileName => GardatraMain.UnitOfWorkProvider.CurrentAddressDataBase;
+
+        public ValnoRo.Database.Interfaces.IDatabaseSettings Settings => HostService.Create<ValnoRo.Database.Interfaces.IDatabaseSettings>(this);
+
+        public ValnoRo.Database.Interfaces.IGroupSettings GroupSettings => HostService.Create<ValnoRo.Database.Interfaces.IGroupSettings>(this);
+
+        public ValnoRo.Database.Interfaces.IHierarchySettings HierarchySettings => HostService.Create<ValnoRo.Database.Interfaces.IHierarchySettings>(this);
+
+        public ValnoRo.Database.Interfaces.IEfficencySettings EfficiencySettings => HostService.Create<ValnoRo.Database.Interfaces.IEfficencySettings>(this);
+
+        public bool GroupAddressesEnabled => Flag(nameof(GroupAddressesEnabled));
+
+        public int UserGroupCount
+        {
+            get
+            {
+                int count = 0;
+                _settings.ReadValueApSettings(SettingsScope.Database, nameof(UserGroupCount), ref count);
+                return count;
+            }
+        }
+
+        public bool ForeignGroupAddressesReadOnly => Flag(nameof(ForeignGroupAddressesReadOnly));
+
+        public bool ShowForeignGroupContacts => Flag(nameof(ShowForeignGroupContacts));
+
+        public bool PrivateAddressesEnabled => Flag(nameof(PrivateAddressesEnabled));
+
+        public bool ShowAllAdditionalDataOnMainAddress => Flag(nameof(ShowAllAdditionalDataOnMainAddress));
+
+        public bool ShowAllContactsOnMainAddress => Flag(nameof(ShowAllContactsOnMainAddress));
+
+        public bool ShowAllHierarchyDataOnSubContacts => Flag(nameof(ShowAllHierarchyDataOnSubContacts));
+
+        public bool ShowAllHierarchyDataOnSubAdditional => Flag(nameof(ShowAllHierarchyDataOnSubAdditional));
+
+        public bool HierarchyActive
+        {
+            get => Flag(nameof(HierarchyActive));
+            set => _settings.WriteValueApSettings(SettingsScope.Database, nameof(HierarchyActive), value);
+        }
+
+        public bool PotentialFilterActive => Flag(nameof(PotentialFilterActive));
+
+        private bool Flag(string name)
+        {
+            bool value = false;
+            _settings.ReadValueApSettings(SettingsScope.Database, name, ref value);
+            return value;
         }
     }
 
@@ -240,6 +422,9 @@ namespace GardatraHost
             (typeof(ValnoRo.Logging.Interfaces.ISupportLoggerUI), "Gardatra.CommonUI.Support.SupportLoggerUI, Gardatra.CommonUI", null),
             (typeof(ValnoRo.Utilities.Interfaces.IColumnFormatter), "Gardatra.APUtil.GardatraDataFormatter, Gardatra.APUtil", null),
             (typeof(ValnoRo.SerialLetter.Interfaces.ISerialLetterCreatorBridge), "Gardatra.BririZa.Serialletter.SerialLetterCreatorBridge, Gardatra.BririZa", null),
+            (typeof(ValnoRo.APServices.Interfaces.IAPEventManager), "ValnoRo.APServices.Classes.ServiceManager, ValnoRo", null),
+            // One support logger per process it collects for: 014's is the CRM's own ("gardatra").
+            (typeof(ValnoRo.Logging.Interfaces.ISupportLogger), "ValnoRo.Logging.Classes.SupportLogger, ValnoRo", "gardatra"),
             (typeof(ITabControl), "Gardatra.CommonUI.ConfigurationDialog.TabSystemGeneric, Gardatra.CommonUI", "SystemSettings.Generic"),
             (typeof(IPageControl), "Gardatra.CommonUI.ConfigurationDialog.PageSystemSettings, Gardatra.CommonUI", "SystemSettings.Generic.Settings"),
             (typeof(IInputControl), "BririZa.Config.SystemSettings.UcSystemSettingsEmail, Gardatra.BririZa", "SystemSettings.Generic.Settings.Email"),
@@ -257,7 +442,9 @@ namespace GardatraHost
         /// <summary>Registers the CRM parts' services and hands the module manager to Gardatra.APUtil.</summary>
         public static void Register(IGardatraUnityContainer container, IAPModuleManager moduleManager)
         {
-            container.RegisterInstance(typeof(ValnoRo.Settings.Interfaces.ISettings), null, HostService.Create<ValnoRo.Settings.Interfaces.ISettings>(new HostSettings()));
+            // The system info and config manager GardatraMain holds (014's own classes) are the ones the container hands out.
+            container.RegisterInstance(typeof(ValnoRo.SystemInfo.IGardatraSystemInfo), null, GardatraMain.GardatraSystemInfo);
+            container.RegisterInstance(typeof(ValnoRo.SystemInfo.IConfigManager), null, GardatraMain.ConfigManager);
             foreach (var (service, implementation, name) in Registrations)
             {
                 // Services are one per CRM; settings controls are made anew for each dialog.

@@ -5,17 +5,33 @@ namespace GardatraHost
     using System;
     using System.Collections.Generic;
     using System.Data.SqlClient;
+    using System.IO;
     using System.Linq;
     using System.Text;
     using System.Text.RegularExpressions;
     using System.Windows.Forms;
+    using DevExpress.Data.Filtering;
     using DevExpress.Xpo;
+    using DevExpress.Data.Db;
+    using log4net;
+    using log4net.Appender;
+    using log4net.Layout;
+    using log4net.Repository.Hierarchy;
     using ValnoRo;
+    using ValnoRo.Database.Classes;
+    using ValnoRo.Database.Data;
     using ValnoRo.Database.Interfaces;
+    using ValnoRo.Database.Interfaces.Data;
+    using ValnoRo.Database.Schema;
     using ValnoRo.GridControls.Classes;
     using ValnoRo.GridControls.Interfaces;
+    using ValnoRo.Permissions.Interfaces;
     using ValnoRo.ProtocolParser.Interfaces;
+    using ValnoRo.Settings.Interfaces;
+    using ValnoRo.HistoryList;
     using ValnoRo.TableTemplates;
+    using ValnoRo.Types;
+    using SortingInfo = ValnoRo.Database.Classes.SortingInfo;
     using ValnoRo.UnitOfWorkManagement;
     using ValnoRo.UserManagement;
 
@@ -24,11 +40,17 @@ namespace GardatraHost
         /// <summary>The module manager the host hands to the CRM parts.</summary>
         public static HostModuleManager ModuleManager { get; private set; }
 
+        /// <summary>The CRM's log, in the temp folder where its support logger collects gardatra*.log.</summary>
+        public static string LogFile { get; } = Path.Combine(Path.GetTempPath(), "gardatra.log");
+
+        /// <summary>The CRM's passport for GardatraMain's internal calls (as 010's SystemInfoBridge holds it).</summary>
+        private const string Passport = "{8DF3AB60-DA9F-465d-842C-BB90F0487E89}";
+
         /// <summary>
         /// Makes the form the CRM's main form and registers the host's services in GardatraMain's
         /// container, on the database of the .adl file; the first user is the one logged in.
         /// </summary>
-        public static HostViews Configure(Form mainForm, string adlFile, IList<string> users)
+        public static HostViews Configure(Form mainForm, string adlFile, IList<string> userNames)
         {
             var reader = new AdlReader();
             if (!reader.ReadAdl(adlFile))
@@ -36,58 +58,224 @@ namespace GardatraHost
                 throw new InvalidOperationException("Die ADL-Datei '" + adlFile + "' konnte nicht gelesen werden.");
             }
 
+            // As the CRM does at its start: its log, then its application type (the desktop CRM).
+            ConfigureLog();
+            GardatraMain.SetApplicationType(Passport, GardatraApplicationType.Classic);
             GardatraMain.MainForm = mainForm;
-            var views = new HostViews(reader.ConnectionString);
+            // The settings file lies in the user folder (beside the .adl while the CRM has no system folder).
+            string userFolder = string.IsNullOrEmpty(GardatraMain.SystemPath) ? Path.GetDirectoryName(adlFile) : GardatraMain.UserPath;
+            var settings = new HostSettings(Path.Combine(userFolder, userNames[0] + ".settings.xml"), reader.ConnectionString);
+            var views = new HostViews(reader.ConnectionString, settings);
             var container = GardatraMain.Container;
             container.RegisterInstance(typeof(IUnitOfWorkProvider), null, HostService.Create<IUnitOfWorkProvider>(new HostUnitOfWorkProvider(adlFile, reader.ConnectionString)));
-            container.RegisterInstance(typeof(IUserManagement), null, HostService.Create<IUserManagement>(new HostUsers(users)));
+            var users = new HostUsers(userNames, reader.ConnectionString);
+            var schema = new HostSchema();
+            container.RegisterInstance(typeof(IUserManagement), null, HostService.Create<IUserManagement>(users));
+            container.RegisterInstance(typeof(IDatabaseSchema), null, HostService.Create<IDatabaseSchema>(schema));
+            container.RegisterInstance(typeof(IPermissionController), null, HostService.Create<IPermissionController>(new HostPermissions(users)));
+            container.RegisterInstance(typeof(ISettings), null, HostService.Create<ISettings>(settings));
+            container.RegisterInstance(typeof(ISettingsInTable), null, HostService.Create<ISettingsInTable>(settings));
+            container.RegisterInstance(typeof(IHistoryListController), null, HostService.Create<IHistoryListController>(new HostHistoryList(views)));
+            var query = new HostQuery(schema);
+            container.RegisterInstance(typeof(IQueryInfo), null, HostService.Create<IQueryInfo>(query));
+            container.RegisterInstance(typeof(IQueryPresenter), null, HostService.Create<IQueryPresenter>(query));
+            container.RegisterInstance(typeof(IKeywordManager), null, HostService.Create<IKeywordManager>(new HostKeywords(schema, query)));
+            container.RegisterInstance(typeof(ValnoRo.SelectionListManager.Interfaces.ISelectionListManager), null, HostService.Create<ValnoRo.SelectionListManager.Interfaces.ISelectionListManager>(new HostSelectionLists(schema)));
+            container.RegisterInstance(typeof(ValnoRo.FormatManager.Interfaces.IFormatManager), null, HostService.Create<ValnoRo.FormatManager.Interfaces.IFormatManager>(new HostFormats(users, Path.GetDirectoryName(adlFile))));
+            container.RegisterInstance(typeof(IRecordServiceProvider), null, HostService.Create<IRecordServiceProvider>(new HostRecordServices(views)));
+            container.RegisterInstance(typeof(IGridControllerUI), null, HostService.Create<IGridControllerUI>(new HostGridControllerUI(views)));
+            // Each view control gets its own settings.
+            container.RegisterType(typeof(ValnoRo.Settings.UserControlConfig.Interfaces.IUserControlSettings), typeof(HostUserControlSettings), null, false);
+            container.RegisterInstance(typeof(ValnoRo.MailManager.Interfaces.IMailManagerControllerBridge), null, HostService.Create<ValnoRo.MailManager.Interfaces.IMailManagerControllerBridge>(new HostMail()));
+            container.RegisterInstance(typeof(ValnoRo.PersonalData.Interfaces.IPersonalDataController), null, HostService.Create<ValnoRo.PersonalData.Interfaces.IPersonalDataController>(new HostPersonalData(settings)));
             foreach (var service in new[] { typeof(IGridController), typeof(IDatabaseController), typeof(IDatabaseViewModel), typeof(IRecordViewPresenter), typeof(IGardatraProtocolParser) })
             {
                 container.RegisterInstance(service, null, HostService.Create(service, views));
             }
             ModuleManager = new HostModuleManager(mainForm, views, adlFile, reader.ConnectionString);
             HostCrmServices.Register(container, ModuleManager);
+            HostApUtilServices.Register(container, views, reader.ConnectionString);
+            HostCommonUIServices.Register(container, views);
+            HostBririZaServices.Register(container, ModuleManager);
             return views;
+        }
+
+        /// <summary>log4net's root logger writes the CRM's log file (the parts log through GardatraMain.Logger and log4net).</summary>
+        private static void ConfigureLog()
+        {
+            var hierarchy = (Hierarchy)LogManager.GetRepository(typeof(GardatraMain).Assembly);
+            if (hierarchy.Root.GetAppender("gardatra") != null)
+            {
+                return;
+            }
+            var layout = new PatternLayout("%date [%thread] %-5level %logger - %message%newline%exception");
+            layout.ActivateOptions();
+            var appender = new RollingFileAppender
+            {
+                Name = "gardatra",
+                File = LogFile,
+                AppendToFile = true,
+                RollingStyle = RollingFileAppender.RollingMode.Size,
+                MaxSizeRollBackups = 2,
+                MaximumFileSize = "1MB",
+                StaticLogFileName = true,
+                LockingModel = new FileAppender.MinimalLock(),
+                Layout = layout,
+            };
+            appender.ActivateOptions();
+            hierarchy.Root.AddAppender(appender);
+            hierarchy.Root.Level = log4net.Core.Level.Info;
+            hierarchy.Configured = true;
         }
     }
 
-    /// <summary>IUnitOfWorkProvider: the address database opened from the .adl file.</summary>
+    /// <summary>
+    /// IUnitOfWorkProvider: the address database opened from the .adl file and the system database (on the SQL Server
+    /// stand-in the same database). Their units of work carry the connection (server, database, login) and read and
+    /// write the CRM's persistent classes, whose dictionary also holds the table fields of AP_FIELDINFOS.
+    /// </summary>
     public class HostUnitOfWorkProvider
     {
+        private readonly AdlReader _adl = new AdlReader();
+        private readonly IDataLayer _dataLayer;
+        private GardatraUnitOfWork _defaultUnitOfWork;
+        private GardatraUnitOfWork _unitOfWorkSystemDb;
+
         public HostUnitOfWorkProvider(string adlFile, string connectionString)
         {
             CurrentAddressDataBase = adlFile;
-            DefaultUnitOfWork = new GardatraUnitOfWork(XpoDefault.GetDataLayer(connectionString, DevExpress.Xpo.DB.AutoCreateOption.None));
+            _adl.ReadAdl(adlFile);
+            var dictionary = new DevExpress.Xpo.Metadata.ReflectionDictionary();
+            dictionary.CollectClassInfos(typeof(GardatraMain).Assembly);
+            _dataLayer = XpoDefault.GetDataLayer(connectionString, dictionary, DevExpress.Xpo.DB.AutoCreateOption.None);
+            AddFieldMembers(connectionString);
         }
 
         public string CurrentAddressDataBase { get; set; }
 
-        public GardatraUnitOfWork DefaultUnitOfWork { get; }
+        /// <summary>The address database's unit of work, for the user logged in.</summary>
+        public GardatraUnitOfWork DefaultUnitOfWork => _defaultUnitOfWork ?? (_defaultUnitOfWork = GetNewUnitOfWork(UnitOfWorkType.Addresses));
 
-        /// <summary>A new unit of work on the address database (the host has only that one).</summary>
-        public GardatraUnitOfWork GetNewUnitOfWork(UnitOfWorkType unitOfWorkType) => new GardatraUnitOfWork(DefaultUnitOfWork.DataLayer);
+        /// <summary>The system database's unit of work.</summary>
+        public GardatraUnitOfWork UnitOfWorkSystemDB => _unitOfWorkSystemDb ?? (_unitOfWorkSystemDb = GetNewUnitOfWork(UnitOfWorkType.System));
+
+        /// <summary>A new unit of work on the database of the type, initialized as the CRM does (the system database's without a user).</summary>
+        public GardatraUnitOfWork GetNewUnitOfWork(UnitOfWorkType unitOfWorkType)
+        {
+            string user = unitOfWorkType == UnitOfWorkType.System ? null : GardatraMain.Container.ResolveType<IUserManagement>()?.CurrentUser?.Shortname;
+            return new GardatraUnitOfWork(_dataLayer, _adl.ServerName, _adl.DatabaseName, _adl.Login, _adl.Password, user, null, unitOfWorkType);
+        }
+
+        /// <summary>
+        /// Gives the classes of the schema's tables (Address, Contact ...) a member for each field of AP_FIELDINFOS that they
+        /// do not declare and that is a column of their table, typed as the column, as the CRM builds its dynamic classes.
+        /// </summary>
+        private void AddFieldMembers(string connectionString)
+        {
+            using (var session = new Session(_dataLayer))
+            using (var connection = new SqlConnection(connectionString))
+            {
+                connection.Open();
+                foreach (var table in new XPCollection<ValnoRo.Database.Schema.TableInfo>(session))
+                {
+                    var classInfo = table.GetXPClassInfo();
+                    if (classInfo == null || !typeof(ValnoRo.Database.Data.ReadOnlyDynamicClass).IsAssignableFrom(classInfo.ClassType))
+                    {
+                        continue;
+                    }
+
+                    var columns = new Dictionary<string, Type>(StringComparer.OrdinalIgnoreCase);
+                    using (var command = new SqlCommand("SELECT * FROM [" + classInfo.TableName + "] WHERE 1 = 0", connection))
+                    using (var reader = command.ExecuteReader(System.Data.CommandBehavior.KeyInfo))
+                    {
+                        foreach (System.Data.DataRow column in reader.GetSchemaTable().Rows)
+                        {
+                            var type = (Type)column["DataType"];
+                            bool nullable = !(column["AllowDBNull"] is bool allow) || allow;
+                            columns[(string)column["ColumnName"]] = nullable && type.IsValueType ? typeof(Nullable<>).MakeGenericType(type) : type;
+                        }
+                    }
+
+                    foreach (var field in table.AllFieldsCollection)
+                    {
+                        bool declared = classInfo.Members.Any(m => string.Equals(m.Name, field.LogicalName, StringComparison.OrdinalIgnoreCase)
+                                                                || m.IsPersistent && string.Equals(m.MappingField, field.LogicalName, StringComparison.OrdinalIgnoreCase));
+                        if (!declared && columns.TryGetValue(field.LogicalName, out var columnType))
+                        {
+                            classInfo.CreateMember(field.LogicalName, columnType, new PersistentAttribute(field.LogicalName));
+                        }
+                    }
+                }
+            }
+        }
     }
 
-    /// <summary>IUserManagement: the users given to the host; the first one is logged in.</summary>
+    /// <summary>
+    /// IUserManagement: the users given to the host; the first one is logged in. Their groups and user attributes
+    /// come from the CRM's user tables (Users, Groups, GroupAssigns, UserAttrib, UserAttribItem).
+    /// </summary>
     public class HostUsers
     {
         private readonly List<IPrincipalUser> _users;
+        private readonly string _connectionString;
 
-        public HostUsers(IEnumerable<string> names)
+        public HostUsers(IEnumerable<string> names, string connectionString)
         {
-            _users = names.Select(name => HostService.Create<IPrincipalUser>(new HostUser(name))).ToList();
+            _connectionString = connectionString;
+            _users = names.Select(name => HostService.Create<IPrincipalUser>(new HostUser(name, this))).ToList();
         }
 
         public IPrincipalUser CurrentUser => _users[0];
 
         public IEnumerable<IPrincipalUser> Users => _users;
+
+        /// <summary>Every group of the CRM, each with the host's users that are its members.</summary>
+        public IEnumerable<IPrincipalGroup> Groups => GroupsOf(null);
+
+        /// <summary>The attributes set for the logged-in user.</summary>
+        public IEnumerable<IUserAttribute> UserAttributes => GetUserAttributes(CurrentUser.Shortname);
+
+        public IEnumerable<IUserAttribute> GetUserAttributes(string shortname) => Attributes(shortname, false);
+
+        /// <summary>Every attribute defined, with the logged-in user's value (empty where he has none).</summary>
+        public IEnumerable<IUserAttribute> GetAllUserAttributes() => Attributes(CurrentUser.Shortname, true);
+
+        public IEnumerable<IUserAttribute> AllUserAttributes => GetAllUserAttributes();
+
+        /// <summary>The attribute definitions, as the CRM keeps them in its system database.</summary>
+        public IEnumerable<UserAttribute> GetUserAttributeDefinitions() => new XPCollection<UserAttribute>(GardatraMain.UnitOfWorkProvider.UnitOfWorkSystemDB).ToList();
+
+        /// <summary>The users flagged as mobile (external) users in LoggedIn.</summary>
+        public int GetMobileUserCount() =>
+            Convert.ToInt32(HostSql.Query(_connectionString, "SELECT COUNT(*) FROM Users WHERE (LoggedIn & @flag) = @flag AND Deleted = 0", ("@flag", User.VALUE_APPCODE_EXTERNUSER))[0][0]);
+
+        /// <summary>The groups (all, or those of one user), each with its members among the host's users.</summary>
+        internal List<IPrincipalGroup> GroupsOf(string userShortname)
+        {
+            var rows = HostSql.Query(_connectionString, userShortname == null ? "SELECT Id, Sign, Name FROM Groups ORDER BY Sign"
+                : "SELECT g.Id, g.Sign, g.Name FROM Groups g JOIN GroupAssigns a ON a.GroupRecId = g.Id JOIN Users u ON u.Id = a.UserRecId WHERE u.Sign = @user ORDER BY g.Sign", ("@user", userShortname));
+            return rows.Select(row =>
+            {
+                var members = HostSql.Query(_connectionString, "SELECT u.Sign FROM Users u JOIN GroupAssigns a ON a.UserRecId = u.Id WHERE a.GroupRecId = @group", ("@group", row[0])).Select(m => Convert.ToString(m[0])).ToList();
+                return HostService.Create<IPrincipalGroup>(new HostGroup(Convert.ToString(row[1]), Convert.ToString(row[2]), _users.Where(u => members.Contains(u.Shortname, StringComparer.OrdinalIgnoreCase)).ToList()));
+            }).ToList();
+        }
+
+        private List<IUserAttribute> Attributes(string shortname, bool allDefined) =>
+            HostSql.Query(_connectionString, allDefined
+                    ? "SELECT d.Logical, d.Userlevel, i.Val FROM UserAttrib d LEFT JOIN UserAttribItem i ON i.AttribID = d.AttribID AND i.FK_USER = (SELECT Id FROM Users WHERE Sign = @user) ORDER BY d.AttribID"
+                    : "SELECT d.Logical, d.Userlevel, i.Val FROM UserAttrib d JOIN UserAttribItem i ON i.AttribID = d.AttribID JOIN Users u ON u.Id = i.FK_USER WHERE u.Sign = @user ORDER BY d.AttribID", ("@user", shortname))
+                .Select(row => HostService.Create<IUserAttribute>(new HostUserAttribute(Convert.ToString(row[0]), Convert.ToString(row[1]), Convert.ToString(row[2])))).ToList();
     }
 
     public class HostUser
     {
-        public HostUser(string name)
+        private readonly HostUsers _users;
+
+        public HostUser(string name, HostUsers users)
         {
             Shortname = name;
+            _users = users;
         }
 
         public string Shortname { get; }
@@ -96,25 +284,273 @@ namespace GardatraHost
 
         public bool IsGroup => false;
 
+        public IEnumerable<IPrincipalGroup> Groups => _users.GroupsOf(Shortname);
+
+        public bool IsMemberOf(string groupShortName) => Groups.Any(g => string.Equals(g.Shortname, groupShortName, StringComparison.OrdinalIgnoreCase));
+
+        public bool IsMemberOf(IPrincipalGroup group) => IsMemberOf(group.Shortname);
+
+        /// <summary>The same user, whichever proxy stands for him (the parts compare users with Contains).</summary>
+        public override bool Equals(object obj) => obj is IPrincipal other && !other.IsGroup && other.Shortname == Shortname;
+
+        public override int GetHashCode() => Shortname.GetHashCode();
+
         public override string ToString() => Shortname;
     }
 
-    /// <summary>One view per table as the host shows it: the data source and its current record.</summary>
+    /// <summary>A group of the CRM's user management with its members among the host's users.</summary>
+    public class HostGroup
+    {
+        public HostGroup(string shortname, string longname, IEnumerable<IPrincipalUser> users)
+        {
+            Shortname = shortname;
+            Longname = string.IsNullOrEmpty(longname) ? shortname : longname;
+            Users = users;
+        }
+
+        public string Shortname { get; }
+
+        public string Longname { get; }
+
+        public bool IsGroup => true;
+
+        public IEnumerable<IPrincipalUser> Users { get; }
+
+        public override bool Equals(object obj) => obj is IPrincipal other && other.IsGroup && other.Shortname == Shortname;
+
+        public override int GetHashCode() => Shortname.GetHashCode();
+
+        public override string ToString() => Shortname;
+    }
+
+    /// <summary>A user attribute: its logical name, caption and the user's value.</summary>
+    public class HostUserAttribute
+    {
+        public HostUserAttribute(string name, string caption, string value)
+        {
+            Name = name;
+            Caption = caption;
+            Value = value;
+        }
+
+        public string Name { get; }
+
+        public string Caption { get; }
+
+        public string Value { get; }
+
+        public override string ToString() => Caption;
+    }
+
+    /// <summary>Statements on the CRM database with their values as parameters.</summary>
+    public static class HostSql
+    {
+        public static List<object[]> Query(string connectionString, string sql, params (string Name, object Value)[] parameters)
+        {
+            using var connection = new SqlConnection(connectionString);
+            using var command = new SqlCommand(sql, connection);
+            foreach (var (name, value) in parameters)
+            {
+                command.Parameters.AddWithValue(name, value ?? DBNull.Value);
+            }
+            connection.Open();
+            using var reader = command.ExecuteReader();
+            var rows = new List<object[]>();
+            while (reader.Read())
+            {
+                var row = new object[reader.FieldCount];
+                reader.GetValues(row);
+                rows.Add(row.Select(v => v == DBNull.Value ? null : v).ToArray());
+            }
+            return rows;
+        }
+
+        public static int Execute(string connectionString, string sql, params (string Name, object Value)[] parameters)
+        {
+            using var connection = new SqlConnection(connectionString);
+            using var command = new SqlCommand(sql, connection);
+            foreach (var (name, value) in parameters)
+            {
+                command.Parameters.AddWithValue(name, value ?? DBNull.Value);
+            }
+            connection.Open();
+            return command.ExecuteNonQuery();
+        }
+    }
+
+    /// <summary>
+    /// A data source of the host (IGardatraDataSource, ICurrentViewData): a table's records under the filter template
+    /// of its DataSourceInfo ("SUPERID=?" for a table under the addresses, its ? the current address), the filters set
+    /// on it and its sort order, with its current record.
+    /// </summary>
     public class HostRecord
     {
-        public HostRecord(string tableName, int dataSourceIndex)
+        private readonly HostViews _views;
+        private readonly Dictionary<Guid, (Dictionary<DataSourceFilterType, CriteriaOperator> Filters, string Sort, bool Descending)> _savedOptions =
+            new Dictionary<Guid, (Dictionary<DataSourceFilterType, CriteriaOperator>, string, bool)>();
+        private string _sortField = "ID";
+        private bool _sortDescending;
+
+        public HostRecord(string tableName, int dataSourceIndex, HostViews views = null, string filterCriteriaTemplate = null)
         {
             TableName = tableName;
             DataSourceIndex = dataSourceIndex;
+            _views = views;
+            FilterCriteriaTemplate = filterCriteriaTemplate ?? new DataSourceInfo(tableName).FilterCriteriaTemplate ?? "";
         }
 
         public string TableName { get; }
 
         public int DataSourceIndex { get; }
 
+        public int DataSourceId => DataSourceIndex;
+
         public object CurrentId { get; set; }
 
+        public object RecordId => CurrentId;
+
+        public GardatraDatabaseType DatabaseType => GardatraDatabaseType.Addresses;
+
+        /// <summary>The template's ? stands for the parent record: the current address unless set.</summary>
+        public string FilterCriteriaTemplate { get; set; }
+
+        public object ParentRecordId { get; set; }
+
+        public Dictionary<DataSourceFilterType, CriteriaOperator> Filters { get; } = new Dictionary<DataSourceFilterType, CriteriaOperator>();
+
+        /// <summary>The template (its ? filled) and every filter set, joined.</summary>
+        public CriteriaOperator Filter
+        {
+            get
+            {
+                CriteriaOperator template = null;
+                if (!string.IsNullOrEmpty(FilterCriteriaTemplate))
+                {
+                    var parent = ParentRecordId ?? (TableName == "ADDRESSES" ? null : _views?.View("ADDRESSES").CurrentId);
+                    template = FilterCriteriaTemplate.Contains("?") ? CriteriaOperator.Parse(FilterCriteriaTemplate, parent ?? 0) : CriteriaOperator.Parse(FilterCriteriaTemplate);
+                }
+                return CriteriaOperator.And(Filters.Values.Where(f => !ReferenceEquals(f, null)).Prepend(template).ToArray());
+            }
+        }
+
+        public SortingInfo SortingInfo => new SortingInfo(new[] { new DataSourceColumnInfo(_sortField, _sortField, !_sortDescending) });
+
+        public void SetSortOrder(string sortOrder, bool sortDescending)
+        {
+            _sortField = Regex.IsMatch(sortOrder ?? "", @"^\w+$") ? sortOrder : "ID";
+            _sortDescending = sortDescending;
+        }
+
+        /// <summary>The ids of the records, in the sort order.</summary>
+        public List<object> Ids() => _views.Select(this, "ID", null).Rows.Cast<System.Data.DataRow>().Select(r => r[0]).ToList();
+
+        public string OrderBy => _sortField + (_sortDescending ? " DESC" : "");
+
+        public int GetRecordCount() => Ids().Count;
+
+        /// <summary>The current record's place among the records; -1 without one.</summary>
+        public int Position
+        {
+            get => CurrentId == null ? -1 : Ids().FindIndex(id => Equals(Convert.ToString(id), Convert.ToString(CurrentId)));
+            set
+            {
+                var ids = Ids();
+                if (value >= 0 && value < ids.Count)
+                {
+                    _views.SetCurrentRecord(DataSourceIndex, ids[value]);
+                }
+            }
+        }
+
+        public bool MoveFirst() => Move(0);
+
+        public bool MoveLast() => Move(GetRecordCount() - 1);
+
+        public bool MoveNext() => Move(Position + 1);
+
+        public bool MovePrevious() => Move(Position - 1);
+
+        public void SetCurrentRecord(object id) => _views.SetCurrentRecord(DataSourceIndex, id);
+
+        /// <summary>The current record as the CRM's XPO object of its table, read in the address database.</summary>
+        public ReadOnlyDynamicClass CurrentRecord => CurrentId == null ? null : GetRecord(CurrentId);
+
+        public ReadOnlyDynamicClass GetRecord(object recordId)
+        {
+            var session = GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork;
+            var classInfo = session.Dictionary.Classes.Cast<DevExpress.Xpo.Metadata.XPClassInfo>().FirstOrDefault(c => string.Equals(c.TableName, TableName, StringComparison.OrdinalIgnoreCase));
+            return classInfo == null ? null : session.GetObjectByKey(classInfo, Convert.ToInt32(recordId)) as ReadOnlyDynamicClass;
+        }
+
+        /// <summary>The address database's unit of work, as the data source's session.</summary>
+        public IGardatraDatabaseSession Session
+        {
+            get => HostService.Create<IGardatraDatabaseSession>(new HostDatabaseSession(this));
+            set { }
+        }
+
+        public void Reload(bool keepCurrentRecord = false) => Reload(null, keepCurrentRecord);
+
+        /// <summary>Reads the records again; a new filter criteria replaces the user-defined one.</summary>
+        public void Reload(CriteriaOperator newFilterCriteria, bool keepCurrentRecord = false)
+        {
+            if (!ReferenceEquals(newFilterCriteria, null))
+            {
+                Filters[DataSourceFilterType.UserDefined] = newFilterCriteria;
+            }
+            var ids = Ids();
+            _views.SetCurrentRecord(DataSourceIndex, keepCurrentRecord && Position >= 0 ? CurrentId : ids.FirstOrDefault());
+        }
+
+        /// <summary>Keeps the filters and sort order under the key, for RestoreDatasourceOptions.</summary>
+        public void SaveDatasourceOptions(Guid key) => _savedOptions[key] = (new Dictionary<DataSourceFilterType, CriteriaOperator>(Filters), _sortField, _sortDescending);
+
+        public bool RestoreDatasourceOptions(Guid key, bool clearSavedOptions)
+        {
+            if (!_savedOptions.TryGetValue(key, out var options))
+            {
+                return false;
+            }
+            Filters.Clear();
+            foreach (var filter in options.Filters)
+            {
+                Filters[filter.Key] = filter.Value;
+            }
+            (_sortField, _sortDescending) = (options.Sort, options.Descending);
+            if (clearSavedOptions)
+            {
+                _savedOptions.Remove(key);
+            }
+            return true;
+        }
+
         public object GetInnerObject() => this;
+
+        private bool Move(int position)
+        {
+            var ids = Ids();
+            if (position < 0 || position >= ids.Count)
+            {
+                return false;
+            }
+            _views.SetCurrentRecord(DataSourceIndex, ids[position]);
+            return true;
+        }
+    }
+
+    /// <summary>IGardatraDatabaseSession of a host data source: the address database's unit of work.</summary>
+    public class HostDatabaseSession
+    {
+        private readonly HostRecord _dataSource;
+
+        public HostDatabaseSession(HostRecord dataSource)
+        {
+            _dataSource = dataSource;
+        }
+
+        public IGardatraDataSource DataSource => HostService.Create<IGardatraDataSource>(_dataSource);
+
+        public GardatraUnitOfWork InnerSession => GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork;
     }
 
     /// <summary>
@@ -127,20 +563,27 @@ namespace GardatraHost
         private readonly string _connectionString;
         private readonly List<HostRecord> _views = new List<HostRecord>();
 
-        public HostViews(string connectionString)
+        private readonly Dictionary<string, string> _layouts = new Dictionary<string, string>();
+        private readonly HashSet<HostRecord> _registered = new HashSet<HostRecord>();
+        private readonly HostSettings _settings;
+
+        public HostViews(string connectionString, HostSettings settings = null)
         {
             _connectionString = connectionString;
+            _settings = settings;
         }
+
+        public string ConnectionString => _connectionString;
 
         /// <summary>Raised when a current record changes or is reloaded.</summary>
         public event EventHandler Changed;
 
         public HostRecord View(string tableName)
         {
-            var view = _views.FirstOrDefault(v => v.TableName == tableName.ToUpperInvariant());
+            var view = _views.FirstOrDefault(v => v != null && !_registered.Contains(v) && v.TableName == tableName.ToUpperInvariant());
             if (view == null)
             {
-                view = new HostRecord(tableName.ToUpperInvariant(), _views.Count + 1);
+                view = new HostRecord(tableName.ToUpperInvariant(), _views.Count + 1, this);
                 _views.Add(view);
             }
             return view;
@@ -156,11 +599,147 @@ namespace GardatraHost
         {
         }
 
-        public ICurrentViewData GetViewRecord(int dataSourceId, bool reload) => HostService.Create<ICurrentViewData>(_views[dataSourceId - 1]);
+        public ICurrentViewData GetViewRecord(int dataSourceId, bool reload) => ViewById(dataSourceId) is HostRecord view ? HostService.Create<ICurrentViewData>(view) : null;
 
-        public void SetCurrentRecord(int dataSourceId, object recordId) => Select(_views[dataSourceId - 1], recordId);
+        public void SetCurrentRecord(int dataSourceId, object recordId)
+        {
+            if (ViewById(dataSourceId) is HostRecord view)
+            {
+                Select(view, recordId);
+            }
+        }
 
-        public IGardatraDataSource GetDataSource(int dataSourceId) => HostService.Create<IGardatraDataSource>(_views[dataSourceId - 1]);
+        public void SetCurrentRecord(string tableName, object recordId) => Select(View(tableName), recordId);
+
+        /// <summary>The data source of that id; null for an id the host does not have.</summary>
+        public IGardatraDataSource GetDataSource(int dataSourceId) => ViewById(dataSourceId) is HostRecord view ? HostService.Create<IGardatraDataSource>(view) : null;
+
+        public HostRecord ViewById(int dataSourceId) => dataSourceId >= 1 && dataSourceId <= _views.Count ? _views[dataSourceId - 1] : null;
+
+        public IGardatraDataSource GetDefaultDataSource(string tableName) => string.IsNullOrEmpty(tableName) ? null : HostService.Create<IGardatraDataSource>(View(tableName.TrimStart(',')));
+
+        public IGardatraDataSource GetDefaultDataSource(TableInfo tableInfo) => tableInfo == null ? null : GetDefaultDataSource(tableInfo.LogicalName);
+
+        /// <summary>A new data source of the table with the DataSourceInfo's filter template; it gets the next id.</summary>
+        public IGardatraDataSource RegisterDataSource(GardatraDatabaseType databaseType, DataSourceInfo dataSourceInfo, SortingInfo sortingInfo = null, bool loadDataSource = false)
+        {
+            var view = new HostRecord(dataSourceInfo.TableLogicalName.ToUpperInvariant(), _views.Count + 1, this, dataSourceInfo.FilterCriteriaTemplate);
+            _views.Add(view);
+            _registered.Add(view);
+            dataSourceInfo.ID = view.DataSourceIndex;
+            var sort = sortingInfo?.SortColumns?.FirstOrDefault();
+            if (sort != null)
+            {
+                view.SetSortOrder(sort.ColumnName, !sort.Ascending);
+            }
+            if (loadDataSource)
+            {
+                view.Reload();
+            }
+            return HostService.Create<IGardatraDataSource>(view);
+        }
+
+        /// <summary>A registered data source is no longer handed out; the default views stay.</summary>
+        public bool UnregisterDataSource(IGardatraDataSource dataSource)
+        {
+            var view = dataSource == null ? null : ViewById(dataSource.DataSourceId);
+            if (view == null || !_registered.Remove(view))
+            {
+                return false;
+            }
+            _views[view.DataSourceIndex - 1] = null;
+            return true;
+        }
+
+        public int ExecuteSql(GardatraDatabaseType databaseType, string sqlStatement, SqlParameter[] parameters = null, int commandTimeOut = 120)
+        {
+            using var connection = new SqlConnection(_connectionString);
+            using var command = Command(connection, sqlStatement, parameters);
+            command.CommandTimeout = commandTimeOut;
+            return command.ExecuteNonQuery();
+        }
+
+        public object ExecuteScalar(GardatraDatabaseType databaseType, string sqlStatement, SqlParameter[] parameters = null)
+        {
+            using var connection = new SqlConnection(_connectionString);
+            using var command = Command(connection, sqlStatement, parameters);
+            return command.ExecuteScalar();
+        }
+
+        /// <summary>The reader closes its connection when it is closed.</summary>
+        public System.Data.IDataReader ExecuteReader(GardatraDatabaseType databaseType, string sqlStatement, SqlParameter[] parameters = null, System.Data.CommandBehavior commandBehavior = System.Data.CommandBehavior.Default)
+        {
+            var connection = new SqlConnection(_connectionString);
+            return Command(connection, sqlStatement, parameters).ExecuteReader(commandBehavior | System.Data.CommandBehavior.CloseConnection);
+        }
+
+        /// <summary>The WHERE text of the table's default view (its template and filters) and the extra criteria.</summary>
+        public string GetSqlWhereStatement(string tableLogicalName, bool ignoreReadOnlyRecords, CriteriaOperator extraCriteriaOperator = null)
+        {
+            var criteria = CriteriaOperator.And(View(tableLogicalName).Filter, extraCriteriaOperator);
+            return ReferenceEquals(criteria, null) ? "" : CriteriaToWhereClauseHelper.GetMsSqlWhere(criteria);
+        }
+
+        /// <summary>The address database: its .adl and its settings in AP_SETTINGS.</summary>
+        public IGardatraDatabaseSessionInfo GetDatabaseConnectionInfo(GardatraDatabaseType databaseType) => HostService.Create<IGardatraDatabaseSessionInfo>(new HostDatabaseInfo(_settings));
+
+        /// <summary>The records of a data source: the columns asked for, under its filter and the extra criteria, in its order.</summary>
+        public System.Data.DataTable Select(HostRecord view, string columns, CriteriaOperator extra)
+        {
+            var criteria = CriteriaOperator.And(view.Filter, extra);
+            var table = new System.Data.DataTable(view.TableName);
+            using var adapter = new SqlDataAdapter("SELECT " + columns + " FROM " + view.TableName
+                + (ReferenceEquals(criteria, null) ? "" : " WHERE " + CriteriaToWhereClauseHelper.GetMsSqlWhere(criteria)) + " ORDER BY " + view.OrderBy, _connectionString);
+            adapter.Fill(table);
+            return table;
+        }
+
+        // IGridController
+
+        public DataSourceInfo GetDataSourceInfo(int dataSourceHandle) =>
+            ViewById(dataSourceHandle) is HostRecord view ? new DataSourceInfo(view.TableName, view.FilterCriteriaTemplate) { ID = view.DataSourceIndex } : null;
+
+        public DataSourceInfo GetDataSourceInfo(string tableLogicalName, string filterCriteriaTemplate) =>
+            new DataSourceInfo(tableLogicalName, filterCriteriaTemplate) { ID = View(tableLogicalName).DataSourceIndex };
+
+        public int GetRecordCount(DataSourceInfo dataSourceInfo) => ViewById(dataSourceInfo.ID)?.GetRecordCount() ?? 0;
+
+        public void ReloadTableDataSource(DataSourceInfo dataSourceInfo) => ReloadTableDataSource(dataSourceInfo, null);
+
+        public void ReloadTableDataSource(DataSourceInfo dataSourceInfo, CriteriaOperator newFilterCriteria) => ViewById(dataSourceInfo.ID)?.Reload(newFilterCriteria, true);
+
+        /// <summary>The grid keeps nothing of its own in the host.</summary>
+        public void Register(IGridControl gridControl)
+        {
+        }
+
+        public void Unregister(IGridControl gridControl)
+        {
+        }
+
+        /// <summary>The layout saved for the grid's place in this run; null when none was.</summary>
+        public System.IO.MemoryStream GetGridLayout(IGridControl gridControl) =>
+            _layouts.TryGetValue(gridControl.ViewControlIdentifier + "/" + gridControl.TableLogicalName, out var layout) ? new System.IO.MemoryStream(Encoding.UTF8.GetBytes(layout)) : null;
+
+        /// <summary>Keeps the grid's layout for its place (view control and table) for the run.</summary>
+        public void SaveGridLayout(IGridControl gridControl)
+        {
+            if (gridControl is IGridLayout layout && layout.GetLayoutAsString() is string text)
+            {
+                _layouts[gridControl.ViewControlIdentifier + "/" + gridControl.TableLogicalName] = text;
+            }
+        }
+
+        private SqlCommand Command(SqlConnection connection, string sql, SqlParameter[] parameters)
+        {
+            var command = new SqlCommand(sql, connection);
+            if (parameters != null)
+            {
+                command.Parameters.AddRange(parameters);
+            }
+            connection.Open();
+            return command;
+        }
 
         /// <summary>The record window changes nothing, so there is nothing to write.</summary>
         public bool Save(IGardatraDataSource dataSource) => true;
