@@ -84,7 +84,7 @@ namespace GardatraHost
 
     /// <summary>
     /// IPrintFormatManager: the print dialog lists the formats of the type (format manager) and prints the current
-    /// address with the one chosen; the host has no report engine, so a print job is kept in its list of jobs.
+    /// address with the one chosen; the host has no report engine, so the print job goes to the CRM's log.
     /// </summary>
     public class HostPrintFormats
     {
@@ -94,9 +94,6 @@ namespace GardatraHost
         {
             _views = views;
         }
-
-        /// <summary>The print jobs: format type, area, format name and address, newest last.</summary>
-        public List<string> PrintJobs { get; } = new List<string>();
 
         public void PrintDialog(FormatType ft)
         {
@@ -112,7 +109,7 @@ namespace GardatraHost
             form.Controls.Add(print);
             if (form.ShowDialog(GardatraMain.MainForm) == DialogResult.OK && formats.SelectedItem != null)
             {
-                PrintJobs.Add(ft + " " + formats.SelectedItem + " ADDRESSES " + _views.View("ADDRESSES").CurrentId);
+                GardatraMain.Logger.Info("Druckauftrag: " + ft + " " + formats.SelectedItem + ", ADDRESSES " + _views.View("ADDRESSES").CurrentId);
             }
         }
     }

@@ -1,0 +1,400 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Gardatra.APUtil.FormatManager;
+using Gardatra.APUtil.Interfaces;
+using GardatraHost;
+using ValnoRo;
+using ValnoRo.Database.Interfaces;
+using ValnoRo.Replication.Interfaces;
+using ValnoRo.SessionManagement.Interfaces;
+using ValnoRo.Zip.Interfaces;
+using Xunit;
+
+namespace Gardatra.Tests
+{
+    /// <summary>
+    /// The host with the fields some of 010's jobs need in the database before it starts (the host gives the schema's
+    /// classes their fields when it starts): lock flags and group membership on the addresses, a sequence number and a
+    /// foreign key to the address on the contacts.
+    /// </summary>
+    public sealed class APUtilHost : IDisposable
+    {
+        public readonly PlacetelAddinHost Host;
+
+        public APUtilHost()
+        {
+            using (var connection = new SqlConnection("Data Source=127.0.0.1," + Environment.GetEnvironmentVariable("GARDATRA_SQL_PORT") + ";Initial Catalog=GARDATRA;User ID=gardatra;Password=gardatra"))
+            {
+                connection.Open();
+                void Field(int table, string column, int type, int membershipExt, string defaultValue = null)
+                {
+                    string tableName = table == 1 ? "ADDRESSES" : "CONTACTS";
+                    if (Scalar(connection, "SELECT COUNT(*) FROM AP_FIELDINFOS WHERE TABLE_ID = @p0 AND LOGICAL_NAME = @p1", table, column) == 0)
+                    {
+                        Scalar(connection, "ALTER TABLE " + tableName + " ADD " + column + " INT");
+                        Scalar(connection, "INSERT INTO AP_FIELDINFOS (TABLE_ID, SEQUENCE_NUMBER, LOGICAL_NAME, USERLEVEL_NAME, TYPE, MEMBERSHIP, MEMBERSHIPEXT, DEFAULT_VALUE, PK_FIELD_ID) "
+                            + "VALUES (@p0, 90, @p1, @p1, @p2, 128, @p3, @p4, (SELECT ID FROM AP_FIELDINFOS WHERE TABLE_ID = 1 AND LOGICAL_NAME = 'ID'))", table, column, type, membershipExt, defaultValue);
+                    }
+                }
+                Field(1, "SPERRE_MAIL", 0, 1);
+                Field(1, "INAKTIV", 0, 8);
+                Field(1, "ISFOREIGN", 0, 0);
+                Field(2, "LFDNR", 161, 0, "$AutoIncrement$1,1,1");
+                Field(2, "FK1", 158, 536870912);
+            }
+            Host = new PlacetelAddinHost();
+        }
+
+        private static int Scalar(SqlConnection connection, string sql, params object[] values)
+        {
+            using var command = new SqlCommand(sql, connection);
+            for (int i = 0; i < values.Length; i++)
+            {
+                command.Parameters.AddWithValue("@p" + i, values[i] ?? DBNull.Value);
+            }
+            return Convert.ToInt32(command.ExecuteScalar() ?? 0);
+        }
+
+        public void Dispose() => Host.Dispose();
+    }
+
+    /// <summary>010's bridges doing their jobs as the native CRM calls them: created by ProgId, a member of the COM interface called with its arguments as text.</summary>
+    [Collection("GardatraMain container")]
+    public class APUtilBridgeTests : IClassFixture<APUtilHost>
+    {
+        private readonly PlacetelAddinHost _host;
+
+        public APUtilBridgeTests(APUtilHost fixture)
+        {
+            _host = fixture.Host;
+        }
+
+        private string Call(string progId, string member, params string[] arguments) => Call(HostComClasses.CreateObject(progId), member, arguments);
+
+        private string Call(object bridge, string member, params string[] arguments) =>
+            _host.Ui(() => HostComClasses.Call(bridge, HostComClasses.Members(bridge.GetType()).First(m => m.Name == member && m.GetParameters().Length == arguments.Length), arguments));
+
+        /// <summary>Calls the member on the UI thread without waiting, for a member that opens a dialog; the result comes when it closes.</summary>
+        private Func<string> CallOpening(string progId, string member, params string[] arguments)
+        {
+            var bridge = HostComClasses.CreateObject(progId);
+            string result = null;
+            _host.Ui(() => _host.MainForm.BeginInvoke(new Action(() => result = HostComClasses.Call(bridge, HostComClasses.Members(bridge.GetType()).First(m => m.Name == member), arguments))));
+            return () =>
+            {
+                _host.WaitFor(() => result != null, member);
+                return result;
+            };
+        }
+
+        private Form Dialog(string caption)
+        {
+            Form form = null;
+            _host.WaitFor(() => (form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text.StartsWith(caption))) != null, caption);
+            return form;
+        }
+
+        private static IEnumerable<Control> Controls(Control parent) => parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Controls(c)));
+
+        private int Address(string company, string city = null, string mainSubMark = null) =>
+            Convert.ToInt32(_host.Scalar("INSERT INTO ADDRESSES (COMPANY0, CITY0, MAINSUBMARK) VALUES (@c, @t, @m); SELECT SCOPE_IDENTITY()",
+                ("@c", company), ("@t", (object)city ?? DBNull.Value), ("@m", (object)mainSubMark ?? DBNull.Value)));
+
+        private static string Unique(string prefix) => prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
+
+        // SystemInfoBridge
+
+        [Fact]
+        public void SystemInfoBridgeGivesTheVersionAndLicenceTheCrmSet()
+        {
+            var bridge = HostComClasses.CreateObject("Gardatra.APUtil.SystemInfoBridge");
+            Call(bridge, "SetVersionInfo", "passport", "16", "1", "2", "1130");
+            Call(bridge, "SetVersionName", "passport", "Gardatra 16");
+            Call(bridge, "SetLicenseCount", "passport", "5");
+            Assert.Equal("16", Call(bridge, "GetVersionMajor"));
+            Assert.Equal("1130", Call(bridge, "GetVersionBuild"));
+            Assert.Equal("Gardatra 16", Call(bridge, "GetVersionName"));
+            Assert.Equal("5", Call(HostComClasses.CreateObject("Gardatra.APUtil.SystemInfoBridge"), "GetLicenseCount"));
+        }
+
+        [Fact]
+        public void SystemInfoBridgeLoginStartsTheSessionFirst()
+        {
+            var bridge = HostComClasses.CreateObject("Gardatra.APUtil.SystemInfoBridge");
+            // The CRM hands in the window to hide; Call cannot make an IntPtr of text.
+            var login = typeof(ISystemInfoBridge).GetMethod("Login");
+            bool loggedIn = _host.Ui(() => (bool)login.Invoke(bridge, new object[] { "ANNA", IntPtr.Zero }));
+            Assert.True(GardatraMain.Container.ResolveType<ISessionManagement>().IsInitialized);
+            // 014's config manager stands until the CRM sets its own: it has no licence and logs nobody in.
+            Assert.False(loggedIn);
+        }
+
+        // XpoBridge
+
+        [Fact]
+        public void XpoBridgeGivesTheDisplayFormatOfTheTable()
+        {
+            string table = Unique("T");
+            _host.Scalar("INSERT INTO AP_TABLES (USERLEVEL_NAME, LOGICAL_NAME, DISPLAY_FORMAT) VALUES (@n, @n, '[COMPANY0], [CITY0]')", ("@n", table));
+            Assert.Equal("[COMPANY0], [CITY0]", Call("Gardatra.APUtil.XpoBridge", "GetDisplayFormat", "," + table, "true"));
+            Assert.Throws<ArgumentException>(() => Call("Gardatra.APUtil.XpoBridge", "GetDisplayFormat", "NICHTDA", "true"));
+        }
+
+        [Fact]
+        public void XpoBridgeGivesTheRelationOfContactsToTheirAddress()
+        {
+            Assert.Contains("ID IN(SELECT SUPERID FROM CONTACTS WHERE {$$})", Call("Gardatra.APUtil.XpoBridge", "GetRelationsToAddress", "CONTACTS", "0"));
+        }
+
+        [Fact]
+        public void XpoBridgeForeignKeyValueIsTheCurrentRecordOfTheParentTable()
+        {
+            int address = Address(Unique("FK "));
+            Call("Gardatra.APUtil.XpoBridge", "GotoRecord", "ADDRESSES", address.ToString());
+            string contacts = Call("Gardatra.APUtil.XpoBridge", "GetDefaultDataSourceId", "CONTACTS");
+            Assert.Equal(address.ToString(), Call("Gardatra.APUtil.XpoBridge", "GetForeignKeyValue", "CONTACTS", "FK1", contacts));
+            Assert.Throws<ArgumentNullException>(() => Call("Gardatra.APUtil.XpoBridge", "GetForeignKeyValue", "CONTACTS", "NICHTDA", contacts));
+        }
+
+        [Fact]
+        public void XpoBridgeTellsWhichFieldsExist()
+        {
+            Assert.Equal("True", Call("Gardatra.APUtil.XpoBridge", "DoesFieldExist", ",CONTACTS", ",LFDNR"));
+            Assert.Equal("False", Call("Gardatra.APUtil.XpoBridge", "DoesFieldExist", ",CONTACTS", ",NICHTDA"));
+        }
+
+        [Fact]
+        public void XpoBridgeSequenceFieldCountsOnAboveTheHighestNumber()
+        {
+            int address = Address(Unique("Seq "));
+            int highest = Convert.ToInt32(_host.Scalar("SELECT COALESCE(MAX(LFDNR), 0) FROM CONTACTS")) + 10;
+            _host.Scalar("INSERT INTO CONTACTS (SUPERID, ART, LFDNR) VALUES (@a, 'T', @n)", ("@a", address), ("@n", highest));
+            Assert.Equal((highest + 1).ToString(), Call("Gardatra.APUtil.XpoBridge", "ResolveSequenceField", "CONTACTS", "LFDNR"));
+            Assert.Equal((highest + 2).ToString(), Call("Gardatra.APUtil.XpoBridge", "ResolveSequenceField", "CONTACTS", "LFDNR"));
+            Assert.Throws<ArgumentException>(() => Call("Gardatra.APUtil.XpoBridge", "ResolveSequenceField", "CONTACTS", "ART"));
+        }
+
+        [Fact]
+        public void XpoBridgeRunsSqlOnTheDatabase()
+        {
+            int address = Address(Unique("Sql "));
+            Call("Gardatra.APUtil.XpoBridge", "ExecuteSql", "UPDATE ADDRESSES SET CITY0 = 'Bonn' WHERE ID = " + address);
+            Assert.Equal("Bonn", _host.Scalar("SELECT CITY0 FROM ADDRESSES WHERE ID = @a", ("@a", address)));
+            Assert.Equal("1", Call("Gardatra.APUtil.XpoBridge", "ExecuteScalar", "SELECT COUNT(*) FROM ADDRESSES WHERE CITY0 = 'Bonn' AND ID = " + address));
+            Assert.ThrowsAny<SqlException>(() => Call("Gardatra.APUtil.XpoBridge", "ExecuteSql", "UPDATE NICHTDA SET X = 1"));
+        }
+
+        [Fact]
+        public void XpoBridgeListsTheContactTypes()
+        {
+            string active = Unique("A"), inactive = Unique("I");
+            _host.Scalar("INSERT INTO ContactTypes (DisplayName, ShortName, IsSystem, IsEnable) VALUES ('Aktiv', @a, 0, 1), ('Inaktiv', @i, 0, 0)", ("@a", active), ("@i", inactive));
+            Assert.Contains(active + ".Aktiv", Call("Gardatra.APUtil.XpoBridge", "GetContactTypes", "false").Split(','));
+            Assert.Contains(inactive + ".Inaktiv", Call("Gardatra.APUtil.XpoBridge", "GetContactTypes", "false").Split(','));
+            Assert.DoesNotContain(inactive + ".Inaktiv", Call("Gardatra.APUtil.XpoBridge", "GetContactTypes", "true").Split(','));
+        }
+
+        [Fact]
+        public void XpoBridgeKeepsTheUsersDefaultContactType()
+        {
+            Call("Gardatra.APUtil.XpoBridge", "SaveDefaultContactType", "B");
+            Assert.Equal("B", Call("Gardatra.APUtil.XpoBridge", "GetDefaultContactType"));
+            Assert.Equal("B", GardatraMain.Container.ResolveType<IAutoValueManager>().DefaultContactType);
+            Call("Gardatra.APUtil.XpoBridge", "DeleteDefaultContactType");
+            Assert.Equal("", Call("Gardatra.APUtil.XpoBridge", "GetDefaultContactType"));
+        }
+
+        [Fact]
+        public void XpoBridgeAsksBeforeARecordOfAMainAddressTableGoesUnderASubAddress()
+        {
+            string table = Unique("T");
+            _host.Scalar("INSERT INTO AP_TABLES (USERLEVEL_NAME, LOGICAL_NAME, OPTIONS) VALUES (@n, @n, 256)", ("@n", table));
+            int sub = Address(Unique("Neben "), null, "N"), main = Address(Unique("Haupt "), null, "H");
+            var answer = CallOpening("Gardatra.APUtil.XpoBridge", "CheckCreationOptions", table, sub.ToString(), "true");
+            _host.AnswerMessageBox(DialogResult.No);
+            Assert.Equal("Cancel", answer());
+            Assert.Equal("GoOn", Call("Gardatra.APUtil.XpoBridge", "CheckCreationOptions", table, main.ToString(), "true"));
+        }
+
+        [Fact]
+        public void MandatorManagerBridgeAddsClientsAndFindsTheProjectByPhone()
+        {
+            var bridge = _host.Ui(() => ((IXpoBridge)HostComClasses.CreateObject("Gardatra.APUtil.XpoBridge")).GetMandatorManagerBridge());
+            int before = int.Parse(Call(bridge, "GetMandatorsCount"));
+            int first = Address(Unique("Mandant ")), second = Address(Unique("Mandant "));
+            string firstId = Call(bridge, "AddMandant", first.ToString(), Unique("M"));
+            Call(bridge, "AddMandant", second.ToString(), Unique("M"));
+            Assert.Equal("True", Call(bridge, "SaveChanges"));
+            Assert.Equal((before + 2).ToString(), Call(bridge, "GetMandatorsCount"));
+            Assert.Equal(firstId, Call(bridge, "GetMandatorIdByAdressId", first.ToString()));
+
+            string phone = PlacetelAddinHost.NewNumber();
+            int project = Convert.ToInt32(_host.Scalar("INSERT INTO MANDATOR_PROJECT (MAINID, MANDANT, DIRECTPHONE0, IS_DELETED) VALUES (@m, 'P', @p, 0); SELECT SCOPE_IDENTITY()", ("@m", firstId), ("@p", phone)));
+            Assert.Equal(project.ToString(), Call(bridge, "GetProjectIdByPhoneNumber", phone, "FilterAll"));
+            Assert.Equal("0", Call(bridge, "GetProjectIdByPhoneNumber", "+49000", "FilterAll"));
+        }
+
+        [Fact]
+        public void XpoBridgeGivesTheFiltersOfTheTable()
+        {
+            string table = Unique("T");
+            int id = Convert.ToInt32(_host.Scalar("INSERT INTO AP_TABLES (USERLEVEL_NAME, LOGICAL_NAME) VALUES (@n, @n); SELECT SCOPE_IDENTITY()", ("@n", table)));
+            _host.Scalar("INSERT INTO AP_FILTERS (TABLE_ID, NAME, FILTERCRITERIA) VALUES (@t, 'Berlin', '[CITY0] = ''Berlin'''), (@t, 'Firmen', '[COMPANY0] Is Not Null')", ("@t", id));
+            var filters = _host.Ui(() => ((IXpoBridge)HostComClasses.CreateObject("Gardatra.APUtil.XpoBridge")).GetFilters(table));
+            Assert.Equal(new[] { "Berlin", "Firmen" }, filters.Select(f => f.Name));
+            Assert.Equal("([CITY0] = N'Berlin')", filters[0].SqlStatement);
+            Assert.Empty(_host.Ui(() => ((IXpoBridge)HostComClasses.CreateObject("Gardatra.APUtil.XpoBridge")).GetFilters(Unique("T"))));
+        }
+
+        [Fact]
+        public void XpoBridgeTellsTheLockFlagsOfTheAddresses()
+        {
+            int locked = Address(Unique("Gesperrt ")), free = Address(Unique("Frei "));
+            _host.Scalar("UPDATE ADDRESSES SET SPERRE_MAIL = 1 WHERE ID = @a", ("@a", locked));
+            Assert.Equal("SPERRE_MAIL", Call("Gardatra.APUtil.XpoBridge", "GetBlockingInfo", "1", "1"));
+            Assert.Equal("True", Call("Gardatra.APUtil.XpoBridge", "AddressHasLockFlag", "1", locked.ToString()));
+            Assert.Equal("False", Call("Gardatra.APUtil.XpoBridge", "AddressHasLockFlag", "1", free.ToString()));
+            Assert.Equal(_host.Scalar("SELECT COUNT(*) FROM ADDRESSES WHERE SPERRE_MAIL <> 0").ToString(), Call("Gardatra.APUtil.XpoBridge", "GetAllAddressesWithLockFlagCount", "1"));
+            Call("Gardatra.APUtil.XpoBridge", "GotoRecord", "ADDRESSES", locked.ToString());
+            Assert.Equal("True", Call("Gardatra.APUtil.XpoBridge", "CurrentAddressHasLockFlag", "1"));
+            Assert.Equal("False", Call("Gardatra.APUtil.XpoBridge", "CurrentAddressHasLockFlag", "4"));
+        }
+
+        [Fact]
+        public void XpoBridgeLeavesInactiveRecordsOutWhereTheSettingsSay()
+        {
+            var dialog = CallOpening("Gardatra.APUtil.XpoBridge", "ShowInactiveRecordConfigurationDialog");
+            var form = Dialog("Inaktive Datensätze");
+            _host.Ui(() =>
+            {
+                Controls(form).OfType<ComboBox>().Single().SelectedIndex = 0;
+                var switches = Controls(form).OfType<CheckedListBox>().Single();
+                for (int i = 0; i < switches.Items.Count; i++)
+                {
+                    switches.SetItemChecked(i, (string)switches.Items[i] == "SendMailInactive");
+                }
+                Controls(form).OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+            });
+            dialog();
+            try
+            {
+                Assert.Equal("True", Call("Gardatra.APUtil.XpoBridge", "IsInactive", "SendMail", "ADDRESSES"));
+                Assert.Equal("False", Call("Gardatra.APUtil.XpoBridge", "IsInactive", "Export", "ADDRESSES"));
+                Assert.Equal("([INAKTIV] <> 0)", Call("Gardatra.APUtil.XpoBridge", "GetInactiveFilterSql", "SendMail", "ADDRESSES"));
+            }
+            finally
+            {
+                _host.Scalar("DELETE FROM AP_SETTINGS WHERE PROPERTY_NAME = 'InactiveSettings_ADDRESSES'");
+            }
+        }
+
+        [Fact]
+        public void XpoBridgeHasTheStandardGroupFilterAndTellsForeignAddresses()
+        {
+            Assert.Equal("1", Call("Gardatra.APUtil.XpoBridge", "GetGroupFilterCount"));
+            Assert.Equal("False", Call("Gardatra.APUtil.XpoBridge", "GetGroupFilterPluginActive"));
+            int foreign = Address(Unique("Fremd ")), own = Address(Unique("Eigen "));
+            _host.Scalar("UPDATE ADDRESSES SET ISFOREIGN = 1 WHERE ID = @a", ("@a", foreign));
+            Assert.Equal("True", Call("Gardatra.APUtil.XpoBridge", "IsForeign", foreign.ToString()));
+            Assert.Equal("False", Call("Gardatra.APUtil.XpoBridge", "IsForeign", own.ToString()));
+        }
+
+        [Fact]
+        public void XpoBridgeTellsWhetherContactsHaveTableTemplates()
+        {
+            _host.Scalar("INSERT INTO AP_TEMPLATE (ID, Name, TableID, Active) VALUES (@id, 'Telefonnotiz', 2, 1)", ("@id", Guid.NewGuid()));
+            Assert.Equal("True", Call("Gardatra.APUtil.XpoBridge", "TableTemplatesActive", ",CONTACTS"));
+        }
+
+        [Fact]
+        public void XpoBridgeGoesToTheTask()
+        {
+            Call("Gardatra.APUtil.XpoBridge", "GotoGardatraTask", "COBRATASK", "7");
+            Assert.Equal(7, _host.Views.View("COBRATASK").CurrentId);
+        }
+
+        [Fact]
+        public void XpoBridgeSetsTheUsersCountryCodeForZipCodes()
+        {
+            Call("Gardatra.APUtil.XpoBridge", "SetDefaultCountryCode", "AT");
+            Assert.Equal("AT", GardatraMain.Container.ResolveType<IZipController>().CurrentConfiguration.ClientSettings.UserCountryCode);
+        }
+
+        [Fact]
+        public void XpoBridgeShowsTheDatabaseStructure()
+        {
+            var result = CallOpening("Gardatra.APUtil.XpoBridge", "ShowDatabaseStructureDialog");
+            var form = Dialog("Datenbankstruktur");
+            var tables = _host.Ui(() => Controls(form).OfType<TreeView>().Single().Nodes.Cast<TreeNode>().Select(n => n.Text).ToList());
+            Assert.Contains("Kontakte (CONTACTS)", tables);
+            Assert.Equal(Convert.ToInt32(_host.Scalar("SELECT COUNT(*) FROM AP_TABLES")), tables.Count);
+            _host.Ui(() => form.Close());
+            Assert.Equal("needRecalcFieldValues = False", result());
+        }
+
+        // SchemaBridge
+
+        [Fact]
+        public void SchemaBridgeCreatesAndDestroysAnIndex()
+        {
+            string count = Call("Gardatra.APUtil.SchemaBridge", "GetIndexCount", "2");
+            string field = Call("Gardatra.APUtil.SchemaBridge", "GetFieldIdByLogicalName", "CONTACTS", "SUBJECT");
+            string index = Call("Gardatra.APUtil.SchemaBridge", "CreateIndex", "2", field, "0", "0", "0", "0");
+            Assert.Equal((int.Parse(count) + 1).ToString(), Call("Gardatra.APUtil.SchemaBridge", "GetIndexCount", "2"));
+            Assert.Equal(index, Call("Gardatra.APUtil.SchemaBridge", "GetIndexIdByFieldId", "2", field));
+            Assert.Equal("True", Call("Gardatra.APUtil.SchemaBridge", "DestroyIndex", "2", index));
+            Assert.Equal(count, Call("Gardatra.APUtil.SchemaBridge", "GetIndexCount", "2"));
+        }
+
+        // FormatManagerBridge
+
+        [Fact]
+        public void FormatManagerBridgePrintDialogPrintsTheCurrentAddressWithTheFormatChosen()
+        {
+            string name = Unique("Etikett ");
+            var formats = GardatraMain.Container.ResolveType<ValnoRo.FormatManager.Interfaces.IFormatManager>().GetFormatController(ValnoRo.FormatManager.Types.FormatManagerModes.NormalSourceAreas);
+            string file = formats.GetFormatFileName(ValnoRo.FormatManager.Types.FormatType.Label, "System", name);
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.WriteAllText(file, "");
+            int address = Address(Unique("Druck "));
+            Call("Gardatra.APUtil.XpoBridge", "GotoRecord", "ADDRESSES", address.ToString());
+
+            var result = CallOpening("Gardatra.FormatManagerBridge", "ShowPrintDialog", "0", "false");
+            var form = Dialog("Drucken");
+            _host.Ui(() =>
+            {
+                var list = Controls(form).OfType<ListBox>().Single();
+                list.SelectedItem = "System\\" + name;
+                Controls(form).OfType<Button>().Single(b => b.Text == "Drucken").PerformClick();
+            });
+            result();
+            Assert.Contains("Druckauftrag: Label System\\" + name + ", ADDRESSES " + address, File.ReadAllText(HostSetup.LogFile));
+        }
+
+        // ReplicationConverterBridge
+
+        [Fact]
+        public void ReplicationConverterBridgeInitialisesTheConverter()
+        {
+            Call("Gardatra.APUtil.ReplicationConverterBridge", "InitReplicationConverter");
+            Assert.False(GardatraMain.Container.ResolveType<IReplicationConverter>().NeedsConversion(_host.AdlFile, 7));
+        }
+
+        // ViewEditorBridge
+
+        [Fact]
+        public void ViewEditorBridgeFindsTheCrmAndReloadsTheEditedView()
+        {
+            Assert.Equal("True", Call("Gardatra.APUtil.ViewEditorBridge", "IsGardatraRunning"));
+            string view = Path.Combine(Path.GetDirectoryName(_host.AdlFile), "Ansicht.xml");
+            File.WriteAllText(view, "<View><Component Type=\"Table\" /></View>");
+            Assert.Equal("True", Call("Gardatra.APUtil.ViewEditorBridge", "ReloadEditedView", view));
+            Assert.Equal("False", Call("Gardatra.APUtil.ViewEditorBridge", "ReloadEditedView", view + ".fehlt"));
+        }
+    }
+}
