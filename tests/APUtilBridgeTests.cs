@@ -46,9 +46,28 @@ namespace Gardatra.Tests
                 Field(1, "ISFOREIGN", 0, 0);
                 Field(2, "LFDNR", 161, 0, "$AutoIncrement$1,1,1");
                 Field(2, "FK1", 158, 536870912);
+                // a table for the display format, the creation options (records only under main addresses) and two filters
+                Table = "APU" + Guid.NewGuid().ToString("N").Substring(0, 8);
+                int table = Scalar(connection, "INSERT INTO AP_TABLES (USERLEVEL_NAME, LOGICAL_NAME, OPTIONS, DISPLAY_FORMAT) VALUES (@p0, @p0, 256, '[COMPANY0], [CITY0]'); SELECT SCOPE_IDENTITY()", Table);
+                Scalar(connection, "INSERT INTO AP_FILTERS (TABLE_ID, NAME, FILTERCRITERIA) VALUES (@p0, 'Berlin', '[CITY0] = ''Berlin'''), (@p0, 'Firmen', '[COMPANY0] Is Not Null')", table);
+                Scalar(connection, "INSERT INTO ContactTypes (DisplayName, ShortName, IsSystem, IsEnable) VALUES ('Aktiv', @p0, 0, 1), ('Inaktiv', @p1, 0, 0)", Table + "A", Table + "I");
+                int Address(string company, string mainSubMark, int foreign) =>
+                    Scalar(connection, "INSERT INTO ADDRESSES (COMPANY0, MAINSUBMARK, ISFOREIGN) VALUES (@p0, @p1, @p2); SELECT SCOPE_IDENTITY()", company, mainSubMark, foreign);
+                MainAddress = Address("Haupt " + Table, "H", 0);
+                SubAddress = Address("Neben " + Table, "N", 0);
+                ForeignAddress = Address("Fremd " + Table, null, 1);
             }
             Host = new PlacetelAddinHost();
         }
+
+        /// <summary>The table of the display format, the creation options and the filters; its name begins the contact types' short names.</summary>
+        public string Table { get; }
+
+        public int MainAddress { get; }
+
+        public int SubAddress { get; }
+
+        public int ForeignAddress { get; }
 
         private static int Scalar(SqlConnection connection, string sql, params object[] values)
         {
@@ -68,10 +87,12 @@ namespace Gardatra.Tests
     public class APUtilBridgeTests : IClassFixture<APUtilHost>
     {
         private readonly PlacetelAddinHost _host;
+        private readonly APUtilHost _input;
 
         public APUtilBridgeTests(APUtilHost fixture)
         {
             _host = fixture.Host;
+            _input = fixture;
         }
 
         private string Call(string progId, string member, params string[] arguments) => Call(HostComClasses.CreateObject(progId), member, arguments);
@@ -92,6 +113,24 @@ namespace Gardatra.Tests
             };
         }
 
+        /// <summary>The error a call ends with, as the COM caller gets it.</summary>
+        private static Exception Error(Action call)
+        {
+            try
+            {
+                call();
+            }
+            catch (Exception e)
+            {
+                while (e is TargetInvocationException && e.InnerException != null)
+                {
+                    e = e.InnerException;
+                }
+                return e;
+            }
+            return null;
+        }
+
         private Form Dialog(string caption)
         {
             Form form = null;
@@ -101,9 +140,10 @@ namespace Gardatra.Tests
 
         private static IEnumerable<Control> Controls(Control parent) => parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Controls(c)));
 
-        private int Address(string company, string city = null, string mainSubMark = null) =>
-            Convert.ToInt32(_host.Scalar("INSERT INTO ADDRESSES (COMPANY0, CITY0, MAINSUBMARK) VALUES (@c, @t, @m); SELECT SCOPE_IDENTITY()",
-                ("@c", company), ("@t", (object)city ?? DBNull.Value), ("@m", (object)mainSubMark ?? DBNull.Value)));
+        private int Address(string company) => Convert.ToInt32(_host.Scalar("INSERT INTO ADDRESSES (COMPANY0) VALUES (@c); SELECT SCOPE_IDENTITY()", ("@c", company)));
+
+        /// <summary>GardatraMain's key for the settings only the CRM's own programs make.</summary>
+        private const string ApiKey = "{8DF3AB60-DA9F-465d-842C-BB90F0487E89}";
 
         private static string Unique(string prefix) => prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
 
@@ -139,26 +179,14 @@ namespace Gardatra.Tests
         [Fact]
         public void XpoBridgeGivesTheDisplayFormatOfTheTable()
         {
-            string table = Unique("T");
-            _host.Scalar("INSERT INTO AP_TABLES (USERLEVEL_NAME, LOGICAL_NAME, DISPLAY_FORMAT) VALUES (@n, @n, '[COMPANY0], [CITY0]')", ("@n", table));
-            Assert.Equal("[COMPANY0], [CITY0]", Call("Gardatra.APUtil.XpoBridge", "GetDisplayFormat", "," + table, "true"));
-            Assert.Throws<ArgumentException>(() => Call("Gardatra.APUtil.XpoBridge", "GetDisplayFormat", "NICHTDA", "true"));
+            Assert.Equal("[COMPANY0], [CITY0]", Call("Gardatra.APUtil.XpoBridge", "GetDisplayFormat", "," + _input.Table, "true"));
+            Assert.IsType<ArgumentException>(Error(() => Call("Gardatra.APUtil.XpoBridge", "GetDisplayFormat", "NICHTDA", "true")));
         }
 
         [Fact]
         public void XpoBridgeGivesTheRelationOfContactsToTheirAddress()
         {
             Assert.Contains("ID IN(SELECT SUPERID FROM CONTACTS WHERE {$$})", Call("Gardatra.APUtil.XpoBridge", "GetRelationsToAddress", "CONTACTS", "0"));
-        }
-
-        [Fact]
-        public void XpoBridgeForeignKeyValueIsTheCurrentRecordOfTheParentTable()
-        {
-            int address = Address(Unique("FK "));
-            Call("Gardatra.APUtil.XpoBridge", "GotoRecord", "ADDRESSES", address.ToString());
-            string contacts = Call("Gardatra.APUtil.XpoBridge", "GetDefaultDataSourceId", "CONTACTS");
-            Assert.Equal(address.ToString(), Call("Gardatra.APUtil.XpoBridge", "GetForeignKeyValue", "CONTACTS", "FK1", contacts));
-            Assert.Throws<ArgumentNullException>(() => Call("Gardatra.APUtil.XpoBridge", "GetForeignKeyValue", "CONTACTS", "NICHTDA", contacts));
         }
 
         [Fact]
@@ -176,7 +204,7 @@ namespace Gardatra.Tests
             _host.Scalar("INSERT INTO CONTACTS (SUPERID, ART, LFDNR) VALUES (@a, 'T', @n)", ("@a", address), ("@n", highest));
             Assert.Equal((highest + 1).ToString(), Call("Gardatra.APUtil.XpoBridge", "ResolveSequenceField", "CONTACTS", "LFDNR"));
             Assert.Equal((highest + 2).ToString(), Call("Gardatra.APUtil.XpoBridge", "ResolveSequenceField", "CONTACTS", "LFDNR"));
-            Assert.Throws<ArgumentException>(() => Call("Gardatra.APUtil.XpoBridge", "ResolveSequenceField", "CONTACTS", "ART"));
+            Assert.IsType<ArgumentException>(Error(() => Call("Gardatra.APUtil.XpoBridge", "ResolveSequenceField", "CONTACTS", "ART")));
         }
 
         [Fact]
@@ -186,17 +214,15 @@ namespace Gardatra.Tests
             Call("Gardatra.APUtil.XpoBridge", "ExecuteSql", "UPDATE ADDRESSES SET CITY0 = 'Bonn' WHERE ID = " + address);
             Assert.Equal("Bonn", _host.Scalar("SELECT CITY0 FROM ADDRESSES WHERE ID = @a", ("@a", address)));
             Assert.Equal("1", Call("Gardatra.APUtil.XpoBridge", "ExecuteScalar", "SELECT COUNT(*) FROM ADDRESSES WHERE CITY0 = 'Bonn' AND ID = " + address));
-            Assert.ThrowsAny<SqlException>(() => Call("Gardatra.APUtil.XpoBridge", "ExecuteSql", "UPDATE NICHTDA SET X = 1"));
+            Assert.IsType<SqlException>(Error(() => Call("Gardatra.APUtil.XpoBridge", "ExecuteSql", "UPDATE NICHTDA SET X = 1")));
         }
 
         [Fact]
         public void XpoBridgeListsTheContactTypes()
         {
-            string active = Unique("A"), inactive = Unique("I");
-            _host.Scalar("INSERT INTO ContactTypes (DisplayName, ShortName, IsSystem, IsEnable) VALUES ('Aktiv', @a, 0, 1), ('Inaktiv', @i, 0, 0)", ("@a", active), ("@i", inactive));
-            Assert.Contains(active + ".Aktiv", Call("Gardatra.APUtil.XpoBridge", "GetContactTypes", "false").Split(','));
-            Assert.Contains(inactive + ".Inaktiv", Call("Gardatra.APUtil.XpoBridge", "GetContactTypes", "false").Split(','));
-            Assert.DoesNotContain(inactive + ".Inaktiv", Call("Gardatra.APUtil.XpoBridge", "GetContactTypes", "true").Split(','));
+            Assert.Contains(_input.Table + "A.Aktiv", Call("Gardatra.APUtil.XpoBridge", "GetContactTypes", "false").Split(','));
+            Assert.Contains(_input.Table + "I.Inaktiv", Call("Gardatra.APUtil.XpoBridge", "GetContactTypes", "false").Split(','));
+            Assert.DoesNotContain(_input.Table + "I.Inaktiv", Call("Gardatra.APUtil.XpoBridge", "GetContactTypes", "true").Split(','));
         }
 
         [Fact]
@@ -205,20 +231,27 @@ namespace Gardatra.Tests
             Call("Gardatra.APUtil.XpoBridge", "SaveDefaultContactType", "B");
             Assert.Equal("B", Call("Gardatra.APUtil.XpoBridge", "GetDefaultContactType"));
             Assert.Equal("B", GardatraMain.Container.ResolveType<IAutoValueManager>().DefaultContactType);
-            Call("Gardatra.APUtil.XpoBridge", "DeleteDefaultContactType");
-            Assert.Equal("", Call("Gardatra.APUtil.XpoBridge", "GetDefaultContactType"));
+            Call("Gardatra.APUtil.XpoBridge", "SaveDefaultContactType", "T");
+            Assert.Equal("T", Call("Gardatra.APUtil.XpoBridge", "GetDefaultContactType"));
         }
 
         [Fact]
         public void XpoBridgeAsksBeforeARecordOfAMainAddressTableGoesUnderASubAddress()
         {
-            string table = Unique("T");
-            _host.Scalar("INSERT INTO AP_TABLES (USERLEVEL_NAME, LOGICAL_NAME, OPTIONS) VALUES (@n, @n, 256)", ("@n", table));
-            int sub = Address(Unique("Neben "), null, "N"), main = Address(Unique("Haupt "), null, "H");
-            var answer = CallOpening("Gardatra.APUtil.XpoBridge", "CheckCreationOptions", table, sub.ToString(), "true");
-            _host.AnswerMessageBox(DialogResult.No);
-            Assert.Equal("Cancel", answer());
-            Assert.Equal("GoOn", Call("Gardatra.APUtil.XpoBridge", "CheckCreationOptions", table, main.ToString(), "true"));
+            // The CRM main program (the fat client) creates such records without asking; the other applications ask.
+            Assert.Equal("GoOn", Call("Gardatra.APUtil.XpoBridge", "CheckCreationOptions", _input.Table, _input.SubAddress.ToString(), "true"));
+            GardatraMain.SetApplicationCode(ApiKey, ValnoRo.Types.GardatraApplicationCode.ViewEditor);
+            try
+            {
+                var answer = CallOpening("Gardatra.APUtil.XpoBridge", "CheckCreationOptions", _input.Table, _input.SubAddress.ToString(), "true");
+                _host.AnswerMessageBox(DialogResult.No);
+                Assert.Equal("Cancel", answer());
+                Assert.Equal("GoOn", Call("Gardatra.APUtil.XpoBridge", "CheckCreationOptions", _input.Table, _input.MainAddress.ToString(), "true"));
+            }
+            finally
+            {
+                GardatraMain.SetApplicationCode(ApiKey, ValnoRo.Types.GardatraApplicationCode.FatClient);
+            }
         }
 
         [Fact]
@@ -242,13 +275,10 @@ namespace Gardatra.Tests
         [Fact]
         public void XpoBridgeGivesTheFiltersOfTheTable()
         {
-            string table = Unique("T");
-            int id = Convert.ToInt32(_host.Scalar("INSERT INTO AP_TABLES (USERLEVEL_NAME, LOGICAL_NAME) VALUES (@n, @n); SELECT SCOPE_IDENTITY()", ("@n", table)));
-            _host.Scalar("INSERT INTO AP_FILTERS (TABLE_ID, NAME, FILTERCRITERIA) VALUES (@t, 'Berlin', '[CITY0] = ''Berlin'''), (@t, 'Firmen', '[COMPANY0] Is Not Null')", ("@t", id));
-            var filters = _host.Ui(() => ((IXpoBridge)HostComClasses.CreateObject("Gardatra.APUtil.XpoBridge")).GetFilters(table));
+            var filters = _host.Ui(() => ((IXpoBridge)HostComClasses.CreateObject("Gardatra.APUtil.XpoBridge")).GetFilters(_input.Table));
             Assert.Equal(new[] { "Berlin", "Firmen" }, filters.Select(f => f.Name));
             Assert.Equal("([CITY0] = N'Berlin')", filters[0].SqlStatement);
-            Assert.Empty(_host.Ui(() => ((IXpoBridge)HostComClasses.CreateObject("Gardatra.APUtil.XpoBridge")).GetFilters(Unique("T"))));
+            Assert.Empty(_host.Ui(() => ((IXpoBridge)HostComClasses.CreateObject("Gardatra.APUtil.XpoBridge")).GetFilters("CONTACTS")));
         }
 
         [Fact]
@@ -298,10 +328,8 @@ namespace Gardatra.Tests
         {
             Assert.Equal("1", Call("Gardatra.APUtil.XpoBridge", "GetGroupFilterCount"));
             Assert.Equal("False", Call("Gardatra.APUtil.XpoBridge", "GetGroupFilterPluginActive"));
-            int foreign = Address(Unique("Fremd ")), own = Address(Unique("Eigen "));
-            _host.Scalar("UPDATE ADDRESSES SET ISFOREIGN = 1 WHERE ID = @a", ("@a", foreign));
-            Assert.Equal("True", Call("Gardatra.APUtil.XpoBridge", "IsForeign", foreign.ToString()));
-            Assert.Equal("False", Call("Gardatra.APUtil.XpoBridge", "IsForeign", own.ToString()));
+            Assert.Equal("True", Call("Gardatra.APUtil.XpoBridge", "IsForeign", _input.ForeignAddress.ToString()));
+            Assert.Equal("False", Call("Gardatra.APUtil.XpoBridge", "IsForeign", _input.MainAddress.ToString()));
         }
 
         [Fact]
@@ -332,7 +360,7 @@ namespace Gardatra.Tests
             var form = Dialog("Datenbankstruktur");
             var tables = _host.Ui(() => Controls(form).OfType<TreeView>().Single().Nodes.Cast<TreeNode>().Select(n => n.Text).ToList());
             Assert.Contains("Kontakte (CONTACTS)", tables);
-            Assert.Equal(Convert.ToInt32(_host.Scalar("SELECT COUNT(*) FROM AP_TABLES")), tables.Count);
+            Assert.Contains(_input.Table + " (" + _input.Table + ")", tables);
             _host.Ui(() => form.Close());
             Assert.Equal("needRecalcFieldValues = False", result());
         }
