@@ -58,6 +58,8 @@ namespace Gardatra.Tests
                 ForeignAddress = Address("Fremd " + Table, null, 1);
             }
             Host = new PlacetelAddinHost();
+            // The CRM starts anew with this host: GardatraMain takes its units of work, not those of a host before it.
+            GardatraMain.Reset();
         }
 
         /// <summary>The table of the display format, the creation options and the filters; its name begins the contact types' short names.</summary>
