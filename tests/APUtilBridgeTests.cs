@@ -19,8 +19,8 @@ namespace Gardatra.Tests
 {
     /// <summary>
     /// The host with the fields some of 010's jobs need in the database before it starts (the host gives the schema's
-    /// classes their fields when it starts): lock flags and group membership on the addresses, a sequence number and a
-    /// foreign key to the address on the contacts.
+    /// classes their fields when it starts): lock flags, group membership and a ZIP field on the addresses, a sequence
+    /// number on the contacts; and the rows the jobs read through XPO.
     /// </summary>
     public sealed class APUtilHost : IDisposable
     {
@@ -31,31 +31,35 @@ namespace Gardatra.Tests
             using (var connection = new SqlConnection("Data Source=127.0.0.1," + Environment.GetEnvironmentVariable("GARDATRA_SQL_PORT") + ";Initial Catalog=GARDATRA;User ID=gardatra;Password=gardatra"))
             {
                 connection.Open();
-                void Field(int table, string column, int type, int membershipExt, string defaultValue = null)
+                void Field(int table, string column, int type, int membershipExt, string defaultValue = null, string selectionList = null)
                 {
                     string tableName = table == 1 ? "ADDRESSES" : "CONTACTS";
                     if (Scalar(connection, "SELECT COUNT(*) FROM AP_FIELDINFOS WHERE TABLE_ID = @p0 AND LOGICAL_NAME = @p1", table, column) == 0)
                     {
-                        Scalar(connection, "ALTER TABLE " + tableName + " ADD " + column + " INT");
-                        Scalar(connection, "INSERT INTO AP_FIELDINFOS (TABLE_ID, SEQUENCE_NUMBER, LOGICAL_NAME, USERLEVEL_NAME, TYPE, MEMBERSHIP, MEMBERSHIPEXT, DEFAULT_VALUE, PK_FIELD_ID) "
-                            + "VALUES (@p0, 90, @p1, @p1, @p2, 128, @p3, @p4, (SELECT ID FROM AP_FIELDINFOS WHERE TABLE_ID = 1 AND LOGICAL_NAME = 'ID'))", table, column, type, membershipExt, defaultValue);
+                        Scalar(connection, "ALTER TABLE " + tableName + " ADD " + column + (selectionList == null ? " INT" : " NVARCHAR(10)"));
+                        Scalar(connection, "INSERT INTO AP_FIELDINFOS (TABLE_ID, SEQUENCE_NUMBER, LOGICAL_NAME, USERLEVEL_NAME, TYPE, MEMBERSHIP, MEMBERSHIPEXT, DEFAULT_VALUE, SELECTION_LIST) "
+                            + "VALUES (@p0, 90, @p1, @p1, @p2, 128, @p3, @p4, @p5)", table, column, type, membershipExt, defaultValue, selectionList);
                     }
                 }
                 Field(1, "SPERRE_MAIL", 0, 1);
                 Field(1, "INAKTIV", 0, 8);
                 Field(1, "ISFOREIGN", 0, 0);
+                Field(1, "PLZ_APU", 0, 0, null, "APUZIPs");
                 Field(2, "LFDNR", 161, 0, "$AutoIncrement$1,1,1");
-                Field(2, "FK1", 158, 536870912);
+                if (Scalar(connection, "SELECT COUNT(*) FROM Auswahllistenverzeichnis WHERE LogicalName = 'APUZIPs'") == 0)
+                {
+                    Scalar(connection, "INSERT INTO Auswahllistenverzeichnis (UserLevelName, LogicalName, Class) VALUES ('PLZ', 'APUZIPs', 'ZIPsSelectionList')");
+                }
                 // a table for the display format, the creation options (records only under main addresses) and two filters
                 Table = "APU" + Guid.NewGuid().ToString("N").Substring(0, 8);
                 int table = Scalar(connection, "INSERT INTO AP_TABLES (USERLEVEL_NAME, LOGICAL_NAME, OPTIONS, DISPLAY_FORMAT) VALUES (@p0, @p0, 256, '[COMPANY0], [CITY0]'); SELECT SCOPE_IDENTITY()", Table);
                 Scalar(connection, "INSERT INTO AP_FILTERS (TABLE_ID, NAME, FILTERCRITERIA) VALUES (@p0, 'Berlin', '[CITY0] = ''Berlin'''), (@p0, 'Firmen', '[COMPANY0] Is Not Null')", table);
                 Scalar(connection, "INSERT INTO ContactTypes (DisplayName, ShortName, IsSystem, IsEnable) VALUES ('Aktiv', @p0, 0, 1), ('Inaktiv', @p1, 0, 0)", Table + "A", Table + "I");
-                int Address(string company, string mainSubMark, int foreign) =>
-                    Scalar(connection, "INSERT INTO ADDRESSES (COMPANY0, MAINSUBMARK, ISFOREIGN) VALUES (@p0, @p1, @p2); SELECT SCOPE_IDENTITY()", company, mainSubMark, foreign);
-                MainAddress = Address("Haupt " + Table, "H", 0);
-                SubAddress = Address("Neben " + Table, "N", 0);
-                ForeignAddress = Address("Fremd " + Table, null, 1);
+                int Address(string company, string mainSubMark, int foreign, string zip) =>
+                    Scalar(connection, "INSERT INTO ADDRESSES (COMPANY0, MAINSUBMARK, ISFOREIGN, PLZ_APU) VALUES (@p0, @p1, @p2, @p3); SELECT SCOPE_IDENTITY()", company, mainSubMark, foreign, zip);
+                MainAddress = Address("Haupt " + Table, "H", 0, "10115");
+                SubAddress = Address("Neben " + Table, "N", 0, "10117");
+                ForeignAddress = Address("Fremd " + Table, null, 1, "60311");
             }
             Host = new PlacetelAddinHost();
             // The CRM starts anew with this host: GardatraMain takes its units of work, not those of a host before it.
@@ -349,10 +353,17 @@ namespace Gardatra.Tests
         }
 
         [Fact]
-        public void XpoBridgeSetsTheUsersCountryCodeForZipCodes()
+        public void XpoBridgeResolvesZipCodesFromTheAddressesForTheUsersCountry()
         {
             Call("Gardatra.APUtil.XpoBridge", "SetDefaultCountryCode", "AT");
             Assert.Equal("AT", GardatraMain.Container.ResolveType<IZipController>().CurrentConfiguration.ClientSettings.UserCountryCode);
+
+            var bridge = HostComClasses.CreateObject("Gardatra.APUtil.XpoBridge");
+            Assert.Equal("True", Call(bridge, "InitSelectionListArray", "ADDRESSES", "PLZ_APU", "1011"));
+            Assert.Equal("2", Call(bridge, "GetSelectionListArrayItemCount"));
+            Assert.Equal("True" + Environment.NewLine + "resolvedText = 10117", Call(bridge, "SelectionListResolveAutoComplete", "10117", null));
+            Assert.Equal("True", Call(bridge, "InitSelectionListArray", "ADDRESSES", "PLZ_APU", "9"));
+            Assert.Equal("0", Call(bridge, "GetSelectionListArrayItemCount"));
         }
 
         [Fact]
