@@ -378,6 +378,18 @@ namespace Gardatra.Tests
             Assert.Equal("needRecalcFieldValues = False", result());
         }
 
+        // DataSourceBridge
+
+        [Fact]
+        public void DataSourceBridgeTellsWhetherTheCurrentAddressIsOfAForeignGroup()
+        {
+            string addresses = Call("Gardatra.APUtil.XpoBridge", "GetDefaultDataSourceId", "ADDRESSES");
+            Call("Gardatra.APUtil.XpoBridge", "GotoRecord", "ADDRESSES", _input.ForeignAddress.ToString());
+            Assert.Equal("True", Call("Gardatra.APUtil.DataSourceBridge", "IsForeignGroup", addresses));
+            Call("Gardatra.APUtil.XpoBridge", "GotoRecord", "ADDRESSES", _input.MainAddress.ToString());
+            Assert.Equal("False", Call("Gardatra.APUtil.DataSourceBridge", "IsForeignGroup", addresses));
+        }
+
         // SchemaBridge
 
         [Fact]
