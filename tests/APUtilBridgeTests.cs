@@ -350,6 +350,7 @@ namespace Gardatra.Tests
         {
             Call("Gardatra.APUtil.XpoBridge", "GotoGardatraTask", "COBRATASK", "7");
             Assert.Equal(7, _host.Views.View("COBRATASK").CurrentId);
+            Assert.IsType<ArgumentException>(Error(() => Call("Gardatra.APUtil.XpoBridge", "GotoGardatraTask", "COBRATASK", "sieben")));
         }
 
         [Fact]
