@@ -3,7 +3,8 @@
 // settings and their test command (IAiSettingsControllerUI, IAICompletionCommand) and the database template of
 // the support package (IScriptingEngine), the format configurations the config manager hands out
 // (IFormatConfigurationSettings), the single e-mail's formats, mail accounts and filled-in texts (ISerialMailController,
-// IMailAccountController, ISerialMailUI, IOutlookSecurity); each works on the CRM database or the host's state.
+// IMailAccountController, ISerialMailUI, IOutlookSecurity) and which letter formats are WYSIWYG documents
+// (ISingleLetterController); each works on the CRM database, its format files or the host's state.
 namespace GardatraHost
 {
     using System;
@@ -62,6 +63,8 @@ namespace GardatraHost
             container.RegisterInstance(typeof(IMailAccountController), null, HostService.Create<IMailAccountController>(new HostMailAccounts()));
             container.RegisterInstance(typeof(ISerialMailUI), null, HostService.Create<ISerialMailUI>(new HostSerialMailTexts()));
             container.RegisterInstance(typeof(IOutlookSecurity), null, HostService.Create<IOutlookSecurity>(new HostOutlookSecurity()));
+            container.RegisterInstance(typeof(ValnoRo.SingleLetter.Interfaces.ISingleLetterController), null,
+                HostService.Create<ValnoRo.SingleLetter.Interfaces.ISingleLetterController>(new HostSingleLetters()));
             // The config manager registered (014's until the CRM sets its own) with the format configurations it leaves out.
             var configManager = container.ResolveType<IConfigManager>() ?? GardatraMain.ConfigManager;
             container.RegisterInstance(typeof(IConfigManager), null, new HostFormatConfigurationManager(configManager).GetTransparentProxy());
@@ -639,5 +642,27 @@ namespace GardatraHost
         public string PbdTransferTargetCountry { get; set; } = "";
 
         public bool PbdTransferPlanned { get; set; }
+    }
+
+    /// <summary>
+    /// ISingleLetterController: a letter format is a WYSIWYG one when its format file holds the letter document itself
+    /// (RTF or DOCX, as the CRM's letter editor saves it), not a reference to a word processor's template.
+    /// </summary>
+    public class HostSingleLetters
+    {
+        public bool IsWysiwygFormat(string area, string name)
+        {
+            string file = GardatraMain.Container.ResolveType<IFormatManager>().GetFormatController(FormatManagerModes.NormalSourceAreas).GetFormatFileName(FormatType.Letter, area, name);
+            if (string.IsNullOrEmpty(file) || !File.Exists(file))
+            {
+                return false;
+            }
+            var start = new byte[5];
+            using (var stream = File.OpenRead(file))
+            {
+                stream.Read(start, 0, start.Length);
+            }
+            return Encoding.ASCII.GetString(start) == "{\\rtf" || start[0] == (byte)'P' && start[1] == (byte)'K' && start[2] == 3 && start[3] == 4;
+        }
     }
 }

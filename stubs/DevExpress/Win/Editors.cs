@@ -225,6 +225,8 @@ namespace DevExpress.XtraEditors
         protected override void ShowValue()
         {
             var c = Combo;
+            // Items added inside BeginUpdate/EndUpdate are shown when a value of them is chosen before EndUpdate.
+            if (c.Items.Count != Properties.Items.Count) FillItems();
             int index = IndexOfValue(EditValue);
             c.SelectedIndex = index;
             if (index < 0) c.Text = FormatValue(EditValue);
