@@ -42,7 +42,7 @@ namespace BririZa
 
         public int ShowRecordTableViewDialog(string tableLogicalName, out int RecordId)
         {
-            return ShowTableView(tableLogicalName, null, out RecordId);
+            return ShowTableView(tableLogicalName, "", out RecordId);
         }
 
         /// <summary>
@@ -50,7 +50,7 @@ namespace BririZa
         /// </summary>
         public int ShowRecordTableViewDialogEx(string tableLogicalName, int dataSourceHandle, out int RecordId)
         {
-            string filter = GardatraMain.Container.ResolveType<IGridController>().GetDataSourceInfo(dataSourceHandle)?.FilterCriteriaTemplate;
+            string filter = GardatraMain.Container.ResolveType<IGridController>().GetDataSourceInfo(dataSourceHandle)?.FilterCriteriaTemplate ?? "";
             return ShowTableView(tableLogicalName, filter, out RecordId);
         }
 
