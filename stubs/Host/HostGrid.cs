@@ -31,9 +31,15 @@ namespace GardatraHost
             _views = views;
         }
 
-        public IGridControl CreateGridControl(DataSourceInfo dataSourceInfo, int tableID) => new HostGridControl(_views, dataSourceInfo, tableID);
+        /// <summary>A grid of the data source, registered with the grid controller as the CRM's grids are.</summary>
+        public IGridControl CreateGridControl(DataSourceInfo dataSourceInfo, int tableID)
+        {
+            var grid = new HostGridControl(_views, dataSourceInfo, tableID);
+            _views.Register(grid);
+            return grid;
+        }
 
-        public IGridControl CreateGridControl(string tableLogicalName, int tableID) => new HostGridControl(_views, _views.GetDefaultDataSourceInfo(tableLogicalName), tableID);
+        public IGridControl CreateGridControl(string tableLogicalName, int tableID) => CreateGridControl(_views.GetDefaultDataSourceInfo(tableLogicalName), tableID);
 
         public GridConfiguration GetNewGridConfiguration(string tableName) => new GridConfiguration();
     }
@@ -48,17 +54,26 @@ namespace GardatraHost
         private DataSourceInfo _dataSourceInfo;
         private string _sortField = "ID";
         private bool _ascending = true;
+        private List<GridColumnInfo> _columns;
+        private bool _updatingColumns;
 
         public HostGridControl(HostViews views, DataSourceInfo dataSourceInfo, int tableID)
         {
             _views = views;
             TableID = tableID;
             Controls.Add(_grid);
+            // A grid that is disposed leaves the grid controller, as the CRM's grids do.
+            Disposed += (sender, e) => _views.Unregister(this);
             _grid.SelectionChanged += (sender, e) =>
             {
-                if (RecordChangedEventsEnabled && GetCurrentRecord() is GridRecordInfo record)
+                // The row chosen is the data source's current record.
+                if (GetCurrentRecord() is GridRecordInfo record)
                 {
-                    CurrentRecordChanged?.Invoke(this, new RecordChangedEventArgs(this, record));
+                    _views.SetCurrentRecord(record.DataSourceInfo.ID, record.ID);
+                    if (RecordChangedEventsEnabled)
+                    {
+                        CurrentRecordChanged?.Invoke(this, new RecordChangedEventArgs(this, record));
+                    }
                 }
             };
             DataSourceInfo = dataSourceInfo;
@@ -92,6 +107,21 @@ namespace GardatraHost
             _table.DefaultView.Sort = _table.Columns.Contains(_sortField) ? _sortField + (_ascending ? " ASC" : " DESC") : "";
             _table = _table.DefaultView.ToTable();
             _grid.DataSource = _table;
+            ShowColumns();
+        }
+
+        private void ShowColumns()
+        {
+            foreach (DataGridViewColumn column in _grid.Columns)
+            {
+                var shown = _columns?.FirstOrDefault(c => string.Equals(c.ColumnName, column.DataPropertyName, StringComparison.OrdinalIgnoreCase));
+                column.Visible = _columns == null || shown != null;
+                if (shown != null)
+                {
+                    column.DisplayIndex = Math.Min(_columns.IndexOf(shown), _grid.Columns.Count - 1);
+                }
+                column.HeaderText = string.IsNullOrEmpty(shown?.ColumnDisplayName) ? column.DataPropertyName : shown.ColumnDisplayName;
+            }
         }
 
         // IGridControl
@@ -163,9 +193,26 @@ namespace GardatraHost
         public object GetLayout() => GetLayoutAsString();
         public string GetLayoutAsString() => _sortField + (_ascending ? "" : " DESC");
         public void ShowConfigurationDialog() => throw new NotSupportedException();
-        public void BeginColumnUpdate() => throw new NotSupportedException();
-        public void EndColumnUpdate() => throw new NotSupportedException();
-        public void ShowColumn(GridColumnInfo column) => throw new NotSupportedException();
+        /// <summary>From now on only the columns shown are visible (the grid starts with all of its table's).</summary>
+        public void BeginColumnUpdate()
+        {
+            _columns = _columns ?? new List<GridColumnInfo>();
+            _updatingColumns = true;
+        }
+        public void EndColumnUpdate()
+        {
+            _updatingColumns = false;
+            ShowColumns();
+        }
+        /// <summary>Shows the column with its caption.</summary>
+        public void ShowColumn(GridColumnInfo column)
+        {
+            (_columns = _columns ?? new List<GridColumnInfo>()).Add(column);
+            if (!_updatingColumns)
+            {
+                ShowColumns();
+            }
+        }
         public void HideColumn(GridColumnInfo column) => throw new NotSupportedException();
         public SortingInfo GetSortOrder() => throw new NotSupportedException();
         public void SetSortOrder(SortingInfo sortingInfo)

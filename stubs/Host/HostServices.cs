@@ -90,7 +90,8 @@ namespace GardatraHost
             container.RegisterInstance(typeof(ValnoRo.PersonalData.Interfaces.IPersonalDataController), null, HostService.Create<ValnoRo.PersonalData.Interfaces.IPersonalDataController>(new HostPersonalData(settings)));
             foreach (var service in new[] { typeof(IGridController), typeof(IDatabaseController), typeof(IDatabaseViewModel), typeof(IRecordViewPresenter), typeof(IGardatraProtocolParser) })
             {
-                container.RegisterInstance(service, null, HostService.Create(service, views));
+                // The CRM's database controller is also its internal one (the parts cast to it).
+                container.RegisterInstance(service, null, HostService.Create(service == typeof(IDatabaseController) ? typeof(IDatabaseControllerIntern) : service, views));
             }
             ModuleManager = new HostModuleManager(mainForm, views, adlFile, reader.ConnectionString);
             HostCrmServices.Register(container, ModuleManager);
@@ -405,7 +406,7 @@ namespace GardatraHost
             TableName = tableName;
             DataSourceIndex = dataSourceIndex;
             _views = views;
-            FilterCriteriaTemplate = filterCriteriaTemplate ?? new DataSourceInfo(tableName).FilterCriteriaTemplate ?? "";
+            FilterCriteriaTemplate = filterCriteriaTemplate ?? new DataSourceInfo(tableName, DataSourceInfo.DefaultFilterTemplate).FilterCriteriaTemplate ?? "";
         }
 
         public string TableName { get; }
@@ -535,6 +536,44 @@ namespace GardatraHost
 
         public object GetInnerObject() => this;
 
+        /// <summary>ICurrentViewData: the current record changed (another record, or the same read again).</summary>
+        public event System.ComponentModel.ListChangedEventHandler ListChanged;
+
+        public void OnCurrentChanged() => ListChanged?.Invoke(this, new System.ComponentModel.ListChangedEventArgs(System.ComponentModel.ListChangedType.Reset, -1));
+
+        /// <summary>A field of the current record as the database holds it; null without a current record.</summary>
+        public object GetValue(string fieldName)
+        {
+            CheckName(fieldName);
+            return CurrentId == null ? null : HostSql.Query(_views.ConnectionString, "SELECT [" + fieldName + "] FROM " + TableName + " WHERE ID = @id", ("@id", CurrentId)).FirstOrDefault()?[0];
+        }
+
+        /// <summary>No field (a table without it) has no value.</summary>
+        public object GetValue(FieldInfo field) => field == null ? null : GetValue(field.LogicalName);
+
+        /// <summary>Writes the field of the current record.</summary>
+        public void SetValue(string fieldName, object value)
+        {
+            CheckName(fieldName);
+            if (CurrentId != null)
+            {
+                HostSql.Execute(_views.ConnectionString, "UPDATE " + TableName + " SET [" + fieldName + "] = @value WHERE ID = @id", ("@value", value), ("@id", CurrentId));
+            }
+        }
+
+        /// <summary>The view stays with the host: a caller's handle on its current record holds nothing to release.</summary>
+        public void Dispose()
+        {
+        }
+
+        private static void CheckName(string name)
+        {
+            if (!Regex.IsMatch(name ?? "", @"^\w+$"))
+            {
+                throw new ArgumentException("Kein Feldname: " + name);
+            }
+        }
+
         private bool Move(int position)
         {
             var ids = Ids();
@@ -574,6 +613,7 @@ namespace GardatraHost
 
         private readonly Dictionary<string, string> _layouts = new Dictionary<string, string>();
         private readonly HashSet<HostRecord> _registered = new HashSet<HostRecord>();
+        private readonly List<IGridControl> _grids = new List<IGridControl>();
         private readonly HostSettings _settings;
 
         public HostViews(string connectionString, HostSettings settings = null)
@@ -586,6 +626,12 @@ namespace GardatraHost
 
         /// <summary>Raised when a current record changes or is reloaded.</summary>
         public event EventHandler Changed;
+
+        /// <summary>IGridController: a data source's current record changed.</summary>
+        public event ValnoRo.GridControls.Events.RecordChangedEventHandler RecordChanged;
+
+        /// <summary>IGridController: a grid was shown on a data source or left it.</summary>
+        public event ValnoRo.GridControls.Events.DataSourceChangedEventHandler GridDataSourceChanged;
 
         public HostRecord View(string tableName)
         {
@@ -600,7 +646,8 @@ namespace GardatraHost
 
         public DataSourceInfo GetDefaultDataSourceInfo(string tableName) => new DataSourceInfo(tableName) { ID = View(tableName).DataSourceIndex };
 
-        public IEnumerable<IGridControl> GetRegisteredGridControls() => Enumerable.Empty<IGridControl>();
+        /// <summary>The grids shown (made by the host's grid controller UI), until they are unregistered.</summary>
+        public IEnumerable<IGridControl> GetRegisteredGridControls() => _grids.ToList();
 
         public void ReloadTableDataSources(string tableLogicalName, int newFocusId) => Select(View(tableLogicalName), newFocusId);
 
@@ -609,6 +656,9 @@ namespace GardatraHost
         }
 
         public ICurrentViewData GetViewRecord(int dataSourceId, bool reload) => ViewById(dataSourceId) is HostRecord view ? HostService.Create<ICurrentViewData>(view) : null;
+
+        /// <summary>The current record of the table's default view.</summary>
+        public ICurrentViewData GetViewRecord(TableInfo table, bool reload) => table == null ? null : GetViewRecord(View(table.LogicalName).DataSourceIndex, reload);
 
         public void SetCurrentRecord(int dataSourceId, object recordId)
         {
@@ -689,6 +739,11 @@ namespace GardatraHost
             return ReferenceEquals(criteria, null) ? "" : CriteriaToWhereClauseHelper.GetMsSqlWhere(criteria);
         }
 
+        /// <summary>IDatabaseControllerIntern: the host's units of work keep no table between queries, each query reads it again.</summary>
+        public void ResetDataLayerCache(string tableLogicalName)
+        {
+        }
+
         /// <summary>The address database: its .adl and its settings in AP_SETTINGS.</summary>
         public IGardatraDatabaseSessionInfo GetDatabaseConnectionInfo(GardatraDatabaseType databaseType) => HostService.Create<IGardatraDatabaseSessionInfo>(new HostDatabaseInfo(_settings));
 
@@ -717,14 +772,48 @@ namespace GardatraHost
 
         public void ReloadTableDataSource(DataSourceInfo dataSourceInfo, CriteriaOperator newFilterCriteria) => ViewById(dataSourceInfo.ID)?.Reload(newFilterCriteria, true);
 
-        /// <summary>The grid keeps nothing of its own in the host.</summary>
+        public int GetExactRecordCount(DataSourceInfo dataSourceInfo, bool recalculate) => GetRecordCount(dataSourceInfo);
+
         public void Register(IGridControl gridControl)
         {
+            _grids.Add(gridControl);
+            GridDataSourceChanged?.Invoke(this, new ValnoRo.GridControls.Events.DataSourceChangedEventArgs(gridControl, gridControl.DataSourceInfo));
         }
 
         public void Unregister(IGridControl gridControl)
         {
+            if (_grids.Remove(gridControl))
+            {
+                GridDataSourceChanged?.Invoke(this, new ValnoRo.GridControls.Events.DataSourceChangedEventArgs(gridControl, null));
+            }
         }
+
+        /// <summary>A new data source of the reference's table and filter template, in the order given; each registration gets its own.</summary>
+        public DataSourceInfo RegisterDataSource(DataSourceInfo referenceSourceInfo, ValnoRo.GridControls.Classes.SortingInfo sortingInfo) => RegisterDataSource(referenceSourceInfo, sortingInfo, true);
+
+        public DataSourceInfo RegisterDataSource(DataSourceInfo referenceSourceInfo, ValnoRo.GridControls.Classes.SortingInfo sortingInfo, bool forceCreateNew)
+        {
+            var info = new DataSourceInfo(referenceSourceInfo.TableLogicalName, referenceSourceInfo.FilterCriteriaTemplate);
+            var sort = sortingInfo?.SortColumns.Select(c => new DataSourceColumnInfo(c.ColumnName, c.ColumnName, c.Ascending));
+            RegisterDataSource(GardatraDatabaseType.Addresses, info, sort == null ? null : new SortingInfo(sort), true);
+            return info;
+        }
+
+        public void UnRegisterDataSource(DataSourceInfo referenceSourceInfo) => UnRegisterDataSource(referenceSourceInfo.ID);
+
+        public void UnRegisterDataSource(int dataSourceIndex) => UnregisterDataSource(GetDataSource(dataSourceIndex));
+
+        /// <summary>The data source's current record; null when it has none.</summary>
+        public GridRecordInfo GetCurrentRecord(DataSourceInfo dataSourceInfo) => GetCurrentRecord(dataSourceInfo, false);
+
+        public GridRecordInfo GetCurrentRecord(DataSourceInfo dataSourceInfo, bool includeDataObject) =>
+            ViewById(dataSourceInfo.ID) is HostRecord view && view.CurrentId != null
+                ? new GridRecordInfo(dataSourceInfo, view.CurrentId) { Record = includeDataObject ? view.CurrentRecord : null } : null;
+
+        /// <summary>The data source's sort order.</summary>
+        public ValnoRo.GridControls.Classes.SortingInfo GetCurrentSortInfo(DataSourceInfo referenceSourceInfo) =>
+            ViewById(referenceSourceInfo.ID) is HostRecord view
+                ? new ValnoRo.GridControls.Classes.SortingInfo(referenceSourceInfo, view.SortingInfo.SortColumns.Select(c => new GridColumnInfo(referenceSourceInfo, c.ColumnName, c.ColumnDisplayName) { Ascending = c.Ascending })) : null;
 
         /// <summary>The layout saved for the grid's place in this run; null when none was.</summary>
         public System.IO.MemoryStream GetGridLayout(IGridControl gridControl) =>
@@ -814,7 +903,9 @@ namespace GardatraHost
         private void Select(HostRecord view, object recordId)
         {
             view.CurrentId = recordId;
+            view.OnCurrentChanged();
             Changed?.Invoke(this, EventArgs.Empty);
+            RecordChanged?.Invoke(this, new ValnoRo.GridControls.Events.RecordChangedEventArgs(null, new GridRecordInfo(GetDataSourceInfo(view.DataSourceIndex), recordId)));
         }
     }
 }
