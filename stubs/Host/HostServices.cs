@@ -58,9 +58,11 @@ namespace GardatraHost
                 throw new InvalidOperationException("Die ADL-Datei '" + adlFile + "' konnte nicht gelesen werden.");
             }
 
-            // As the CRM does at its start: its log, then its application type (the desktop CRM).
+            // As the CRM does at its start: its log, then its application type. The native CRM sets an edition
+            // (010's SystemInfoBridge takes AdressPlus, CrmPlus, CrmPro, WebCrm or CrmBi); CrmPro is the one with
+            // relations between tables (foreign keys), which 006's relational records create.
             ConfigureLog();
-            GardatraMain.SetApplicationType(Passport, GardatraApplicationType.Classic);
+            GardatraMain.SetApplicationType(Passport, GardatraApplicationType.CrmPro);
             GardatraMain.MainForm = mainForm;
             // The settings file lies in the user folder (beside the .adl while the CRM has no system folder).
             string userFolder = string.IsNullOrEmpty(GardatraMain.SystemPath) ? Path.GetDirectoryName(adlFile) : GardatraMain.UserPath;
