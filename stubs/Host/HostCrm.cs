@@ -222,6 +222,9 @@ namespace GardatraHost
             _values = File.Exists(file) ? Load(file) : new Dictionary<string, object>();
         }
 
+        /// <summary>The folder of the users' folders, where the settings file lies.</summary>
+        public string UserDirctory => Path.GetDirectoryName(_file);
+
         public bool ReadValue(ValnoRo.Settings.SettingsScope scope, string path, string node, ref string value) => Read(scope + "/" + path + "/" + node, ref value);
 
         public bool ReadValue(ValnoRo.Settings.SettingsScope scope, string path, string node, ref int value) => Read(scope + "/" + path + "/" + node, ref value);
