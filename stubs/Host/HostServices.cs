@@ -241,6 +241,16 @@ namespace GardatraHost
 
         public IEnumerable<IPrincipalUser> Users => _users;
 
+        /// <summary>A user of the host by his short or long name (the same here) or his Id in Users; null for anybody else.</summary>
+        public IPrincipalUser FindUser(string name, PrincipalFindOptions option)
+        {
+            if (option == PrincipalFindOptions.FindByUserId)
+            {
+                name = Convert.ToString(HostSql.Query(_connectionString, "SELECT Sign FROM Users WHERE Id = @id", ("@id", name)).FirstOrDefault()?[0]);
+            }
+            return _users.FirstOrDefault(u => string.Equals(u.Shortname, name, StringComparison.OrdinalIgnoreCase));
+        }
+
         /// <summary>Every group of the CRM, each with the host's users that are its members.</summary>
         public IEnumerable<IPrincipalGroup> Groups => GroupsOf(null);
 
