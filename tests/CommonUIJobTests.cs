@@ -17,6 +17,7 @@ using ValnoRo.Database.BusinessObjects.Schema;
 using ValnoRo.Database.Interfaces;
 using ValnoRo.Database.Schema;
 using ValnoRo.FormatManager.BusinessObjects;
+using ValnoRo.FormatManager.Interfaces;
 using ValnoRo.Logging.Classes;
 using ValnoRo.Logging.Interfaces;
 using ValnoRo.MailProcesses.BusinessObjects;
@@ -319,6 +320,91 @@ namespace Gardatra.Tests
             {
                 Assert.Contains("CREATE TABLE [ADDRESSES]", new StreamReader(zip["database.tdb"].OpenReader()).ReadToEnd());
             }
+        }
+
+        [Fact]
+        public void SelectionListButtonGivesTheEntryPickedFromTheFieldsList()
+        {
+            string list = "JOB" + Guid.NewGuid().ToString("N").Substring(0, 6).ToUpperInvariant();
+            int listId = Convert.ToInt32(_host.Scalar("INSERT INTO Auswahllistenverzeichnis (UserLevelName, LogicalName) VALUES (@l, @l); SELECT SCOPE_IDENTITY()", ("@l", list)));
+            _host.Scalar("INSERT INTO Auswahllisten (ListenId, Kurzform, Langform) VALUES (@id, 'B', 'Berlin'), (@id, 'HH', 'Hamburg')", ("@id", listId));
+            // The field gets the list in the schema, as the CRM's field settings give it.
+            var field = GardatraMain.Container.ResolveType<IDatabaseSchema>().GetFieldByLogicalName(Table("ADDRESSES"), "ADDRESSPRIVATE");
+            field.SelectionList = list;
+            field.Save();
+            ((DevExpress.Xpo.UnitOfWork)field.Session).CommitChanges();
+            var button = new CustomButtonSelectionList();
+            Assert.NotNull(button.CustomButtonDefinition);
+
+            string value = null;
+            _host.Ui(() => _host.MainForm.BeginInvoke(new Action(() => value = button.GetValue("ADDRESSES:ADDRESSPRIVATE"))));
+            DlgSelection dialog = null;
+            _host.WaitFor(() => (dialog = Application.OpenForms.OfType<DlgSelection>().FirstOrDefault(d => d.Visible)) != null, "selection list");
+            _host.Ui(() =>
+            {
+                var entries = PlacetelAddinHost.Field<ListBoxControl>(dialog, "listBoxDataItems");
+                Assert.Equal(new object[] { "Berlin", "Hamburg" }, entries.Items.Cast<object>().ToArray());
+                entries.SelectedIndex = 1;
+                PlacetelAddinHost.Field<SimpleButton>(dialog, "buttonOK").PerformClick();
+            });
+            _host.WaitFor(() => value != null, "selection list value");
+
+            Assert.Equal("Hamburg", value);
+        }
+
+        /// <summary>The file of a letter format of the area, as the format manager keeps it.</summary>
+        private static string LetterFile(string name, string area = "System") =>
+            GardatraMain.Container.ResolveType<IFormatManager>().GetFormatController(ValnoRo.FormatManager.Types.FormatManagerModes.NormalSourceAreas)
+                .GetFormatFileName(ValnoRo.FormatManager.Types.FormatType.Letter, area, name);
+
+        /// <summary>Writes a letter format of the system area; returns its name.</summary>
+        private static string LetterFormat(string name, string content)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(LetterFile(name)));
+            File.WriteAllText(LetterFile(name), content);
+            return name;
+        }
+
+        [Fact]
+        public void FormatChoiceOffersOnlyWysiwygLettersAsSerialLetterTemplates()
+        {
+            string wysiwyg = LetterFormat(Unique("Vorlage"), "{\\rtf1 Sehr geehrte Damen und Herren}");
+            string word = LetterFormat(Unique("Word"), "Vorlage=brief.dot");
+
+            var dialog = Modal(() => new DlgChooseSingleFormat(DlgChooseFormatMode.SerialLetterTemplate, "Vorlage", "Serienbriefvorlage wählen"), d =>
+            {
+                PlacetelAddinHost.Field<ComboBoxEdit>(d, "cbArea").SelectedItem = "System";
+                var formats = PlacetelAddinHost.Field<ComboBoxEdit>(d, "cbFormat");
+                Assert.Contains(wysiwyg, formats.Properties.Items.Cast<object>());
+                Assert.DoesNotContain(word, formats.Properties.Items.Cast<object>());
+                formats.SelectedItem = wysiwyg;
+                PlacetelAddinHost.Invoke(d, "OnButtonOK_Click", null, EventArgs.Empty);
+            });
+
+            Assert.Equal(DialogResult.OK, dialog.DialogResult);
+            Assert.Equal(wysiwyg, dialog.FormatName);
+            Assert.Equal(wysiwyg + ".fmt", Path.GetFileName(dialog.FormatFileName));
+        }
+
+        [Fact]
+        public void FormatManagementCopiesAFormatIntoTheTargetArea()
+        {
+            string name = LetterFormat(Unique("Rundbrief"), "{\\rtf1 Rundbrief}");
+            Directory.CreateDirectory(Path.GetDirectoryName(LetterFile(name, "ANNA")));
+
+            Modal(() => new FormatManagementDialog(), d =>
+            {
+                var types = PlacetelAddinHost.Field<ImageComboBoxEdit>(d, "comboFormatTypes");
+                types.SelectedItem = types.Properties.Items.Cast<DevExpress.XtraEditors.Controls.ImageComboBoxItem>().Single(i => i.Value.Equals(ValnoRo.FormatManager.Types.FormatType.Letter));
+                PlacetelAddinHost.Field<ComboBoxEdit>(d, "comboSourceArea").SelectedItem = "System";
+                PlacetelAddinHost.Field<ComboBoxEdit>(d, "comboTargetArea").SelectedItem = "ANNA";
+                PlacetelAddinHost.Field<ListBoxControl>(d, "listBoxSourceFormats").SelectedItem = name;
+                PlacetelAddinHost.Field<SimpleButton>(d, "buttonAdd").PerformClick();
+                Assert.Contains(name, PlacetelAddinHost.Field<ListBoxControl>(d, "listBoxTargetFormats").Items.Cast<object>());
+                d.Close();
+            });
+
+            Assert.Equal("{\\rtf1 Rundbrief}", File.ReadAllText(LetterFile(name, "ANNA")));
         }
 
         private static IEnumerable<Control> AllControls(Control parent) =>
