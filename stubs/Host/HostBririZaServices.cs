@@ -40,7 +40,7 @@ namespace GardatraHost
     {
         public static void Register(IGardatraUnityContainer container, HostModuleManager moduleManager)
         {
-            container.RegisterInstance(typeof(ISettingsController), null, HostService.Create<ISettingsController>(new HostSettingsController()));
+            container.RegisterInstance(typeof(ISettingsController), null, HostService.Create<ISettingsController>(new HostSettingsController(moduleManager.DataDirectory)));
             // A configuration window is new for each caller, as the CRM opens one per dialog.
             ((global::Unity.IUnityContainer)container).RegisterFactory(typeof(IControlConfig), null, (c, type, name) => HostService.Create<IControlConfig>(new HostControlConfig()), null);
             container.RegisterInstance(typeof(ICopyRuleController), null, HostService.Create<ICopyRuleController>(new HostCopyRules()));
@@ -54,11 +54,22 @@ namespace GardatraHost
         }
     }
 
-    /// <summary>ISettingsController: the CRM's settings tree of a scope, an XML file in the user folder (user scope) or the system folder.</summary>
+    /// <summary>
+    /// ISettingsController: the CRM's settings tree of a scope, an XML file in the user folder (user scope) or the
+    /// system folder; beside the .adl while the CRM has no system folder.
+    /// </summary>
     public class HostSettingsController
     {
+        private readonly string _adlFolder;
+
+        public HostSettingsController(string adlFolder)
+        {
+            _adlFolder = adlFolder;
+        }
+
         public IRootSettings OpenSettings(DataScope scope, string filename) =>
-            HostService.Create<IRootSettings>(new HostRootSettings(filename ?? Path.Combine(scope == DataScope.User ? GardatraMain.UserPath : GardatraMain.SystemPath, scope + "Settings.xml")));
+            HostService.Create<IRootSettings>(new HostRootSettings(filename ?? Path.Combine(
+                string.IsNullOrEmpty(GardatraMain.SystemPath) ? _adlFolder : scope == DataScope.User ? GardatraMain.UserPath : GardatraMain.SystemPath, scope + "Settings.xml")));
     }
 
     /// <summary>IRootSettings: the settings file; its nodes are changed in memory until Save.</summary>
@@ -269,7 +280,7 @@ namespace GardatraHost
         public void ChangeSequence(CopyRule copyRule, bool up)
         {
             var rules = GetCopyRules(copyRule.Table).ToList();
-            int index = rules.IndexOf(copyRule) + (up ? -1 : 1);
+            int index = rules.FindIndex(r => r.ID == copyRule.ID) + (up ? -1 : 1);
             if (index < 0 || index >= rules.Count)
             {
                 return;
@@ -277,6 +288,8 @@ namespace GardatraHost
             int sequence = copyRule.Sequence;
             copyRule.Sequence = rules[index].Sequence;
             rules[index].Sequence = sequence;
+            copyRule.Save();
+            rules[index].Save();
             UnitOfWork.CommitChanges();
         }
     }
@@ -289,7 +302,8 @@ namespace GardatraHost
             var unitOfWork = new UnitOfWork(GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork.DataLayer);
             var providers = new XPCollection<ActiveProviders>(unitOfWork);
             var rows = new System.ComponentModel.BindingList<ActiveProviders>(providers.ToList()) { AllowNew = true };
-            rows.AddingNew += (sender, e) => e.NewObject = new ActiveProviders(unitOfWork);
+            var added = new List<ActiveProviders>();
+            rows.AddingNew += (sender, e) => added.Add((ActiveProviders)(e.NewObject = new ActiveProviders(unitOfWork)));
             using (var window = new Form { Text = "Websuche", Size = new System.Drawing.Size(480, 360), StartPosition = FormStartPosition.CenterParent, MinimizeBox = false })
             {
                 var grid = new DataGridView { Dock = DockStyle.Fill, DataSource = rows, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill };
@@ -309,9 +323,8 @@ namespace GardatraHost
                 if (window.ShowDialog(GardatraMain.MainForm) == DialogResult.OK)
                 {
                     grid.EndEdit();
-                    // A provider without a caption is not kept.
-                    providers.Where(p => !rows.Contains(p) || string.IsNullOrWhiteSpace(p.ProviderCaption)).ToList().ForEach(p => p.Delete());
-                    rows.Where(p => !string.IsNullOrWhiteSpace(p.ProviderCaption)).ToList().ForEach(p => p.Save());
+                    // A provider removed or without a caption is not kept.
+                    providers.Concat(added).Where(p => !rows.Contains(p) || string.IsNullOrWhiteSpace(p.ProviderCaption)).ToList().ForEach(p => p.Delete());
                     unitOfWork.CommitChanges();
                 }
             }
