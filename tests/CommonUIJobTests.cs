@@ -407,6 +407,26 @@ namespace Gardatra.Tests
             Assert.Equal("{\\rtf1 Rundbrief}", File.ReadAllText(LetterFile(name, "ANNA")));
         }
 
+        [Fact]
+        public void SortWithTwoSubSortsIsSavedAndLoadedAgain()
+        {
+            var sorts = new SortViewModel();
+            sorts.SetSelctedTable("CONTACTS");
+            var sort = new SingleSortViewModel(sorts, true);
+            var main = sort.AvailableFields.First(f => !sorts.GetIndexes().Any(i => i.GetMainField()?.ID == f.ID));
+            sort.AddMain(main);
+            var subSorts = sort.AvailableFields.Take(2).ToList();
+            subSorts.ForEach(f => sort.AddSubSort(f));
+            sort.SaveToSortViewModel();
+            Assert.True(sorts.SaveSettings());
+
+            var loaded = new SortViewModel();
+            loaded.SetSelctedTable("CONTACTS");
+            var index = loaded.GetIndexes().Single(i => i.Status == global::APDatabase2.IndexStatus.Unchanged && i.GetMainField().ID == main.ID);
+            Assert.Equal(new[] { main.ID }.Concat(subSorts.Select(f => f.ID)), index.GetFieldsInOrder().Select(f => f.FieldInfo.ID));
+            Assert.Equal(2, loaded.GetIndexes().Count(i => i.Status == global::APDatabase2.IndexStatus.Subsort && i.Parent == index));
+        }
+
         private static IEnumerable<Control> AllControls(Control parent) =>
             parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c)));
     }
