@@ -427,6 +427,102 @@ namespace Gardatra.Tests
             Assert.Equal(2, loaded.GetIndexes().Count(i => i.Status == global::APDatabase2.IndexStatus.Subsort && i.Parent == index));
         }
 
+        /// <summary>Runs the steps on the next window of the type that opens on the UI thread (also inside another window's modal loop).</summary>
+        private void OnNextWindow<T>(Action<T> steps) where T : Form => _host.Ui(() =>
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (sender, e) =>
+            {
+                var window = Application.OpenForms.OfType<T>().FirstOrDefault(w => w.Visible);
+                if (window != null)
+                {
+                    timer.Dispose();
+                    steps(window);
+                }
+            };
+            timer.Start();
+        });
+
+        public static IEnumerable<object[]> FormatConfigurationProviders() => new[]
+        {
+            new object[] { new SingleLetterFormatDialogProvider(), "Brief" },
+            new object[] { new SingleEmailFormatDialogProvider(), "Mail" },
+            new object[] { new SerialLetterTemplateFormatDialogProvider(), "Vorlage" },
+        };
+
+        [Theory]
+        [MemberData(nameof(FormatConfigurationProviders))]
+        public void FormatConfigurationSavesANewConfigurationWithAFormatOfTheArea(IFormatConfigurationDialogProvider provider, string format)
+        {
+            format = Unique(format);
+            if (provider is SingleEmailFormatDialogProvider)
+            {
+                _host.Scalar("INSERT INTO SERIALMAIL_FORMAT (FORMAT_PK, CAPTION, SUBJECT, BODY, MEMBERSHIP, ISGROUP, TABLEID) VALUES (@id, @c, 'Betreff', 'Text', 'System', 0, @t)",
+                    ("@id", Guid.NewGuid()), ("@c", format), ("@t", Table("ADDRESSES").ID));
+            }
+            else
+            {
+                LetterFormat(format, "{\\rtf1 Brief}");
+                string file = GardatraMain.Container.ResolveType<IFormatManager>().GetFormatController(ValnoRo.FormatManager.Types.FormatManagerModes.NormalSourceAreas)
+                    .GetFormatFileName(ValnoRo.FormatManager.Types.FormatType.MultiLetter, "System", format);
+                Directory.CreateDirectory(Path.GetDirectoryName(file));
+                File.WriteAllText(file, "{\\rtf1 Brief}");
+            }
+            string name = Unique("Vertrieb");
+
+            Modal(() => new FormatConfigurationDialog(provider, FormatConfigurationDialog.DialogMode.Admin), d =>
+            {
+                OnNextWindow<ConfigurationNameDialog>(n =>
+                {
+                    PlacetelAddinHost.Field<TextEdit>(n, "textName").Text = name;
+                    PlacetelAddinHost.Field<SimpleButton>(n, "buttonOK").PerformClick();
+                });
+                PlacetelAddinHost.Field<DevExpress.XtraBars.BarButtonItem>(d, "barButtonItemManageNew").PerformClick();
+                PlacetelAddinHost.Field<ComboBoxEdit>(d, "comboBoxFormatAreas").SelectedItem = "System";
+                var formats = PlacetelAddinHost.Field<DevExpress.XtraGrid.Views.Grid.GridView>(d, "gridViewAreaFormats");
+                int row = Enumerable.Range(0, formats.RowCount).Single(r => formats.GetRowCellValue(r, PlacetelAddinHost.Field<DevExpress.XtraGrid.Columns.GridColumn>(d, "gridColumnFormatName")).ToString() == format);
+                formats.FocusedRowHandle = row;
+                formats.SelectRow(row);
+                PlacetelAddinHost.Field<SimpleButton>(d, "buttonAddFormat").PerformClick();
+                PlacetelAddinHost.Field<SimpleButton>(d, "buttonOK").PerformClick();
+            });
+
+            var saved = provider.GetSettingsInterface().GetFormatConfigurations(true, false, "ANNA").Single(c => c.Name == name);
+            Assert.Equal(new[] { "System:" + format }, saved.Groups.SelectMany(g => g.Formats).Select(f => f.Name).ToArray());
+        }
+
+        [Fact]
+        public void FilterDialogOnAddressesOffersTheKeywordColumnAndGivesItsCriteria()
+        {
+            var criteria = DevExpress.Data.Filtering.CriteriaOperator.Parse("[COMPANY0] = 'Müller GmbH'");
+            var dialog = Modal(() => new DlgFilter(criteria, Table("ADDRESSES")), d =>
+            {
+                var editor = AllControls(d).OfType<Gardatra.CommonUI.CustomFilterEditorControl.CustomFilterEditorControl>().Single();
+                Assert.Contains(editor.FilterControl.FilterColumns.Cast<DevExpress.XtraEditors.Filtering.FilterColumn>(), c => c.FieldName == "KEYWORDLINK");
+                d.DialogResult = DialogResult.OK;
+                d.Close();
+            });
+
+            Assert.Equal(criteria.ToString(), dialog.CurrentCriteria.ToString());
+        }
+
+        [Fact]
+        public void KeywordItemListsTheKeywordsWithTheirContainer()
+        {
+            string container = Unique("Branche");
+            int containerId = Convert.ToInt32(_host.Scalar("INSERT INTO KEYWORD_CONTAINERS (NAME, TABLEID) VALUES (@n, @t); SELECT SCOPE_IDENTITY()", ("@n", container), ("@t", Table("ADDRESSES").ID)));
+            _host.Scalar("INSERT INTO KEYWORDLIST (KEYWORD0, CONTAINER, TABLEID) VALUES ('Handel', @c, @t)", ("@c", containerId), ("@t", Table("ADDRESSES").ID));
+
+            var item = _host.Ui(() =>
+            {
+                var i = new Gardatra.CommonUI.Keywords.SelectKeywordRepositoryItem();
+                i.Init(Table("ADDRESSES").ID);
+                return i;
+            });
+
+            Assert.Contains(((System.Collections.IEnumerable)item.DataSource).Cast<Gardatra.CommonUI.Keywords.KeywordsSelectionHelper>(), k => k.KeywordHierarchy == container + "\\Handel");
+        }
+
         private static IEnumerable<Control> AllControls(Control parent) =>
             parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c)));
     }

@@ -38,6 +38,10 @@ namespace GardatraHost
 
         public Keyword FindKeyword(int keywordId) => GetKeywords().FirstOrDefault(k => k.ID == keywordId);
 
+        /// <summary>The keywords the user has used (KEYWORD_USAGE_HISTORY), most used first.</summary>
+        public IEnumerable<KeywordUsageHistory> GetKeywordUsageHistoryEntrys(string userShortName) =>
+            new XPCollection<KeywordUsageHistory>(Session).Where(h => string.Equals(h.UserShortName, userShortName, StringComparison.OrdinalIgnoreCase)).OrderByDescending(h => h.UsageCount).ToList();
+
         /// <summary>The keywords of the addresses' containers (and those in none).</summary>
         public IEnumerable<Keyword> GetKeywordsFromContainer(UnitOfWork unitOfWork) =>
             new XPCollection<Keyword>(unitOfWork).Where(k => k.Container == null || k.Container.TableId == AddressTableId).OrderBy(k => k.Name).ToList();

@@ -12,6 +12,15 @@ namespace GardatraHost
         /// <summary>The provider the user chose, kept for the run; null while none is chosen.</summary>
         public MailProvider CurrentMailProvider { get; set; }
 
+        /// <summary>The host has no mail client add-in, so there is no client to send with.</summary>
+        public ValnoRo.MailManager.Interfaces.IMailClient CurrentClient => null;
+
+        /// <summary>The send type that takes the account from the format, else the user's, else the system's.</summary>
+        public string GetUseFormatUserSystemMailAccountSettings() => "Format-/Benutzer-/Systemeinstellung";
+
+        /// <summary>The prefix of an account that a format configuration takes from the format.</summary>
+        public string GetFromFormatPart() => "Aus Format:";
+
         /// <summary>The text of an HTML body: scripts and styles dropped, line and paragraph breaks kept, tags removed, entities decoded.</summary>
         public string ConvertHtmlToTextBody(string body)
         {
