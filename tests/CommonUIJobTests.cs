@@ -523,6 +523,53 @@ namespace Gardatra.Tests
             Assert.Contains(((System.Collections.IEnumerable)item.DataSource).Cast<Gardatra.CommonUI.Keywords.KeywordsSelectionHelper>(), k => k.KeywordHierarchy == container + "\\Handel");
         }
 
+        [Fact]
+        public void FieldValueMappingShowsAttributesByTheirNamesAndAddsAField()
+        {
+            string logical = "MAP" + Guid.NewGuid().ToString("N").Substring(0, 6).ToUpperInvariant();
+            _host.Scalar("INSERT INTO UserAttrib (Logical, Userlevel) VALUES (@l, @u)", ("@l", logical), ("@u", "Zuständig " + logical));
+            var fields = Table("ADDRESSES").AllFieldsCollection;
+            var destination = fields.Where(f => f.LogicalName == "CITY0").Select(f => new MappingFieldDefinition(f)).ToList();
+            var selected = fields.Where(f => f.LogicalName == "COMPANY0").Select(f => new MappingFieldDefinition(f) { Value = "$" + logical + "$ GmbH" }).ToList();
+            var added = new List<string>();
+
+            var (shown, rows) = _host.Ui(() =>
+            {
+                var mapping = new UcFieldValueMapping();
+                mapping.FieldAdded += name => added.Add(name);
+                mapping.Init(destination, selected, Table("ADDRESSES"));
+                var view = PlacetelAddinHost.Field<DevExpress.XtraGrid.Views.Grid.GridView>(mapping, "gridViewMappingDefinition");
+                string value = view.GetRowCellDisplayText(0, PlacetelAddinHost.Field<DevExpress.XtraGrid.Columns.GridColumn>(mapping, "gridColValue"));
+                PlacetelAddinHost.Field<SimpleButton>(mapping, "buttonAddField").PerformClick();
+                return (value, view.RowCount);
+            });
+
+            Assert.Equal("$Zuständig " + logical + "$ GmbH", shown);
+            Assert.Equal(2, rows);
+            Assert.Equal(new[] { "CITY0" }, added.ToArray());
+        }
+
+        [Fact]
+        public void EmailAddressSelectionGivesThePickedAddress()
+        {
+            int address = Convert.ToInt32(_host.Scalar("INSERT INTO ADDRESSES (COMPANY0, EMAIL0, EMAILPRIVATE) VALUES ('Zwei Mail GmbH', 'buero@zwei.example', 'privat@zwei.example'); SELECT SCOPE_IDENTITY()"));
+
+            var dialog = Modal(() =>
+            {
+                var d = new EmailAdressSelectionDialog();
+                d.SetEMails(SingleEmailFormatHelper.GetEMailFieldsAndAddresses(address));
+                return d;
+            }, d =>
+            {
+                Assert.Equal("buero@zwei.example", d.SelectedEMail);
+                PlacetelAddinHost.Field<RadioGroup>(d, "emailRadioGroup").SelectedIndex = 1;
+                PlacetelAddinHost.Field<SimpleButton>(d, "btnSelect").PerformClick();
+            });
+
+            Assert.Equal(DialogResult.OK, dialog.DialogResult);
+            Assert.Equal("privat@zwei.example", dialog.SelectedEMail);
+        }
+
         private static IEnumerable<Control> AllControls(Control parent) =>
             parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c)));
     }
