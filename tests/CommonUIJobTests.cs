@@ -17,6 +17,7 @@ using ValnoRo.Database.BusinessObjects.Schema;
 using ValnoRo.Database.Interfaces;
 using ValnoRo.Database.Schema;
 using ValnoRo.FormatManager.BusinessObjects;
+using ValnoRo.FormatManager.Interfaces;
 using ValnoRo.Logging.Classes;
 using ValnoRo.Logging.Interfaces;
 using ValnoRo.MailProcesses.BusinessObjects;
@@ -319,6 +320,254 @@ namespace Gardatra.Tests
             {
                 Assert.Contains("CREATE TABLE [ADDRESSES]", new StreamReader(zip["database.tdb"].OpenReader()).ReadToEnd());
             }
+        }
+
+        [Fact]
+        public void SelectionListButtonGivesTheEntryPickedFromTheFieldsList()
+        {
+            string list = "JOB" + Guid.NewGuid().ToString("N").Substring(0, 6).ToUpperInvariant();
+            int listId = Convert.ToInt32(_host.Scalar("INSERT INTO Auswahllistenverzeichnis (UserLevelName, LogicalName) VALUES (@l, @l); SELECT SCOPE_IDENTITY()", ("@l", list)));
+            _host.Scalar("INSERT INTO Auswahllisten (ListenId, Kurzform, Langform) VALUES (@id, 'B', 'Berlin'), (@id, 'HH', 'Hamburg')", ("@id", listId));
+            // The field gets the list in the schema, as the CRM's field settings give it.
+            var field = GardatraMain.Container.ResolveType<IDatabaseSchema>().GetFieldByLogicalName(Table("ADDRESSES"), "ADDRESSPRIVATE");
+            field.SelectionList = list;
+            field.Save();
+            ((DevExpress.Xpo.UnitOfWork)field.Session).CommitChanges();
+            var button = new CustomButtonSelectionList();
+            Assert.NotNull(button.CustomButtonDefinition);
+
+            string value = null;
+            _host.Ui(() => _host.MainForm.BeginInvoke(new Action(() => value = button.GetValue("ADDRESSES:ADDRESSPRIVATE"))));
+            DlgSelection dialog = null;
+            _host.WaitFor(() => (dialog = Application.OpenForms.OfType<DlgSelection>().FirstOrDefault(d => d.Visible)) != null, "selection list");
+            _host.Ui(() =>
+            {
+                var entries = PlacetelAddinHost.Field<ListBoxControl>(dialog, "listBoxDataItems");
+                Assert.Equal(new object[] { "Berlin", "Hamburg" }, entries.Items.Cast<object>().ToArray());
+                entries.SelectedIndex = 1;
+                PlacetelAddinHost.Field<SimpleButton>(dialog, "buttonOK").PerformClick();
+            });
+            _host.WaitFor(() => value != null, "selection list value");
+
+            Assert.Equal("Hamburg", value);
+        }
+
+        /// <summary>The file of a letter format of the area, as the format manager keeps it.</summary>
+        private static string LetterFile(string name, string area = "System") =>
+            GardatraMain.Container.ResolveType<IFormatManager>().GetFormatController(ValnoRo.FormatManager.Types.FormatManagerModes.NormalSourceAreas)
+                .GetFormatFileName(ValnoRo.FormatManager.Types.FormatType.Letter, area, name);
+
+        /// <summary>Writes a letter format of the system area; returns its name.</summary>
+        private static string LetterFormat(string name, string content)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(LetterFile(name)));
+            File.WriteAllText(LetterFile(name), content);
+            return name;
+        }
+
+        [Fact]
+        public void FormatChoiceOffersOnlyWysiwygLettersAsSerialLetterTemplates()
+        {
+            string wysiwyg = LetterFormat(Unique("Vorlage"), "{\\rtf1 Sehr geehrte Damen und Herren}");
+            string word = LetterFormat(Unique("Word"), "Vorlage=brief.dot");
+
+            var dialog = Modal(() => new DlgChooseSingleFormat(DlgChooseFormatMode.SerialLetterTemplate, "Vorlage", "Serienbriefvorlage wählen"), d =>
+            {
+                PlacetelAddinHost.Field<ComboBoxEdit>(d, "cbArea").SelectedItem = "System";
+                var formats = PlacetelAddinHost.Field<ComboBoxEdit>(d, "cbFormat");
+                Assert.Contains(wysiwyg, formats.Properties.Items.Cast<object>());
+                Assert.DoesNotContain(word, formats.Properties.Items.Cast<object>());
+                formats.SelectedItem = wysiwyg;
+                PlacetelAddinHost.Invoke(d, "OnButtonOK_Click", null, EventArgs.Empty);
+            });
+
+            Assert.Equal(DialogResult.OK, dialog.DialogResult);
+            Assert.Equal(wysiwyg, dialog.FormatName);
+            Assert.Equal(wysiwyg + ".fmt", Path.GetFileName(dialog.FormatFileName));
+        }
+
+        [Fact]
+        public void FormatManagementCopiesAFormatIntoTheTargetArea()
+        {
+            string name = LetterFormat(Unique("Rundbrief"), "{\\rtf1 Rundbrief}");
+            Directory.CreateDirectory(Path.GetDirectoryName(LetterFile(name, "ANNA")));
+
+            Modal(() => new FormatManagementDialog(), d =>
+            {
+                var types = PlacetelAddinHost.Field<ImageComboBoxEdit>(d, "comboFormatTypes");
+                types.SelectedItem = types.Properties.Items.Cast<DevExpress.XtraEditors.Controls.ImageComboBoxItem>().Single(i => i.Value.Equals(ValnoRo.FormatManager.Types.FormatType.Letter));
+                PlacetelAddinHost.Field<ComboBoxEdit>(d, "comboSourceArea").SelectedItem = "System";
+                PlacetelAddinHost.Field<ComboBoxEdit>(d, "comboTargetArea").SelectedItem = "ANNA";
+                PlacetelAddinHost.Field<ListBoxControl>(d, "listBoxSourceFormats").SelectedItem = name;
+                PlacetelAddinHost.Field<SimpleButton>(d, "buttonAdd").PerformClick();
+                Assert.Contains(name, PlacetelAddinHost.Field<ListBoxControl>(d, "listBoxTargetFormats").Items.Cast<object>());
+                d.Close();
+            });
+
+            Assert.Equal("{\\rtf1 Rundbrief}", File.ReadAllText(LetterFile(name, "ANNA")));
+        }
+
+        [Fact]
+        public void SortWithTwoSubSortsIsSavedAndLoadedAgain()
+        {
+            var sorts = new SortViewModel();
+            sorts.SetSelctedTable("CONTACTS");
+            var sort = new SingleSortViewModel(sorts, true);
+            var main = sort.AvailableFields.First(f => !sorts.GetIndexes().Any(i => i.GetMainField()?.ID == f.ID));
+            sort.AddMain(main);
+            var subSorts = sort.AvailableFields.Take(2).ToList();
+            subSorts.ForEach(f => sort.AddSubSort(f));
+            sort.SaveToSortViewModel();
+            Assert.True(sorts.SaveSettings());
+
+            var loaded = new SortViewModel();
+            loaded.SetSelctedTable("CONTACTS");
+            var index = loaded.GetIndexes().Single(i => i.Status == global::APDatabase2.IndexStatus.Unchanged && i.GetMainField().ID == main.ID);
+            Assert.Equal(new[] { main.ID }.Concat(subSorts.Select(f => f.ID)), index.GetFieldsInOrder().Select(f => f.FieldInfo.ID));
+            Assert.Equal(2, loaded.GetIndexes().Count(i => i.Status == global::APDatabase2.IndexStatus.Subsort && i.Parent == index));
+        }
+
+        /// <summary>Runs the steps on the next window of the type that opens on the UI thread (also inside another window's modal loop).</summary>
+        private void OnNextWindow<T>(Action<T> steps) where T : Form => _host.Ui(() =>
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (sender, e) =>
+            {
+                var window = Application.OpenForms.OfType<T>().FirstOrDefault(w => w.Visible);
+                if (window != null)
+                {
+                    timer.Dispose();
+                    steps(window);
+                }
+            };
+            timer.Start();
+        });
+
+        public static IEnumerable<object[]> FormatConfigurationProviders() => new[]
+        {
+            new object[] { new SingleLetterFormatDialogProvider(), "Brief" },
+            new object[] { new SingleEmailFormatDialogProvider(), "Mail" },
+            new object[] { new SerialLetterTemplateFormatDialogProvider(), "Vorlage" },
+        };
+
+        [Theory]
+        [MemberData(nameof(FormatConfigurationProviders))]
+        public void FormatConfigurationSavesANewConfigurationWithAFormatOfTheArea(IFormatConfigurationDialogProvider provider, string format)
+        {
+            format = Unique(format);
+            if (provider is SingleEmailFormatDialogProvider)
+            {
+                _host.Scalar("INSERT INTO SERIALMAIL_FORMAT (FORMAT_PK, CAPTION, SUBJECT, BODY, MEMBERSHIP, ISGROUP, TABLEID) VALUES (@id, @c, 'Betreff', 'Text', 'System', 0, @t)",
+                    ("@id", Guid.NewGuid()), ("@c", format), ("@t", Table("ADDRESSES").ID));
+            }
+            else
+            {
+                LetterFormat(format, "{\\rtf1 Brief}");
+                string file = GardatraMain.Container.ResolveType<IFormatManager>().GetFormatController(ValnoRo.FormatManager.Types.FormatManagerModes.NormalSourceAreas)
+                    .GetFormatFileName(ValnoRo.FormatManager.Types.FormatType.MultiLetter, "System", format);
+                Directory.CreateDirectory(Path.GetDirectoryName(file));
+                File.WriteAllText(file, "{\\rtf1 Brief}");
+            }
+            string name = Unique("Vertrieb");
+
+            Modal(() => new FormatConfigurationDialog(provider, FormatConfigurationDialog.DialogMode.Admin), d =>
+            {
+                OnNextWindow<ConfigurationNameDialog>(n =>
+                {
+                    PlacetelAddinHost.Field<TextEdit>(n, "textName").Text = name;
+                    PlacetelAddinHost.Field<SimpleButton>(n, "buttonOK").PerformClick();
+                });
+                PlacetelAddinHost.Field<DevExpress.XtraBars.BarButtonItem>(d, "barButtonItemManageNew").PerformClick();
+                PlacetelAddinHost.Field<ComboBoxEdit>(d, "comboBoxFormatAreas").SelectedItem = "System";
+                var formats = PlacetelAddinHost.Field<DevExpress.XtraGrid.Views.Grid.GridView>(d, "gridViewAreaFormats");
+                int row = Enumerable.Range(0, formats.RowCount).Single(r => formats.GetRowCellValue(r, PlacetelAddinHost.Field<DevExpress.XtraGrid.Columns.GridColumn>(d, "gridColumnFormatName")).ToString() == format);
+                formats.FocusedRowHandle = row;
+                formats.SelectRow(row);
+                PlacetelAddinHost.Field<SimpleButton>(d, "buttonAddFormat").PerformClick();
+                PlacetelAddinHost.Field<SimpleButton>(d, "buttonOK").PerformClick();
+            });
+
+            var saved = provider.GetSettingsInterface().GetFormatConfigurations(true, false, "ANNA").Single(c => c.Name == name);
+            Assert.Equal(new[] { "System:" + format }, saved.Groups.SelectMany(g => g.Formats).Select(f => f.Name).ToArray());
+        }
+
+        [Fact]
+        public void FilterDialogOnAddressesOffersTheKeywordColumnAndGivesItsCriteria()
+        {
+            var criteria = DevExpress.Data.Filtering.CriteriaOperator.Parse("[COMPANY0] = 'Müller GmbH'");
+            var dialog = Modal(() => new DlgFilter(criteria, Table("ADDRESSES")), d =>
+            {
+                var editor = AllControls(d).OfType<Gardatra.CommonUI.CustomFilterEditorControl.CustomFilterEditorControl>().Single();
+                Assert.Contains(editor.FilterControl.FilterColumns.Cast<DevExpress.XtraEditors.Filtering.FilterColumn>(), c => c.FieldName == "KEYWORDLINK");
+                d.DialogResult = DialogResult.OK;
+                d.Close();
+            });
+
+            Assert.Equal(criteria.ToString(), dialog.CurrentCriteria.ToString());
+        }
+
+        [Fact]
+        public void KeywordItemListsTheKeywordsWithTheirContainer()
+        {
+            string container = Unique("Branche");
+            int containerId = Convert.ToInt32(_host.Scalar("INSERT INTO KEYWORD_CONTAINERS (NAME, TABLEID) VALUES (@n, @t); SELECT SCOPE_IDENTITY()", ("@n", container), ("@t", Table("ADDRESSES").ID)));
+            _host.Scalar("INSERT INTO KEYWORDLIST (KEYWORD0, CONTAINER, TABLEID) VALUES ('Handel', @c, @t)", ("@c", containerId), ("@t", Table("ADDRESSES").ID));
+
+            var item = _host.Ui(() =>
+            {
+                var i = new Gardatra.CommonUI.Keywords.SelectKeywordRepositoryItem();
+                i.Init(Table("ADDRESSES").ID);
+                return i;
+            });
+
+            Assert.Contains(((System.Collections.IEnumerable)item.DataSource).Cast<Gardatra.CommonUI.Keywords.KeywordsSelectionHelper>(), k => k.KeywordHierarchy == container + "\\Handel");
+        }
+
+        [Fact]
+        public void FieldValueMappingShowsAttributesByTheirNamesAndAddsAField()
+        {
+            string logical = "MAP" + Guid.NewGuid().ToString("N").Substring(0, 6).ToUpperInvariant();
+            _host.Scalar("INSERT INTO UserAttrib (Logical, Userlevel) VALUES (@l, @u)", ("@l", logical), ("@u", "Zuständig " + logical));
+            var fields = Table("ADDRESSES").AllFieldsCollection;
+            var destination = fields.Where(f => f.LogicalName == "CITY0").Select(f => new MappingFieldDefinition(f)).ToList();
+            var selected = fields.Where(f => f.LogicalName == "COMPANY0").Select(f => new MappingFieldDefinition(f) { Value = "$" + logical + "$ GmbH" }).ToList();
+            var added = new List<string>();
+
+            var (shown, rows) = _host.Ui(() =>
+            {
+                var mapping = new UcFieldValueMapping();
+                mapping.FieldAdded += name => added.Add(name);
+                mapping.Init(destination, selected, Table("ADDRESSES"));
+                var view = PlacetelAddinHost.Field<DevExpress.XtraGrid.Views.Grid.GridView>(mapping, "gridViewMappingDefinition");
+                string value = view.GetRowCellDisplayText(0, PlacetelAddinHost.Field<DevExpress.XtraGrid.Columns.GridColumn>(mapping, "gridColValue"));
+                PlacetelAddinHost.Field<SimpleButton>(mapping, "buttonAddField").PerformClick();
+                return (value, view.RowCount);
+            });
+
+            Assert.Equal("$Zuständig " + logical + "$ GmbH", shown);
+            Assert.Equal(2, rows);
+            Assert.Equal(new[] { "CITY0" }, added.ToArray());
+        }
+
+        [Fact]
+        public void EmailAddressSelectionGivesThePickedAddress()
+        {
+            int address = Convert.ToInt32(_host.Scalar("INSERT INTO ADDRESSES (COMPANY0, EMAIL0, EMAILPRIVATE) VALUES ('Zwei Mail GmbH', 'buero@zwei.example', 'privat@zwei.example'); SELECT SCOPE_IDENTITY()"));
+
+            var dialog = Modal(() =>
+            {
+                var d = new EmailAdressSelectionDialog();
+                d.SetEMails(SingleEmailFormatHelper.GetEMailFieldsAndAddresses(address));
+                return d;
+            }, d =>
+            {
+                Assert.Equal("buero@zwei.example", d.SelectedEMail);
+                PlacetelAddinHost.Field<RadioGroup>(d, "emailRadioGroup").SelectedIndex = 1;
+                PlacetelAddinHost.Field<SimpleButton>(d, "btnSelect").PerformClick();
+            });
+
+            Assert.Equal(DialogResult.OK, dialog.DialogResult);
+            Assert.Equal("privat@zwei.example", dialog.SelectedEMail);
         }
 
         private static IEnumerable<Control> AllControls(Control parent) =>
