@@ -476,6 +476,8 @@ namespace GardatraHost
             var table = HostApUtilServices.Schema.GetTableByName(tableLogicalName) ?? throw new ArgumentException("Tabelle nicht gefunden: " + tableLogicalName);
             return new XPCollection(session ?? GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork, table.GetXPClassInfo(), criteria, sortProperties ?? new SortProperty[0]);
         }
+
+        public XPCollection GetXPCollection(TableInfo table, CriteriaOperator criteria, Session session, SortProperty[] sortProperties) => GetXPCollection(table.LogicalName, criteria, session, sortProperties);
     }
 
     /// <summary>ITaskManagerUI: a task (COBRATASK) is opened as any record, through the gardatra:// link.</summary>
