@@ -67,6 +67,8 @@ namespace GardatraHost
             // The settings file lies in the user folder (beside the .adl while the CRM has no system folder).
             string userFolder = string.IsNullOrEmpty(GardatraMain.SystemPath) ? Path.GetDirectoryName(adlFile) : GardatraMain.UserPath;
             var settings = new HostSettings(Path.Combine(userFolder, userNames[0] + ".settings.xml"), reader.ConnectionString);
+            // The logged-in user's own folder, where the parts keep his files (the serial letter's settings).
+            Directory.CreateDirectory(Path.Combine(userFolder, userNames[0]));
             var views = new HostViews(reader.ConnectionString, settings);
             var container = GardatraMain.Container;
             container.RegisterInstance(typeof(IUnitOfWorkProvider), null, HostService.Create<IUnitOfWorkProvider>(new HostUnitOfWorkProvider(adlFile, reader.ConnectionString)));
@@ -171,7 +173,8 @@ namespace GardatraHost
 
         /// <summary>
         /// Gives the classes of the schema's tables (Address, Contact ...) a member for each field of AP_FIELDINFOS that they
-        /// do not declare and that is a column of their table, typed as the column, as the CRM builds its dynamic classes.
+        /// do not declare and that is a column of their table, typed as the column (a foreign key as the class it refers to),
+        /// as the CRM builds its dynamic classes.
         /// </summary>
         private void AddFieldMembers(string connectionString)
         {
@@ -214,7 +217,9 @@ namespace GardatraHost
                                                                 || m.IsPersistent && string.Equals(m.MappingField, field.LogicalName, StringComparison.OrdinalIgnoreCase));
                         if (!declared && columns.TryGetValue(field.LogicalName, out var columnType))
                         {
-                            classInfo.CreateMember(field.LogicalName, columnType, new PersistentAttribute(field.LogicalName));
+                            // A foreign key holds the record it refers to, of the class of the table it points at.
+                            var referenced = field.Type == ValnoRo.Database.BusinessObjects.Schema.FieldType.FK ? field.ParentField?.Table?.GetXPClassInfo() : null;
+                            classInfo.CreateMember(field.LogicalName, referenced?.ClassType ?? columnType, new PersistentAttribute(field.LogicalName));
                         }
                     }
                 }
