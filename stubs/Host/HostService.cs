@@ -24,6 +24,10 @@ namespace GardatraHost
         {
             var call = (IMethodCallMessage)message;
             MethodInfo method = _target.GetType().GetMethod(call.MethodName, (Type[])call.MethodSignature);
+            if (method != null && method.IsGenericMethodDefinition)
+            {
+                method = method.MakeGenericMethod(call.MethodBase.GetGenericArguments());
+            }
             if (method == null)
             {
                 return new ReturnMessage(new NotSupportedException("Der Host-Stand-in kennt " + call.MethodBase.DeclaringType?.Name + "." + call.MethodName + " nicht."), call);

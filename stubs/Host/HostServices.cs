@@ -395,10 +395,12 @@ namespace GardatraHost
     public class HostRecord
     {
         private readonly HostViews _views;
-        private readonly Dictionary<Guid, (Dictionary<DataSourceFilterType, CriteriaOperator> Filters, string Sort, bool Descending)> _savedOptions =
-            new Dictionary<Guid, (Dictionary<DataSourceFilterType, CriteriaOperator>, string, bool)>();
+        private readonly Dictionary<Guid, (Dictionary<DataSourceFilterType, CriteriaOperator> Filters, string Sort, bool Descending, Dictionary<DatasourceOption, object> Options)> _savedOptions =
+            new Dictionary<Guid, (Dictionary<DataSourceFilterType, CriteriaOperator>, string, bool, Dictionary<DatasourceOption, object>)>();
+        private readonly Dictionary<DatasourceOption, object> _options = new Dictionary<DatasourceOption, object>();
         private string _sortField = "ID";
         private bool _sortDescending;
+        private DynamicClass _newRecord;
 
         public HostRecord(string tableName, int dataSourceIndex, HostViews views = null, string filterCriteriaTemplate = null)
         {
@@ -425,7 +427,12 @@ namespace GardatraHost
 
         public object ParentRecordId { get; set; }
 
-        public Dictionary<DataSourceFilterType, CriteriaOperator> Filters { get; } = new Dictionary<DataSourceFilterType, CriteriaOperator>();
+        /// <summary>Each filter type, null while it is not set.</summary>
+        public Dictionary<DataSourceFilterType, CriteriaOperator> Filters { get; } =
+            Enum.GetValues(typeof(DataSourceFilterType)).Cast<DataSourceFilterType>().ToDictionary(type => type, type => (CriteriaOperator)null);
+
+        /// <summary>The field of the template's ? (the parent's key, e.g. SUPERID); empty without one.</summary>
+        public string RelationFieldName => Regex.Match(FilterCriteriaTemplate ?? "", @"^\[?(\w+)\]?\s*=\s*\?$").Groups[1].Value;
 
         /// <summary>The template (its ? filled) and every filter set, joined.</summary>
         public CriteriaOperator Filter
@@ -481,15 +488,67 @@ namespace GardatraHost
 
         public void SetCurrentRecord(object id) => _views.SetCurrentRecord(DataSourceIndex, id);
 
-        /// <summary>The current record as the CRM's XPO object of its table, read in the address database.</summary>
-        public ReadOnlyDynamicClass CurrentRecord => CurrentId == null ? null : GetRecord(CurrentId);
+        /// <summary>The current record as the CRM's XPO object of its table, read in the address database; a new one until it is committed.</summary>
+        public ReadOnlyDynamicClass CurrentRecord => _newRecord ?? (CurrentId == null ? null : GetRecord(CurrentId));
+
+        public bool CurrentRecordIsNew => _newRecord != null;
+
+        public object InnerDataSource => this;
+
+        /// <summary>A new record of the table in the address database's unit of work; it is the current one until Commit writes it.</summary>
+        public DynamicClass CreateNewRecord()
+        {
+            var classInfo = ClassInfo();
+            _newRecord = classInfo == null ? null : (DynamicClass)classInfo.CreateNewObject(GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork);
+            return _newRecord;
+        }
+
+        public void DeleteRecord(object recordId) => DeleteRecord(GetRecord(recordId));
+
+        /// <summary>Marks the record deleted in the unit of work; Commit removes it from the database.</summary>
+        public void DeleteRecord(ReadOnlyDynamicClass record)
+        {
+            if (record == _newRecord)
+            {
+                _newRecord = null;
+            }
+            record?.Session.Delete(record);
+        }
+
+        /// <summary>Writes the changes of the address database's unit of work; a new record becomes the current one, a deleted current one gives way to the next.</summary>
+        public void Commit()
+        {
+            int position = Position;
+            GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork.CommitChanges();
+            var current = CurrentId;
+            var ids = Ids();
+            if (_newRecord != null)
+            {
+                current = _newRecord.GetMemberValue(_newRecord.ClassInfo.KeyProperty.Name);
+                _newRecord = null;
+            }
+            else if (current != null && !ids.Any(id => Convert.ToString(id) == Convert.ToString(current)))
+            {
+                current = ids.Count == 0 ? null : ids[Math.Min(Math.Max(position, 0), ids.Count - 1)];
+            }
+            _views.SetCurrentRecord(DataSourceIndex, current);
+        }
+
+        /// <summary>Reads the record again from the database.</summary>
+        public void ReloadRecord(object recordId) => GetRecord(recordId)?.Reload();
+
+        public T GetDatasourceOption<T>(DatasourceOption option) => _options.TryGetValue(option, out var value) ? (T)value : default;
+
+        public void SetDatasourceOption(DatasourceOption option, object value) => _options[option] = value;
 
         public ReadOnlyDynamicClass GetRecord(object recordId)
         {
-            var session = GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork;
-            var classInfo = session.Dictionary.Classes.Cast<DevExpress.Xpo.Metadata.XPClassInfo>().FirstOrDefault(c => string.Equals(c.TableName, TableName, StringComparison.OrdinalIgnoreCase));
-            return classInfo == null ? null : session.GetObjectByKey(classInfo, Convert.ToInt32(recordId)) as ReadOnlyDynamicClass;
+            var classInfo = ClassInfo();
+            return classInfo == null ? null : GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork.GetObjectByKey(classInfo, Convert.ToInt32(recordId)) as ReadOnlyDynamicClass;
         }
+
+        private DevExpress.Xpo.Metadata.XPClassInfo ClassInfo() =>
+            GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork.Dictionary.Classes.Cast<DevExpress.Xpo.Metadata.XPClassInfo>().FirstOrDefault(c => string.Equals(c.TableName, TableName, StringComparison.OrdinalIgnoreCase));
 
         /// <summary>The address database's unit of work, as the data source's session.</summary>
         public IGardatraDatabaseSession Session
@@ -511,8 +570,8 @@ namespace GardatraHost
             _views.SetCurrentRecord(DataSourceIndex, keepCurrentRecord && Position >= 0 ? CurrentId : ids.FirstOrDefault());
         }
 
-        /// <summary>Keeps the filters and sort order under the key, for RestoreDatasourceOptions.</summary>
-        public void SaveDatasourceOptions(Guid key) => _savedOptions[key] = (new Dictionary<DataSourceFilterType, CriteriaOperator>(Filters), _sortField, _sortDescending);
+        /// <summary>Keeps the filters, sort order and options under the key, for RestoreDatasourceOptions.</summary>
+        public void SaveDatasourceOptions(Guid key) => _savedOptions[key] = (new Dictionary<DataSourceFilterType, CriteriaOperator>(Filters), _sortField, _sortDescending, new Dictionary<DatasourceOption, object>(_options));
 
         public bool RestoreDatasourceOptions(Guid key, bool clearSavedOptions)
         {
@@ -526,6 +585,11 @@ namespace GardatraHost
                 Filters[filter.Key] = filter.Value;
             }
             (_sortField, _sortDescending) = (options.Sort, options.Descending);
+            _options.Clear();
+            foreach (var option in options.Options)
+            {
+                _options[option.Key] = option.Value;
+            }
             if (clearSavedOptions)
             {
                 _savedOptions.Remove(key);
@@ -622,6 +686,12 @@ namespace GardatraHost
 
         /// <summary>The data source of that id; null for an id the host does not have.</summary>
         public IGardatraDataSource GetDataSource(int dataSourceId) => ViewById(dataSourceId) is HostRecord view ? HostService.Create<IGardatraDataSource>(view) : null;
+
+        public T GetDatasourceOption<T>(int datasourceId, DatasourceOption option) => ViewById(datasourceId) is HostRecord view ? view.GetDatasourceOption<T>(option) : default;
+
+        public void SetDatasourceOption(int datasourceId, DatasourceOption option, object value) => ViewById(datasourceId)?.SetDatasourceOption(option, value);
+
+        public DynamicClass CreateNewRecord(int dataSourceId) => ViewById(dataSourceId)?.CreateNewRecord();
 
         public HostRecord ViewById(int dataSourceId) => dataSourceId >= 1 && dataSourceId <= _views.Count ? _views[dataSourceId - 1] : null;
 
