@@ -168,7 +168,8 @@ namespace GardatraHost
 
         /// <summary>
         /// Gives the classes of the schema's tables (Address, Contact ...) a member for each field of AP_FIELDINFOS that they
-        /// do not declare and that is a column of their table, typed as the column, as the CRM builds its dynamic classes.
+        /// do not declare and that is a column of their table, typed as the column (an FK/GFK field as a reference to its
+        /// parent table's class), as the CRM builds its dynamic classes.
         /// </summary>
         private void AddFieldMembers(string connectionString)
         {
@@ -211,7 +212,10 @@ namespace GardatraHost
                                                                 || m.IsPersistent && string.Equals(m.MappingField, field.LogicalName, StringComparison.OrdinalIgnoreCase));
                         if (!declared && columns.TryGetValue(field.LogicalName, out var columnType))
                         {
-                            classInfo.CreateMember(field.LogicalName, columnType, new PersistentAttribute(field.LogicalName));
+                            // an FK or GFK field refers to a record of its parent field's table: a reference to that table's class
+                            var parent = field.Type == ValnoRo.Database.BusinessObjects.Schema.FieldType.FK || field.Type == ValnoRo.Database.BusinessObjects.Schema.FieldType.GFK
+                                ? field.ParentField?.Table?.GetXPClassInfo() : null;
+                            classInfo.CreateMember(field.LogicalName, parent?.ClassType ?? columnType, new PersistentAttribute(field.LogicalName));
                         }
                     }
                 }
