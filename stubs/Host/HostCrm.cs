@@ -180,10 +180,10 @@ namespace GardatraHost
 
         public object DatabaseManager { get; set; }
 
-        /// <summary>The host has no query, so no queried addresses.</summary>
         public IAPStatusObject GetStatusObject() => this;
 
-        public int GetQueriedAddressesCount() => 0;
+        /// <summary>The addresses of the query set.</summary>
+        public int GetQueriedAddressesCount() => GardatraMain.Container.ResolveType<ValnoRo.Database.Interfaces.Data.IQueryInfo>()?.GetQueryCount() ?? 0;
 
         /// <summary>$SYS_MODMSG_GOTOADDRESS makes the address the current one; every message is kept.</summary>
         public void SendModuleMessage(string module, string message, object parameter)

@@ -1,14 +1,19 @@
 // Stand-in for the CRM's services around the records the user works with: the history list of the addresses
 // visited (IHistoryListController), the query set of marked addresses with its manager and presenter (IQueryInfo,
-// IQueryManager, IQueryPresenter; the host runs no query, so the set is empty), and the record services that
+// IQueryManager, IQueryPresenter: addresses added and removed, found by criteria, SQL, a sub-table or a field value
+// in the database, the set cleared, inverted, undone and walked through), and the record services that
 // create, edit and delete the current record of a view (IRecordServiceProvider, IRecordService).
 namespace GardatraHost
 {
     using System;
     using System.Collections.Generic;
+    using System.Data.SqlClient;
     using System.Linq;
     using System.Text.RegularExpressions;
     using ValnoRo;
+    using ValnoRo.Database;
+    using ValnoRo.Database.BusinessObjects.Data;
+    using ValnoRo.Database.BusinessObjects.Schema;
     using ValnoRo.Database.Classes;
     using ValnoRo.Database.Data;
     using ValnoRo.Database.Interfaces;
@@ -74,11 +79,21 @@ namespace GardatraHost
         }
     }
 
-    /// <summary>IQueryInfo, IQueryManager and IQueryPresenter: the query set of marked addresses, empty as the host runs no query.</summary>
+    /// <summary>
+    /// IQueryInfo, IQueryManager and IQueryPresenter: the query set of marked addresses, kept for the host's run. A query
+    /// selects addresses in the database (from the addresses or from a table whose records hang under them) and joins
+    /// them to the set as its mode says; each query, Clear and Invert can be undone and redone.
+    /// </summary>
     public class HostQuery
     {
-        private readonly HashSet<int> _queried = new HashSet<int>();
         private readonly HostSchema _schema;
+        private readonly Stack<HashSet<int>> _undo = new Stack<HashSet<int>>();
+        private readonly Stack<HashSet<int>> _redo = new Stack<HashSet<int>>();
+        private readonly Dictionary<string, object> _qbeValues = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
+        private HashSet<int> _queried = new HashSet<int>();
+        private IQueryPresenter _presenter;
+        private TableInfo _fromTable;
+        private string _privateWhere;
 
         public HostQuery(HostSchema schema)
         {
@@ -87,7 +102,8 @@ namespace GardatraHost
 
         public IQueryManager QueryManager => HostService.Create<IQueryManager>(this);
 
-        public IQueryPresenter QueryPresenter => HostService.Create<IQueryPresenter>(this);
+        /// <summary>The presenter the query was opened with; the host's own until then.</summary>
+        public IQueryPresenter QueryPresenter => _presenter ?? HostService.Create<IQueryPresenter>(this);
 
         /// <summary>The query runs on the addresses.</summary>
         public string QueryTableName => "ADDRESSES";
@@ -95,6 +111,11 @@ namespace GardatraHost
         public int Count => _queried.Count;
 
         public bool IsQueryActive { get; private set; }
+
+        public QueryMode LastQueryMode { get; private set; } = QueryMode.Undefined;
+
+        /// <summary>The data source the query window last worked on; 0 for none.</summary>
+        public int QueryDataSourceId { get; set; }
 
         public int GetQueryCount() => _queried.Count;
 
@@ -109,6 +130,239 @@ namespace GardatraHost
         public void TurnQueryOn(QueryViewFlags queryFlags) => IsQueryActive = true;
 
         public void TurnQueryOff(QueryViewFlags queryFlags) => IsQueryActive = false;
+
+        /// <summary>Opens the query on a table it can start from, with the extra WHERE text every query of it adds; false for any other table.</summary>
+        public bool Open(IQueryPresenter queryPresenter, string tableName, string privateWhere)
+        {
+            var table = _schema.GetTableByName(tableName ?? "");
+            if (!CanExecuteQuery(table))
+            {
+                return false;
+            }
+            (_presenter, _fromTable, _privateWhere) = (queryPresenter, table, privateWhere);
+            return true;
+        }
+
+        /// <summary>Ends the open query; the set stays. False when none was open.</summary>
+        public bool Close()
+        {
+            bool open = _fromTable != null;
+            (_presenter, _fromTable, _privateWhere) = (null, null, null);
+            return open;
+        }
+
+        public bool Add(int addressRecordId) => Exists(addressRecordId) && _queried.Add(addressRecordId);
+
+        public bool Remove(int addressRecordId) => _queried.Remove(addressRecordId);
+
+        public void AddAddressIds(List<int> addressIds) => addressIds.ForEach(id => Add(id));
+
+        public bool Clear()
+        {
+            Change(new HashSet<int>());
+            return true;
+        }
+
+        /// <summary>The addresses not in the set become the set.</summary>
+        public bool Invert()
+        {
+            var all = Select(Addresses, null, null, null);
+            all.ExceptWith(_queried);
+            Change(all);
+            return true;
+        }
+
+        public bool CanUndo() => _undo.Count > 0;
+
+        public bool CanRedo() => _redo.Count > 0;
+
+        public bool Undo() => Step(_undo, _redo);
+
+        public bool Redo() => Step(_redo, _undo);
+
+        /// <summary>The records of the open query's table (the addresses without one) that fit the SQL criteria give their addresses; returns the size of the set.</summary>
+        public int Query(string bstrCrit, QueryMode eMode, Func<bool> askQueryCancel, string undoParamter)
+        {
+            string where = string.Join(" AND ", new[] { bstrCrit, _privateWhere }.Where(w => !string.IsNullOrWhiteSpace(w)).Select(w => "(" + w + ")"));
+            Apply(Select(_fromTable ?? Addresses, null, where, null), eMode);
+            return Count;
+        }
+
+        /// <summary>The first column of the statement's rows gives the addresses; false when the statement fails.</summary>
+        public bool DoQueryBySql(string bstrSQLStatement, QueryMode eMode, string undoParameter)
+        {
+            try
+            {
+                Apply(Ids(bstrSQLStatement), eMode);
+                return true;
+            }
+            catch (SqlException e)
+            {
+                GardatraMain.Logger.Error("Query by SQL: " + bstrSQLStatement, e);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// The addresses joined with the records of a table under them that fit the criteria (and the GROUP BY text);
+        /// allRecordsFromMaster keeps every address, also those without such records (a left join). Returns the size of the set.
+        /// </summary>
+        public int QueryBySubTable(TableInfo subTableInfo, bool allRecordsFromMaster, string criteriaString, string bstrGroupBy, QueryMode eMode, Func<bool> askQueryCancel)
+        {
+            if (subTableInfo == null)
+            {
+                throw new ArgumentNullException(nameof(subTableInfo));
+            }
+            string join = " " + (allRecordsFromMaster ? "LEFT" : "INNER") + " JOIN [" + subTableInfo.LogicalName + "] ON [" + subTableInfo.LogicalName + "].[" + AddressField(subTableInfo) + "] = [ADDRESSES].[ID]";
+            var found = Ids("SELECT DISTINCT [ADDRESSES].[ID] FROM [ADDRESSES]" + join + (string.IsNullOrWhiteSpace(criteriaString) ? "" : " WHERE " + criteriaString)
+                + (string.IsNullOrWhiteSpace(bstrGroupBy) ? "" : " GROUP BY " + bstrGroupBy));
+            Apply(found, eMode);
+            return Count;
+        }
+
+        /// <summary>A new query: the addresses whose record has the value in the field (with useLike the field contains it); false when it fails.</summary>
+        public bool DoFieldQuery(FieldInfo field, string fieldValue, bool useLike)
+        {
+            try
+            {
+                var value = new SqlParameter("@value", useLike ? "%" + fieldValue + "%" : (object)fieldValue ?? DBNull.Value);
+                Apply(Select(field.Table, null, "[" + field.LogicalName + "] " + (useLike ? "LIKE" : "=") + " @value", null, value), QueryMode.DeleteExisting);
+                return true;
+            }
+            catch (SqlException e)
+            {
+                GardatraMain.Logger.Error("Query by field " + field.LogicalName, e);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// The next address of the data source's order after curId (before it backwards) that is in the set;
+        /// GardatraEndOfQueryException when there is none.
+        /// </summary>
+        public int GetNextQueriedID(int datasourceId, int curId, bool searchBackward)
+        {
+            var view = Controller.GetDataSource(datasourceId)?.InnerDataSource as HostRecord ?? throw new ArgumentException("Keine Datenquelle " + datasourceId, nameof(datasourceId));
+            var ids = view.Ids().Select(Convert.ToInt32).ToList();
+            if (searchBackward)
+            {
+                ids.Reverse();
+            }
+            return ids.Skip(ids.IndexOf(curId) + 1).Where(_queried.Contains).Select(id => (int?)id).FirstOrDefault() ?? throw new GardatraEndOfQueryException();
+        }
+
+        public void MoveNext() => Move(false);
+
+        public void MovePrevious() => Move(true);
+
+        /// <summary>The host keeps no query state beyond the set.</summary>
+        public void ResetCachedState()
+        {
+        }
+
+        /// <summary>The queried addresses that the inactive-record settings of the scope do not leave out.</summary>
+        public int GetActiveAddressesCount(InactiveScope scope)
+        {
+            string inactive = GardatraMain.Container.ResolveType<IBlockingInfo>()?.GetInactiveFilterSql(scope, QueryTableName);
+            var left = string.IsNullOrEmpty(inactive) ? new HashSet<int>() : Ids("SELECT ID FROM ADDRESSES WHERE " + inactive);
+            return _queried.Count(id => !left.Contains(id));
+        }
+
+        /// <summary>User-level field names in brackets become the table's logical names (with the table before them where asked).</summary>
+        public string TranslateSQL(string sqlWithUserLevelName, string tableLogicalName, bool addTableName)
+        {
+            var table = _schema.GetTableByLogicalName(tableLogicalName) ?? throw new ArgumentException("Keine Tabelle " + tableLogicalName, nameof(tableLogicalName));
+            return Regex.Replace(sqlWithUserLevelName ?? "", @"\[([^\]]+)\]", m => _schema.GetFieldByName(table, m.Groups[1].Value, false) is FieldInfo field
+                ? (addTableName ? "[" + table.LogicalName + "]." : "") + "[" + field.LogicalName + "]" : m.Value);
+        }
+
+        /// <summary>Query by example starts on the table: its values are empty.</summary>
+        public void OnQueryQbe(string tableName, ValnoRo.TableTemplates.AP_INPUTMASK inputMask = null) => _qbeValues.Clear();
+
+        public object GetQueryDataValue(string fieldName) => _qbeValues.TryGetValue(fieldName, out var value) ? value : null;
+
+        public void SetQueryDataValue(string fieldName, object value) => _qbeValues[fieldName] = value;
+
+        private static IDatabaseController Controller => GardatraMain.Container.ResolveType<IDatabaseController>();
+
+        private TableInfo Addresses => _schema.GetTableByLogicalName(QueryTableName);
+
+        private bool Exists(int addressId) => Ids("SELECT ID FROM ADDRESSES WHERE ID = @id", new SqlParameter("@id", addressId)).Count > 0;
+
+        /// <summary>The field by which a table's records name their address: the addresses' ID, else the field of the table's relation to them (its SUPERID first).</summary>
+        private string AddressField(TableInfo table) =>
+            table.LogicalName == QueryTableName ? "ID"
+            : _schema.GetRelationRoutes(table, Addresses, false, 1, RelationRouteType.OneToOne).OrderBy(r => r[0].From.Type == FieldType.ParentId ? 0 : 1).FirstOrDefault()?[0].From.LogicalName
+              ?? throw new ArgumentException("Die Tabelle " + table.LogicalName + " hängt nicht unter den Adressen.", nameof(table));
+
+        /// <summary>The addresses of the table's records that fit the WHERE text.</summary>
+        private HashSet<int> Select(TableInfo table, string join, string where, string groupBy, params SqlParameter[] parameters) =>
+            Ids("SELECT DISTINCT [" + AddressField(table) + "] FROM [" + table.LogicalName + "]" + join + (string.IsNullOrWhiteSpace(where) ? "" : " WHERE " + where)
+                + (string.IsNullOrWhiteSpace(groupBy) ? "" : " GROUP BY " + groupBy), parameters);
+
+        private static HashSet<int> Ids(string sql, params SqlParameter[] parameters)
+        {
+            var ids = new HashSet<int>();
+            using (var reader = Controller.ExecuteReader(GardatraDatabaseType.Addresses, sql, parameters))
+            {
+                while (reader.Read())
+                {
+                    if (!reader.IsDBNull(0))
+                    {
+                        ids.Add(Convert.ToInt32(reader.GetValue(0)));
+                    }
+                }
+            }
+            return ids;
+        }
+
+        /// <summary>A new query replaces the set, the other modes add to it, take from it or keep what both have.</summary>
+        private void Apply(HashSet<int> found, QueryMode mode)
+        {
+            var set = new HashSet<int>(_queried);
+            switch (mode)
+            {
+                case QueryMode.AddToExisting:
+                    set.UnionWith(found);
+                    break;
+                case QueryMode.RemoveFromExisting:
+                    set.ExceptWith(found);
+                    break;
+                case QueryMode.QueryInQuery:
+                    set.IntersectWith(found);
+                    break;
+                default:
+                    set = found;
+                    break;
+            }
+            Change(set);
+            LastQueryMode = mode;
+        }
+
+        private void Change(HashSet<int> set)
+        {
+            _undo.Push(_queried);
+            _redo.Clear();
+            _queried = set;
+        }
+
+        private bool Step(Stack<HashSet<int>> from, Stack<HashSet<int>> to)
+        {
+            if (from.Count == 0)
+            {
+                return false;
+            }
+            to.Push(_queried);
+            _queried = from.Pop();
+            return true;
+        }
+
+        /// <summary>Makes the next queried address the current one of the query's data source (the addresses' default one without it).</summary>
+        private void Move(bool backward)
+        {
+            var dataSource = QueryDataSourceId != 0 ? Controller.GetDataSource(QueryDataSourceId) : Controller.GetDefaultDataSource(QueryTableName);
+            dataSource.SetCurrentRecord(GetNextQueriedID(dataSource.DataSourceId, Convert.ToInt32(dataSource.RecordId ?? 0), backward));
+        }
     }
 
     /// <summary>IRecordServiceProvider: the record services of the addresses and contacts, and of any table by name or view.</summary>

@@ -5,6 +5,7 @@ namespace ValnoRo.Database {
 	/// <summary>
 	/// Signals that a query has run out of results.
 	/// </summary>
+	[Serializable]
 	public class GardatraEndOfQueryException : ValnoRo.Exceptions.GardatraBaseException {
 
 		/// <summary>
