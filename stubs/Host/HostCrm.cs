@@ -206,8 +206,8 @@ namespace GardatraHost
 
     /// <summary>
     /// ISettings and ISettingsInTable: the CRM's settings by scope, path and node, kept in a file in the user folder
-    /// (so they last past a run), and the AP_SETTINGS values: those of the database in its AP_SETTINGS table, those of
-    /// the user (which the CRM keeps in the user's own database) in the same file.
+    /// (so they last past a run), and the AP_SETTINGS values of every scope in the database's AP_SETTINGS table, each
+    /// row with its scope as 014's Setting maps it (a setting's name is unique).
     /// </summary>
     public class HostSettings
     {
@@ -294,24 +294,17 @@ namespace GardatraHost
 
         private string ReadApSetting(SettingsScope scope, string setting)
         {
-            if (scope == SettingsScope.User)
-            {
-                string value = null;
-                return Read("ApSettings/" + setting, ref value) ? value : null;
-            }
             var rows = HostSql.Query(_connectionString, "SELECT PROPERTY_VALUE FROM AP_SETTINGS WHERE PROPERTY_NAME = @name", ("@name", setting));
             return rows.Count == 0 ? null : Convert.ToString(rows[0][0]);
         }
 
+        /// <summary>Sets the value and scope of the setting's row (SCOPE as Setting's converter writes it: the scope's name, null for None), or adds it.</summary>
         private bool WriteApSetting(SettingsScope scope, string setting, string value)
         {
-            if (scope == SettingsScope.User)
+            string scopeName = scope == SettingsScope.None ? null : scope.ToString();
+            if (HostSql.Execute(_connectionString, "UPDATE AP_SETTINGS SET PROPERTY_VALUE = @value, SCOPE = @scope WHERE PROPERTY_NAME = @name", ("@value", value), ("@scope", scopeName), ("@name", setting)) == 0)
             {
-                return Write("ApSettings/" + setting, value);
-            }
-            if (HostSql.Execute(_connectionString, "UPDATE AP_SETTINGS SET PROPERTY_VALUE = @value WHERE PROPERTY_NAME = @name", ("@value", value), ("@name", setting)) == 0)
-            {
-                HostSql.Execute(_connectionString, "INSERT INTO AP_SETTINGS (PROPERTY_NAME, PROPERTY_VALUE) VALUES (@name, @value)", ("@name", setting), ("@value", value));
+                HostSql.Execute(_connectionString, "INSERT INTO AP_SETTINGS (PROPERTY_NAME, PROPERTY_VALUE, SCOPE) VALUES (@name, @value, @scope)", ("@name", setting), ("@value", value), ("@scope", scopeName));
             }
             return true;
         }
