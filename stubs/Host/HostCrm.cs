@@ -109,6 +109,7 @@ namespace GardatraHost
                     : type.IsInterface ? HostSetup.ModuleManager.GetModuleByEnum((APModuleEnum)Enum.Parse(typeof(APModuleEnum), text, true))
                     : type.IsEnum ? Enum.Parse(type, text, true)
                     : type == typeof(object) ? text
+                    : type == typeof(IntPtr) ? new IntPtr(long.Parse(text))
                     : Convert.ChangeType(text, type);
             }
             object result;
