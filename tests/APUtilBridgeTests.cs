@@ -46,6 +46,13 @@ namespace Gardatra.Tests
                 Field(1, "ISFOREIGN", 0, 0);
                 Field(1, "PLZ_APU", 0, 0, null, "APUZIPs");
                 Field(2, "LFDNR", 161, 0, "$AutoIncrement$1,1,1");
+                // an FK field of the contacts to an address (its parent field the addresses' ID), whose value a copy returns
+                if (Scalar(connection, "SELECT COUNT(*) FROM AP_FIELDINFOS WHERE TABLE_ID = 2 AND LOGICAL_NAME = 'FK1'") == 0)
+                {
+                    Scalar(connection, "ALTER TABLE CONTACTS ADD FK1 INT");
+                    Scalar(connection, "INSERT INTO AP_FIELDINFOS (TABLE_ID, SEQUENCE_NUMBER, LOGICAL_NAME, USERLEVEL_NAME, TYPE, MEMBERSHIP, MEMBERSHIPEXT, PK_FIELD_ID) "
+                        + "VALUES (2, 91, 'FK1', 'FK1', 158, 128, 536870912, (SELECT ID FROM AP_FIELDINFOS WHERE TABLE_ID = 1 AND LOGICAL_NAME = 'ID'))");
+                }
                 if (Scalar(connection, "SELECT COUNT(*) FROM Auswahllistenverzeichnis WHERE LogicalName = 'APUZIPs'") == 0)
                 {
                     Scalar(connection, "INSERT INTO Auswahllistenverzeichnis (UserLevelName, LogicalName, Class) VALUES ('PLZ', 'APUZIPs', 'ZIPsSelectionList')");
@@ -171,13 +178,11 @@ namespace Gardatra.Tests
         [Fact]
         public void SystemInfoBridgeLoginStartsTheSessionFirst()
         {
-            var bridge = HostComClasses.CreateObject("Gardatra.APUtil.SystemInfoBridge");
-            // The CRM hands in the window to hide; Call cannot make an IntPtr of text.
-            var login = typeof(ISystemInfoBridge).GetMethod("Login");
-            bool loggedIn = _host.Ui(() => (bool)login.Invoke(bridge, new object[] { "ANNA", IntPtr.Zero }));
+            // The CRM hands in the window to hide as a number.
+            string loggedIn = Call("Gardatra.APUtil.SystemInfoBridge", "Login", "ANNA", "0");
             Assert.True(GardatraMain.Container.ResolveType<ISessionManagement>().IsInitialized);
             // 014's config manager stands until the CRM sets its own: it has no licence and logs nobody in.
-            Assert.False(loggedIn);
+            Assert.Equal("False", loggedIn);
         }
 
         // XpoBridge
@@ -258,6 +263,35 @@ namespace Gardatra.Tests
             {
                 GardatraMain.SetApplicationCode(ApiKey, ValnoRo.Types.GardatraApplicationCode.FatClient);
             }
+        }
+
+        [Fact]
+        public void XpoBridgeDeletesTheUsersDefaultContactGroup()
+        {
+            Call("Gardatra.APUtil.XpoBridge", "SaveDefaultContactGroup", "Vertrieb");
+            Assert.Equal("Vertrieb", Call("Gardatra.APUtil.XpoBridge", "GetDefaultContactGroup"));
+            Call("Gardatra.APUtil.XpoBridge", "DeleteDefaultContactGroup");
+            Assert.Equal("", Call("Gardatra.APUtil.XpoBridge", "GetDefaultContactGroup"));
+            Call("Gardatra.APUtil.XpoBridge", "DeleteDefaultContactGroup");
+        }
+
+        [Fact]
+        public void XpoBridgeForeignKeyValueIsTheCurrentRecordOfTheParentTable()
+        {
+            int address = Address(Unique("FK "));
+            Call("Gardatra.APUtil.XpoBridge", "GotoRecord", "ADDRESSES", address.ToString());
+            string contacts = Call("Gardatra.APUtil.XpoBridge", "GetDefaultDataSourceId", "CONTACTS");
+            Assert.Equal(address.ToString(), Call("Gardatra.APUtil.XpoBridge", "GetForeignKeyValue", "CONTACTS", "FK1", contacts));
+            Assert.IsType<ArgumentNullException>(Error(() => Call("Gardatra.APUtil.XpoBridge", "GetForeignKeyValue", "CONTACTS", "NICHTDA", contacts)));
+        }
+
+        [Fact]
+        public void XpoBridgeTurnsAFilterOverAForeignKeyIntoTheIdsOfTheRecords()
+        {
+            string company = Unique("Firma ");
+            int address = Address(company);
+            int contact = Convert.ToInt32(_host.Scalar("INSERT INTO CONTACTS (SUPERID, ART, FK1) VALUES (@m, 'T', @a); SELECT SCOPE_IDENTITY()", ("@m", _input.MainAddress), ("@a", address)));
+            Assert.Equal("(ID IN (" + contact + "))", Call("Gardatra.APUtil.XpoBridge", "ConvertToIdInFilter", ",CONTACTS", "FK1.COMPANY0 = N'" + company + "'"));
         }
 
         [Fact]
@@ -389,6 +423,98 @@ namespace Gardatra.Tests
             Assert.Equal("True", Call("Gardatra.APUtil.DataSourceBridge", "IsForeignGroup", addresses));
             Call("Gardatra.APUtil.XpoBridge", "GotoRecord", "ADDRESSES", _input.MainAddress.ToString());
             Assert.Equal("False", Call("Gardatra.APUtil.DataSourceBridge", "IsForeignGroup", addresses));
+        }
+
+        [Fact]
+        public void DataSourceBridgeWritesAFieldOfTheCurrentRecordToTheDatabase()
+        {
+            int address = Address(Unique("Schreiben "));
+            int contact = Convert.ToInt32(_host.Scalar("INSERT INTO CONTACTS (SUPERID, ART, SUBJECT) VALUES (@a, 'T', 'alt'); SELECT SCOPE_IDENTITY()", ("@a", address)));
+            Call("Gardatra.APUtil.XpoBridge", "GotoRecord", "ADDRESSES", address.ToString());
+            string contacts = Call("Gardatra.APUtil.XpoBridge", "GetDefaultDataSourceId", "CONTACTS");
+            Call("Gardatra.APUtil.DataSourceBridge", "MoveFirst", contacts);
+            Assert.Equal("True", Call("Gardatra.APUtil.DataSourceBridge", "SetFieldValue", contacts, "SUBJECT", "false", "neu"));
+            Assert.Equal("False", Call("Gardatra.APUtil.DataSourceBridge", "SetFieldValue", "999", "SUBJECT", "false", "neu"));
+            Call("Gardatra.APUtil.DataSourceBridge", "Update", contacts, "false", "0");
+            Assert.Equal("neu", _host.Scalar("SELECT SUBJECT FROM CONTACTS WHERE ID = @c", ("@c", contact)));
+        }
+
+        [Fact]
+        public void DataSourceBridgeAddsRecordsUnderTheAddressAndDeletesThem()
+        {
+            int address = Address(Unique("Neu "));
+            Call("Gardatra.APUtil.XpoBridge", "GotoRecord", "ADDRESSES", address.ToString());
+            string contacts = Call("Gardatra.APUtil.XpoBridge", "GetDefaultDataSourceId", "CONTACTS");
+            foreach (string subject in new[] { "eins", "zwei" })
+            {
+                Assert.Equal("0", Call("Gardatra.APUtil.DataSourceBridge", "AddNew", contacts, address.ToString(), "SUPERID"));
+                Call("Gardatra.APUtil.DataSourceBridge", "SetFieldValue", contacts, "SUBJECT", "false", subject);
+                Call("Gardatra.APUtil.DataSourceBridge", "Update", contacts, "false", "0");
+            }
+            object Count() => _host.Scalar("SELECT COUNT(*) FROM CONTACTS WHERE SUPERID = @a", ("@a", address));
+            Assert.Equal(2L, Convert.ToInt64(Count()));
+
+            Call("Gardatra.APUtil.DataSourceBridge", "MoveFirst", contacts);
+            Assert.Equal("0", Call("Gardatra.APUtil.DataSourceBridge", "Delete", contacts));
+            Assert.Equal("zwei", Call("Gardatra.APUtil.DataSourceBridge", "GetFieldValue", contacts, "SUBJECT", "false"));
+            Call("Gardatra.APUtil.DataSourceBridge", "DeleteAll", contacts, "");
+            Assert.Equal(0L, Convert.ToInt64(Count()));
+        }
+
+        // QueryBridge
+
+        [Fact]
+        public void QueryBridgeMarksAndUnmarksAddresses()
+        {
+            var query = HostComClasses.CreateObject("Gardatra.APUtil.QueryBridge");
+            Call(query, "Clear", "true");
+            int first = Address(Unique("Markiert ")), second = Address(Unique("Markiert "));
+            Assert.Equal("True", Call(query, "Open", "ADDRESSES", ""));
+            Assert.Equal("True", Call(query, "Add", first.ToString()));
+            Assert.Equal("True", Call(query, "Add", second.ToString()));
+            Assert.Equal("False", Call(query, "Add", "0"));
+            Assert.Equal("2", Call(query, "GetCount"));
+            Assert.Equal(new[] { first, second }, GardatraMain.Container.ResolveType<ValnoRo.Database.Interfaces.Data.IQueryInfo>().GetQueriedAddressIds());
+            Assert.Equal("True", Call(query, "Remove", first.ToString()));
+            Assert.Equal("False", Call(query, "IsQueried", first.ToString()));
+            Assert.Equal("True", Call(query, "Close"));
+        }
+
+        [Fact]
+        public void QueryBridgeFindsAddressesByCriteriaSqlSubTableAndField()
+        {
+            var query = HostComClasses.CreateObject("Gardatra.APUtil.QueryBridge");
+            string city = Unique("Ort");
+            int first = Address(Unique("Gesucht ")), second = Address(Unique("Gesucht "));
+            _host.Scalar("UPDATE ADDRESSES SET CITY0 = @c WHERE ID IN (@a, @b)", ("@c", city), ("@a", first), ("@b", second));
+            _host.Scalar("INSERT INTO CONTACTS (SUPERID, ART, SUBJECT) VALUES (@b, 'T', @c)", ("@b", second), ("@c", city));
+            Assert.Equal("2", Call(query, "Query", "CITY0 = '" + city + "'", "0", ""));
+            Assert.Equal("1", Call(query, "Query", "ID = " + first, "2", ""));
+            Assert.Equal("True", Call(query, "DoQueryBySql", "SELECT ID FROM ADDRESSES WHERE CITY0 = '" + city + "'", "0", ""));
+            Assert.Equal("1", Call(query, "QueryBySubTable", "CONTACTS", "false", "SUBJECT = '" + city + "'", "", "3"));
+            Assert.Equal("True", Call(query, "IsQueried", second.ToString()));
+            Assert.Equal("True", Call(query, "DoFieldQuery", "ADDRESSES", "CITY0", city, "false"));
+            Assert.Equal("2", Call(query, "GetCount"));
+            Assert.Equal("False", Call(query, "DoFieldQuery", "ADDRESSES", "NICHTDA", city, "false"));
+        }
+
+        [Fact]
+        public void QueryBridgeUndoesAQueryAndWalksTheQueriedAddresses()
+        {
+            var query = HostComClasses.CreateObject("Gardatra.APUtil.QueryBridge");
+            int first = Address(Unique("Weg ")), between = Address(Unique("Weg ")), last = Address(Unique("Weg "));
+            Assert.Equal("2", Call(query, "Query", "ID IN (" + first + ", " + last + ")", "0", ""));
+            Call(query, "Invert");
+            Assert.Equal("False", Call(query, "IsQueried", last.ToString()));
+            Assert.Equal("True", Call(query, "Undo"));
+            Assert.Equal("2", Call(query, "GetCount"));
+
+            string addresses = Call("Gardatra.APUtil.XpoBridge", "GetDefaultDataSourceId", "ADDRESSES");
+            Assert.Equal(last.ToString(), Call(query, "GetNextQueriedID", addresses, first.ToString(), "false"));
+            Assert.Equal(last.ToString(), Call(query, "GetNextQueriedID", addresses, last.ToString(), "false"));
+            Call("Gardatra.APUtil.XpoBridge", "GotoRecord", "ADDRESSES", between.ToString());
+            Call(query, "QueryMoveNext");
+            Assert.Equal(last, _host.Views.View("ADDRESSES").CurrentId);
         }
 
         // SchemaBridge
