@@ -1,23 +1,68 @@
 using System;
 using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using GardatraHost;
 using ValnoRo;
+using ValnoRo.Database.BusinessObjects.Schema;
 using ValnoRo.Settings.Interfaces;
 using Xunit;
 
 namespace Gardatra.Tests
 {
+    /// <summary>
+    /// The host with the fields some of 006's jobs need in the database before it starts (the host gives the schema's
+    /// classes their fields when it starts): a warning-marked field on the addresses, a foreign key from the contacts
+    /// to the addresses.
+    /// </summary>
+    public sealed class BririZaHost : IDisposable
+    {
+        public readonly PlacetelAddinHost Host;
+
+        public BririZaHost()
+        {
+            using (var connection = new SqlConnection("Data Source=127.0.0.1," + Environment.GetEnvironmentVariable("GARDATRA_SQL_PORT") + ";Initial Catalog=GARDATRA;User ID=gardatra;Password=gardatra"))
+            {
+                connection.Open();
+                void Field(int table, string column, string sqlType, int type, int membership)
+                {
+                    using var count = new SqlCommand("SELECT COUNT(*) FROM AP_FIELDINFOS WHERE TABLE_ID = @t AND LOGICAL_NAME = @c", connection);
+                    count.Parameters.AddWithValue("@t", table);
+                    count.Parameters.AddWithValue("@c", column);
+                    if (Convert.ToInt32(count.ExecuteScalar()) == 0)
+                    {
+                        new SqlCommand("ALTER TABLE " + (table == 1 ? "ADDRESSES" : "CONTACTS") + " ADD " + column + " " + sqlType, connection).ExecuteNonQuery();
+                        using var insert = new SqlCommand("INSERT INTO AP_FIELDINFOS (TABLE_ID, SEQUENCE_NUMBER, LOGICAL_NAME, USERLEVEL_NAME, TYPE, MEMBERSHIP, PK_FIELD_ID) "
+                            + "VALUES (@t, 92, @c, @c, @type, @m, CASE WHEN @type = 158 THEN (SELECT ID FROM AP_FIELDINFOS WHERE TABLE_ID = 1 AND LOGICAL_NAME = 'ID') END)", connection);
+                        insert.Parameters.AddWithValue("@t", table);
+                        insert.Parameters.AddWithValue("@c", column);
+                        insert.Parameters.AddWithValue("@type", type);
+                        insert.Parameters.AddWithValue("@m", membership);
+                        insert.ExecuteNonQuery();
+                    }
+                }
+                Field(1, "WARNUNG", "NVARCHAR(100)", 0, (int)(FieldMemberShip.Warnfield | FieldMemberShip.General));
+                Field(2, "FK2", "INT", (int)FieldType.FK, (int)FieldMemberShip.General);
+            }
+            Host = new PlacetelAddinHost();
+            // The CRM starts anew with this host: GardatraMain takes its units of work, not those of a host before it.
+            GardatraMain.Reset();
+        }
+
+        public void Dispose() => Host.Dispose();
+    }
+
     /// <summary>006 BririZa's dialogs and COM classes doing their jobs as the native CRM reaches them from the host stand-in.</summary>
     [Collection("GardatraMain container")]
-    public class BririZaJobTests : IClassFixture<PlacetelAddinHost>
+    public class BririZaJobTests : IClassFixture<BririZaHost>
     {
         private readonly PlacetelAddinHost _host;
 
-        public BririZaJobTests(PlacetelAddinHost host)
+        public BririZaJobTests(BririZaHost host)
         {
-            _host = host;
+            _host = host.Host;
         }
 
         private static string Call(object target, string progId, string member, params string[] arguments) =>
@@ -163,6 +208,238 @@ namespace Gardatra.Tests
             _host.Ui(() => window.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick());
             _host.WaitFor(() => result() != null, "configured");
             Assert.Equal("True", result());
+        }
+
+        private T WaitForForm<T>() where T : Form
+        {
+            T form = null;
+            _host.WaitFor(() => (form = Application.OpenForms.OfType<T>().LastOrDefault()) != null, typeof(T).Name);
+            return form;
+        }
+
+        private T Grid<T>(Form form) where T : Control
+        {
+            T grid = null;
+            _host.WaitFor(() => (grid = _host.Ui(() => AllControls(form).OfType<T>().FirstOrDefault())) != null, "grid of " + form.Name);
+            return grid;
+        }
+
+        /// <summary>The main window's address list, as the CRM shows it (registered with the grid controller).</summary>
+        private Control AddressGrid() => _host.Ui(() =>
+        {
+            var grid = (Control)GardatraMain.Container.ResolveType<ValnoRo.GridControls.Interfaces.IGridControllerUI>()
+                .CreateGridControl("ADDRESSES", GardatraMain.Container.ResolveType<ValnoRo.Database.Interfaces.IDatabaseSchema>().GetTableByName("ADDRESSES").ID);
+            _host.MainForm.Controls.Add(grid);
+            return grid;
+        });
+
+        [Fact]
+        public void DocumentsDialogListsTheDocumentsOfTheAddressNewestFirst()
+        {
+            int address = Address("Dokument GmbH"), other = Address("Andere GmbH");
+            Value("INSERT INTO DOCUMENTS (SUPERID, DOCCLASS, FILENAME0, NOTES0, DATECREATE, CREATEDBY) VALUES (@a, 'Brief', 'angebot.txt', 'Angebot', '2024-03-01', 'ANNA'), "
+                + "(@a, 'Vertrag', 'vertrag.txt', 'Vertrag', '2024-04-01', 'BERND'), (@o, 'Brief', 'fremd.txt', 'Fremd', '2024-05-01', 'ANNA')", ("@a", address), ("@o", other));
+            _host.Views.ProceedGardatraURL("gardatra://goto/ADDRESSES/ID=" + address);
+
+            // The CRM hands the data source of the documents and the address.
+            string documents = _host.Views.View("DOCUMENTS").DataSourceIndex.ToString();
+            var result = Post(HostComClasses.CreateObject("Gardatra.BririZa.APViewManDialog"), "Gardatra.BririZa.APViewManDialog", "ShowDocumentsDialog", documents, address.ToString());
+            var dialog = WaitForForm<global::BririZa.ViewManDialogs.APDocumentsDialog>();
+            var grid = Grid<HostGridControl>(dialog);
+            Assert.Equal(new[] { "Vertrag", "Angebot" }, _host.Ui(() => grid.Rows.Rows.Cast<System.Data.DataRow>().Select(r => (string)r["NOTES0"]).ToArray()));
+            _host.WaitFor(() => _host.Ui(() => PlacetelAddinHost.Field<DevExpress.XtraEditors.MemoEdit>(dialog, "edDescription").Text) == "Vertrag", "the newest document on the edit page");
+            _host.Ui(() => dialog.Close());
+            _host.WaitFor(() => result() != null, "closed");
+        }
+
+        [Fact]
+        public void RecordTableViewGivesTheRecordChosenInItsGrid()
+        {
+            int chosen = Address("Gewählt KG");
+            var result = Post(HostComClasses.CreateObject("Gardatra.BririZa.DatabaseRecordDialogs"), "Gardatra.BririZa.DatabaseRecordDialogs", "ShowRecordTableViewDialog", "ADDRESSES");
+            var dialog = WaitForForm<global::BririZa.DlgTableView>();
+            var grid = Grid<DataGridView>(dialog);
+            _host.Ui(() =>
+            {
+                var row = grid.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToInt32(((System.Data.DataRowView)r.DataBoundItem)["ID"]) == chosen);
+                grid.CurrentCell = row.Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                // OK's own handler: on Mono a button's DialogResult closes the dialog (and its data source) before the handler runs.
+                PlacetelAddinHost.Invoke(dialog, "OnButtonOK_Click", null, EventArgs.Empty);
+            });
+            _host.WaitFor(() => result() != null, "closed");
+            Assert.Equal(chosen, Convert.ToInt32(dialog.SelectedRecordId));
+        }
+
+        [Fact]
+        public void FamilyOfAMainAddressIsOfferedToChooseFrom()
+        {
+            int main = Address("Stamm AG"), sub = Address("Stamm AG Nord");
+            Address("Stamm AG ohne Familie");
+            Value("UPDATE ADDRESSES SET MAINSUBMARK = 'H', MAINID = @m WHERE ID = @m", ("@m", main));
+            Value("UPDATE ADDRESSES SET MAINSUBMARK = 'N', MAINID = @m WHERE ID = @s", ("@m", main), ("@s", sub));
+
+            var result = Post(HostComClasses.CreateObject("BririZa.AdressProperties.APAddressHierarchy"), "BririZa.AdressProperties.APAddressHierarchy", "DisplayMainAndSubAddresses", main.ToString());
+            var dialog = WaitForForm<global::BririZa.DlgTableView>();
+            var grid = Grid<HostGridControl>(dialog);
+            Assert.Equal(new[] { main, sub }, _host.Ui(() => grid.Rows.Rows.Cast<System.Data.DataRow>().Select(r => Convert.ToInt32(r["ID"])).ToArray()));
+            _host.Ui(() => dialog.Close());
+            _host.WaitFor(() => result() != null, "closed");
+            Assert.Equal("0", result());
+        }
+
+        [Fact]
+        public void WarningControlShowsTheWarningFieldOfTheRecordMadeCurrentAndOfItsUpdate()
+        {
+            int address = Address("Warnung GmbH");
+            Value("UPDATE ADDRESSES SET WARNUNG = 'Zahlt spät' WHERE ID = @id", ("@id", address));
+            string Alert() => _host.Ui(() => Application.OpenForms.OfType<DevExpress.XtraBars.Alerter.AlertForm>().FirstOrDefault()?.Info.Text);
+            // The control acts in the CRM's .NET clients (Classic ...), not in the editions the host runs as: its own check.
+            var type = GardatraMain.ApplicationType;
+            GardatraMain.SetApplicationType("{8DF3AB60-DA9F-465d-842C-BB90F0487E89}", ValnoRo.Types.GardatraApplicationType.Classic);
+            var warning = HostComClasses.CreateObject("Gardatra.WarnControl");
+            var grid = AddressGrid();
+            try
+            {
+                _host.Ui(() => Call(warning, "Gardatra.WarnControl", "OnCommand", "DBOPEN", ""));
+                _host.Ui(() => _host.Views.ProceedGardatraURL("gardatra://goto/ADDRESSES/ID=" + address));
+                _host.WaitFor(() => Alert()?.Contains("Zahlt spät") == true, "warning");
+
+                Value("UPDATE ADDRESSES SET WARNUNG = 'Nur Vorkasse' WHERE ID = @id", ("@id", address));
+                _host.Ui(() => Call(warning, "Gardatra.WarnControl", "OnCommand", "UPDATE", "ADDRESSES"));
+                _host.WaitFor(() => Alert()?.Contains("Nur Vorkasse") == true, "warning after the update");
+            }
+            finally
+            {
+                _host.Ui(() =>
+                {
+                    Call(warning, "Gardatra.WarnControl", "OnCommand", "DBCLOSED", "");
+                    grid.Dispose();
+                });
+                GardatraMain.SetApplicationType("{8DF3AB60-DA9F-465d-842C-BB90F0487E89}", type);
+            }
+        }
+
+        [Fact]
+        public void SerialLetterWizardExportsTheQueriedAddressesForTheMerge()
+        {
+            int first = Address("Serie Eins"), second = Address("Serie Zwei");
+            Address("Serie nicht markiert");
+            var query = HostComClasses.CreateObject("Gardatra.APUtil.QueryBridge");
+            _host.Ui(() => Call(query, "Gardatra.APUtil.QueryBridge", "Clear", "true") + Call(query, "Gardatra.APUtil.QueryBridge", "Add", first.ToString()) + Call(query, "Gardatra.APUtil.QueryBridge", "Add", second.ToString()));
+            string letter = Path.Combine(Path.GetDirectoryName(_host.AdlFile), "brief.txt");
+            File.WriteAllText(letter, "Sehr geehrte Damen und Herren der «COMPANY0»,");
+            try
+            {
+                var result = Post(HostComClasses.CreateObject("Gardatra.BririZa12.SerialLetter"), "Gardatra.BririZa12.SerialLetter", "DisplaySerialLetterWizard");
+                var wizard = WaitForForm<global::Gardatra.BririZa.Serialletter.DlgWizzard>();
+                _host.Ui(() =>
+                {
+                    // pages: the export format of the area, the letter document, the options
+                    PlacetelAddinHost.Field<DevExpress.XtraEditors.SimpleButton>(wizard, "_next").PerformClick();
+                    var files = AllControls(wizard).OfType<global::Gardatra.BririZa.Serialletter.Files>().Single();
+                    PlacetelAddinHost.Field<DevExpress.XtraEditors.ButtonEdit>(files, "_tbFile").Text = letter;
+                    PlacetelAddinHost.Field<DevExpress.XtraEditors.CheckEdit>(files, "_rbDoc").Checked = true;
+                    PlacetelAddinHost.Field<DevExpress.XtraEditors.SimpleButton>(wizard, "_next").PerformClick();
+                    PlacetelAddinHost.Field<DevExpress.XtraEditors.SimpleButton>(wizard, "_finish").PerformClick();
+                });
+                // Word merges what the export wrote: the queried addresses. (On this system the merge then stops at
+                // Windows' user32, which Mono lacks; the code shows that in its error box.)
+                _host.WaitFor(() => result() != null || Application.OpenForms.OfType<global::Gardatra.BririZa.ErrorBox>().Any(), "merge");
+                var export = File.ReadAllLines(global::Gardatra.BririZa.Serialletter.SerialLetterConfig.Current.DocumentDataSource);
+                Assert.Equal(new[] { first, second }, export.Skip(1).Select(l => int.Parse(l.Split(';')[0])).ToArray());
+                Assert.Contains(export, l => l.Contains("Serie Zwei"));
+                _host.Ui(() => Application.OpenForms.OfType<global::Gardatra.BririZa.ErrorBox>().ToList().ForEach(f => f.Close()));
+                _host.WaitFor(() => result() != null, "closed");
+            }
+            finally
+            {
+                _host.Ui(() => Call(query, "Gardatra.APUtil.QueryBridge", "Clear", "true"));
+            }
+        }
+
+        [Fact]
+        public void AddressLinkIsMadeToTheCurrentAddressNotToItselfAndRemoved()
+        {
+            int current = Address("Link Ziel"), source = Address("Link Quelle");
+            _host.Views.ProceedGardatraURL("gardatra://goto/ADDRESSES/ID=" + current);
+            const string progId = "Gardatra.BririZa.AdressLinks.AdrLinkDialogs";
+            var links = HostComClasses.CreateObject(progId);
+            long Links() => Convert.ToInt64(Value("SELECT COUNT(*) FROM ADDRESSLINKS WHERE ADR_REF2 = @c", ("@c", current)));
+
+            var refused = Post(links, progId, "DisplayEditLinkAdrDlg", current.ToString());
+            _host.AnswerMessageBox();
+            _host.WaitFor(() => refused() != null, "refused");
+            Assert.Equal(0L, Links());
+
+            var added = Post(links, progId, "DisplayEditLinkAdrDlg", source.ToString());
+            var edit = WaitForForm<global::BririZa.AdressLinks.DlgEditAdressLink>();
+            _host.Ui(() =>
+            {
+                PlacetelAddinHost.Field<DevExpress.XtraEditors.ComboBoxEdit>(edit, "comboBoxEdit1").EditValue = "Partner";
+                PlacetelAddinHost.Invoke(edit, "OnOkClick", null, EventArgs.Empty);
+            });
+            _host.WaitFor(() => added() != null, "added");
+            Assert.Equal(source, Convert.ToInt32(Value("SELECT ADR_REF1 FROM ADDRESSLINKS WHERE ADR_REF2 = @c", ("@c", current))));
+
+            var listed = Post(links, progId, "DisplayAdrLinksDlg");
+            var list = WaitForForm<global::Gardatra.BririZa.AdressLinks.DlgAdrLinks>();
+            var view = PlacetelAddinHost.Field<DevExpress.XtraGrid.Views.Grid.GridView>(PlacetelAddinHost.Field<global::Gardatra.BririZa.AdressLinks.AdrLinkView>(list, "apAdrLinkView1"), "LinksList");
+            _host.WaitFor(() => _host.Ui(() => view.RowCount) == 1, "the link listed");
+            _host.MainForm.BeginInvoke(new Action(() => PlacetelAddinHost.Invoke(list, "RemoveBtn_Click", null, EventArgs.Empty)));
+            _host.AnswerMessageBox(DialogResult.Yes);
+            _host.WaitFor(() => Links() == 0, "removed");
+            _host.Ui(() => list.Close());
+            _host.WaitFor(() => listed() != null, "closed");
+        }
+
+        [Fact]
+        public void RelationalRecordRefersToTheCurrentRecordOfTheAddressList()
+        {
+            int address = Address("Relation AG");
+            var grid = AddressGrid();
+            try
+            {
+                _host.Views.ProceedGardatraURL("gardatra://goto/ADDRESSES/ID=" + address);
+                var result = Post(HostComClasses.CreateObject("Gardatra.BririZa.APRecordCreateDialogs"), "Gardatra.BririZa.APRecordCreateDialogs", "CreateRelationalRecordDialog", "CONTACTS");
+                var dialog = WaitForForm<global::BririZa.AddRelationalRecord.DlgAddRelationalRecord>();
+                _host.Ui(() =>
+                {
+                    var key = AllControls(dialog).OfType<global::BririZa.AddRelationalRecord.Controls.ForeignKeyDetailControl>().Single(k => k.Field.LogicalName == "FK2");
+                    PlacetelAddinHost.Field<DevExpress.XtraEditors.CheckEdit>(key, "checkActive").Checked = true;
+                    PlacetelAddinHost.Field<DevExpress.XtraEditors.CheckEdit>(key, "checkBoxCurrent").Checked = true;
+                    PlacetelAddinHost.Invoke(dialog, "OnOk_Click", null, EventArgs.Empty);
+                });
+                _host.WaitFor(() => result() != null, "created");
+                Assert.Equal("True", result());
+                Assert.Equal(1L, Convert.ToInt64(Value("SELECT COUNT(*) FROM CONTACTS WHERE FK2 = @a", ("@a", address))));
+            }
+            finally
+            {
+                _host.Ui(() => grid.Dispose());
+            }
+        }
+
+        [Fact]
+        public void SelectionListCompletesAFieldOnF3AndPicksFromTheListOnF4()
+        {
+            string name = "ORTE" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            int list = Convert.ToInt32(Value("INSERT INTO Auswahllistenverzeichnis (UserLevelName, LogicalName, Class) VALUES (@n, @n, 'UserSelectionList'); SELECT SCOPE_IDENTITY()", ("@n", name)));
+            Value("INSERT INTO Auswahllisten (ListenId, Kurzform, Langform) VALUES (@l, 'B', 'Berlin'), (@l, 'HH', 'Hamburg'), (@l, 'M', 'München')", ("@l", list));
+            const string progId = "Gardatra.BririZa.APSelectionListDialogs";
+            var dialogs = HostComClasses.CreateObject(progId);
+
+            Assert.Equal("Hamburg", _host.Ui(() => Call(dialogs, progId, "DoF3F8Action", name, "hh", "ADDRESSES", "CITY0", "291", "false")));
+
+            var picked = Post(dialogs, progId, "DoF3F8Action", name, "Ber", "ADDRESSES", "CITY0", "292", "false");
+            var dialog = WaitForForm<global::BririZa.SelectionListManager.Forms.SelectionListDialog>();
+            _host.WaitFor(() => _host.Ui(() => PlacetelAddinHost.Field<DevExpress.XtraGrid.Views.Grid.GridView>(dialog, "gridView").RowCount) == 3, "the list's entries");
+            _host.Ui(() =>
+            {
+                PlacetelAddinHost.Field<DevExpress.XtraGrid.Views.Grid.GridView>(dialog, "gridView").FocusedRowHandle = 2;
+                PlacetelAddinHost.Field<DevExpress.XtraEditors.SimpleButton>(dialog, "btnOk").PerformClick();
+            });
+            _host.WaitFor(() => picked() != null, "picked");
+            Assert.Equal("München", picked());
         }
     }
 }
