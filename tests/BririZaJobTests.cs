@@ -247,7 +247,13 @@ namespace Gardatra.Tests
             var dialog = WaitForForm<global::BririZa.ViewManDialogs.APDocumentsDialog>();
             var grid = Grid<HostGridControl>(dialog);
             Assert.Equal(new[] { "Vertrag", "Angebot" }, _host.Ui(() => grid.Rows.Rows.Cast<System.Data.DataRow>().Select(r => (string)r["NOTES0"]).ToArray()));
-            _host.WaitFor(() => _host.Ui(() => PlacetelAddinHost.Field<DevExpress.XtraEditors.MemoEdit>(dialog, "edDescription").Text) == "Vertrag", "the newest document on the edit page");
+            // the document chosen in the list is the one on the edit page
+            _host.Ui(() =>
+            {
+                var rows = AllControls(grid).OfType<DataGridView>().Single();
+                rows.CurrentCell = rows.Rows[0].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+            });
+            _host.WaitFor(() => _host.Ui(() => PlacetelAddinHost.Field<DevExpress.XtraEditors.MemoEdit>(dialog, "edDescription").Text) == "Vertrag", "the chosen document on the edit page");
             _host.Ui(() => dialog.Close());
             _host.WaitFor(() => result() != null, "closed");
         }

@@ -64,6 +64,17 @@ namespace GardatraHost
             Controls.Add(_grid);
             // A grid that is disposed leaves the grid controller, as the CRM's grids do.
             Disposed += (sender, e) => _views.Unregister(this);
+            // The grid shows its data source's current record chosen (the first row when it has none).
+            _grid.DataBindingComplete += (sender, e) =>
+            {
+                var current = _dataSourceInfo == null ? null : _views.ViewById(_dataSourceInfo.ID)?.CurrentId;
+                var row = _grid.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => current != null && Equals(Convert.ToString(_table.Rows[r.Index]["ID"]), Convert.ToString(current)));
+                var cell = row?.Cells.Cast<DataGridViewCell>().FirstOrDefault(c => c.Visible);
+                if (cell != null)
+                {
+                    _grid.CurrentCell = cell;
+                }
+            };
             _grid.SelectionChanged += (sender, e) =>
             {
                 // The row chosen is the data source's current record.
