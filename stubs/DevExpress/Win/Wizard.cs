@@ -71,7 +71,8 @@ namespace DevExpress.XtraWizard
         readonly WizardControl owner;
         internal WizardPageCollection(WizardControl owner) { this.owner = owner; }
         public void AddRange(BaseWizardPage[] pages) { foreach (var p in pages) Add(p); }
-        public new void Add(BaseWizardPage page) { base.Add(page); owner.OnPageAdded(page); }
+        /// <summary>A page already held (added with the wizard's Controls) moves to the end: each page is held once, in the order of Pages.</summary>
+        public new void Add(BaseWizardPage page) { Remove(page); base.Add(page); owner.OnPageAdded(page); }
     }
 
     /// <summary>Shows one page at a time; Back/Next walk Pages (SetNextPage overrides the next one), Finish/Cancel end it.</summary>
