@@ -68,6 +68,8 @@ namespace DevExpress.XtraEditors
             base.OnPropertiesChanged();
         }
         public string[] Lines { get => ((TextBox)Inner).Lines; set => ((TextBox)Inner).Lines = value; }
+        /// <summary>Mono's multi-line TextBox takes back its own last set size when its window is made: that size is kept the memo's.</summary>
+        protected override void OnSizeChanged(EventArgs e) { base.OnSizeChanged(e); Inner.Size = ClientSize; }
     }
 
     /// <summary>Text editor with buttons at its right; a click raises ButtonClick with the button.</summary>
