@@ -75,7 +75,10 @@ namespace DevExpress.XtraEditors
     /// <summary>Text editor with buttons at its right; a click raises ButtonClick with the button.</summary>
     public class ButtonEdit : TextEdit
     {
-        readonly FlowLayoutPanel strip = new FlowLayoutPanel { Dock = DockStyle.Right, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, WrapContents = false, Margin = Padding.Empty, Padding = Padding.Empty };
+        // A plain panel, not a layout panel: a real ButtonEdit paints its buttons, so code that walks a form's layout panels never reaches them.
+        // Mono draws no text on a 20 px high button in the default font.
+        static readonly Font ButtonFont = new Font(Control.DefaultFont.FontFamily, 7f);
+        readonly Panel strip = new Panel { Dock = DockStyle.Right, Width = 0, Margin = Padding.Empty, Padding = Padding.Empty };
         public ButtonEdit()
         {
             Controls.Add(strip);
@@ -94,14 +97,17 @@ namespace DevExpress.XtraEditors
         {
             if (strip == null) return;
             strip.Controls.Clear();
+            int x = 0;
             foreach (EditorButton b in Properties.Buttons)
             {
                 if (!ShowsButton(b)) continue;
                 var button = b;
-                var c = new Button { Text = b.Kind == ButtonPredefines.Combo || b.Kind == ButtonPredefines.DropDown ? "v" : b.DisplayText, Image = b.Image, Enabled = b.Enabled && Enabled, Width = b.Width > 0 ? b.Width : 22, Height = 20, Margin = Padding.Empty, TabStop = false, Tag = b };
+                var c = new Button { Text = b.Kind == ButtonPredefines.Combo || b.Kind == ButtonPredefines.DropDown ? "v" : b.DisplayText, Image = b.Image, Enabled = b.Enabled && Enabled, Location = new Point(x, 0), Width = b.Width > 0 ? b.Width : 22, Height = 20, Font = ButtonFont, Margin = Padding.Empty, TabStop = false, Tag = b };
                 c.Click += (s, e) => PerformClick(button);
                 strip.Controls.Add(c);
+                x += c.Width;
             }
+            strip.Width = x;
             strip.Visible = strip.Controls.Count > 0;
         }
         public void PerformClick(EditorButton button) => Properties.RaiseButtonClick(this, new ButtonPressedEventArgs(button));
