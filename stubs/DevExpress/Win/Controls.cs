@@ -211,6 +211,7 @@ namespace DevExpress.XtraEditors
             split.Panel2.Controls.Add(Panel2);
             Controls.Add(split);
             split.SplitterMoved += (s, e) => SplitterMoved?.Invoke(this, EventArgs.Empty);
+            split.SizeChanged += (s, e) => TakePosition();
             Appearance.Changed += (s, e) => Appearance.ApplyTo(this);
         }
         public SplitGroupPanel Panel1 { get; } = new SplitGroupPanel();
@@ -220,7 +221,10 @@ namespace DevExpress.XtraEditors
         public event EventHandler SplitterMoved;
         public event EventHandler SplitterPositionChanged { add => SplitterMoved += value; remove => SplitterMoved -= value; }
         public bool Horizontal { get => split.Orientation == Orientation.Vertical; set => split.Orientation = value ? Orientation.Vertical : Orientation.Horizontal; }
-        public int SplitterPosition { get => split.SplitterDistance; set { try { split.SplitterDistance = value; } catch (Exception) { } } }
+        /// <summary>A position the split cannot take yet (set before the control has its size; Mono's SplitContainer cuts it short) is taken once it can.</summary>
+        public int SplitterPosition { get => pending ?? split.SplitterDistance; set { pending = value; TakePosition(); } }
+        int? pending;
+        void TakePosition() { if (pending == null) return; try { split.SplitterDistance = pending.Value; if (split.SplitterDistance == pending) pending = null; } catch (Exception) { } }
         public SplitCollapsePanel CollapsePanel { get; set; }
         public SplitFixedPanel FixedPanel { get => (SplitFixedPanel)(int)split.FixedPanel; set => split.FixedPanel = (FixedPanel)(int)value; }
         public bool IsSplitterFixed { get => split.IsSplitterFixed; set => split.IsSplitterFixed = value; }
