@@ -4,8 +4,11 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraWizard;
+using Gardatra.CommonUI.Dialogs;
 using Gardatra.CommonUI.Support;
 using ValnoRo;
+using ValnoRo.FormatManager.Interfaces;
+using ValnoRo.FormatManager.Types;
 using ValnoRo.Logging.Classes;
 using ValnoRo.Logging.Interfaces;
 using Xunit;
@@ -68,6 +71,36 @@ namespace Gardatra.Tests
                 controller.SetActivatedExtensions(Extensions.None);
                 controller.Commit();
             }
+        }
+
+        [Fact]
+        public void QuickPrintGivesTheFileOfAFormatInTheUsersGroupArea()
+        {
+            string group = "V" + Guid.NewGuid().ToString("N").Substring(0, 8).ToUpperInvariant();
+            int groupId = Convert.ToInt32(_host.Scalar("INSERT INTO Groups (Sign, Name) VALUES (@g, @g); SELECT SCOPE_IDENTITY()", ("@g", group)));
+            int anna = Convert.ToInt32(_host.Scalar("SELECT Id FROM Users WHERE Sign = 'ANNA'") ?? _host.Scalar("INSERT INTO Users (Sign, Name) VALUES ('ANNA', 'ANNA'); SELECT SCOPE_IDENTITY()"));
+            _host.Scalar("INSERT INTO GroupAssigns (GroupRecId, UserRecId) VALUES (@g, @u)", ("@g", groupId), ("@u", anna));
+            string file = GardatraMain.Container.ResolveType<IFormatManager>().GetFormatController(FormatManagerModes.NormalSourceAreas).GetFormatFileName(FormatType.List, group, "Umsatzliste");
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.WriteAllText(file, "Liste");
+
+            DlgChooseSingleFormat dialog = null;
+            _host.Ui(() => _host.MainForm.BeginInvoke(new Action(() =>
+            {
+                dialog = new DlgChooseSingleFormat(DlgChooseFormatMode.QuickPrint, "Schnelldruck", "Format wählen");
+                dialog.ShowDialog(_host.MainForm);
+            })));
+            _host.WaitFor(() => dialog != null && dialog.Visible, "quick print format choice");
+            _host.Ui(() =>
+            {
+                PlacetelAddinHost.Field<ComboBoxEdit>(dialog, "cbArea").SelectedItem = "[" + group + "]";
+                PlacetelAddinHost.Field<ComboBoxEdit>(dialog, "cbFormat").SelectedItem = "Umsatzliste";
+                PlacetelAddinHost.Invoke(dialog, "OnButtonOK_Click", null, EventArgs.Empty);
+            });
+            _host.WaitFor(() => !dialog.Visible, "quick print format choice closed");
+
+            Assert.Equal(DialogResult.OK, dialog.DialogResult);
+            Assert.Equal(file, dialog.FormatFileName);
         }
     }
 }

@@ -107,9 +107,10 @@ namespace GardatraHost
 
         public bool IsFileNameValid(string fileName) => !string.IsNullOrWhiteSpace(fileName) && fileName.IndexOfAny(GetInvalidChars()) < 0;
 
+        /// <summary>A group's area is also named as 017 shows it, in brackets ("[VERTRIEB]").</summary>
         private bool IsArea(string areaName) =>
-            GetFormatAreas(FormatAreaFlags.System | FormatAreaFlags.Groups | FormatAreaFlags.Macros | FormatAreaFlags.Users).Contains(areaName, StringComparer.OrdinalIgnoreCase);
+            GetFormatAreas(FormatAreaFlags.System | FormatAreaFlags.Groups | FormatAreaFlags.Macros | FormatAreaFlags.Users).Contains(areaName?.Trim('[', ']'), StringComparer.OrdinalIgnoreCase);
 
-        private string TypeFolder(FormatType formatType, string areaName) => IsArea(areaName) ? Path.Combine(_folder, areaName, formatType.ToString()) : null;
+        private string TypeFolder(FormatType formatType, string areaName) => IsArea(areaName) ? Path.Combine(_folder, areaName.Trim('[', ']'), formatType.ToString()) : null;
     }
 }
