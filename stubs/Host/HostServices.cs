@@ -63,6 +63,8 @@ namespace GardatraHost
             // relations between tables (foreign keys), which 006's relational records create.
             ConfigureLog();
             GardatraMain.SetApplicationType(Passport, GardatraApplicationType.CrmPro);
+            // The CRM's status after its login: the user logged in.
+            GardatraMain.GardatraStatusInfo.CurrentUserShortName = userNames[0];
             GardatraMain.MainForm = mainForm;
             // The settings file lies in the user folder (beside the .adl while the CRM has no system folder).
             string userFolder = string.IsNullOrEmpty(GardatraMain.SystemPath) ? Path.GetDirectoryName(adlFile) : GardatraMain.UserPath;
@@ -73,6 +75,7 @@ namespace GardatraHost
             var container = GardatraMain.Container;
             container.RegisterInstance(typeof(IUnitOfWorkProvider), null, HostService.Create<IUnitOfWorkProvider>(new HostUnitOfWorkProvider(adlFile, reader.ConnectionString)));
             var users = new HostUsers(userNames, reader.ConnectionString);
+            GardatraMain.GardatraStatusInfo.CurrentUserLongName = users.CurrentUser.Longname;
             var schema = new HostSchema();
             container.RegisterInstance(typeof(IUserManagement), null, HostService.Create<IUserManagement>(users));
             container.RegisterInstance(typeof(IDatabaseSchema), null, HostService.Create<IDatabaseSchema>(schema));
