@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using GardatraHost;
 using ValnoRo;
@@ -174,6 +175,70 @@ namespace Gardatra.Tests
             Assert.Equal(2L, Convert.ToInt64(Value("SELECT Sequence FROM AP_COPYRULE WHERE Caption = 'Ort'")));
             Assert.Equal(1L, Convert.ToInt64(Value("SELECT Sequence FROM AP_COPYRULE WHERE Caption = 'Telefon'")));
             Assert.Equal(2L, Convert.ToInt64(Value("SELECT COUNT(*) FROM AP_COPYRULE WHERE [Table] = 1 AND Active = 1")));
+        }
+
+        /// <summary>Clicks the wizard's Next (Finish on its last page) as a user does.</summary>
+        private static void ClickNext(DevExpress.XtraWizard.WizardControl wizard) =>
+            wizard.Controls.Cast<Control>().Where(c => !(c is DevExpress.XtraWizard.BaseWizardPage)).SelectMany(c => c.Controls.OfType<Button>())
+                .Single(b => b.Text != wizard.PreviousText && b.Text != wizard.CancelText).PerformClick();
+
+        [Fact]
+        public void CopyRuleMadeInTheWizardIsSavedWithTheFieldsItFills()
+        {
+            Value("DELETE FROM AP_COPYRULE WHERE Caption = 'Ort in Bemerkung'");
+            var table = GardatraMain.Container.ResolveType<ValnoRo.Database.Interfaces.IDatabaseSchema>().GetTableByName("ADDRESSES");
+            // A failure in the wizard's Load is kept for the test instead of stopping the host's window thread.
+            Exception failure = null;
+            ThreadExceptionEventHandler failed = (sender, e) => failure = e.Exception;
+            Application.ThreadException += failed;
+            var rules = _host.Ui(() =>
+            {
+                var d = new global::BririZa.RecordCopyRule.Dialogs.DlgCopyRules(table);
+                d.Show(_host.MainForm);
+                return d;
+            });
+            try
+            {
+                _host.MainForm.BeginInvoke(new Action(() => PlacetelAddinHost.Invoke(rules, "OnButtonNewRule_Click", null, EventArgs.Empty)));
+                var wizard = WaitForForm<global::BririZa.RecordCopyRule.Dialogs.DlgCopyRuleWizard>();
+                _host.Ui(() =>
+                {
+                    Assert.Null(failure);
+                    var pages = PlacetelAddinHost.Field<DevExpress.XtraWizard.WizardControl>(wizard, "wizardControl1");
+                    for (int step = 0; step < 3 && pages.SelectedPage.Name != "wizardPage2"; step++)
+                    {
+                        if (pages.SelectedPage.Name == "wizardPage1")
+                        {
+                            PlacetelAddinHost.Field<DevExpress.XtraEditors.TextEdit>(wizard, "textName").EditValue = "Ort in Bemerkung";
+                            PlacetelAddinHost.Field<DevExpress.XtraEditors.LookUpEdit>(wizard, "lookUpFields").EditValue = "CITY0";
+                        }
+                        ClickNext(pages);
+                    }
+                    // the field mapping: the notes get a text with the city, written as the user sees the field
+                    var mapping = PlacetelAddinHost.Field<Gardatra.CommonUI.UserContols.UcFieldValueMapping>(wizard, "ucFieldValueMapping1");
+                    var field = PlacetelAddinHost.Field<DevExpress.XtraEditors.LookUpEdit>(mapping, "lookUpAddFieldDetail");
+                    field.EditValue = field.Properties.GetRows().Cast<global::MappingFieldDefinition>().Single(f => f.LogicalName == "NOTES0");
+                    PlacetelAddinHost.Invoke(mapping, "OnButtonAddField_Click", null, EventArgs.Empty);
+                    PlacetelAddinHost.Field<DevExpress.XtraGrid.Views.Grid.GridView>(mapping, "gridViewMappingDefinition")
+                        .SetRowCellValue(0, PlacetelAddinHost.Field<DevExpress.XtraGrid.Columns.GridColumn>(mapping, "gridColValue"), "Kunde aus <Ort>");
+                    ClickNext(pages);
+                    ClickNext(pages);
+                });
+                _host.WaitFor(() => !_host.Ui(() => wizard.Visible), "wizard finished");
+                Assert.Null(failure);
+                Assert.Equal("CITY0", Value("SELECT LogicalFieldName FROM AP_COPYRULE WHERE Caption = 'Ort in Bemerkung'"));
+                Assert.Equal("Kunde aus <CITY0>", Value("SELECT d.Value FROM AP_COPYRULE_DETAILS d JOIN AP_COPYRULE r ON r.ID = d.CopyRule JOIN AP_FIELDINFOS f ON f.ID = d.Field "
+                    + "WHERE r.Caption = 'Ort in Bemerkung' AND f.LOGICAL_NAME = 'NOTES0'"));
+            }
+            finally
+            {
+                _host.Ui(() =>
+                {
+                    Application.OpenForms.OfType<global::BririZa.RecordCopyRule.Dialogs.DlgCopyRuleWizard>().ToList().ForEach(w => w.Close());
+                    rules.Dispose();
+                });
+                Application.ThreadException -= failed;
+            }
         }
 
         [Fact]

@@ -1,6 +1,7 @@
 // Stand-in for the native CRM's services that only its BririZa dialogs (006) call: its settings store
 // (ISettingsController, kept in a file of the user or system folder), its configuration window that hosts
-// IControlConfigPage pages (IControlConfig), the copy rules of a table (ICopyRuleController), the web-search
+// IControlConfigPage pages (IControlConfig), the copy rules of a table (ICopyRuleController) and the chooser of a
+// relation route for them (IDatabaseUI), the web-search
 // settings (IWebSearchUI), the document management's provider (IDmsProviderController), its text export as the
 // serial letter runs it (IExportManagerController, IExportManagerUI), its database manager module as the CRM
 // hands it to a COM call (IAPDatabaseManager), and 006's selection-list dialogs as the CRM's
@@ -44,6 +45,7 @@ namespace GardatraHost
             // A configuration window is new for each caller, as the CRM opens one per dialog.
             ((global::Unity.IUnityContainer)container).RegisterFactory(typeof(IControlConfig), null, (c, type, name) => HostService.Create<IControlConfig>(new HostControlConfig()), null);
             container.RegisterInstance(typeof(ICopyRuleController), null, HostService.Create<ICopyRuleController>(new HostCopyRules()));
+            container.RegisterInstance(typeof(IDatabaseUI), null, HostService.Create<IDatabaseUI>(new HostDatabaseUI()));
             container.RegisterInstance(typeof(IWebSearchUI), null, HostService.Create<IWebSearchUI>(new HostWebSearchSettings()));
             container.RegisterInstance(typeof(IDmsProviderController), null, HostService.Create<IDmsProviderController>(new HostDmsProviders()));
             var export = new HostExport();
@@ -245,12 +247,52 @@ namespace GardatraHost
         }
     }
 
-    /// <summary>ICopyRuleController: the copy rules of the tables (AP_COPYRULE), changed through the address database's unit of work.</summary>
+    /// <summary>
+    /// ICopyRuleController: the copy rules of the tables (AP_COPYRULE) with their details (AP_COPYRULE_DETAILS: a field
+    /// of the table and the value it gets), the campaigns a rule may put an address into (AP_CM_CAMPAIGNS) with their
+    /// activities (AP_CM_ACTIVITIES), changed through the address database's unit of work.
+    /// </summary>
     public class HostCopyRules
     {
         private static UnitOfWork UnitOfWork => GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork;
 
         public IEnumerable<TableInfo> GetAvailableTables() => GardatraMain.Container.ResolveType<IDatabaseSchema>().GetTables();
+
+        /// <summary>The fields of the table, by their names the user sees; the rule's trigger field is one of them.</summary>
+        public IEnumerable<FieldInfo> GetAllFields(TableInfo table, CopyRule copyRule) =>
+            table == null ? new List<FieldInfo>() : table.FieldCollection.OrderBy(f => f.DisplayName, StringComparer.OrdinalIgnoreCase).ToList();
+
+        /// <summary>The fields the rule may still fill: the table's fields that are not system fields and have no detail in the rule yet.</summary>
+        public IEnumerable<FieldInfo> GetFields(TableInfo table, CopyRule copyRule)
+        {
+            var used = copyRule?.CopyRuleDetails.Select(d => d.Field?.ID).ToList() ?? new List<int?>();
+            return GetAllFields(table, copyRule).Where(f => !f.Membership.HasFlag(FieldMemberShip.System) && !used.Contains(f.ID)).ToList();
+        }
+
+        /// <summary>A new detail of the rule for the field; it is saved with the rule.</summary>
+        public CopyRuleDetails AddCopyRuleDetail(CopyRule copyRule, FieldInfo field) =>
+            new CopyRuleDetails(copyRule.Session) { CopyRule = copyRule, Field = copyRule.Session.GetObjectByKey<FieldInfo>(field.ID) };
+
+        /// <summary>The detail is deleted when the rule is saved.</summary>
+        public void DeleteCopyRuleDetail(CopyRuleDetails copyRuleDetailsToDelete) => copyRuleDetailsToDelete.Delete();
+
+        public IEnumerable<ValnoRo.Campaign.Campaign> GetCampaigns(CopyRule copyRule) =>
+            new XPCollection<ValnoRo.Campaign.Campaign>(UnitOfWork).OrderBy(c => c.Name, StringComparer.OrdinalIgnoreCase).ToList();
+
+        public IEnumerable<ValnoRo.Campaign.Activity> GetActivities(CopyRule copyRule, ValnoRo.Campaign.Campaign campaign) =>
+            campaign == null ? new List<ValnoRo.Campaign.Activity>() : campaign.Activities.OrderBy(a => a.Name, StringComparer.OrdinalIgnoreCase).ToList();
+
+        public ValnoRo.Campaign.Activity GetStartActivity(CopyRule copyRule, ValnoRo.Campaign.Campaign campaign) => campaign?.GetStartActivity();
+
+        /// <summary>Each &lt;field&gt; of the text named by its logical name gets the name the user sees; other text stays.</summary>
+        public string ConvertLogicalToDisplay(TableInfo table, string format) => ConvertFields(table, format, f => f.LogicalName, f => f.DisplayName);
+
+        /// <summary>Each &lt;field&gt; of the text named as the user sees it gets its logical name; other text stays.</summary>
+        public string ConvertDisplayToLogical(TableInfo table, string format) => ConvertFields(table, format, f => f.DisplayName, f => f.LogicalName);
+
+        private static string ConvertFields(TableInfo table, string format, Func<FieldInfo, string> from, Func<FieldInfo, string> to) =>
+            table == null || format == null ? format : System.Text.RegularExpressions.Regex.Replace(format, "<([^<>]+)>", m =>
+                table.AllFieldsCollection.FirstOrDefault(f => string.Equals(from(f), m.Groups[1].Value, StringComparison.OrdinalIgnoreCase)) is FieldInfo field ? "<" + to(field) + ">" : m.Value);
 
         public IEnumerable<CopyRule> GetCopyRules(TableInfo table) => table == null ? new List<CopyRule>() : GetCopyRules(table.ID);
 
@@ -264,11 +306,21 @@ namespace GardatraHost
         public CopyRule CommitChanges(CopyRule copyRule)
         {
             copyRule.Save();
+            // A detail's value is set without the unit of work seeing it.
+            copyRule.CopyRuleDetails.ToList().ForEach(d => d.Save());
             UnitOfWork.CommitChanges();
             return copyRule;
         }
 
-        public void DiscardChanges(CopyRule copyRule) => copyRule.Reload();
+        /// <summary>The rule as it is saved: details added are removed, details deleted stay, values are read again.</summary>
+        public void DiscardChanges(CopyRule copyRule)
+        {
+            UnitOfWork.DropChanges();
+            copyRule.CopyRuleDetails.Where(d => copyRule.Session.IsNewObject(d)).ToList().ForEach(d => d.Delete());
+            UnitOfWork.CommitChanges();
+            copyRule.Reload();
+            copyRule.CopyRuleDetails.ToList().ForEach(d => d.Reload());
+        }
 
         public void Delete(CopyRule copyRuleToDelete)
         {
@@ -291,6 +343,27 @@ namespace GardatraHost
             copyRule.Save();
             rules[index].Save();
             UnitOfWork.CommitChanges();
+        }
+    }
+
+    /// <summary>IDatabaseUI: the relation-route chooser (017's DlgRelationRoute), asked only when there are several routes.</summary>
+    public class HostDatabaseUI
+    {
+        /// <summary>The one route between the tables, the route the user chooses (null when he cancels), or null without a route (DialogResult.None).</summary>
+        public RelationRoute ShowRelationRouteDialog(TableInfo from, TableInfo to, RelationRouteType relationRouteType, out DialogResult dialogResult,
+            RelationRoute defaultRoute, ValnoRo.Database.Data.ReadOnlyDynamicClass currentRecord, int maxDeep, string descriptionText)
+        {
+            dialogResult = DialogResult.None;
+            using (var dialog = new Gardatra.CommonUI.RelationRoutes.DlgRelationRoute(defaultRoute, descriptionText))
+            {
+                // Without a limit as deep as the schema's own route search goes (three steps).
+                if (!dialog.NeedShow(from, to, relationRouteType, currentRecord, maxDeep < 0 ? 3 : maxDeep))
+                {
+                    return dialog.SelectedRoute;
+                }
+                dialogResult = dialog.ShowDialog();
+                return dialogResult == DialogResult.OK ? dialog.SelectedRoute : null;
+            }
         }
     }
 

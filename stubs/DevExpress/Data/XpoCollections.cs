@@ -125,7 +125,7 @@ namespace DevExpress.Xpo
                     var back = BackReference();
                     if (back == null) return items ?? (items = new List<object>());
                     IEnumerable<object> all = Session.GetObjectsOfClass(ObjectClassInfo);
-                    lock (Session.known) all = all.Concat(Session.known.Where(o => ObjectClassInfo.ClassType.IsInstanceOfType(o) && !(o is PersistentBase pb && pb.IsDeleted))).Distinct().ToList();
+                    lock (Session.known) all = all.Concat(Session.known.Where(o => ObjectClassInfo.ClassType.IsInstanceOfType(o) && !(o is PersistentBase pb && pb.IsDeleted) && !Session.IsObjectToDelete(o))).Distinct().ToList();
                     return Visible(all.Where(o => ReferenceEquals(back.GetValue(o), owner))).ToList();
                 }
                 if (items == null)
