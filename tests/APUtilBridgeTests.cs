@@ -461,6 +461,64 @@ namespace Gardatra.Tests
             Assert.Equal(0L, Convert.ToInt64(Count()));
         }
 
+        [Fact]
+        public void DataSourceBridgeShowsOnlyTheQueriedAddressesWhileTheQueryIsOn()
+        {
+            var query = HostComClasses.CreateObject("Gardatra.APUtil.QueryBridge");
+            int first = Address(Unique("Abfrage ")), second = Address(Unique("Abfrage "));
+            Assert.Equal("2", Call(query, "Query", "ID IN (" + first + ", " + second + ")", "0", ""));
+            string addresses = Call("Gardatra.APUtil.XpoBridge", "GetDefaultDataSourceId", "ADDRESSES");
+            Assert.Equal("False", Call("Gardatra.APUtil.DataSourceBridge", "SetQueryOn", "999", "true", "true"));
+            try
+            {
+                Assert.Equal("True", Call("Gardatra.APUtil.DataSourceBridge", "SetQueryOn", addresses, "true", "true"));
+                Assert.Equal("True", Call("Gardatra.APUtil.DataSourceBridge", "GetQueryOn", addresses));
+                Assert.Equal("2", Call("Gardatra.APUtil.DataSourceBridge", "GetRecordCount", addresses));
+                Call("Gardatra.APUtil.DataSourceBridge", "MoveLast", addresses);
+                Assert.Equal("True", Call("Gardatra.APUtil.DataSourceBridge", "IsQueried", addresses));
+                Assert.Equal("True", Call(query, "Remove", second.ToString()));
+                Assert.Equal("False", Call("Gardatra.APUtil.DataSourceBridge", "IsQueried", addresses));
+            }
+            finally
+            {
+                Call("Gardatra.APUtil.DataSourceBridge", "SetQueryOn", addresses, "false", "true");
+            }
+        }
+
+        [Fact]
+        public void DataSourceBridgeDeletesOnlyTheQueriedAddressesWhileTheQueryIsOn()
+        {
+            var query = HostComClasses.CreateObject("Gardatra.APUtil.QueryBridge");
+            int kept = Address(Unique("Bleibt ")), first = Address(Unique("Weg ")), second = Address(Unique("Weg "));
+            Assert.Equal("2", Call(query, "Query", "ID IN (" + first + ", " + second + ")", "0", ""));
+            string addresses = Call("Gardatra.APUtil.XpoBridge", "GetDefaultDataSourceId", "ADDRESSES");
+            Call("Gardatra.APUtil.DataSourceBridge", "SetQueryOn", addresses, "true", "true");
+            try
+            {
+                Assert.Equal("0", Call("Gardatra.APUtil.DataSourceBridge", "DeleteAll", addresses, ""));
+            }
+            finally
+            {
+                Call("Gardatra.APUtil.DataSourceBridge", "SetQueryOn", addresses, "false", "true");
+            }
+            Assert.Equal(1L, Convert.ToInt64(_host.Scalar("SELECT COUNT(*) FROM ADDRESSES WHERE ID IN (@a, @b, @c)", ("@a", kept), ("@b", first), ("@c", second))));
+            Assert.Equal("0", Call(query, "GetCount"));
+        }
+
+        [Fact]
+        public void DataSourceBridgeChangesAFieldOfTheQueriedAddresses()
+        {
+            var query = HostComClasses.CreateObject("Gardatra.APUtil.QueryBridge");
+            string city = Unique("Stadt");
+            int queried = Address(Unique("Umzug ")), other = Address(Unique("Umzug "));
+            Assert.Equal("1", Call(query, "Query", "ID = " + queried, "0", ""));
+            var bridge = (Gardatra.APUtil.IDataSourceBridge)HostComClasses.CreateObject("Gardatra.APUtil.DataSourceBridge");
+            int addresses = int.Parse(Call("Gardatra.APUtil.XpoBridge", "GetDefaultDataSourceId", "ADDRESSES"));
+            Assert.Equal(1, _host.Ui(() => bridge.ChangeFieldValues(addresses, new[] { "CITY0" }, new[] { "'" + city + "'" }, true, "")));
+            Assert.Equal(queried, Convert.ToInt32(_host.Scalar("SELECT ID FROM ADDRESSES WHERE CITY0 = @c", ("@c", city))));
+            Assert.IsType<ArgumentException>(Error(() => _host.Ui(() => bridge.ChangeFieldValues(addresses, new[] { "CITY0", "ZIP0" }, new[] { "'x'" }, true, ""))));
+        }
+
         // QueryBridge
 
         [Fact]

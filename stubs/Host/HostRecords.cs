@@ -1,6 +1,7 @@
 // Stand-in for the CRM's services around the records the user works with: the history list of the addresses
 // visited (IHistoryListController), the query set of marked addresses with its manager and presenter (IQueryInfo,
-// IQueryManager, IQueryPresenter: addresses added and removed, found by criteria, SQL, a sub-table or a field value
+// IQueryManager, IQueryPresenter: the rows of the user's query table QUERY<user> in the database, with the address
+// view ADDRESSVIEW over it; addresses added and removed, found by criteria, SQL, a sub-table or a field value
 // in the database, the set cleared, inverted, undone and walked through), and the record services that
 // create, edit and delete the current record of a view (IRecordServiceProvider, IRecordService).
 namespace GardatraHost
@@ -80,17 +81,19 @@ namespace GardatraHost
     }
 
     /// <summary>
-    /// IQueryInfo, IQueryManager and IQueryPresenter: the query set of marked addresses, kept for the host's run. A query
-    /// selects addresses in the database (from the addresses or from a table whose records hang under them) and joins
-    /// them to the set as its mode says; each query, Clear and Invert can be undone and redone.
+    /// IQueryInfo, IQueryManager and IQueryPresenter: the query set of marked addresses, the rows of the user's query
+    /// table (its QUERIED_ID the address's ID) where the CRM's SQL joins it. A query selects addresses in the database
+    /// (from the addresses or from a table whose records hang under them) and joins them to the set as its mode says;
+    /// each query, Clear and Invert can be undone and redone for the host's run.
     /// </summary>
     public class HostQuery
     {
+        private const string AddressTable = "ADDRESSES";
         private readonly HostSchema _schema;
         private readonly Stack<HashSet<int>> _undo = new Stack<HashSet<int>>();
         private readonly Stack<HashSet<int>> _redo = new Stack<HashSet<int>>();
         private readonly Dictionary<string, object> _qbeValues = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
-        private HashSet<int> _queried = new HashSet<int>();
+        private string _queryTable;
         private IQueryPresenter _presenter;
         private TableInfo _fromTable;
         private string _privateWhere;
@@ -105,10 +108,38 @@ namespace GardatraHost
         /// <summary>The presenter the query was opened with; the host's own until then.</summary>
         public IQueryPresenter QueryPresenter => _presenter ?? HostService.Create<IQueryPresenter>(this);
 
-        /// <summary>The query runs on the addresses.</summary>
-        public string QueryTableName => "ADDRESSES";
+        /// <summary>
+        /// The user's query table: QUERY and the user's short name, as the CRM's unit of work of the user names it; made
+        /// when first asked for, with the address view ADDRESSVIEW over it (each address's ID and its QUERIED_ID, 0 when
+        /// the address is not queried), which 014's AddressView reads.
+        /// </summary>
+        public string QueryTableName
+        {
+            get
+            {
+                if (_queryTable == null)
+                {
+                    string name;
+                    using (var user = GardatraMain.UnitOfWorkProvider.GetNewUnitOfWork(ValnoRo.UnitOfWorkManagement.UnitOfWorkType.User))
+                    {
+                        name = user.QueryTableName;
+                    }
+                    if (!Regex.IsMatch(name ?? "", @"^[^\W\d]\w*$"))
+                    {
+                        throw new InvalidOperationException("Kein Tabellenname für die Abfrage: " + name);
+                    }
+                    Controller.ExecuteSql(GardatraDatabaseType.Addresses, "IF NOT EXISTS (SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = @table) "
+                        + "CREATE TABLE [" + name + "] ([QUERIED_ID] INT NOT NULL PRIMARY KEY)", new[] { new SqlParameter("@table", name) });
+                    Controller.ExecuteSql(GardatraDatabaseType.Addresses, "IF EXISTS (SELECT * FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = 'ADDRESSVIEW') DROP VIEW [ADDRESSVIEW]");
+                    Controller.ExecuteSql(GardatraDatabaseType.Addresses, "CREATE VIEW [ADDRESSVIEW] AS SELECT [ADDRESSES].[ID], ISNULL([Q].[QUERIED_ID], 0) AS [QUERIED_ID] "
+                        + "FROM [ADDRESSES] LEFT JOIN [" + name + "] AS [Q] ON [Q].[QUERIED_ID] = [ADDRESSES].[ID]");
+                    _queryTable = name;
+                }
+                return _queryTable;
+            }
+        }
 
-        public int Count => _queried.Count;
+        public int Count => Queried.Count;
 
         public bool IsQueryActive { get; private set; }
 
@@ -117,15 +148,15 @@ namespace GardatraHost
         /// <summary>The data source the query window last worked on; 0 for none.</summary>
         public int QueryDataSourceId { get; set; }
 
-        public int GetQueryCount() => _queried.Count;
+        public int GetQueryCount() => Queried.Count;
 
-        public IList<int> GetQueriedAddressIds() => _queried.OrderBy(id => id).ToList();
+        public IList<int> GetQueriedAddressIds() => Queried.OrderBy(id => id).ToList();
 
-        public bool IsQueried(int nId) => _queried.Contains(nId);
+        public bool IsQueried(int nId) => Queried.Contains(nId);
 
         /// <summary>A query selects addresses: it can start from the addresses or from a table related to them.</summary>
         public bool CanExecuteQuery(TableInfo tableToQueryFrom) =>
-            tableToQueryFrom != null && (tableToQueryFrom.LogicalName == QueryTableName || _schema.GetRelationRoutes(tableToQueryFrom, _schema.GetTableByLogicalName(QueryTableName)).Any());
+            tableToQueryFrom != null && (tableToQueryFrom.LogicalName == AddressTable || _schema.GetRelationRoutes(tableToQueryFrom, Addresses).Any());
 
         public void TurnQueryOn(QueryViewFlags queryFlags) => IsQueryActive = true;
 
@@ -151,9 +182,24 @@ namespace GardatraHost
             return open;
         }
 
-        public bool Add(int addressRecordId) => Exists(addressRecordId) && _queried.Add(addressRecordId);
+        /// <summary>An address not yet in the set joins it; false for one that is, or that does not exist.</summary>
+        public bool Add(int addressRecordId)
+        {
+            if (!Exists(addressRecordId) || IsQueried(addressRecordId))
+            {
+                return false;
+            }
+            Controller.ExecuteSql(GardatraDatabaseType.Addresses, "INSERT INTO [" + QueryTableName + "] ([QUERIED_ID]) VALUES (@id)", new[] { new SqlParameter("@id", addressRecordId) });
+            Refresh();
+            return true;
+        }
 
-        public bool Remove(int addressRecordId) => _queried.Remove(addressRecordId);
+        public bool Remove(int addressRecordId)
+        {
+            bool removed = Controller.ExecuteSql(GardatraDatabaseType.Addresses, "DELETE FROM [" + QueryTableName + "] WHERE [QUERIED_ID] = @id", new[] { new SqlParameter("@id", addressRecordId) }) > 0;
+            Refresh();
+            return removed;
+        }
 
         public void AddAddressIds(List<int> addressIds) => addressIds.ForEach(id => Add(id));
 
@@ -167,7 +213,7 @@ namespace GardatraHost
         public bool Invert()
         {
             var all = Select(Addresses, null, null, null);
-            all.ExceptWith(_queried);
+            all.ExceptWith(Queried);
             Change(all);
             return true;
         }
@@ -248,7 +294,8 @@ namespace GardatraHost
             {
                 ids.Reverse();
             }
-            return ids.Skip(ids.IndexOf(curId) + 1).Where(_queried.Contains).Select(id => (int?)id).FirstOrDefault() ?? throw new GardatraEndOfQueryException();
+            var queried = Queried;
+            return ids.Skip(ids.IndexOf(curId) + 1).Where(queried.Contains).Select(id => (int?)id).FirstOrDefault() ?? throw new GardatraEndOfQueryException();
         }
 
         public void MoveNext() => Move(false);
@@ -263,9 +310,9 @@ namespace GardatraHost
         /// <summary>The queried addresses that the inactive-record settings of the scope do not leave out.</summary>
         public int GetActiveAddressesCount(InactiveScope scope)
         {
-            string inactive = GardatraMain.Container.ResolveType<IBlockingInfo>()?.GetInactiveFilterSql(scope, QueryTableName);
+            string inactive = GardatraMain.Container.ResolveType<IBlockingInfo>()?.GetInactiveFilterSql(scope, AddressTable);
             var left = string.IsNullOrEmpty(inactive) ? new HashSet<int>() : Ids("SELECT ID FROM ADDRESSES WHERE " + inactive);
-            return _queried.Count(id => !left.Contains(id));
+            return Queried.Count(id => !left.Contains(id));
         }
 
         /// <summary>User-level field names in brackets become the table's logical names (with the table before them where asked).</summary>
@@ -285,13 +332,16 @@ namespace GardatraHost
 
         private static IDatabaseController Controller => GardatraMain.Container.ResolveType<IDatabaseController>();
 
-        private TableInfo Addresses => _schema.GetTableByLogicalName(QueryTableName);
+        private TableInfo Addresses => _schema.GetTableByLogicalName(AddressTable);
+
+        /// <summary>The queried addresses: the query table's rows whose address exists.</summary>
+        private HashSet<int> Queried => Ids("SELECT [Q].[QUERIED_ID] FROM [" + QueryTableName + "] AS [Q] INNER JOIN [ADDRESSES] ON [ADDRESSES].[ID] = [Q].[QUERIED_ID]");
 
         private bool Exists(int addressId) => Ids("SELECT ID FROM ADDRESSES WHERE ID = @id", new SqlParameter("@id", addressId)).Count > 0;
 
         /// <summary>The field by which a table's records name their address: the addresses' ID, else the field of the table's relation to them (its SUPERID first).</summary>
         private string AddressField(TableInfo table) =>
-            table.LogicalName == QueryTableName ? "ID"
+            table.LogicalName == AddressTable ? "ID"
             : _schema.GetRelationRoutes(table, Addresses, false, 1, RelationRouteType.OneToOne).OrderBy(r => r[0].From.Type == FieldType.ParentId ? 0 : 1).FirstOrDefault()?[0].From.LogicalName
               ?? throw new ArgumentException("Die Tabelle " + table.LogicalName + " hängt nicht unter den Adressen.", nameof(table));
 
@@ -319,7 +369,7 @@ namespace GardatraHost
         /// <summary>A new query replaces the set, the other modes add to it, take from it or keep what both have.</summary>
         private void Apply(HashSet<int> found, QueryMode mode)
         {
-            var set = new HashSet<int>(_queried);
+            var set = Queried;
             switch (mode)
             {
                 case QueryMode.AddToExisting:
@@ -341,9 +391,31 @@ namespace GardatraHost
 
         private void Change(HashSet<int> set)
         {
-            _undo.Push(_queried);
+            _undo.Push(Queried);
             _redo.Clear();
-            _queried = set;
+            Store(set);
+        }
+
+        /// <summary>The set becomes the query table's rows.</summary>
+        private void Store(HashSet<int> set)
+        {
+            Controller.ExecuteSql(GardatraDatabaseType.Addresses, "DELETE FROM [" + QueryTableName + "]");
+            foreach (var rows in set.Select((id, i) => (id, i)).GroupBy(x => x.i / 500, x => x.id))
+            {
+                var values = rows.Select((id, i) => new SqlParameter("@id" + i, id)).ToArray();
+                Controller.ExecuteSql(GardatraDatabaseType.Addresses, "INSERT INTO [" + QueryTableName + "] ([QUERIED_ID]) VALUES " + string.Join(", ", values.Select(v => "(" + v.ParameterName + ")")), values);
+            }
+            Refresh();
+        }
+
+        /// <summary>The address views the address database's unit of work has read are read again: their QUERIED_ID follows the table.</summary>
+        private static void Refresh()
+        {
+            var unitOfWork = GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork;
+            foreach (var view in unitOfWork.GetLoadedObjects(unitOfWork.GetClassInfo<AddressView>()).Cast<object>().ToList())
+            {
+                unitOfWork.Reload(view);
+            }
         }
 
         private bool Step(Stack<HashSet<int>> from, Stack<HashSet<int>> to)
@@ -352,15 +424,15 @@ namespace GardatraHost
             {
                 return false;
             }
-            to.Push(_queried);
-            _queried = from.Pop();
+            to.Push(Queried);
+            Store(from.Pop());
             return true;
         }
 
         /// <summary>Makes the next queried address the current one of the query's data source (the addresses' default one without it).</summary>
         private void Move(bool backward)
         {
-            var dataSource = QueryDataSourceId != 0 ? Controller.GetDataSource(QueryDataSourceId) : Controller.GetDefaultDataSource(QueryTableName);
+            var dataSource = QueryDataSourceId != 0 ? Controller.GetDataSource(QueryDataSourceId) : Controller.GetDefaultDataSource(AddressTable);
             dataSource.SetCurrentRecord(GetNextQueriedID(dataSource.DataSourceId, Convert.ToInt32(dataSource.RecordId ?? 0), backward));
         }
     }

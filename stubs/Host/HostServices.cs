@@ -467,8 +467,21 @@ namespace GardatraHost
                     var parent = ParentRecordId ?? (TableName == "ADDRESSES" ? null : _views?.View("ADDRESSES").CurrentId);
                     template = FilterCriteriaTemplate.Contains("?") ? CriteriaOperator.Parse(FilterCriteriaTemplate, parent ?? 0) : CriteriaOperator.Parse(FilterCriteriaTemplate);
                 }
-                return CriteriaOperator.And(Filters.Values.Where(f => !ReferenceEquals(f, null)).Prepend(template).ToArray());
+                return CriteriaOperator.And(Filters.Select(f => f.Key == DataSourceFilterType.Query ? AddressViewFilter(f.Value) : f.Value).Where(f => !ReferenceEquals(f, null)).Prepend(template).ToArray());
             }
+        }
+
+        /// <summary>
+        /// The query filter of the addresses (010 sets QUERIED_ID != 0) names the columns of the address view ADDRESSVIEW,
+        /// made with the user's query table: on the address table it is the IDs of the view's records that fit it.
+        /// </summary>
+        private CriteriaOperator AddressViewFilter(CriteriaOperator filter)
+        {
+            if (ReferenceEquals(filter, null) || TableName != "ADDRESSES" || GardatraMain.Container.ResolveType<IQueryInfo>()?.QueryTableName == null)
+            {
+                return filter;
+            }
+            return new InOperator("ID", HostSql.Query(_views.ConnectionString, "SELECT [ID] FROM [ADDRESSVIEW] WHERE " + CriteriaToWhereClauseHelper.GetMsSqlWhere(filter)).Select(row => row[0]));
         }
 
         public SortingInfo SortingInfo => new SortingInfo(new[] { new DataSourceColumnInfo(_sortField, _sortField, !_sortDescending) });

@@ -3,9 +3,10 @@ using DevExpress.Xpo;
 namespace ValnoRo.Database.Data
 {
   /// <summary>
-  /// Read-only view over the address table and never mapped to its own table.
+  /// Read-only view over the address table: the database's view ADDRESSVIEW, each address with its QUERIED_ID in
+  /// the user's query table (0 when it is not queried).
   /// </summary>
-  [NonPersistent]
+  [Persistent("ADDRESSVIEW")]
   public class AddressView : ReadOnlyDynamicClass
   {
     private int fID;
