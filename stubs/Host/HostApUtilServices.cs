@@ -76,6 +76,15 @@ namespace GardatraHost
             {
                 container.RegisterInstance(service, name, HostService.Create(service, target));
             }
+            // DataSourceBridge.IsQueried reads the address view: from the start it is the logged-in user's, made with his query table.
+            try
+            {
+                GardatraMain.Logger.Info("Abfragetabelle: " + container.ResolveType<IQueryInfo>().QueryTableName);
+            }
+            catch (InvalidOperationException e)
+            {
+                GardatraMain.Logger.Error("Keine Abfragetabelle", e);
+            }
         }
 
         /// <summary>The CRM's schema service (the host's IDatabaseSchema).</summary>

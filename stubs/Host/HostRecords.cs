@@ -110,8 +110,8 @@ namespace GardatraHost
 
         /// <summary>
         /// The user's query table: QUERY and the user's short name, as the CRM's unit of work of the user names it; made
-        /// when first asked for, with the address view ADDRESSVIEW over it (each address's ID and its QUERIED_ID, 0 when
-        /// the address is not queried), which 014's AddressView reads.
+        /// when first asked for (the host asks at its start), with the address view ADDRESSVIEW over it (each address's ID
+        /// and its QUERIED_ID, 0 when the address is not queried), which 014's AddressView reads.
         /// </summary>
         public string QueryTableName
         {
