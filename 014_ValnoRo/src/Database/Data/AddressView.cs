@@ -38,9 +38,7 @@ namespace ValnoRo.Database.Data
     public bool ISPOTENTIAL
     {
       get { return fIsPotential; }
-      // The change is reported as "IsPotential" while the property is named ISPOTENTIAL, so
-      // binding by that name does not see the change.
-      set { SetPropertyValue<bool>("IsPotential", ref fIsPotential, value); }
+      set { SetPropertyValue<bool>("ISPOTENTIAL", ref fIsPotential, value); }
     }
 
     /// <summary>
