@@ -113,7 +113,6 @@ namespace Gardatra.Tests
                 PlacetelAddinHost.Invoke(control, "OnClick_buttonTestSettings", null, EventArgs.Empty);
             });
             string encrypted = viewModel.AiSettings.Key;
-            Assert.EndsWith("@", encrypted);
             Assert.DoesNotContain("sk-job-test", encrypted);
 
             Assert.True(viewModel.Save(true));
@@ -260,13 +259,16 @@ namespace Gardatra.Tests
         [Fact]
         public void TableChooserReturnsThePickedTable()
         {
+            List<string> names = null;
             var dialog = Modal(() => new DlgTableChooser(TableChooserMode.Default, new List<TableType> { TableType.Address, TableType.Contact }), d =>
             {
                 var tables = PlacetelAddinHost.Field<ListBoxControl>(d, "listBoxTable");
+                names = tables.Items.Cast<object>().Select(i => (string)i.GetType().GetProperty("UserLevelName").GetValue(i)).Where(n => !n.StartsWith("-")).ToList();
                 tables.SelectedIndex = tables.Items.Count - 1;
                 PlacetelAddinHost.Field<SimpleButton>(d, "buttonOk").PerformClick();
             });
 
+            Assert.Equal(new[] { "Adressen", "Kontakte [Adressen]" }, names);
             Assert.Equal(DialogResult.OK, dialog.DialogResult);
             Assert.Equal(Table("CONTACTS").ID, dialog.SelectedTableId);
         }

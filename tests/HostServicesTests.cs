@@ -123,20 +123,6 @@ namespace Gardatra.Tests
         }
 
         [Fact]
-        public void TableChooserListsTheTablesWithTheirParents()
-        {
-            var names = _host.Ui(() =>
-            {
-                using var dialog = new DlgTableChooser(TableChooserMode.Default, new List<TableType> { TableType.Contact, TableType.Address });
-                dialog.Show(_host.MainForm);
-                var items = AllControls(dialog).OfType<ListBox>().Single().Items.Cast<object>().Select(i => (string)i.GetType().GetProperty("UserLevelName").GetValue(i)).ToList();
-                dialog.Close();
-                return items;
-            });
-            Assert.Equal(new[] { "Adressen", "Kontakte [Adressen]" }, names.Where(n => !n.StartsWith("-")));
-        }
-
-        [Fact]
         public void ContactsDialogListsTheContactsOfTheAddress()
         {
             int address = _host.AddAddress("Zwei Kontakte GmbH", "Zora", "Zwei", PlacetelAddinHost.NewNumber());
