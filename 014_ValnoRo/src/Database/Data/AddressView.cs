@@ -3,9 +3,10 @@ using DevExpress.Xpo;
 namespace ValnoRo.Database.Data
 {
   /// <summary>
-  /// Read-only view over the address table and never mapped to its own table.
+  /// Read-only view over the address table: the database's view ADDRESSVIEW, each address with its QUERIED_ID in
+  /// the user's query table (0 when it is not queried).
   /// </summary>
-  [NonPersistent]
+  [Persistent("ADDRESSVIEW")]
   public class AddressView : ReadOnlyDynamicClass
   {
     private int fID;
@@ -37,9 +38,7 @@ namespace ValnoRo.Database.Data
     public bool ISPOTENTIAL
     {
       get { return fIsPotential; }
-      // The change is reported as "IsPotential" while the property is named ISPOTENTIAL, so
-      // binding by that name does not see the change.
-      set { SetPropertyValue<bool>("IsPotential", ref fIsPotential, value); }
+      set { SetPropertyValue<bool>("ISPOTENTIAL", ref fIsPotential, value); }
     }
 
     /// <summary>
