@@ -275,6 +275,41 @@ namespace Gardatra.Tests
             Assert.Equal("True", result());
         }
 
+        [Fact]
+        public void AddressLinkViewInAViewListsTheLinksOfTheCurrentAddressAndWhoMadeThem()
+        {
+            int first = Address("Verknüpft Eins"), second = Address("Verknüpft Zwei"), third = Address("Verknüpft Drei");
+            Value("INSERT INTO ADDRESSLINKS (ADR_REF1, ADR_REF2, CreatedBy) VALUES (@a, @b, 'BERND'), (@c, @b, 'ANNA')", ("@a", first), ("@b", second), ("@c", third));
+            // The CRM embeds the control in its view and hands it the control's node of the view file.
+            var view = _host.Ui(() => (global::Gardatra.BririZa.AdressLinks.AdrLinkView)HostComClasses.CreateObject("Gardatra.AdrLinkView"));
+            var window = _host.Ui(() =>
+            {
+                var form = new Form { Size = new System.Drawing.Size(800, 400) };
+                form.Controls.Add(view);
+                form.Show(_host.MainForm);
+                view.CreateComponent(new System.Xml.XmlDocument().CreateElement("Control"));
+                return form;
+            });
+            var list = PlacetelAddinHost.Field<DevExpress.XtraGrid.Views.Grid.GridView>(view, "LinksList");
+            string Links() => _host.Ui(() => string.Join(", ", Enumerable.Range(0, list.RowCount).Select(i => (global::Gardatra.BririZa.AdressLinks.LinkDisplayItem)list.GetRow(i))
+                .Select(l => (l.IsSource ? l.LinkObject.DestinationAddress : l.LinkObject.SourceAddress).ID + " " + l.CreatedBy).OrderBy(l => l)));
+            try
+            {
+                _host.Ui(() => _host.Views.ProceedGardatraURL("gardatra://goto/ADDRESSES/ID=" + second));
+                _host.WaitFor(() => Links() == first + " BERND, " + third + " ANNA", "the links of the second address");
+                _host.Ui(() => _host.Views.ProceedGardatraURL("gardatra://goto/ADDRESSES/ID=" + first));
+                _host.WaitFor(() => Links() == second + " BERND", "the link of the first address");
+            }
+            finally
+            {
+                _host.Ui(() =>
+                {
+                    view.WillUnload();
+                    window.Dispose();
+                });
+            }
+        }
+
         private T WaitForForm<T>() where T : Form
         {
             T form = null;

@@ -1,8 +1,8 @@
 // Stand-in for the native CRM's services that only its BririZa dialogs (006) call: its settings store
 // (ISettingsController, kept in a file of the user or system folder), its configuration window that hosts
 // IControlConfigPage pages (IControlConfig), the copy rules of a table (ICopyRuleController) and the chooser of a
-// relation route for them (IDatabaseUI), the web-search
-// settings (IWebSearchUI), the document management's provider (IDmsProviderController), its text export as the
+// relation route for them (IDatabaseUI), the web-search settings (IWebSearchUI), the users' long names
+// (IDynamicUserLongNameHelper), the document management's provider (IDmsProviderController), its text export as the
 // serial letter runs it (IExportManagerController, IExportManagerUI), its database manager module as the CRM
 // hands it to a COM call (IAPDatabaseManager), and 006's selection-list dialogs as the CRM's
 // ISelectionListManagerUI. Each works on the CRM database or the host's state.
@@ -47,6 +47,7 @@ namespace GardatraHost
             container.RegisterInstance(typeof(ICopyRuleController), null, HostService.Create<ICopyRuleController>(new HostCopyRules()));
             container.RegisterInstance(typeof(IDatabaseUI), null, HostService.Create<IDatabaseUI>(new HostDatabaseUI()));
             container.RegisterInstance(typeof(IWebSearchUI), null, HostService.Create<IWebSearchUI>(new HostWebSearchSettings()));
+            container.RegisterInstance(typeof(ValnoRo.UserManagement.IDynamicUserLongNameHelper), null, HostService.Create<ValnoRo.UserManagement.IDynamicUserLongNameHelper>(new HostUserLongNames()));
             container.RegisterInstance(typeof(IDmsProviderController), null, HostService.Create<IDmsProviderController>(new HostDmsProviders()));
             var export = new HostExport();
             container.RegisterInstance(typeof(IExportManagerController), null, HostService.Create<IExportManagerController>(export));
@@ -401,6 +402,27 @@ namespace GardatraHost
                     unitOfWork.CommitChanges();
                 }
             }
+        }
+    }
+
+    /// <summary>
+    /// IDynamicUserLongNameHelper: the users' names as the CRM's user management has them (the host's users); the host
+    /// has no definition that builds long names otherwise (from a directory), so lists show the users' short names.
+    /// </summary>
+    public class HostUserLongNames
+    {
+        /// <summary>The definition of built long names: none.</summary>
+        public string UserNameSettings => "";
+
+        /// <summary>Built long names are off while there is no definition.</summary>
+        public bool ReadDynamicUserLongnameSettingsDeaktivated() => string.IsNullOrEmpty(UserNameSettings);
+
+        /// <summary>The user's long name in the user management; the one kept when he is none of its users.</summary>
+        public string GetLongName(ValnoRo.UserManagement.User user, string currentLongName, out bool dynamicUserLongNameParsed, out bool dynamicUserLongNameSettingsExists)
+        {
+            dynamicUserLongNameParsed = false;
+            dynamicUserLongNameSettingsExists = !string.IsNullOrEmpty(UserNameSettings);
+            return GardatraMain.Container.ResolveType<ValnoRo.UserManagement.IUserManagement>().FindUser(user.Shortname, ValnoRo.UserManagement.PrincipalFindOptions.FindByShortname)?.Longname ?? currentLongName;
         }
     }
 

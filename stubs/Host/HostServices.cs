@@ -72,6 +72,7 @@ namespace GardatraHost
             // The logged-in user's own folder, where the parts keep his files (the serial letter's settings).
             Directory.CreateDirectory(Path.Combine(userFolder, userNames[0]));
             var views = new HostViews(reader.ConnectionString, settings);
+            mainForm.Shown += (sender, e) => views.OnViewCreated();
             var container = GardatraMain.Container;
             container.RegisterInstance(typeof(IUnitOfWorkProvider), null, HostService.Create<IUnitOfWorkProvider>(new HostUnitOfWorkProvider(adlFile, reader.ConnectionString)));
             var users = new HostUsers(userNames, reader.ConnectionString);
@@ -731,6 +732,29 @@ namespace GardatraHost
         /// <summary>IGridController: a grid was shown on a data source or left it.</summary>
         public event ValnoRo.GridControls.Events.DataSourceChangedEventHandler GridDataSourceChanged;
 
+        /// <summary>IGridController: a grid is leaving the view; the controls that follow it name themselves.</summary>
+        public event ValnoRo.GridControls.Events.ControlRemoveEventHandler BeforeGridRemove;
+
+        /// <summary>IGridController: the view (the main window) has been created.</summary>
+        public event EventHandler ViewCreated;
+
+        /// <summary>IGridController: whether the view (the main window) has been created: it was shown.</summary>
+        public bool IsViewCreated { get; private set; }
+
+        /// <summary>IDatabaseController.RecordChanged (beside IGridController's event of that name): a data source's current record changed.</summary>
+        private ValnoRo.Database.Events.DataSource.RecordChangedEventHandler _recordChanged;
+
+        public void add_RecordChanged(ValnoRo.Database.Events.DataSource.RecordChangedEventHandler handler) => _recordChanged += handler;
+
+        public void remove_RecordChanged(ValnoRo.Database.Events.DataSource.RecordChangedEventHandler handler) => _recordChanged -= handler;
+
+        /// <summary>The main window, the host's view, was shown.</summary>
+        public void OnViewCreated()
+        {
+            IsViewCreated = true;
+            ViewCreated?.Invoke(this, EventArgs.Empty);
+        }
+
         public HostRecord View(string tableName)
         {
             var view = _views.FirstOrDefault(v => v != null && !_registered.Contains(v) && v.TableName == tableName.ToUpperInvariant());
@@ -886,6 +910,10 @@ namespace GardatraHost
 
         public void Unregister(IGridControl gridControl)
         {
+            if (_grids.Contains(gridControl))
+            {
+                BeforeGridRemove?.Invoke(this, new ValnoRo.GridControls.Events.ControlRemoveEventArgs(gridControl));
+            }
             if (_grids.Remove(gridControl))
             {
                 GridDataSourceChanged?.Invoke(this, new ValnoRo.GridControls.Events.DataSourceChangedEventArgs(gridControl, null));
@@ -1006,10 +1034,12 @@ namespace GardatraHost
 
         private void Select(HostRecord view, object recordId)
         {
+            object oldId = view.CurrentId;
             view.CurrentId = recordId;
             view.OnCurrentChanged();
             Changed?.Invoke(this, EventArgs.Empty);
             RecordChanged?.Invoke(this, new ValnoRo.GridControls.Events.RecordChangedEventArgs(null, new GridRecordInfo(GetDataSourceInfo(view.DataSourceIndex), recordId)));
+            _recordChanged?.Invoke(this, new ValnoRo.Database.Events.DataSource.RecordChangedEventArgs(HostService.Create<IGardatraDataSource>(view), oldId, recordId));
         }
     }
 }
