@@ -399,9 +399,6 @@ namespace Gardatra.Tests
             int address = Address("Warnung GmbH");
             Value("UPDATE ADDRESSES SET WARNUNG = 'Zahlt spät' WHERE ID = @id", ("@id", address));
             string Alert() => _host.Ui(() => Application.OpenForms.OfType<DevExpress.XtraBars.Alerter.AlertForm>().FirstOrDefault()?.Info.Text);
-            // The control acts in the CRM's .NET clients (Classic ...), not in the editions the host runs as: its own check.
-            var type = GardatraMain.ApplicationType;
-            GardatraMain.SetApplicationType("{8DF3AB60-DA9F-465d-842C-BB90F0487E89}", ValnoRo.Types.GardatraApplicationType.Classic);
             var warning = HostComClasses.CreateObject("Gardatra.WarnControl");
             var grid = AddressGrid();
             try
@@ -421,7 +418,6 @@ namespace Gardatra.Tests
                     Call(warning, "Gardatra.WarnControl", "OnCommand", "DBCLOSED", "");
                     grid.Dispose();
                 });
-                GardatraMain.SetApplicationType("{8DF3AB60-DA9F-465d-842C-BB90F0487E89}", type);
             }
         }
 
@@ -503,6 +499,8 @@ namespace Gardatra.Tests
         {
             int address = Address("Relation AG");
             var grid = AddressGrid();
+            // Relations between tables (foreign keys) are the CrmPro edition's, which the CRM's licence sets.
+            GardatraMain.SetApplicationType("{8DF3AB60-DA9F-465d-842C-BB90F0487E89}", ValnoRo.Types.GardatraApplicationType.CrmPro);
             try
             {
                 _host.Views.ProceedGardatraURL("gardatra://goto/ADDRESSES/ID=" + address);
@@ -521,6 +519,7 @@ namespace Gardatra.Tests
             }
             finally
             {
+                GardatraMain.SetApplicationType("{8DF3AB60-DA9F-465d-842C-BB90F0487E89}", ValnoRo.Types.GardatraApplicationType.Classic);
                 _host.Ui(() => grid.Dispose());
             }
         }

@@ -58,11 +58,10 @@ namespace GardatraHost
                 throw new InvalidOperationException("Die ADL-Datei '" + adlFile + "' konnte nicht gelesen werden.");
             }
 
-            // As the CRM does at its start: its log, then its application type. The native CRM sets an edition
-            // (010's SystemInfoBridge takes AdressPlus, CrmPlus, CrmPro, WebCrm or CrmBi); CrmPro is the one with
-            // relations between tables (foreign keys), which 006's relational records create.
+            // As the CRM does at its start: its log, then its application type, the desktop client. The edition
+            // (AdressPlus … Max) is the licence's, which the native CRM sets through 010's SystemInfoBridge; the host has none.
             ConfigureLog();
-            GardatraMain.SetApplicationType(Passport, GardatraApplicationType.CrmPro);
+            GardatraMain.SetApplicationType(Passport, GardatraApplicationType.Classic);
             // The CRM's status after its login: the user logged in.
             GardatraMain.GardatraStatusInfo.CurrentUserShortName = userNames[0];
             GardatraMain.MainForm = mainForm;
