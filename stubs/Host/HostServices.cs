@@ -409,6 +409,27 @@ namespace GardatraHost
         }
     }
 
+    /// <summary>The WHERE text of the host's own statements on criteria: each value of the criteria is a parameter.</summary>
+    public class HostWhereGenerator : MsSqlWhereGenerator
+    {
+        public HostWhereGenerator() : base(new MsSqlFormatterHelper.MSSqlServerVersion(false, true, null))
+        {
+        }
+
+        public List<SqlParameter> Parameters { get; } = new List<SqlParameter>();
+
+        protected override string FormatOperandValue(OperandValue theOperand)
+        {
+            if (theOperand.Value == null)
+            {
+                return base.FormatOperandValue(theOperand);
+            }
+            var parameter = new SqlParameter("@w" + Parameters.Count, theOperand.Value is Enum e ? Convert.ToInt64(e) : theOperand.Value);
+            Parameters.Add(parameter);
+            return parameter.ParameterName;
+        }
+    }
+
     /// <summary>
     /// A data source of the host (IGardatraDataSource, ICurrentViewData): a table's records under the filter template
     /// of its DataSourceInfo ("SUPERID=?" for a table under the addresses, its ? the current address), the filters set
@@ -481,7 +502,9 @@ namespace GardatraHost
             {
                 return filter;
             }
-            return new InOperator("ID", HostSql.Query(_views.ConnectionString, "SELECT [ID] FROM [ADDRESSVIEW] WHERE " + CriteriaToWhereClauseHelper.GetMsSqlWhere(filter)).Select(row => row[0]));
+            var where = new HostWhereGenerator();
+            string sql = "SELECT [ID] FROM [ADDRESSVIEW] WHERE " + where.Process(filter);
+            return new InOperator("ID", HostSql.Query(_views.ConnectionString, sql, where.Parameters.Select(p => (p.ParameterName, p.Value)).ToArray()).Select(row => row[0]));
         }
 
         public SortingInfo SortingInfo => new SortingInfo(new[] { new DataSourceColumnInfo(_sortField, _sortField, !_sortDescending) });
@@ -879,8 +902,10 @@ namespace GardatraHost
         {
             var criteria = CriteriaOperator.And(view.Filter, extra);
             var table = new System.Data.DataTable(view.TableName);
+            var where = new HostWhereGenerator();
             using var adapter = new SqlDataAdapter("SELECT " + columns + " FROM " + view.TableName
-                + (ReferenceEquals(criteria, null) ? "" : " WHERE " + CriteriaToWhereClauseHelper.GetMsSqlWhere(criteria)) + " ORDER BY " + view.OrderBy, _connectionString);
+                + (ReferenceEquals(criteria, null) ? "" : " WHERE " + where.Process(criteria)) + " ORDER BY " + view.OrderBy, _connectionString);
+            adapter.SelectCommand.Parameters.AddRange(where.Parameters.ToArray());
             adapter.Fill(table);
             return table;
         }

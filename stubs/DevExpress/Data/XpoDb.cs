@@ -269,7 +269,9 @@ namespace DevExpress.Data.Db
 
         public string Visit(OperandProperty theOperand) => FormatOperandProperty(theOperand);
 
-        public string Visit(OperandValue theOperand)
+        public string Visit(OperandValue theOperand) => FormatOperandValue(theOperand);
+
+        protected virtual string FormatOperandValue(OperandValue theOperand)
         {
             switch (theOperand.Value)
             {
@@ -351,12 +353,13 @@ namespace DevExpress.Data.Db
         public string Visit(FunctionOperator theOperator)
         {
             var a = theOperator.Operands.Select(Process).ToList();
-            string LikeArg(int i) => theOperator.Operands[i] is OperandValue v && v.Value is string s ? s.Replace("'", "''").Replace("[", "[[]").Replace("%", "[%]").Replace("_", "[_]") : null;
+            string Like(string before, string after) => theOperator.Operands[1] is OperandValue v && v.Value is string s
+                ? "(" + a[0] + " like " + FormatOperandValue(new OperandValue(before + s.Replace("[", "[[]").Replace("%", "[%]").Replace("_", "[_]") + after)) + ")" : null;
             switch (theOperator.OperatorType)
             {
-                case FunctionOperatorType.Contains: return LikeArg(1) != null ? "(" + a[0] + " like N'%" + LikeArg(1) + "%')" : "(charindex(" + a[1] + ", " + a[0] + ") > 0)";
-                case FunctionOperatorType.StartsWith: return LikeArg(1) != null ? "(" + a[0] + " like N'" + LikeArg(1) + "%')" : "(charindex(" + a[1] + ", " + a[0] + ") = 1)";
-                case FunctionOperatorType.EndsWith: return LikeArg(1) != null ? "(" + a[0] + " like N'%" + LikeArg(1) + "')" : "(right(" + a[0] + ", len(" + a[1] + ")) = " + a[1] + ")";
+                case FunctionOperatorType.Contains: return Like("%", "%") ?? "(charindex(" + a[1] + ", " + a[0] + ") > 0)";
+                case FunctionOperatorType.StartsWith: return Like("", "%") ?? "(charindex(" + a[1] + ", " + a[0] + ") = 1)";
+                case FunctionOperatorType.EndsWith: return Like("%", "") ?? "(right(" + a[0] + ", len(" + a[1] + ")) = " + a[1] + ")";
                 case FunctionOperatorType.IsNull: return a.Count == 1 ? "(" + a[0] + " is null)" : "isnull(" + a[0] + ", " + a[1] + ")";
                 case FunctionOperatorType.IsNullOrEmpty: return "((" + a[0] + " is null) or (len(" + a[0] + ") = 0))";
                 case FunctionOperatorType.Upper: return "upper(" + a[0] + ")";
