@@ -39,45 +39,21 @@ namespace GardatraHost
             };
         }
 
-        public event EventHandler<EventArgs> ListChanged;
-
-        public void AddRecord(Address record) => AddRecord(record.ID);
-
         public void AddRecord(int id)
         {
             _ids.Remove(id);
             _ids.Insert(0, id);
-            ListChanged?.Invoke(this, EventArgs.Empty);
         }
 
-        public void RemoveRecord(int id)
-        {
-            if (_ids.Remove(id))
-            {
-                ListChanged?.Invoke(this, EventArgs.Empty);
-            }
-        }
+        public void RemoveRecord(int id) => _ids.Remove(id);
 
-        public void RemoveAll()
-        {
-            _ids.Clear();
-            ListChanged?.Invoke(this, EventArgs.Empty);
-        }
+        public void RemoveAll() => _ids.Clear();
 
         public int Count() => _ids.Count;
 
         /// <summary>The addresses of the list, read in the address database; one deleted since drops out.</summary>
         public IList<Address> GetAll() =>
             _ids.Select(id => GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork.GetObjectByKey<Address>(id)).Where(a => a != null).ToList();
-
-        /// <summary>The list is kept for the host's run only: there is nothing to load or save.</summary>
-        public void Load(bool refresh)
-        {
-        }
-
-        public void SaveAll()
-        {
-        }
     }
 
     /// <summary>
@@ -141,10 +117,6 @@ namespace GardatraHost
 
         public int Count => Queried.Count;
 
-        public bool IsQueryActive { get; private set; }
-
-        public QueryMode LastQueryMode { get; private set; } = QueryMode.Undefined;
-
         /// <summary>The data source the query window last worked on; 0 for none.</summary>
         public int QueryDataSourceId { get; set; }
 
@@ -158,9 +130,14 @@ namespace GardatraHost
         public bool CanExecuteQuery(TableInfo tableToQueryFrom) =>
             tableToQueryFrom != null && (tableToQueryFrom.LogicalName == AddressTable || _schema.GetRelationRoutes(tableToQueryFrom, Addresses).Any());
 
-        public void TurnQueryOn(QueryViewFlags queryFlags) => IsQueryActive = true;
+        /// <summary>The host's views show no query state: there is nothing to turn on or off.</summary>
+        public void TurnQueryOn(QueryViewFlags queryFlags)
+        {
+        }
 
-        public void TurnQueryOff(QueryViewFlags queryFlags) => IsQueryActive = false;
+        public void TurnQueryOff(QueryViewFlags queryFlags)
+        {
+        }
 
         /// <summary>Opens the query on a table it can start from, with the extra WHERE text every query of it adds; false for any other table.</summary>
         public bool Open(IQueryPresenter queryPresenter, string tableName, string privateWhere)
@@ -200,8 +177,6 @@ namespace GardatraHost
             Refresh();
             return removed;
         }
-
-        public void AddAddressIds(List<int> addressIds) => addressIds.ForEach(id => Add(id));
 
         public bool Clear()
         {
@@ -386,7 +361,6 @@ namespace GardatraHost
                     break;
             }
             Change(set);
-            LastQueryMode = mode;
         }
 
         private void Change(HashSet<int> set)
