@@ -232,17 +232,11 @@ namespace GardatraHost
 
         public bool ReadValue(ValnoRo.Settings.SettingsScope scope, string path, string node, ref bool value) => Read(scope + "/" + path + "/" + node, ref value);
 
-        public bool ReadValues(ValnoRo.Settings.SettingsScope scope, string path, string node, ref List<string> values) => Read(scope + "/" + path + "/" + node, ref values);
-
         public bool WriteValue(ValnoRo.Settings.SettingsScope scope, string path, string node, string value) => Write(scope + "/" + path + "/" + node, value);
 
         public bool WriteValue(ValnoRo.Settings.SettingsScope scope, string path, string node, int value) => Write(scope + "/" + path + "/" + node, value);
 
         public bool WriteValue(ValnoRo.Settings.SettingsScope scope, string path, string node, bool value) => Write(scope + "/" + path + "/" + node, value);
-
-        public bool WriteValues(ValnoRo.Settings.SettingsScope scope, string path, string node, List<string> values) => Write(scope + "/" + path + "/" + node, new List<string>(values));
-
-        public bool SettingsNodeExists(ValnoRo.Settings.SettingsScope scope, string path, string node) => _values.ContainsKey(scope + "/" + path + "/" + node);
 
         public bool ReadValueApSettings(SettingsScope scope, string setting, ref string value)
         {
@@ -341,10 +335,10 @@ namespace GardatraHost
         }
 
         private static System.Runtime.Serialization.DataContractSerializer Serializer() =>
-            new System.Runtime.Serialization.DataContractSerializer(typeof(Dictionary<string, object>), new[] { typeof(List<string>) });
+            new System.Runtime.Serialization.DataContractSerializer(typeof(Dictionary<string, object>));
     }
 
-    /// <summary>IGardatraDatabaseSessionInfo of the address database, with its settings (IDatabaseSettings and the group, hierarchy and efficiency settings) in AP_SETTINGS.</summary>
+    /// <summary>IGardatraDatabaseSessionInfo of the address database, with its settings (IDatabaseSettings: the group and hierarchy settings) in AP_SETTINGS.</summary>
     public class HostDatabaseInfo
     {
         private readonly HostSettings _settings;
@@ -354,15 +348,11 @@ namespace GardatraHost
             _settings = settings;
         }
 
-        public string AdlFileName => GardatraMain.UnitOfWorkProvider.CurrentAddressDataBase;
-
         public ValnoRo.Database.Interfaces.IDatabaseSettings Settings => HostService.Create<ValnoRo.Database.Interfaces.IDatabaseSettings>(this);
 
         public ValnoRo.Database.Interfaces.IGroupSettings GroupSettings => HostService.Create<ValnoRo.Database.Interfaces.IGroupSettings>(this);
 
         public ValnoRo.Database.Interfaces.IHierarchySettings HierarchySettings => HostService.Create<ValnoRo.Database.Interfaces.IHierarchySettings>(this);
-
-        public ValnoRo.Database.Interfaces.IEfficencySettings EfficiencySettings => HostService.Create<ValnoRo.Database.Interfaces.IEfficencySettings>(this);
 
         public bool GroupAddressesEnabled => Flag(nameof(GroupAddressesEnabled));
 
@@ -378,25 +368,13 @@ namespace GardatraHost
 
         public bool ForeignGroupAddressesReadOnly => Flag(nameof(ForeignGroupAddressesReadOnly));
 
-        public bool ShowForeignGroupContacts => Flag(nameof(ShowForeignGroupContacts));
-
         public bool PrivateAddressesEnabled => Flag(nameof(PrivateAddressesEnabled));
-
-        public bool ShowAllAdditionalDataOnMainAddress => Flag(nameof(ShowAllAdditionalDataOnMainAddress));
-
-        public bool ShowAllContactsOnMainAddress => Flag(nameof(ShowAllContactsOnMainAddress));
-
-        public bool ShowAllHierarchyDataOnSubContacts => Flag(nameof(ShowAllHierarchyDataOnSubContacts));
-
-        public bool ShowAllHierarchyDataOnSubAdditional => Flag(nameof(ShowAllHierarchyDataOnSubAdditional));
 
         public bool HierarchyActive
         {
             get => Flag(nameof(HierarchyActive));
             set => _settings.WriteValueApSettings(SettingsScope.Database, nameof(HierarchyActive), value);
         }
-
-        public bool PotentialFilterActive => Flag(nameof(PotentialFilterActive));
 
         private bool Flag(string name)
         {
