@@ -455,8 +455,8 @@ namespace GardatraHost
     }
 
     /// <summary>
-    /// IAICompletionCommand: the host reaches no AI service, so a command gets no answer; each command is kept
-    /// with the provider, model and prompt it was given once its settings and key are checked.
+    /// IAICompletionCommand: the host reaches no AI service, so a command gets no answer; once its settings and key
+    /// are checked, the command is logged with the provider, model and prompt it was given.
     /// </summary>
     public class HostAiCompletion
     {
@@ -467,9 +467,6 @@ namespace GardatraHost
             _settings = settings;
         }
 
-        /// <summary>The commands given, oldest first.</summary>
-        public List<string> Commands { get; } = new List<string>();
-
         public string AiCommand(string settings, string prompt, ValnoRo.Database.Data.ReadOnlyDynamicClass record, FieldInfo target)
         {
             var model = JsonConvert.DeserializeObject<AiSettingsModel>(settings);
@@ -477,7 +474,7 @@ namespace GardatraHost
             {
                 throw new ArgumentException("Der API-Schlüssel ist nicht verschlüsselt.", nameof(settings));
             }
-            Commands.Add(model.Provider + " " + model.Model?.Id + ": " + prompt);
+            GardatraMain.Logger.Info("Kein KI-Dienst im Host: " + model.Provider + " " + model.Model?.Id + ": " + prompt);
             return null;
         }
     }
@@ -593,15 +590,10 @@ namespace GardatraHost
                 bool ofTable = string.Equals(table.DisplayName, m.Groups[1].Value, StringComparison.OrdinalIgnoreCase) || string.Equals(table.LogicalName, m.Groups[1].Value, StringComparison.OrdinalIgnoreCase);
                 return ofTable && field != null && values.TryGetValue(field.LogicalName, out var value) ? Convert.ToString(value is DBNull ? "" : value) : m.Value;
             });
-            var mailAddress = fields.Where(f => f.Membership.HasFlag(ValnoRo.Database.BusinessObjects.Schema.FieldMemberShip.EMail))
-                .Select(f => values.TryGetValue(f.LogicalName, out var value) ? value as string : null).FirstOrDefault(a => !string.IsNullOrEmpty(a));
             return HostService.Create<IReceivedFormat>(new HostReceivedFormat
             {
                 Subject = Fill(format.Subject),
                 Body = Fill(format.Body),
-                MailAddress = mailAddress,
-                AdressIdForContact = entryId,
-                EntryId = entryId,
                 // The format's attachments as files, as the mail is sent with them.
                 Attachments = format.Attachments.Select(a =>
                 {
@@ -621,15 +613,7 @@ namespace GardatraHost
 
         public string Body { get; set; }
 
-        public string MailAddress { get; set; }
-
-        public int AdressIdForContact { get; set; }
-
-        public int EntryId { get; set; }
-
         public List<string> Attachments { get; set; }
-
-        public bool UseFormatContact { get; set; }
 
         public string SerializedContact { get; set; }
 
