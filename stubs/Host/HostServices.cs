@@ -264,14 +264,10 @@ namespace GardatraHost
         public IEnumerable<IPrincipalGroup> Groups => GroupsOf(null);
 
         /// <summary>The attributes set for the logged-in user.</summary>
-        public IEnumerable<IUserAttribute> UserAttributes => GetUserAttributes(CurrentUser.Shortname);
-
-        public IEnumerable<IUserAttribute> GetUserAttributes(string shortname) => Attributes(shortname, false);
+        public IEnumerable<IUserAttribute> UserAttributes => Attributes(CurrentUser.Shortname, false);
 
         /// <summary>Every attribute defined, with the logged-in user's value (empty where he has none).</summary>
         public IEnumerable<IUserAttribute> GetAllUserAttributes() => Attributes(CurrentUser.Shortname, true);
-
-        public IEnumerable<IUserAttribute> AllUserAttributes => GetAllUserAttributes();
 
         /// <summary>The attribute definitions, as the CRM keeps them in its system database.</summary>
         public IEnumerable<UserAttribute> GetUserAttributeDefinitions() => new XPCollection<UserAttribute>(GardatraMain.UnitOfWorkProvider.UnitOfWorkSystemDB).ToList();
@@ -316,10 +312,6 @@ namespace GardatraHost
         public bool IsGroup => false;
 
         public IEnumerable<IPrincipalGroup> Groups => _users.GroupsOf(Shortname);
-
-        public bool IsMemberOf(string groupShortName) => Groups.Any(g => string.Equals(g.Shortname, groupShortName, StringComparison.OrdinalIgnoreCase));
-
-        public bool IsMemberOf(IPrincipalGroup group) => IsMemberOf(group.Shortname);
 
         /// <summary>The same user, whichever proxy stands for him (the parts compare users with Contains).</summary>
         public override bool Equals(object obj) => obj is IPrincipal other && !other.IsGroup && other.Shortname == Shortname;
@@ -548,8 +540,6 @@ namespace GardatraHost
 
         /// <summary>The current record as the CRM's XPO object of its table, read in the address database; a new one until it is committed.</summary>
         public ReadOnlyDynamicClass CurrentRecord => _newRecord ?? (CurrentId == null ? null : GetRecord(CurrentId));
-
-        public bool CurrentRecordIsNew => _newRecord != null;
 
         public object InnerDataSource => this;
 
