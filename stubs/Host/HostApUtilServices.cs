@@ -12,14 +12,12 @@ namespace GardatraHost
     using System.Linq;
     using System.Reflection;
     using System.Text.RegularExpressions;
-    using System.Windows.Forms;
     using System.Xml;
     using System.Xml.Serialization;
     using DevExpress.Data.Filtering;
     using DevExpress.Xpo;
     using ValnoRo;
     using ValnoRo.Contacts;
-    using ValnoRo.Contacts.BusinessObjects;
     using ValnoRo.Database.BusinessObjects.Data;
     using ValnoRo.Database.BusinessObjects.Schema;
     using ValnoRo.Database.Data;
@@ -129,27 +127,12 @@ namespace GardatraHost
         }
     }
 
-    /// <summary>ISessionManagement: the session the CRM starts before its login (application type, scope, system folder).</summary>
+    /// <summary>ISessionManagement: the session the CRM starts before its login; the host keeps only that it was started.</summary>
     public class HostSessions
     {
         public bool IsInitialized { get; private set; }
 
-        public GardatraApplicationType ApplicationType { get; private set; }
-
-        public GardatraApplicationType ApplicationTypeReal { get; private set; }
-
-        public GardatraApplicationCode Scope { get; private set; }
-
-        public string SystemDirectory { get; private set; }
-
-        public void InitSessionManager(GardatraApplicationType type, GardatraApplicationType typeReal, GardatraApplicationCode scope, string systemDirectory)
-        {
-            ApplicationType = type;
-            ApplicationTypeReal = typeReal;
-            Scope = scope;
-            SystemDirectory = systemDirectory;
-            IsInitialized = true;
-        }
+        public void InitSessionManager(GardatraApplicationType type, GardatraApplicationType typeReal, GardatraApplicationCode scope, string systemDirectory) => IsInitialized = true;
     }
 
     /// <summary>
@@ -502,8 +485,8 @@ namespace GardatraHost
     }
 
     /// <summary>
-    /// IZipController and IZipViewController: the ZIP configuration of the run (the client's country codes),
-    /// the ZIP field that has the focus, and the values a ZIP field resolves to from the records of its table.
+    /// IZipController and IZipViewController: the ZIP configuration of the run (the client's country codes) and the
+    /// values a ZIP field resolves to from the records of its table.
     /// </summary>
     public class HostZip
     {
@@ -518,11 +501,10 @@ namespace GardatraHost
         /// <summary>Made with the defaults on first use, as the CRM's controller does.</summary>
         public ZipConfiguration CurrentConfiguration => _configuration ??= new ZipConfiguration { ClientSettings = new ZipClientSettings() };
 
-        /// <summary>The table and field of the ZIP field that has the focus; empty when none has.</summary>
-        public string FocusedField { get; private set; } = string.Empty;
-
-        public void FocusChanged(string tableName, string fieldName, string selectionList, bool focusSet) =>
-            FocusedField = focusSet ? tableName + "." + fieldName : string.Empty;
+        /// <summary>The host offers nothing by the ZIP field that has the focus.</summary>
+        public void FocusChanged(string tableName, string fieldName, string selectionList, bool focusSet)
+        {
+        }
 
         /// <summary>The distinct values of the field in its table that begin with the text typed.</summary>
         public IEnumerable<string> GetResolvedList(string tableName, string fieldName, string fieldValue) =>
@@ -530,20 +512,10 @@ namespace GardatraHost
                 + fieldName + " LIKE @p0 ORDER BY 1", (fieldValue ?? "") + "%").Select(Convert.ToString).ToList();
     }
 
-    /// <summary>IContactController: the contact windows the CRM has open, as they register and unregister.</summary>
+    /// <summary>IContactController: the host opens no contact windows, so none is open.</summary>
     public class HostContacts
     {
-        private readonly List<ContactWindowStore> _windows = new List<ContactWindowStore>();
-
-        public IEnumerable<ContactWindowStore> ContactWindows => _windows.Where(w => w.Owner == null || !w.Owner.IsDisposed).ToList();
-
-        public void RegisterContactWindow(ContactWindowStore contactWindow) => _windows.Add(contactWindow);
-
-        public void UnregisterContactWindow(Form owner) => _windows.RemoveAll(w => w.Owner == owner);
-
-        public ContactWindowStore GetContactWindow(int contactId) => ContactWindows.FirstOrDefault(w => w.ContactId == contactId);
-
-        public bool IsContactWindowOpen(int contactId) => GetContactWindow(contactId) != null;
+        public bool IsContactWindowOpen(int contactId) => false;
     }
 
     /// <summary>IDatabaseCreator: the host's local server is the SQL Server stand-in; attaching makes sure the database of the .adl answers there.</summary>
@@ -622,15 +594,12 @@ namespace GardatraHost
 
     /// <summary>
     /// IGardatraClient and IViewManagerBridge towards the view editor: whether the CRM (the host's main window)
-    /// is running, the view file it shows (reloaded when the editor saved it) and the view commands it ran.
+    /// is running and the view file it shows (reloaded when the editor saved it); the host runs no view commands.
     /// </summary>
     public class HostViewEditor
     {
         /// <summary>The view file the host shows, as last reloaded.</summary>
         public string CurrentViewName { get; private set; }
-
-        /// <summary>The commands of the old external modules the view ran, newest last.</summary>
-        public List<int> ExecutedCommands { get; } = new List<int>();
 
         public bool IsApplicationActive() => GardatraMain.MainForm != null && !GardatraMain.MainForm.IsDisposed && GardatraMain.MainForm.IsHandleCreated;
 
@@ -655,6 +624,7 @@ namespace GardatraHost
 
         public string GetCurrentViewName() => CurrentViewName;
 
-        public void ExecuteCommand(int commandId) => ExecutedCommands.Add(commandId);
+        /// <summary>A command of the old external modules: the host has no view manager to run it.</summary>
+        public void ExecuteCommand(int commandId) => GardatraMain.Logger.Info("Der Host führt keine Befehle des View-Managers aus: " + commandId);
     }
 }
