@@ -174,14 +174,6 @@ namespace GardatraHost
             return true;
         }
 
-        /// <summary>The sort index whose first field is the field; 0 when there is none.</summary>
-        public int GetIndexId(FieldInfo fieldInfo) => new XPCollection<IndexInfo>(UnitOfWork).FirstOrDefault(i => i.FIELD_ID_1 == fieldInfo?.ID)?.ID ?? 0;
-
-        public IEnumerable<IndexFieldInfo> GetIndexFields(int indexId) =>
-            Index(indexId) is IndexInfo index ? new[] { index.Field1, index.Field2, index.Field3, index.Field4, index.Field5 }.Where(f => f != null).Select(f => new IndexFieldInfo(f)).ToList() : new List<IndexFieldInfo>();
-
-        public bool IsIndexedField(FieldInfo field) => field != null && (GetIndexId(field) != 0 || ExistsSystemIndex(field.Table.ID, field.ID));
-
         private IndexInfo Index(int indexId) => new XPCollection<IndexInfo>(UnitOfWork).FirstOrDefault(i => i.ID == indexId);
 
         private static void SetFields(IndexInfo index, List<FieldInfo> fields)

@@ -43,10 +43,6 @@ namespace GardatraHost
             return list == null ? SelectionListType.None : Classes.TryGetValue(list.Class ?? "", out var type) ? type : SelectionListType.UserList;
         }
 
-        public string GetSelectionListLogicalName(int fieldId) => List(_schema.GetFieldById(fieldId)?.SelectionList)?.LogicalName;
-
-        public int GetSelectionListId(string selectionListLogicalName) => List(selectionListLogicalName)?.ID ?? 0;
-
         public string GetSelectionListDisplayName(string selectionListName) => List(selectionListName)?.UserLevelName ?? "";
 
         /// <summary>The list's entries (long and short text), by short text unless the sorting is left out.</summary>
@@ -69,12 +65,6 @@ namespace GardatraHost
         public IEnumerable<SymbolDefinition> GetContactTypes() =>
             new XPCollection<ContactType>(SystemSession).Where(t => t.IsEnable).OrderBy(t => t.DisplayName)
                 .Select(t => new SymbolDefinition(t.ID, t.DisplayName, t.ShortName, t.IconImage == null || t.IconImage.Length == 0 ? null : t.TypeImage, 0)).ToList();
-
-        public IEnumerable<SymbolDefinition> GetContactTypes(string filter) =>
-            GetContactTypes().Where(t => string.IsNullOrEmpty(filter) || t.DisplayText.IndexOf(filter, StringComparison.CurrentCultureIgnoreCase) >= 0).ToList();
-
-        public SymbolDefinition GetContactType(string startsWith) =>
-            GetContactTypes().FirstOrDefault(t => t.Value is string value && value.StartsWith(startsWith ?? "", StringComparison.CurrentCultureIgnoreCase));
 
         /// <summary>The symbols of SYMBOLLIST, except those marked not to show ("ZZ ").</summary>
         public IEnumerable<SymbolDefinition> GetSymbols() =>
