@@ -426,14 +426,12 @@ namespace GardatraHost
         }
     }
 
-    /// <summary>IDmsProviderController: the document management provider that is active; the host loads none until one is set.</summary>
+    /// <summary>IDmsProviderController: the host loads no document management provider, so none is active.</summary>
     public class HostDmsProviders
     {
-        public IDmsAddIn ActiveDmsProvider { get; private set; }
+        public IDmsAddIn ActiveDmsProvider => null;
 
-        public bool IsDmsActive => ActiveDmsProvider != null;
-
-        public void SetActiveProvider(IDmsAddIn provider) => ActiveDmsProvider = provider;
+        public bool IsDmsActive => false;
     }
 
     /// <summary>
