@@ -87,44 +87,6 @@ namespace GardatraHost
 
         /// <summary>The CRM's schema service (the host's IDatabaseSchema).</summary>
         internal static IDatabaseSchema Schema => GardatraMain.Container.ResolveType<IDatabaseSchema>();
-
-        /// <summary>A table or column name as the schema names it, checked before it goes into SQL text.</summary>
-        internal static string Name(string name) =>
-            Regex.IsMatch(name ?? "", @"^\w+$") ? name : throw new ArgumentException("Ungültiger Name: " + name);
-
-        /// <summary>Runs a query with its values as parameters @p0, @p1 … and returns the first column of each row.</summary>
-        internal static List<object> Query(string connectionString, string sql, params object[] values)
-        {
-            using var connection = new SqlConnection(connectionString);
-            using var command = Command(connection, sql, values);
-            connection.Open();
-            using var reader = command.ExecuteReader();
-            var result = new List<object>();
-            while (reader.Read())
-            {
-                result.Add(reader.IsDBNull(0) ? null : reader.GetValue(0));
-            }
-            return result;
-        }
-
-        /// <summary>Runs a statement with its values as parameters @p0, @p1 …; returns the rows it changed.</summary>
-        internal static int Execute(string connectionString, string sql, params object[] values)
-        {
-            using var connection = new SqlConnection(connectionString);
-            using var command = Command(connection, sql, values);
-            connection.Open();
-            return command.ExecuteNonQuery();
-        }
-
-        private static SqlCommand Command(SqlConnection connection, string sql, object[] values)
-        {
-            var command = new SqlCommand(sql, connection);
-            for (int i = 0; i < values.Length; i++)
-            {
-                command.Parameters.AddWithValue("@p" + i, values[i] ?? DBNull.Value);
-            }
-            return command;
-        }
     }
 
     /// <summary>ISessionManagement: the session the CRM starts before its login; the host keeps only that it was started.</summary>
@@ -237,8 +199,8 @@ namespace GardatraHost
             {
                 return new List<int>();
             }
-            return HostApUtilServices.Query(_connectionString, "SELECT ID FROM " + HostApUtilServices.Name(TableInfo.Addresses.LogicalName) + " WHERE "
-                + HostApUtilServices.Name(field.LogicalName) + " <> @p0", 0).Select(Convert.ToInt32).ToList();
+            return HostSql.Query(_connectionString, "SELECT ID FROM " + HostSql.Name(TableInfo.Addresses.LogicalName) + " WHERE "
+                + HostSql.Name(field.LogicalName) + " <> @p0", ("@p0", 0)).Select(row => Convert.ToInt32(row[0])).ToList();
         }
     }
 
@@ -414,13 +376,13 @@ namespace GardatraHost
         public string ResolveSequenceField(FieldInfo field)
         {
             var (start, steps, next) = Increment(field.DefaultValue);
-            var highest = HostApUtilServices.Query(_connectionString, "SELECT MAX(" + HostApUtilServices.Name(field.LogicalName) + ") FROM " + HostApUtilServices.Name(field.Table.LogicalName))[0];
+            var highest = HostSql.Query(_connectionString, "SELECT MAX(" + HostSql.Name(field.LogicalName) + ") FROM " + HostSql.Name(field.Table.LogicalName))[0][0];
             if (highest != null)
             {
                 next = Math.Max(next, Convert.ToInt32(highest) + steps);
             }
             string definition = AutoIncrement + start + "," + steps + "," + (next + steps);
-            HostApUtilServices.Execute(_connectionString, "UPDATE AP_FIELDINFOS SET DEFAULT_VALUE = @p0 WHERE ID = @p1", definition, field.ID);
+            HostSql.Execute(_connectionString, "UPDATE AP_FIELDINFOS SET DEFAULT_VALUE = @p0 WHERE ID = @p1", ("@p0", definition), ("@p1", field.ID));
             field.DefaultValue = definition;
             return next.ToString();
         }
@@ -508,8 +470,8 @@ namespace GardatraHost
 
         /// <summary>The distinct values of the field in its table that begin with the text typed.</summary>
         public IEnumerable<string> GetResolvedList(string tableName, string fieldName, string fieldValue) =>
-            HostApUtilServices.Query(_connectionString, "SELECT DISTINCT " + HostApUtilServices.Name(fieldName) + " FROM " + HostApUtilServices.Name(tableName) + " WHERE "
-                + fieldName + " LIKE @p0 ORDER BY 1", (fieldValue ?? "") + "%").Select(Convert.ToString).ToList();
+            HostSql.Query(_connectionString, "SELECT DISTINCT " + HostSql.Name(fieldName) + " FROM " + HostSql.Name(tableName) + " WHERE "
+                + fieldName + " LIKE @p0 ORDER BY 1", ("@p0", (fieldValue ?? "") + "%")).Select(row => Convert.ToString(row[0])).ToList();
     }
 
     /// <summary>IContactController: the host opens no contact windows, so none is open.</summary>
@@ -528,7 +490,7 @@ namespace GardatraHost
             _connectionString = connectionString;
         }
 
-        public void AttachDatabasesToLocalDb() => HostApUtilServices.Query(_connectionString, "SELECT COUNT(*) FROM AP_TABLES");
+        public void AttachDatabasesToLocalDb() => HostSql.Query(_connectionString, "SELECT COUNT(*) FROM AP_TABLES");
     }
 
     /// <summary>
@@ -549,7 +511,7 @@ namespace GardatraHost
         {
             foreach (var (table, column) in OldMemoColumns(connection))
             {
-                using var command = new SqlCommand("ALTER TABLE " + HostApUtilServices.Name(table) + " ALTER COLUMN " + HostApUtilServices.Name(column) + " nvarchar(max)", connection);
+                using var command = new SqlCommand("ALTER TABLE " + HostSql.Name(table) + " ALTER COLUMN " + HostSql.Name(column) + " nvarchar(max)", connection);
                 command.ExecuteNonQuery();
             }
             return true;
@@ -589,7 +551,7 @@ namespace GardatraHost
         }
 
         public bool NeedsConversion(string adlFileName, int databaseVersion) =>
-            Convert.ToInt32(HostApUtilServices.Query(_connectionString, "SELECT COUNT(*) FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = @p0", "sysmergepublications")[0]) > 0;
+            Convert.ToInt32(HostSql.Query(_connectionString, "SELECT COUNT(*) FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = @p0", ("@p0", "sysmergepublications"))[0][0]) > 0;
     }
 
     /// <summary>

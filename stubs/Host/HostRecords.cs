@@ -449,7 +449,7 @@ namespace GardatraHost
         /// <summary>A new record, under the current address where the table hangs under the addresses; it becomes current and opens.</summary>
         public void Create(RecordCreationOptions options = null)
         {
-            CheckName();
+            HostSql.Name(_tableName);
             var parent = _views.View("ADDRESSES").CurrentId;
             bool hasSuperId = HostSql.Query(_views.ConnectionString, "SELECT COUNT(*) FROM INFORMATION_SCHEMA.COLUMNS WHERE TABLE_NAME = @table AND COLUMN_NAME = 'SUPERID'", ("@table", _tableName))[0][0] is object n && Convert.ToInt32(n) > 0;
             var id = HostSql.Query(_views.ConnectionString, hasSuperId ? "INSERT INTO " + _tableName + " (SUPERID) VALUES (@parent); SELECT @@IDENTITY"
@@ -471,20 +471,12 @@ namespace GardatraHost
         /// <summary>Deletes the current record; the view then has none.</summary>
         public void Delete(RecordDeleteOptions options = null)
         {
-            CheckName();
+            HostSql.Name(_tableName);
             var view = _views.View(_tableName);
             if (view.CurrentId != null)
             {
                 HostSql.Execute(_views.ConnectionString, "DELETE FROM " + _tableName + " WHERE ID = @id", ("@id", view.CurrentId));
                 _views.SetCurrentRecord(view.DataSourceIndex, null);
-            }
-        }
-
-        private void CheckName()
-        {
-            if (!Regex.IsMatch(_tableName, @"^\w+$"))
-            {
-                throw new ArgumentException("Kein Tabellenname: " + _tableName);
             }
         }
     }

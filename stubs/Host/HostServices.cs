@@ -368,6 +368,10 @@ namespace GardatraHost
     /// <summary>Statements on the CRM database with their values as parameters.</summary>
     public static class HostSql
     {
+        /// <summary>A table or column name as the schema names it, checked before it goes into SQL text.</summary>
+        public static string Name(string name) =>
+            Regex.IsMatch(name ?? "", @"^\w+$") ? name : throw new ArgumentException("Ungültiger Name: " + name);
+
         public static List<object[]> Query(string connectionString, string sql, params (string Name, object Value)[] parameters)
         {
             using var connection = new SqlConnection(connectionString);
@@ -655,7 +659,7 @@ namespace GardatraHost
         /// <summary>A field of the current record as the database holds it; null without a current record.</summary>
         public object GetValue(string fieldName)
         {
-            CheckName(fieldName);
+            HostSql.Name(fieldName);
             return CurrentId == null ? null : HostSql.Query(_views.ConnectionString, "SELECT [" + fieldName + "] FROM " + TableName + " WHERE ID = @id", ("@id", CurrentId)).FirstOrDefault()?[0];
         }
 
@@ -665,7 +669,7 @@ namespace GardatraHost
         /// <summary>Writes the field of the current record.</summary>
         public void SetValue(string fieldName, object value)
         {
-            CheckName(fieldName);
+            HostSql.Name(fieldName);
             if (CurrentId != null)
             {
                 HostSql.Execute(_views.ConnectionString, "UPDATE " + TableName + " SET [" + fieldName + "] = @value WHERE ID = @id", ("@value", value), ("@id", CurrentId));
@@ -675,14 +679,6 @@ namespace GardatraHost
         /// <summary>The view stays with the host: a caller's handle on its current record holds nothing to release.</summary>
         public void Dispose()
         {
-        }
-
-        private static void CheckName(string name)
-        {
-            if (!Regex.IsMatch(name ?? "", @"^\w+$"))
-            {
-                throw new ArgumentException("Kein Feldname: " + name);
-            }
         }
 
         private bool Move(int position)
