@@ -563,32 +563,19 @@ namespace GardatraHost
             var schema = GardatraMain.Container.ResolveType<IDatabaseSchema>();
             var table = schema.GetTableById(format.TableInfoId);
             var fields = table.AllFieldsCollection.ToList();
-            var values = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
             var reader = new AdlReader();
             reader.ReadAdl(GardatraMain.UnitOfWorkProvider.CurrentAddressDataBase);
-            // The table's name comes from the schema, the record by its ID as a parameter.
-            using (var connection = new System.Data.SqlClient.SqlConnection(reader.ConnectionString))
-            using (var command = new System.Data.SqlClient.SqlCommand("SELECT * FROM [" + table.LogicalName + "] WHERE ID = @id", connection))
+            var record = HostSql.Record(reader.ConnectionString, table.LogicalName, entryId);
+            if (record == null)
             {
-                command.Parameters.AddWithValue("@id", entryId);
-                connection.Open();
-                using (var record = command.ExecuteReader())
-                {
-                    if (!record.Read())
-                    {
-                        return null;
-                    }
-                    for (int i = 0; i < record.FieldCount; i++)
-                    {
-                        values[record.GetName(i)] = record.GetValue(i);
-                    }
-                }
+                return null;
             }
+            var values = record.ToDictionary(c => c.Name, c => c.Value, StringComparer.OrdinalIgnoreCase);
             string Fill(string text) => System.Text.RegularExpressions.Regex.Replace(text ?? "", @"\{([^{}:]+):([^{}]+)\}", m =>
             {
                 var field = fields.FirstOrDefault(f => string.Equals(f.DisplayName, m.Groups[2].Value, StringComparison.OrdinalIgnoreCase) || string.Equals(f.LogicalName, m.Groups[2].Value, StringComparison.OrdinalIgnoreCase));
                 bool ofTable = string.Equals(table.DisplayName, m.Groups[1].Value, StringComparison.OrdinalIgnoreCase) || string.Equals(table.LogicalName, m.Groups[1].Value, StringComparison.OrdinalIgnoreCase);
-                return ofTable && field != null && values.TryGetValue(field.LogicalName, out var value) ? Convert.ToString(value is DBNull ? "" : value) : m.Value;
+                return ofTable && field != null && values.TryGetValue(field.LogicalName, out var value) ? Convert.ToString(value) : m.Value;
             });
             return HostService.Create<IReceivedFormat>(new HostReceivedFormat
             {

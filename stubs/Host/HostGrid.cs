@@ -10,7 +10,6 @@ namespace GardatraHost
     using System.Drawing;
     using System.IO;
     using System.Linq;
-    using System.Text.RegularExpressions;
     using System.Windows.Forms;
     using DevExpress.Data.Filtering;
     using ValnoRo.Filters.Interfaces;
@@ -106,7 +105,7 @@ namespace GardatraHost
 
         private void SetSort(string field, bool ascending)
         {
-            _sortField = Regex.IsMatch(field ?? "", @"^\w+$") ? field : "ID";
+            _sortField = HostSql.IsName(field) ? field : "ID";
             _ascending = ascending;
             Fill();
         }

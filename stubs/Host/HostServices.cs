@@ -368,9 +368,22 @@ namespace GardatraHost
     /// <summary>Statements on the CRM database with their values as parameters.</summary>
     public static class HostSql
     {
+        /// <summary>Whether the text is a plain table or column name, as the schema names them, that may go into SQL text.</summary>
+        public static bool IsName(string name) => Regex.IsMatch(name ?? "", @"^\w+$");
+
         /// <summary>A table or column name as the schema names it, checked before it goes into SQL text.</summary>
-        public static string Name(string name) =>
-            Regex.IsMatch(name ?? "", @"^\w+$") ? name : throw new ArgumentException("Ungültiger Name: " + name);
+        public static string Name(string name) => IsName(name) ? name : throw new ArgumentException("Ungültiger Name: " + name);
+
+        /// <summary>The columns of the table's record with the ID, in their order, their values null for NULL; null when there is no such record.</summary>
+        public static List<(string Name, object Value)> Record(string connectionString, string tableName, object id)
+        {
+            using var connection = new SqlConnection(connectionString);
+            using var command = new SqlCommand("SELECT * FROM [" + Name(tableName) + "] WHERE ID = @id", connection);
+            command.Parameters.AddWithValue("@id", id);
+            connection.Open();
+            using var reader = command.ExecuteReader();
+            return reader.Read() ? Enumerable.Range(0, reader.FieldCount).Select(i => (reader.GetName(i), reader.IsDBNull(i) ? null : reader.GetValue(i))).ToList() : null;
+        }
 
         public static List<object[]> Query(string connectionString, string sql, params (string Name, object Value)[] parameters)
         {
@@ -507,7 +520,7 @@ namespace GardatraHost
 
         public void SetSortOrder(string sortOrder, bool sortDescending)
         {
-            _sortField = Regex.IsMatch(sortOrder ?? "", @"^\w+$") ? sortOrder : "ID";
+            _sortField = HostSql.IsName(sortOrder) ? sortOrder : "ID";
             _sortDescending = sortDescending;
         }
 
@@ -1019,25 +1032,14 @@ namespace GardatraHost
         /// <summary>The record's filled fields, one "FIELD: value" per line; empty when there is none.</summary>
         public string Describe(string tableName, object id)
         {
-            if (id == null || !Regex.IsMatch(tableName, @"^\w+$"))
+            if (id == null || !HostSql.IsName(tableName))
             {
                 return "";
             }
-            using var connection = new SqlConnection(_connectionString);
-            using var command = new SqlCommand("SELECT * FROM " + tableName + " WHERE ID = @id", connection);
-            command.Parameters.AddWithValue("@id", id);
-            connection.Open();
-            using var reader = command.ExecuteReader();
             var text = new StringBuilder();
-            if (reader.Read())
+            foreach (var (name, value) in HostSql.Record(_connectionString, tableName, id)?.Where(c => c.Value != null) ?? Enumerable.Empty<(string, object)>())
             {
-                for (int i = 0; i < reader.FieldCount; i++)
-                {
-                    if (!reader.IsDBNull(i))
-                    {
-                        text.AppendLine(reader.GetName(i) + ": " + reader.GetValue(i));
-                    }
-                }
+                text.AppendLine(name + ": " + value);
             }
             return text.ToString();
         }
