@@ -147,7 +147,7 @@ namespace Gardatra.Tests
         private Form Dialog(string caption)
         {
             Form form = null;
-            _host.WaitFor(() => (form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text.StartsWith(caption))) != null, caption);
+            _host.WaitFor(() => (form = _host.OpenForms().FirstOrDefault(f => f.Text.StartsWith(caption))) != null, caption);
             return form;
         }
 

@@ -80,7 +80,7 @@ namespace Gardatra.Tests
         private Form WaitForWindow(string caption)
         {
             Form form = null;
-            _host.WaitFor(() => (form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == caption)) != null, caption);
+            _host.WaitFor(() => (form = _host.OpenForms().FirstOrDefault(f => f.Text == caption)) != null, caption);
             return form;
         }
 
@@ -103,7 +103,7 @@ namespace Gardatra.Tests
             // The CRM hands its database manager in; the host's CRM tab passes it by the module's name.
             var result = Post(HostComClasses.CreateObject("Gardatra.BririZa.APContactsDialogs"), "Gardatra.BririZa.APContactsDialogs", "DisplayContactList", "Database");
             Form dialog = null;
-            _host.WaitFor(() => (dialog = Application.OpenForms.OfType<global::BririZa.ViewManDialogs.APContactsDialog>().FirstOrDefault()) != null, "contact list");
+            _host.WaitFor(() => (dialog = _host.OpenForms().OfType<global::BririZa.ViewManDialogs.APContactsDialog>().FirstOrDefault()) != null, "contact list");
             _host.WaitFor(() => _host.Ui(() => AllControls(dialog).OfType<DataGridView>().Single().Rows.Count) == 2, "two contacts");
             _host.Ui(() => dialog.Close());
             _host.WaitFor(() => result() != null, "closed");
@@ -137,7 +137,7 @@ namespace Gardatra.Tests
             try
             {
                 var result = Post(HostComClasses.CreateObject("BririZa.AdressProperties.APAddressHierarchy"), "BririZa.AdressProperties.APAddressHierarchy", "HandleSingleAddresses", "1", single.ToString());
-                _host.WaitFor(() => result() != null || Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name.Contains("MessageBox")), "question");
+                _host.WaitFor(() => result() != null || _host.OpenForms().Any(f => f.GetType().Name.Contains("MessageBox")), "question");
                 Assert.Null(result());
                 _host.AnswerMessageBox(DialogResult.Yes);
                 _host.WaitFor(() => result() != null, "handled");
@@ -246,7 +246,7 @@ namespace Gardatra.Tests
         {
             var result = Post(HostComClasses.CreateObject("Gardatra.BririZa.APHistoryListUI"), "Gardatra.BririZa.APHistoryListUI", "ShowDialog");
             Form dialog = null;
-            _host.WaitFor(() => (dialog = Application.OpenForms.OfType<global::BririZa.HistoryList.DlgHistoryList>().FirstOrDefault()) != null, "history list");
+            _host.WaitFor(() => (dialog = _host.OpenForms().OfType<global::BririZa.HistoryList.DlgHistoryList>().FirstOrDefault()) != null, "history list");
             int width = _host.Ui(() =>
             {
                 dialog.Width = 555;
@@ -313,7 +313,7 @@ namespace Gardatra.Tests
         private T WaitForForm<T>() where T : Form
         {
             T form = null;
-            _host.WaitFor(() => (form = Application.OpenForms.OfType<T>().LastOrDefault()) != null, typeof(T).Name);
+            _host.WaitFor(() => (form = _host.OpenForms().OfType<T>().LastOrDefault()) != null, typeof(T).Name);
             return form;
         }
 
@@ -446,7 +446,7 @@ namespace Gardatra.Tests
                 });
                 // Word merges what the export wrote: the queried addresses. (On this system the merge then stops at
                 // Windows' user32, which Mono lacks; the code shows that in its error box.)
-                _host.WaitFor(() => result() != null || Application.OpenForms.OfType<global::Gardatra.BririZa.ErrorBox>().Any(), "merge");
+                _host.WaitFor(() => result() != null || _host.OpenForms().OfType<global::Gardatra.BririZa.ErrorBox>().Any(), "merge");
                 var export = File.ReadAllLines(global::Gardatra.BririZa.Serialletter.SerialLetterConfig.Current.DocumentDataSource);
                 Assert.Equal(new[] { first, second }, export.Skip(1).Select(l => int.Parse(l.Split(';')[0])).ToArray());
                 Assert.Contains(export, l => l.Contains("Serie Zwei"));

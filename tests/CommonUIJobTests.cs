@@ -341,7 +341,7 @@ namespace Gardatra.Tests
             string value = null;
             _host.Ui(() => _host.MainForm.BeginInvoke(new Action(() => value = button.GetValue("ADDRESSES:ADDRESSPRIVATE"))));
             DlgSelection dialog = null;
-            _host.WaitFor(() => (dialog = Application.OpenForms.OfType<DlgSelection>().FirstOrDefault(d => d.Visible)) != null, "selection list");
+            _host.WaitFor(() => (dialog = _host.OpenForms().OfType<DlgSelection>().FirstOrDefault(d => d.Visible)) != null, "selection list");
             _host.Ui(() =>
             {
                 var entries = PlacetelAddinHost.Field<ListBoxControl>(dialog, "listBoxDataItems");

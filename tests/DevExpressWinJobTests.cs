@@ -45,7 +45,7 @@ namespace Gardatra.Tests
                 var ui = GardatraMain.Container.ResolveType<ISupportLoggerUI>();
                 _host.Ui(() => _host.MainForm.BeginInvoke(new Action(ui.ShowSupportLoggerUI)));
                 SupportLoggerConfig dialog = null;
-                _host.WaitFor(() => (dialog = Application.OpenForms.OfType<SupportLoggerConfig>().FirstOrDefault()) != null && dialog.Visible, "support logger wizard");
+                _host.WaitFor(() => (dialog = _host.OpenForms().OfType<SupportLoggerConfig>().FirstOrDefault()) != null && dialog.Visible, "support logger wizard");
                 _host.Ui(() =>
                 {
                     var wizard = PlacetelAddinHost.Field<WizardControl>(dialog, "VistaWizardControl");

@@ -64,7 +64,7 @@ namespace Gardatra.Tests
             Assert.IsType<DialogManager>(GardatraMain.Container.ResolveType<IDialogManager>());
             _host.Ui(() => _host.MainForm.BeginInvoke(new Action(() => GardatraMain.Container.ResolveType<IDialogManager>().ShowDialog(DialogType.SystemSettings, _host.MainForm))));
             DlgTemplate dialog = null;
-            _host.WaitFor(() => (dialog = Application.OpenForms.OfType<DlgTemplate>().FirstOrDefault()) != null, "settings dialog");
+            _host.WaitFor(() => (dialog = _host.OpenForms().OfType<DlgTemplate>().FirstOrDefault()) != null, "settings dialog");
             var tabs = PlacetelAddinHost.Field<DevExpress.XtraTab.XtraTabControl>(dialog, "TabWizardControl");
             Assert.Equal(new[] { "Kommunikation", "TabCaptionDataAndActivation", "TabCaptionSelectionLists", "TabCaptionView" },
                 _host.Ui(() => tabs.TabPages.Cast<TabPage>().Select(p => p.Text).OrderBy(t => t).ToArray()));
@@ -79,7 +79,7 @@ namespace Gardatra.Tests
                 edit.EditValue = folder;
                 PlacetelAddinHost.Field<DevExpress.XtraEditors.SimpleButton>(dialog, "btnOK").PerformClick();
             });
-            _host.WaitFor(() => !Application.OpenForms.OfType<DlgTemplate>().Any(), "settings dialog closed");
+            _host.WaitFor(() => !_host.OpenForms().OfType<DlgTemplate>().Any(), "settings dialog closed");
 
             Assert.Equal(folder, HostSetup.ModuleManager.DataDirectory);
             string saved = null;

@@ -106,7 +106,7 @@ namespace Gardatra.Tests
             _host.Ui(() => _host.MainForm.BeginInvoke(new Action(() =>
                 HostComClasses.Call(target, HostComClasses.Members(HostComClasses.Classes[progId]).First(m => m.Name == member), arguments))));
             Form form = null;
-            _host.WaitFor(() => (form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == dialog && f.Visible)) != null, dialog);
+            _host.WaitFor(() => (form = _host.OpenForms().FirstOrDefault(f => f.GetType().Name == dialog && f.Visible)) != null, dialog);
             return form;
         }
 

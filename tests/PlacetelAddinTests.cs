@@ -123,6 +123,21 @@ namespace Gardatra.Tests
             return true;
         });
 
+        /// <summary>The open windows; the list changes on the UI thread, so a copy it changed under is taken again.</summary>
+        public List<Form> OpenForms()
+        {
+            while (true)
+            {
+                try
+                {
+                    return Application.OpenForms.Cast<Form>().ToList();
+                }
+                catch (InvalidOperationException)
+                {
+                }
+            }
+        }
+
         /// <summary>Waits until the condition (checked on the test's thread) holds.</summary>
         public void WaitFor(Func<bool> condition, string what, int seconds = 30)
         {
@@ -140,11 +155,11 @@ namespace Gardatra.Tests
             Form form = null;
             try
             {
-                WaitFor(() => (form = Application.OpenForms.Cast<Form>().FirstOrDefault(match)) != null, "window");
+                WaitFor(() => (form = OpenForms().FirstOrDefault(match)) != null, "window");
             }
             catch (TimeoutException e)
             {
-                throw new TimeoutException(e.Message + " open: " + string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + " '" + f.Text + "'")));
+                throw new TimeoutException(e.Message + " open: " + string.Join(", ", OpenForms().Select(f => f.GetType().Name + " '" + f.Text + "'")));
             }
             return Ui(() =>
             {
@@ -406,7 +421,7 @@ namespace Gardatra.Tests
                 (await new HttpClient().PostAsync(gateway + "control/notify", new StringContent("{\"User\":\"ANNA\",\"Signal\":" + signal + ",\"PlacetelCallId\":\"" + callId + "\"}", Encoding.UTF8))).EnsureSuccessStatusCode();
 
             await Notify(2, "");
-            _host.WaitFor(() => Application.OpenForms.OfType<CallListDialog>().Any(), "call list shown");
+            _host.WaitFor(() => _host.OpenForms().OfType<CallListDialog>().Any(), "call list shown");
             int loads = File.ReadAllLines(Path.Combine(Environment.GetEnvironmentVariable("PLACETEL_GATEWAY_STATE"), "requests.log")).Count(l => l.Contains("\"api/calls\""));
             await Notify(1, "");
             _host.WaitFor(() => File.ReadAllLines(Path.Combine(Environment.GetEnvironmentVariable("PLACETEL_GATEWAY_STATE"), "requests.log")).Count(l => l.Contains("\"api/calls\"")) > loads, "call list refreshed");
