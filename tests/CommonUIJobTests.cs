@@ -526,6 +526,26 @@ namespace Gardatra.Tests
         }
 
         [Fact]
+        public void TaskStatusAndPriorityItemsListTheStatusesAndPrioritiesInTheirOrder()
+        {
+            string done = Unique("Erledigt"), open = Unique("Offen"), high = Unique("Hoch"), low = Unique("Niedrig");
+            _host.Scalar("INSERT INTO COBRATASK_STATUS (NAME, ORDINAL) VALUES (@d, 2000), (@o, 1000)", ("@d", done), ("@o", open));
+            _host.Scalar("INSERT INTO COBRATASK_PRIORITY (NAME, ORDINAL) VALUES (@l, 2000), (@h, 1000)", ("@l", low), ("@h", high));
+
+            var (status, priority) = _host.Ui(() =>
+            {
+                var s = new Gardatra.CommonUI.GardatraTasks.SelectGardatraTaskStatusRepositoryItem();
+                s.Init();
+                var p = new Gardatra.CommonUI.GardatraTasks.SelectGardatraTaskPriorityRepositoryItem();
+                p.Init();
+                return (s, p);
+            });
+
+            Assert.Equal(new[] { open, done }, ((System.Collections.IEnumerable)status.DataSource).Cast<ValnoRo.Database.BusinessObjects.Data.TaskManagement.GardatraTaskStatus>().Select(t => t.Name).Where(n => n == open || n == done));
+            Assert.Equal(new[] { high, low }, ((System.Collections.IEnumerable)priority.DataSource).Cast<ValnoRo.Database.BusinessObjects.Data.TaskManagement.GardatraTaskPriority>().Select(t => t.Name).Where(n => n == high || n == low));
+        }
+
+        [Fact]
         public void FieldValueMappingShowsAttributesByTheirNamesAndAddsAField()
         {
             string logical = "MAP" + Guid.NewGuid().ToString("N").Substring(0, 6).ToUpperInvariant();

@@ -30,7 +30,9 @@ namespace GardatraHost
     using ValnoRo.ProcessCommunication.Interfaces;
     using ValnoRo.ProtocolParser.Interfaces;
     using ValnoRo.Replication.Interfaces;
+    using ValnoRo.Database.BusinessObjects.Data.TaskManagement;
     using ValnoRo.SessionManagement.Interfaces;
+    using ValnoRo.SessionManagment.BusinessObjects;
     using ValnoRo.Settings.Interfaces;
     using ValnoRo.TableTemplates;
     using ValnoRo.Types;
@@ -48,6 +50,8 @@ namespace GardatraHost
         {
             var zip = new HostZip(connectionString);
             var viewEditor = new HostViewEditor();
+            var templates = new HostTableTemplates();
+            var tasks = new HostTasks();
             var services = new (Type Service, string Name, object Target)[]
             {
                 (typeof(ISessionManagement), null, new HostSessions()),
@@ -55,9 +59,11 @@ namespace GardatraHost
                 (typeof(IBlockingInfo), null, new HostBlockingInfo(views, connectionString)),
                 (typeof(IGroupFilterSettings), null, new HostGroupFilters(connectionString)),
                 (typeof(IAutoValueManager), null, new HostAutoValues(connectionString)),
-                (typeof(ITableTemplateController), null, new HostTableTemplates()),
+                (typeof(ITableTemplateController), null, templates),
+                (typeof(ITableTemplateControllerBridge), null, templates),
                 (typeof(IDataSourceProvider), null, new HostDataSourceProvider()),
-                (typeof(ITaskManagerUI), null, new HostTasks()),
+                (typeof(ITaskManagerUI), null, tasks),
+                (typeof(ITaskManager), null, tasks),
                 (typeof(IZipController), null, zip),
                 (typeof(IZipViewController), null, zip),
                 (typeof(IContactController), null, new HostContacts()),
@@ -89,10 +95,13 @@ namespace GardatraHost
         internal static IDatabaseSchema Schema => GardatraMain.Container.ResolveType<IDatabaseSchema>();
     }
 
-    /// <summary>ISessionManagement: the session the CRM starts before its login; the host keeps only that it was started.</summary>
+    /// <summary>ISessionManagement: the session manager the CRM starts before its login, and the session of the user logged in at the host's start.</summary>
     public class HostSessions
     {
         public bool IsInitialized { get; private set; }
+
+        /// <summary>The logged-in user's session (the host has no licence to count).</summary>
+        public IGardatraSession CurrentSession { get; } = new GardatraSessionBase(GardatraMain.Container.ResolveType<IUserManagement>().CurrentUser, 0);
 
         public void InitSessionManager(GardatraApplicationType type, GardatraApplicationType typeReal, GardatraApplicationCode scope, string systemDirectory) => IsInitialized = true;
     }
@@ -415,11 +424,46 @@ namespace GardatraHost
         }
     }
 
-    /// <summary>ITableTemplateController: the table templates (input masks) stored in AP_TEMPLATE.</summary>
+    /// <summary>
+    /// ITableTemplateController and ITableTemplateControllerBridge: the table templates (input masks) stored in AP_TEMPLATE,
+    /// and the user's last chosen template per table, kept in his settings.
+    /// </summary>
     public class HostTableTemplates
     {
+        private object _userSettings;
+
         public List<AP_TEMPLATE> GetTemplates(int tableID) =>
             new XPCollection<AP_TEMPLATE>(GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork, CriteriaOperator.Parse("TableID = ?", tableID)).ToList();
+
+        /// <summary>The table's templates by name; only the active ones when asked.</summary>
+        public List<AP_TEMPLATE> GetTemplates(int tableID, bool onlyActive) =>
+            GetTemplates(tableID).Where(t => t.Active || !onlyActive).OrderBy(t => t.Name, StringComparer.CurrentCultureIgnoreCase).ToList();
+
+        public IOnlyUserSettings UserSettings => (IOnlyUserSettings)(_userSettings ??= HostService.Create<IOnlyUserSettings>(new HostTemplateUserSettings()));
+    }
+
+    /// <summary>IOnlyUserSettings: the template last chosen for each table, as XML in the user's settings.</summary>
+    public class HostTemplateUserSettings
+    {
+        private static readonly XmlSerializer Serializer = new XmlSerializer(typeof(SerializableDictionary<int, Guid>));
+
+        public HostTemplateUserSettings()
+        {
+            string xml = null;
+            if (GardatraMain.Container.ResolveType<ISettings>().ReadValue(ValnoRo.Settings.SettingsScope.User, "TableTemplates", nameof(LastSelectedTemplates), ref xml) && !string.IsNullOrEmpty(xml))
+            {
+                LastSelectedTemplates = (SerializableDictionary<int, Guid>)Serializer.Deserialize(new StringReader(xml));
+            }
+        }
+
+        public SerializableDictionary<int, Guid> LastSelectedTemplates { get; } = new SerializableDictionary<int, Guid>();
+
+        public void Save()
+        {
+            var text = new StringWriter();
+            Serializer.Serialize(text, LastSelectedTemplates);
+            GardatraMain.Container.ResolveType<ISettings>().WriteValue(ValnoRo.Settings.SettingsScope.User, "TableTemplates", nameof(LastSelectedTemplates), text.ToString());
+        }
     }
 
     /// <summary>IDataSourceProvider: the records of a table that fit a criteria, as a collection of the table's class.</summary>
@@ -434,9 +478,20 @@ namespace GardatraHost
         public XPCollection GetXPCollection(TableInfo table, CriteriaOperator criteria, Session session, SortProperty[] sortProperties) => GetXPCollection(table.LogicalName, criteria, session, sortProperties);
     }
 
-    /// <summary>ITaskManagerUI: a task (COBRATASK) is opened as any record, through the gardatra:// link.</summary>
+    /// <summary>
+    /// ITaskManagerUI and ITaskManager: a task (COBRATASK) is opened as any record, through the gardatra:// link; the
+    /// task statuses and priorities are the rows of COBRATASK_STATUS and COBRATASK_PRIORITY.
+    /// </summary>
     public class HostTasks
     {
+        /// <summary>The statuses in their order, from the unit of work given (else the address database's).</summary>
+        public List<GardatraTaskStatus> LoadStatus(UnitOfWork nuow) =>
+            new XPCollection<GardatraTaskStatus>(nuow ?? GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork).OrderBy(s => s.Ordinal).ToList();
+
+        /// <summary>The priorities in their order, from the unit of work given (else the address database's).</summary>
+        public List<GardatraTaskPriority> LoadPriorities(UnitOfWork nuow) =>
+            new XPCollection<GardatraTaskPriority>(nuow ?? GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork).OrderBy(p => p.Ordinal).ToList();
+
         public void GotoGardatraTask(string recordId)
         {
             if (!GardatraMain.Container.ResolveType<IGardatraProtocolParser>().ProceedGardatraURL("gardatra://goto/COBRATASK/ID=" + recordId))
