@@ -380,6 +380,20 @@ namespace Gardatra.Tests
         }
 
         [Fact]
+        public void XpoBridgeAllowsNewAddressesWhileTheDatabaseIsOpen()
+        {
+            Assert.Equal("True", Call("Gardatra.APUtil.XpoBridge", "NewAdrAllowed"));
+        }
+
+        [Fact]
+        public void XpoBridgeAllowsDroppingADocumentOnAFieldOfTheTable()
+        {
+            // data protection is off: no address is blocked; a field the table lacks takes nothing
+            Assert.Equal("True", Call("Gardatra.APUtil.XpoBridge", "IsDragDropAllowed", "ADDRESSES", "NOTES0", _input.MainAddress.ToString()));
+            Assert.Equal("False", Call("Gardatra.APUtil.XpoBridge", "IsDragDropAllowed", "ADDRESSES", "NICHTDA", _input.MainAddress.ToString()));
+        }
+
+        [Fact]
         public void XpoBridgeGoesToTheTask()
         {
             Call("Gardatra.APUtil.XpoBridge", "GotoGardatraTask", "COBRATASK", "7");

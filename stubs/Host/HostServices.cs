@@ -30,7 +30,6 @@ namespace GardatraHost
     using ValnoRo.Settings.Interfaces;
     using ValnoRo.HistoryList;
     using ValnoRo.TableTemplates;
-    using ValnoRo.Types;
     using SortingInfo = ValnoRo.Database.Classes.SortingInfo;
     using ValnoRo.UnitOfWorkManagement;
     using ValnoRo.UserManagement;
@@ -42,9 +41,6 @@ namespace GardatraHost
 
         /// <summary>The CRM's log, in the temp folder where its support logger collects gardatra*.log.</summary>
         public static string LogFile { get; } = Path.Combine(Path.GetTempPath(), "gardatra.log");
-
-        /// <summary>The CRM's passport for GardatraMain's internal calls (as 010's SystemInfoBridge holds it).</summary>
-        private const string Passport = "{8DF3AB60-DA9F-465d-842C-BB90F0487E89}";
 
         /// <summary>
         /// Makes the form the CRM's main form and registers the host's services in GardatraMain's
@@ -58,10 +54,9 @@ namespace GardatraHost
                 throw new InvalidOperationException("Die ADL-Datei '" + adlFile + "' konnte nicht gelesen werden.");
             }
 
-            // As the CRM does at its start: its log, then its application type, the desktop client. The edition
-            // (AdressPlus … Max) is the licence's, which the native CRM sets through 010's SystemInfoBridge; the host has none.
+            // As the CRM does at its start: its log. The application type is the licence's, which the native CRM sets
+            // through 010's SystemInfoBridge; the host has none, so the unlicensed default stands.
             ConfigureLog();
-            GardatraMain.SetApplicationType(Passport, GardatraApplicationType.Classic);
             // The CRM's status after its login: the user logged in.
             GardatraMain.GardatraStatusInfo.CurrentUserShortName = userNames[0];
             GardatraMain.MainForm = mainForm;
@@ -74,6 +69,8 @@ namespace GardatraHost
             mainForm.Shown += (sender, e) => views.OnViewCreated();
             var container = GardatraMain.Container;
             container.RegisterInstance(typeof(IUnitOfWorkProvider), null, HostService.Create<IUnitOfWorkProvider>(new HostUnitOfWorkProvider(adlFile, reader.ConnectionString)));
+            // The .adl's database is open.
+            GardatraMain.GardatraStatusInfo.DatabaseOpen = true;
             var users = new HostUsers(userNames, reader.ConnectionString);
             GardatraMain.GardatraStatusInfo.CurrentUserLongName = users.CurrentUser.Longname;
             var schema = new HostSchema();
@@ -94,7 +91,10 @@ namespace GardatraHost
             // Each view control gets its own settings.
             container.RegisterType(typeof(ValnoRo.Settings.UserControlConfig.Interfaces.IUserControlSettings), typeof(HostUserControlSettings), null, false);
             container.RegisterInstance(typeof(ValnoRo.MailManager.Interfaces.IMailManagerControllerBridge), null, HostService.Create<ValnoRo.MailManager.Interfaces.IMailManagerControllerBridge>(new HostMail()));
-            container.RegisterInstance(typeof(ValnoRo.PersonalData.Interfaces.IPersonalDataController), null, HostService.Create<ValnoRo.PersonalData.Interfaces.IPersonalDataController>(new HostPersonalData(settings)));
+            var personalData = new HostPersonalData(settings);
+            container.RegisterInstance(typeof(ValnoRo.PersonalData.Interfaces.IPersonalDataController), null, HostService.Create<ValnoRo.PersonalData.Interfaces.IPersonalDataController>(personalData));
+            container.RegisterInstance(typeof(ValnoRo.PersonalData.Interfaces.IPersonalDataControllerUI), null, HostService.Create<ValnoRo.PersonalData.Interfaces.IPersonalDataControllerUI>(personalData));
+            container.RegisterInstance(typeof(IAddressLinkManager), null, HostService.Create<IAddressLinkManager>(new HostAddressLinks(query)));
             foreach (var service in new[] { typeof(IGridController), typeof(IDatabaseController), typeof(IDatabaseViewModel), typeof(IRecordViewPresenter), typeof(IGardatraProtocolParser) })
             {
                 // The CRM's database controller is also its internal one (the parts cast to it).
@@ -177,7 +177,7 @@ namespace GardatraHost
         /// <summary>
         /// Gives the classes of the schema's tables (Address, Contact ...) a member for each field of AP_FIELDINFOS that they
         /// do not declare and that is a column of their table, typed as the column (an FK/GFK field as a reference to its
-        /// parent table's class), as the CRM builds its dynamic classes.
+        /// parent table's class) and shown under the field's user-level name, as the CRM builds its dynamic classes.
         /// </summary>
         private void AddFieldMembers(string connectionString)
         {
@@ -223,7 +223,8 @@ namespace GardatraHost
                             // an FK or GFK field refers to a record of its parent field's table: a reference to that table's class
                             var parent = field.Type == ValnoRo.Database.BusinessObjects.Schema.FieldType.FK || field.Type == ValnoRo.Database.BusinessObjects.Schema.FieldType.GFK
                                 ? field.ParentField?.Table?.GetXPClassInfo() : null;
-                            classInfo.CreateMember(field.LogicalName, parent?.ClassType ?? columnType, new PersistentAttribute(field.LogicalName));
+                            classInfo.CreateMember(field.LogicalName, parent?.ClassType ?? columnType, new PersistentAttribute(field.LogicalName),
+                                new System.ComponentModel.DisplayNameAttribute(field.DisplayName));
                         }
                     }
                 }
