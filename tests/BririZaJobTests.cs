@@ -88,6 +88,9 @@ namespace Gardatra.Tests
 
         private object Value(string sql, params (string Name, object Value)[] parameters) => _host.Scalar(sql, parameters);
 
+        /// <summary>GardatraMain's key for the settings only the CRM's own programs make (the edition its licence gives).</summary>
+        private const string Passport = "{8DF3AB60-DA9F-465d-842C-BB90F0487E89}";
+
         /// <summary>An address of the company, a single one (no family); returns its ID.</summary>
         private int Address(string company) => Convert.ToInt32(Value("INSERT INTO ADDRESSES (COMPANY0, MAINID) VALUES (@c, 0); SELECT SCOPE_IDENTITY()", ("@c", company)));
 
@@ -394,6 +397,56 @@ namespace Gardatra.Tests
         }
 
         [Fact]
+        public void HierarchyDialogOffersTheActiveTemplatesOfTheAddressesAndKeepsTheLastChoice()
+        {
+            const string progId = "BririZa.AdressProperties.APAddressHierarchy";
+            string suffix = Guid.NewGuid().ToString("N").Substring(0, 8);
+            Guid Template(string name, int table, bool active)
+            {
+                var id = Guid.NewGuid();
+                Value("INSERT INTO AP_TEMPLATE (ID, Name, TableID, Active) VALUES (@id, @n, @t, @a)", ("@id", id), ("@n", name + suffix), ("@t", table), ("@a", active));
+                return id;
+            }
+            Template("Kunde", 1, true);
+            var supplier = Template("Lieferant", 1, true);
+            Template("Alt", 1, false);
+            Template("Notiz", 2, true);
+            var hierarchy = HostComClasses.CreateObject(progId);
+            try
+            {
+                // modes 1 and 2 (address properties, hierarchy) offer the main and sub address buttons, mode 0 an OK button
+                foreach (var (mode, button, picked) in new[] { ("1", "buttonMainAddress_Click", "True"), ("0", "buttonOK_Click", "True"), ("2", "buttonCancle_Click", "False") })
+                {
+                    var result = Post(hierarchy, progId, "ShowDialog", mode);
+                    var dialog = WaitForForm<global::BririZa.AddressHierarchy.AddressHierarchyDialog>();
+                    var templates = PlacetelAddinHost.Field<DevExpress.XtraEditors.LookUpEdit>(dialog, "lookUpTemplates");
+                    var offered = _host.Ui(() => ((System.Collections.IEnumerable)templates.Properties.DataSource).OfType<ValnoRo.TableTemplates.AP_TEMPLATE>().Select(t => t.Name).ToList());
+                    Assert.Equal(new[] { "Kunde" + suffix, "Lieferant" + suffix }, offered.Where(n => n.EndsWith(suffix)));
+                    _host.Ui(() =>
+                    {
+                        if (mode == "1")
+                        {
+                            templates.EditValue = ((System.Collections.IEnumerable)templates.Properties.DataSource).OfType<ValnoRo.TableTemplates.AP_TEMPLATE>().Single(t => t.ID == supplier);
+                        }
+                        // the template chosen last is chosen again
+                        Assert.Equal(supplier, (templates.EditValue as ValnoRo.TableTemplates.AP_TEMPLATE)?.ID);
+                        PlacetelAddinHost.Invoke(dialog, button, null, EventArgs.Empty);
+                    });
+                    _host.WaitFor(() => result() != null, "closed");
+                    Assert.Equal(picked, result());
+                    if (picked == "True")
+                    {
+                        Assert.Equal(supplier.ToString(), Call(hierarchy, progId, "get_TableTemplate"));
+                    }
+                }
+            }
+            finally
+            {
+                Value("DELETE FROM AP_TEMPLATE WHERE Name LIKE @n", ("@n", "%" + suffix));
+            }
+        }
+
+        [Fact]
         public void WarningControlShowsTheWarningFieldOfTheRecordMadeCurrentAndOfItsUpdate()
         {
             int address = Address("Warnung GmbH");
@@ -401,6 +454,9 @@ namespace Gardatra.Tests
             string Alert() => _host.Ui(() => Application.OpenForms.OfType<DevExpress.XtraBars.Alerter.AlertForm>().FirstOrDefault()?.Info.Text);
             var warning = HostComClasses.CreateObject("Gardatra.WarnControl");
             var grid = AddressGrid();
+            // The warning control acts in the desktop client (Classic), which the CRM's licence sets.
+            var edition = GardatraMain.ApplicationType;
+            GardatraMain.SetApplicationType(Passport, ValnoRo.Types.GardatraApplicationType.Classic);
             try
             {
                 _host.Ui(() => Call(warning, "Gardatra.WarnControl", "OnCommand", "DBOPEN", ""));
@@ -413,6 +469,7 @@ namespace Gardatra.Tests
             }
             finally
             {
+                GardatraMain.SetApplicationType(Passport, edition);
                 _host.Ui(() =>
                 {
                     Call(warning, "Gardatra.WarnControl", "OnCommand", "DBCLOSED", "");
@@ -495,12 +552,45 @@ namespace Gardatra.Tests
         }
 
         [Fact]
+        public void QueriedAddressesAreLinkedWithTheCurrentAddress()
+        {
+            int current = Address("Verbund Zentrale"), first = Address("Verbund Eins"), second = Address("Verbund Zwei");
+            _host.Views.ProceedGardatraURL("gardatra://goto/ADDRESSES/ID=" + current);
+            var query = HostComClasses.CreateObject("Gardatra.APUtil.QueryBridge");
+            _host.Ui(() => Call(query, "Gardatra.APUtil.QueryBridge", "Clear", "true") + Call(query, "Gardatra.APUtil.QueryBridge", "Add", first.ToString())
+                + Call(query, "Gardatra.APUtil.QueryBridge", "Add", second.ToString()) + Call(query, "Gardatra.APUtil.QueryBridge", "Add", current.ToString()));
+            const string progId = "Gardatra.BririZa.AdressLinks.AdrLinkDialogs";
+            try
+            {
+                var linked = Post(HostComClasses.CreateObject(progId), progId, "DisplayEditLinkAdrDlg", "0");
+                var edit = WaitForForm<global::BririZa.AdressLinks.DlgEditAdressLink>();
+                string name = "Filiale" + Guid.NewGuid().ToString("N").Substring(0, 8);
+                _host.Ui(() =>
+                {
+                    PlacetelAddinHost.Field<DevExpress.XtraEditors.ComboBoxEdit>(edit, "comboBoxEdit1").EditValue = name;
+                    PlacetelAddinHost.Field<DevExpress.XtraEditors.MemoEdit>(edit, "memoEdit").Text = "seit 2020";
+                    PlacetelAddinHost.Invoke(edit, "OnOkClick", null, EventArgs.Empty);
+                });
+                _host.WaitFor(() => linked() != null, "linked");
+                // the current address is the source of a link to each other queried address, under the new link name
+                long Links(int destination) => Convert.ToInt64(Value("SELECT COUNT(*) FROM ADDRESSLINKS l JOIN LINKLIST n ON n.GUID = l.GUID_REF "
+                    + "WHERE l.ADR_REF1 = @c AND l.ADR_REF2 = @d AND n.TEXT1 = @n AND l.Notes = 'seit 2020'", ("@c", current), ("@d", destination), ("@n", name)));
+                Assert.Equal(new[] { 1L, 1L, 0L }, new[] { Links(first), Links(second), Links(current) });
+            }
+            finally
+            {
+                _host.Ui(() => Call(query, "Gardatra.APUtil.QueryBridge", "Clear", "true"));
+            }
+        }
+
+        [Fact]
         public void RelationalRecordRefersToTheCurrentRecordOfTheAddressList()
         {
             int address = Address("Relation AG");
             var grid = AddressGrid();
             // Relations between tables (foreign keys) are the CrmPro edition's, which the CRM's licence sets.
-            GardatraMain.SetApplicationType("{8DF3AB60-DA9F-465d-842C-BB90F0487E89}", ValnoRo.Types.GardatraApplicationType.CrmPro);
+            var edition = GardatraMain.ApplicationType;
+            GardatraMain.SetApplicationType(Passport, ValnoRo.Types.GardatraApplicationType.CrmPro);
             try
             {
                 _host.Views.ProceedGardatraURL("gardatra://goto/ADDRESSES/ID=" + address);
@@ -519,7 +609,7 @@ namespace Gardatra.Tests
             }
             finally
             {
-                GardatraMain.SetApplicationType("{8DF3AB60-DA9F-465d-842C-BB90F0487E89}", ValnoRo.Types.GardatraApplicationType.Classic);
+                GardatraMain.SetApplicationType(Passport, edition);
                 _host.Ui(() => grid.Dispose());
             }
         }
@@ -545,6 +635,43 @@ namespace Gardatra.Tests
             });
             _host.WaitFor(() => picked() != null, "picked");
             Assert.Equal("München", picked());
+        }
+
+        [Fact]
+        public void SelectionListManagerListsTheListsAndSavesAnEditedEntry()
+        {
+            string suffix = Guid.NewGuid().ToString("N").Substring(0, 8);
+            int List(string name) => Convert.ToInt32(Value("INSERT INTO Auswahllistenverzeichnis (UserLevelName, LogicalName, Class) VALUES (@u, @l, 'UserSelectionList'); SELECT SCOPE_IDENTITY()",
+                ("@u", name + suffix), ("@l", "UserList" + name + suffix)));
+            int cities = List("Städte");
+            List("Anreden");
+            Value("INSERT INTO Auswahllisten (ListenId, Kurzform, Langform) VALUES (@l, 'B', 'Berlin'), (@l, 'HH', 'Hamburg')", ("@l", cities));
+            var manager = GardatraMain.Container.ResolveType<ValnoRo.SelectionListManager.Interfaces.ISelectionListManagerUI>();
+            _host.Ui(() => manager.ShowSelectionListManager());
+            var form = WaitForForm<global::BririZa.SelectionListManager.SelectionListManagerForm>();
+            try
+            {
+                _host.Ui(() =>
+                {
+                    var lists = PlacetelAddinHost.Field<DevExpress.XtraGrid.Views.Grid.GridView>(form, "SelectionListsView");
+                    var rows = Enumerable.Range(0, lists.RowCount).Select(h => (ValnoRo.Database.SelectionListDictionary)lists.GetRow(h)).ToList();
+                    Assert.Equal(new[] { "Anreden" + suffix, "Städte" + suffix }, rows.Select(l => l.UserLevelName).Where(n => n.EndsWith(suffix)));
+                    // the logged-in user may edit the lists (the CRM's permissions are not active)
+                    Assert.True(PlacetelAddinHost.Field<DevExpress.XtraEditors.SimpleButton>(form, "btnNewSelectionList").Enabled);
+
+                    lists.FocusedRowHandle = rows.FindIndex(l => l.ID == cities);
+                    var entries = PlacetelAddinHost.Field<DevExpress.XtraGrid.Views.Grid.GridView>(form, "AbbreviationView");
+                    entries.FocusedRowHandle = Enumerable.Range(0, entries.RowCount).Single(h => ((ValnoRo.Database.SelectionList)entries.GetRow(h)).Kurzform == "HH");
+                    PlacetelAddinHost.Invoke(form, "EditAbbreviation_Click", null, EventArgs.Empty);
+                    PlacetelAddinHost.Field<DevExpress.XtraEditors.TextEdit>(form, "TextToAbbreviationEdit").Text = "Hansestadt Hamburg";
+                    PlacetelAddinHost.Invoke(form, "Accept_Click", null, EventArgs.Empty);
+                });
+                Assert.Equal("Hansestadt Hamburg", Value("SELECT Langform FROM Auswahllisten WHERE ListenId = @l AND Kurzform = 'HH'", ("@l", cities)));
+            }
+            finally
+            {
+                _host.Ui(() => manager.CloseAll());
+            }
         }
     }
 }
