@@ -179,6 +179,21 @@ namespace Gardatra.Tests
         }
 
         [Fact]
+        public void AGroupAreaFromTheSingleMailAreasListsTheGroupsFormats()
+        {
+            string group = "V" + Guid.NewGuid().ToString("N").Substring(0, 8).ToUpperInvariant(), caption = Unique("Rundschreiben");
+            int groupId = Convert.ToInt32(_host.Scalar("INSERT INTO Groups (Sign, Name) VALUES (@g, @g); SELECT SCOPE_IDENTITY()", ("@g", group)));
+            int anna = Convert.ToInt32(_host.Scalar("SELECT Id FROM Users WHERE Sign = 'ANNA'") ?? _host.Scalar("INSERT INTO Users (Sign, Name) VALUES ('ANNA', 'ANNA'); SELECT SCOPE_IDENTITY()"));
+            _host.Scalar("INSERT INTO GroupAssigns (GroupRecId, UserRecId) VALUES (@g, @u)", ("@g", groupId), ("@u", anna));
+            _host.Scalar("INSERT INTO SERIALMAIL_FORMAT (FORMAT_PK, CAPTION, SUBJECT, BODY, MEMBERSHIP, ISGROUP, TABLEID) VALUES (@id, @c, 'Betreff', 'Text', @m, 1, @t)",
+                ("@id", Guid.NewGuid()), ("@c", caption), ("@m", group), ("@t", Table("ADDRESSES").ID));
+
+            string area = Assert.Single(SingleEmailFormatHelper.GetSingleMailAreas(), a => a.Contains(group));
+            Assert.Equal("[" + group + "]", area);
+            Assert.Contains(caption, SingleEmailFormatHelper.GetDisplayFormats(area));
+        }
+
+        [Fact]
         public void RelationRoutesControlShowsTheRouteBetweenTheTablesAsTheSelection()
         {
             var control = _host.Ui(() =>

@@ -85,11 +85,8 @@ namespace Gardatra.CommonUI.Formats
 
 			foreach (Membership membership in memberships)
 			{
-				// Group Longnames already carry brackets from GetMemberships, so this wraps them
-				// again, e.g. "[[Sales]]". GetMembership then treats that text as a group and
-				// compares it against "[Sales]".
-				string membershipName = membership.IsGroup ? string.Format("[{0}]", membership.Longname) : membership.Longname;
-				returnValues.Add(membershipName);
+				// Group Longnames already carry brackets from GetMemberships, e.g. "[Sales]".
+				returnValues.Add(membership.Longname);
 			}
 			return returnValues;
 		}
