@@ -69,12 +69,12 @@ namespace Gardatra.CommonUI.Dialogs
             FillCbTable(mainTables, false);
             FillCbTable(tablesAdditionals, false);
 
-            if (GardatraMain.ApplicationType != GardatraApplicationType.Essential)
+            if (GardatraMain.ApplicationType != GardatraApplicationType.Lite)
                 FillCbTable(tablesSubTables, false);
 
             // Only free tables are filtered by a route to Addresses, and they are left out
-            // entirely in Essential, as subtables are.
-            if (GardatraMain.ApplicationType != GardatraApplicationType.Essential)
+            // entirely in Lite, as subtables are.
+            if (GardatraMain.ApplicationType != GardatraApplicationType.Lite)
                 FillCbTable(tablesFreeTables, true);
         }
 
