@@ -374,6 +374,9 @@ namespace Gardatra.Tests
                 PlacetelAddinHost.Invoke(dialog, "NummerWählenSimpleButton_Click", null, EventArgs.Empty);
             });
 
+            _host.WaitFor(() => _host.OpenForms().Any(f => f is PlacetelLoginNotification), "login notification");
+            // Its text is the form's resource LblText.Text, in its plainest form the label's name.
+            Assert.Equal("LblText", _host.Ui(() => PlacetelAddinHost.Field<LinkLabel>(_host.OpenForms().OfType<PlacetelLoginNotification>().First(), "LblText").Text));
             Assert.Equal("Anmeldung erforderlich", _host.Answer(f => f is PlacetelLoginNotification));
             _host.Ui(() => dialog.Dispose());
         }

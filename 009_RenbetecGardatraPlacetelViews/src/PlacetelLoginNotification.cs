@@ -48,7 +48,7 @@ namespace Renbetec.GardatraPlacetel.Views
             this.LblText.Size = new System.Drawing.Size(313, 138);
             this.LblText.TabIndex = 0;
             this.LblText.TabStop = true;
-            this.LblText.Text = "Für die Funktion ist eine Anmeldung bei\r\nPlacetel erforderlich. Bitte melden Sie sich\r\nmit Ihrem Placetel-Konto an.\r\n\r\nZur Anmeldung hier klicken.";
+            this.LblText.Text = resources.GetString("LblText.Text");
             this.LblText.UseCompatibleTextRendering = true;
             this.LblText.Click += new System.EventHandler(this.LblText_Click);
             // 

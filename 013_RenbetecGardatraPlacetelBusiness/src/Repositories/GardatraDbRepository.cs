@@ -163,13 +163,13 @@ namespace Renbetec.GardatraPlacetel.BusinessLogic.Repositories
             const string sql = "select * from ADDRESSES";
             var table = _applicationContext.AdoAccess.GetTable(sql);
 
-            // On an empty table this logs the error and returns an empty list; the caller tells
-            // the user, so the console Task never opens a message box.
+            // On an empty table this warns the user and returns an empty list.
             if (!table.Rows.Any())
             {
                 _applicationContext.Logger.Error(
                     "202008151314 GardatraDbRepository ReadAddressTable: Adresstabelle leer");
 
+                _ = XtraMessageBox.Show("Adresstabelle leer.", "Fehler!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return addresses;
             }
 
