@@ -66,7 +66,7 @@ namespace Gardatra.Tests
             DlgTemplate dialog = null;
             _host.WaitFor(() => (dialog = _host.OpenForms().OfType<DlgTemplate>().FirstOrDefault()) != null, "settings dialog");
             var tabs = PlacetelAddinHost.Field<DevExpress.XtraTab.XtraTabControl>(dialog, "TabWizardControl");
-            Assert.Equal(new[] { "Kommunikation", "TabCaptionDataAndActivation", "TabCaptionSelectionLists", "TabCaptionView" },
+            Assert.Equal(new[] { "TabCaptionCommunication", "TabCaptionDataAndActivation", "TabCaptionSelectionLists", "TabCaptionView" },
                 _host.Ui(() => tabs.TabPages.Cast<TabPage>().Select(p => p.Text).OrderBy(t => t).ToArray()));
 
             string folder = Path.Combine(Path.GetTempPath(), "host-crm-" + Guid.NewGuid().ToString("N"));

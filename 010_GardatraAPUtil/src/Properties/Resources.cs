@@ -1,5 +1,5 @@
-// Written for the build: no .resx of this part exists. Strings carry the plainest texts their callers
-// need (placeholders kept).
+// Written for the build: no .resx of this part exists. Each string is its own name (with the {n}
+// placeholders its callers fill).
 namespace Gardatra.APUtil.Properties
 {
     internal class Resources
@@ -8,24 +8,24 @@ namespace Gardatra.APUtil.Properties
         {
         }
 
-        public static string AskUserAddToBlacklist => "Soll {0} in die Sperrliste aufgenommen werden?";
-        public static string AskUserSingular => "Soll die Adresse in die Sperrliste aufgenommen werden?";
-        public static string AskUserSingularTitle => "Sperrliste";
-        public static string CheckCreationOptionsAdditionalDataOnlyOnMain_Change => "Zusatzdaten gibt es nur bei Hauptadressen. Trotzdem anlegen?";
-        public static string CheckCreationOptionsAdditionalDataOnlyOnMain_Edit => "Zusatzdaten gibt es nur bei Hauptadressen. Trotzdem bearbeiten?";
-        public static string CheckCreationOptionsAdditionalDataOnlyOnSub_Chancel => "Zusatzdaten gibt es nur bei Unteradressen.";
-        public static string CheckCreationOptionsAdditionalDataOnlyOnSub_Edit => "Zusatzdaten gibt es nur bei Unteradressen. Trotzdem bearbeiten?";
-        public static string MsgDuplicateTableId => "Die Tabelle {0} enthält doppelte IDs. Reparieren?";
-        public static string QueryManagerCommand_MoveNext_EndOfQuery => "Ende der Abfrage erreicht.";
-        public static string QuestionAddAdressToBlackList => "Soll die Adresse in die Sperrliste aufgenommen werden?";
-        public static string StandardGroupFilterCaption => "Standard";
-        public static string SupportLoggerBridge_SendLogfiles_NoLogfiles => "Es sind keine Protokolldateien vorhanden.";
-        public static string WaitFormCaption_DelitingEntries => "Bitte warten";
-        public static string WaitFormDisplayText_DelitingEntries => "Einträge werden gelöscht...";
-        public static string XpoBridge_CheckIfRecordExists_RecordDeleted => "Der Datensatz wurde gelöscht.";
-        public static string XpoBridge_HandlePbdBlockingInfo_NoAddress => "Der Datensatz gehört zu einer gesperrten Adresse.";
-        public static string XpoBridge_HandlePbdBlockingInfo_OnAddress => "Die Adresse ist gesperrt.";
-        public static string falseString => "Nein";
-        public static string trueString => "Ja";
+        public static string AskUserAddToBlacklist => "AskUserAddToBlacklist {0}";
+        public static string AskUserSingular => "AskUserSingular";
+        public static string AskUserSingularTitle => "AskUserSingularTitle";
+        public static string CheckCreationOptionsAdditionalDataOnlyOnMain_Change => "CheckCreationOptionsAdditionalDataOnlyOnMain_Change";
+        public static string CheckCreationOptionsAdditionalDataOnlyOnMain_Edit => "CheckCreationOptionsAdditionalDataOnlyOnMain_Edit";
+        public static string CheckCreationOptionsAdditionalDataOnlyOnSub_Chancel => "CheckCreationOptionsAdditionalDataOnlyOnSub_Chancel";
+        public static string CheckCreationOptionsAdditionalDataOnlyOnSub_Edit => "CheckCreationOptionsAdditionalDataOnlyOnSub_Edit";
+        public static string MsgDuplicateTableId => "MsgDuplicateTableId {0}";
+        public static string QueryManagerCommand_MoveNext_EndOfQuery => "QueryManagerCommand_MoveNext_EndOfQuery";
+        public static string QuestionAddAdressToBlackList => "QuestionAddAdressToBlackList";
+        public static string StandardGroupFilterCaption => "StandardGroupFilterCaption";
+        public static string SupportLoggerBridge_SendLogfiles_NoLogfiles => "SupportLoggerBridge_SendLogfiles_NoLogfiles";
+        public static string WaitFormCaption_DelitingEntries => "WaitFormCaption_DelitingEntries";
+        public static string WaitFormDisplayText_DelitingEntries => "WaitFormDisplayText_DelitingEntries";
+        public static string XpoBridge_CheckIfRecordExists_RecordDeleted => "XpoBridge_CheckIfRecordExists_RecordDeleted";
+        public static string XpoBridge_HandlePbdBlockingInfo_NoAddress => "XpoBridge_HandlePbdBlockingInfo_NoAddress";
+        public static string XpoBridge_HandlePbdBlockingInfo_OnAddress => "XpoBridge_HandlePbdBlockingInfo_OnAddress";
+        public static string falseString => "falseString";
+        public static string trueString => "trueString";
     }
 }
