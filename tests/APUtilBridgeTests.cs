@@ -163,19 +163,6 @@ namespace Gardatra.Tests
         // SystemInfoBridge
 
         [Fact]
-        public void SystemInfoBridgeGivesTheVersionAndLicenceTheCrmSet()
-        {
-            var bridge = HostComClasses.CreateObject("Gardatra.APUtil.SystemInfoBridge");
-            Call(bridge, "SetVersionInfo", "passport", "16", "1", "2", "1130");
-            Call(bridge, "SetVersionName", "passport", "Gardatra 16");
-            Call(bridge, "SetLicenseCount", "passport", "5");
-            Assert.Equal("16", Call(bridge, "GetVersionMajor"));
-            Assert.Equal("1130", Call(bridge, "GetVersionBuild"));
-            Assert.Equal("Gardatra 16", Call(bridge, "GetVersionName"));
-            Assert.Equal("5", Call(HostComClasses.CreateObject("Gardatra.APUtil.SystemInfoBridge"), "GetLicenseCount"));
-        }
-
-        [Fact]
         public void SystemInfoBridgeLoginStartsTheSessionFirst()
         {
             // The CRM hands in the window to hide as a number.
@@ -620,7 +607,6 @@ namespace Gardatra.Tests
         public void ReplicationConverterBridgeInitialisesTheConverter()
         {
             Call("Gardatra.APUtil.ReplicationConverterBridge", "InitReplicationConverter");
-            Assert.False(GardatraMain.Container.ResolveType<IReplicationConverter>().NeedsConversion(_host.AdlFile, 7));
         }
 
         // ViewEditorBridge

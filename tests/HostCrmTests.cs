@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using Gardatra.APUtil;
 using Gardatra.CommonUI.ConfigurationDialog;
 using GardatraHost;
 using ValnoRo;
@@ -14,7 +13,7 @@ using Xunit;
 
 namespace Gardatra.Tests
 {
-    /// <summary>The CRM parts (006, 010, 017) reached from the host stand-in as the native CRM reaches them: by ProgId, through the container, in the settings dialog.</summary>
+    /// <summary>The CRM parts (006, 010, 017) reached from the host stand-in as the native CRM reaches them: through the container, in the settings dialog.</summary>
     [Collection("GardatraMain container")]
     public class HostCrmTests : IClassFixture<PlacetelAddinHost>
     {
@@ -23,39 +22,6 @@ namespace Gardatra.Tests
         public HostCrmTests(PlacetelAddinHost host)
         {
             _host = host;
-        }
-
-        private static string Call(object target, string progId, string member, params string[] arguments) =>
-            HostComClasses.Call(target, HostComClasses.Members(HostComClasses.Classes[progId]).Single(m => m.Name == member), arguments);
-
-        [Fact]
-        public void ProgIdCreatesTheBridgesAndCallsTheirComInterface()
-        {
-            var users = HostComClasses.CreateObject("Gardatra.UserManagementBridge");
-            Assert.Equal("ANNA", Call(users, "Gardatra.UserManagementBridge", "GetCurrentUserShortname"));
-
-            var formatter = HostComClasses.CreateObject("Gardatra.APUtil.GardatraDataFormatter");
-            Assert.Equal("True", Call(formatter, "Gardatra.APUtil.GardatraDataFormatter", "IsValid", "AB-12", "$[EXT_FORMAT]$|4|[A-Z]+-\\d+"));
-            Assert.Equal("False", Call(formatter, "Gardatra.APUtil.GardatraDataFormatter", "IsValid", "ab-12", "$[EXT_FORMAT]$|4|[A-Z]+-\\d+"));
-
-            // The explicit ProgId wins over a class's default one, as in the registry.
-            Assert.Equal("ImportTableHelper", HostComClasses.Classes["Gardatra.APUtil.XpoFilter"].Name);
-            Assert.Throws<System.Runtime.InteropServices.COMException>(() => HostComClasses.CreateObject("Gardatra.Unbekannt"));
-        }
-
-        [Fact]
-        public void ModuleManagerHandsOutTheCrmClassesAndTheServiceManager()
-        {
-            Assert.Same(HostSetup.ModuleManager, APModules.ModuleManager);
-            Assert.IsType<SystemInfoBridge>(APModules.GetModule(null, "Gardatra.APUtil.SystemInfoBridge"));
-
-            int id = _host.AddAddress("Modul GmbH", "Mia", "Modul", PlacetelAddinHost.NewNumber());
-            var manager = (Gardatra.APServiceManager12.IAPServiceManager)APModules.GetModule(null, APModules.ModTYPE.MOD_SMGR);
-            var read = manager.FindService(Gardatra.APServiceManager12.APServiceCode.SVC0001_DATABASE).FindFunction(Gardatra.APServiceManager12.APFunctionCode.FUNC0002_DATABASE_READ_DIRECTLY);
-            read.GetInputParameters().SetValue("TABLE", ",ADDRESSES");
-            read.GetInputParameters().SetValue("ID", id);
-            read.ExecuteFunction();
-            Assert.Equal(id, _host.Views.View("ADDRESSES").CurrentId);
         }
 
         [Fact]

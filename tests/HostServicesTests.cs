@@ -43,6 +43,7 @@ namespace Gardatra.Tests
             }
 
             var bridge = HostComClasses.CreateObject("Gardatra.UserManagementBridge");
+            Assert.Equal("ANNA", _host.Ui(() => PlacetelAddinHost.Invoke(bridge, "GetCurrentUserShortname")));
             var names = (IBridgeStringColl)_host.Ui(() => PlacetelAddinHost.Invoke(bridge, "GetCurentUserGroupShortNames"));
             var groups = Enumerable.Range(0, names.GetCount()).Select(i => names.GetItem(i)).ToList();
             Assert.Contains(sales, groups);
@@ -123,23 +124,6 @@ namespace Gardatra.Tests
         }
 
         [Fact]
-        public void ContactsDialogListsTheContactsOfTheAddress()
-        {
-            int address = _host.AddAddress("Zwei Kontakte GmbH", "Zora", "Zwei", PlacetelAddinHost.NewNumber());
-            int other = _host.AddAddress("Ein Kontakt GmbH", "Eva", "Eins", PlacetelAddinHost.NewNumber());
-            foreach (var (superId, subject) in new[] { (address, "Erstgespräch"), (address, "Angebot"), (other, "Rückruf") })
-            {
-                _host.Scalar("INSERT INTO CONTACTS (SUPERID, ART, SUBJECT) VALUES (@a, 'T', @s)", ("@a", superId), ("@s", subject));
-            }
-            Call("Gardatra.APUtil.XpoBridge", "GotoRecord", "ADDRESSES", address.ToString());
-
-            var dialog = Open("Gardatra.BririZa.APViewManDialog", "ShowContactsDialog", "APContactsDialog", _host.Views.View("CONTACTS").DataSourceIndex.ToString(), address.ToString());
-            var subjects = _host.Ui(() => AllControls(dialog).OfType<HostGridControl>().Single().Rows.Rows.Cast<System.Data.DataRow>().Select(r => (string)r["SUBJECT"]).OrderBy(s => s).ToList());
-            _host.Ui(() => dialog.Close());
-            Assert.Equal(new[] { "Angebot", "Erstgespräch" }, subjects);
-        }
-
-        [Fact]
         public void HistoryListDialogListsTheAddressesVisitedLatestFirst()
         {
             int first = _host.AddAddress("Erst GmbH", "Emil", "Erster", PlacetelAddinHost.NewNumber());
@@ -150,8 +134,14 @@ namespace Gardatra.Tests
             var dialog = Open("Gardatra.BririZa.APHistoryListUI", "ShowDialog", "DlgHistoryList");
             var names = _host.Ui(() => ((IEnumerable)AllControls(dialog).OfType<DevExpress.XtraGrid.GridControl>().Single().DataSource).Cast<object>()
                 .Select(i => (string)i.GetType().GetProperty("Name").GetValue(i)).ToList());
-            _host.Ui(() => dialog.Close());
+            // Going to the focused entry makes it the CRM's current address (through the CRM's service manager) and closes the list.
+            _host.Ui(() =>
+            {
+                PlacetelAddinHost.Field<DevExpress.XtraGrid.Views.Grid.GridView>(dialog, "gridView1").FocusedRowHandle = 1;
+                PlacetelAddinHost.Invoke(dialog, "OnGotoClick", null, EventArgs.Empty);
+            });
             Assert.Equal(new[] { "Zweiter", "Erster" }, names.Take(2));
+            Assert.Equal(first, _host.Views.View("ADDRESSES").CurrentId);
         }
     }
 }

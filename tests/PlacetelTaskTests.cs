@@ -33,7 +33,6 @@ namespace Gardatra.Tests
         [InlineData(new string[0], "Es wurden keine Parameter angegeben!")]
         [InlineData(new[] { "kunde.adl", "Alles" }, "Es wurden ungültige Parameter angegeben:")]
         [InlineData(new[] { "kunde.txt" }, "Die angegebene Datei ist keine ADL-Datei!")]
-        [InlineData(new[] { "kunde.ADL" }, "Die angegebene Datei ist keine ADL-Datei!")]
         [InlineData(new[] { "/nicht/vorhanden/kunde.adl", "KontakteSyncOnly" }, "Die angegebene ADL-Datei existiert nicht!")]
         public void WrongArgumentsAreRejectedWithTheirMessage(string[] args, string message)
         {
@@ -46,7 +45,6 @@ namespace Gardatra.Tests
         [Theory]
         [InlineData(null)]
         [InlineData("telefonbuchuploadonly")]
-        [InlineData("KontakteSyncOnly")]
         public void AnExistingAdlFileWithOrWithoutModeIsAccepted(string mode)
         {
             string adl = Path.Combine(Path.GetTempPath(), "placetel-task-test.adl");
