@@ -289,7 +289,7 @@ namespace Gardatra.BririZa.Serialletter
         contact.IgnoreOptions = ValnoRo.Database.BusinessObjects.Schema.IgnoreDynamicClassOptions.NotifyOnly;
         contact.SetMemberValue("DOCUMENTREF1", documentRef);
         ((DevExpress.Xpo.UnitOfWork)contact.Session).CommitChanges();
-        contact.IgnoreOptions = ValnoRo.Database.BusinessObjects.Schema.IgnoreDynamicClassOptions.All;
+        contact.IgnoreOptions = ValnoRo.Database.BusinessObjects.Schema.IgnoreDynamicClassOptions.None;
       }
       catch (Exception ex)
       {
@@ -331,7 +331,7 @@ namespace Gardatra.BririZa.Serialletter
         Contact storedContact = ((DevExpress.Xpo.NestedUnitOfWork)contact.Session).GetParentObject<Contact>(contact);
         contact.Session.Dispose();
         ((DevExpress.Xpo.UnitOfWork)storedContact.Session).CommitChanges();
-        storedContact.IgnoreOptions = ValnoRo.Database.BusinessObjects.Schema.IgnoreDynamicClassOptions.All;
+        storedContact.IgnoreOptions = ValnoRo.Database.BusinessObjects.Schema.IgnoreDynamicClassOptions.None;
         return storedContact.ID;
       }
       catch (Exception ex)
