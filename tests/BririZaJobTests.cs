@@ -151,6 +151,52 @@ namespace Gardatra.Tests
         }
 
         [Fact]
+        public void HierarchyConfigurationEditedFromItsPageMovesAFieldToTheNewMainAddress()
+        {
+            int address = Address("Umzug AG");
+            Value("UPDATE ADDRESSES SET CITY0 = 'Bonn' WHERE ID = @id", ("@id", address));
+            _host.Views.ProceedGardatraURL("gardatra://goto/ADDRESSES/ID=" + address);
+            var page = _host.Ui(() => new global::BririZa.UserControls.UcHierarchyConfigPage());
+            _host.Ui(() => page.LoadSettings());
+            string Config() => _host.Ui(() => PlacetelAddinHost.Field<global::APDatabase2.ViewModels.HierarchyViewModel>(page, "_hierarchyViewModel").ConfigString);
+            global::BririZa.BuildHierarchy.BuildHierarchyWizard Open()
+            {
+                _host.MainForm.BeginInvoke(new Action(() => PlacetelAddinHost.Invoke(page, "OnButtonConfig_Click", null, EventArgs.Empty)));
+                return WaitForForm<global::BririZa.BuildHierarchy.BuildHierarchyWizard>();
+            }
+            string before = Config();
+            try
+            {
+                var wizard = Open();
+                _host.Ui(() => PlacetelAddinHost.Field<DevExpress.XtraEditors.SimpleButton>(wizard, "CancelDialogButton").PerformClick());
+                _host.WaitFor(() => !_host.OpenForms().Contains(wizard), "cancelled");
+                Assert.Equal(before, Config());
+
+                wizard = Open();
+                _host.Ui(() =>
+                {
+                    var lists = PlacetelAddinHost.Field<List<DevExpress.XtraGrid.Views.Grid.GridView>>(wizard, "_lists");
+                    Assert.Contains("CONTACTS", Enumerable.Range(0, lists[1].RowCount).Select(i => lists[1].GetRowCellValue(i, "Name")));
+                    lists[0].SetRowCellValue(lists[0].LocateByValue("Name", "CITY0"), "DisplayAction", "RES_ActionCombo_Move");
+                    PlacetelAddinHost.Field<DevExpress.XtraEditors.SimpleButton>(wizard, "OkButton").PerformClick();
+                });
+                _host.WaitFor(() => Config() != before, "configured");
+                _host.Ui(() => page.SaveSettings());
+
+                var hierarchy = HostComClasses.CreateObject("BririZa.AdressProperties.APAddressHierarchy");
+                string result = _host.Ui(() => Call(hierarchy, "BririZa.AdressProperties.APAddressHierarchy", "CreateHierarchyFamily", _host.Views.View("ADDRESSES").DataSourceIndex.ToString(), "false"));
+                int main = int.Parse(result.Split('=').Last().Trim());
+                Assert.Equal("Bonn", Value("SELECT CITY0 FROM ADDRESSES WHERE ID = @id", ("@id", main)));
+                Assert.Equal(DBNull.Value, Value("SELECT CITY0 FROM ADDRESSES WHERE ID = @id", ("@id", address)));
+            }
+            finally
+            {
+                GardatraMain.Container.ResolveType<ISettingsInTable>().WriteValueApSettings(GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork, ValnoRo.Database.SettingsScope.Database, "HIERARCHY_FAMILY_CONFIG", "");
+                _host.Ui(() => page.Dispose());
+            }
+        }
+
+        [Fact]
         public void CopyRulesOfATableChangePlacesAndAreSwitchedOn()
         {
             Value("DELETE FROM AP_COPYRULE WHERE [Table] = 1");

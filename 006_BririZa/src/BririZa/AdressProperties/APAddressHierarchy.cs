@@ -72,17 +72,23 @@ namespace BririZa.AdressProperties
         }
 
         /// <summary>
-        /// The stored build configuration, re-read and written back in the current form; there is
-        /// no dialog to edit it in this build, so nothing counts as changed.
+        /// Lets the user edit the build configuration: the address fields and sub tables of the schema with the
+        /// actions of the configuration string. newConfigString is the edited configuration after OK; on Cancel it
+        /// stays the configuration string and the result is false.
         /// </summary>
         public bool ConfigCreateHierarchyFamily(string configString, out string newConfigString)
         {
             newConfigString = configString;
-            if (string.IsNullOrEmpty(configString)) return false;
-            var config = new BuildHierarchyConfig();
-            config.MakeCopy(BuildHierarchyConfig.LoadFromString(configString));
+            var config = new HierarchyFamily(configString ?? string.Empty).Config;
+            using (var dialog = new BuildHierarchyWizard(config))
+            {
+                if (dialog.ShowDialog(GardatraMain.MainForm) != DialogResult.OK)
+                {
+                    return false;
+                }
+            }
             newConfigString = config.SaveToString();
-            return false;
+            return true;
         }
 
         /// <summary>

@@ -21,9 +21,10 @@ namespace BririZa.BuildHierarchy
 
         /// <summary>
         /// The configuration for the address fields and sub-tables of the schema: a hierarchy field is copied to a
-        /// new main address, other fields and the sub-tables are left, unless the stored configuration says otherwise.
+        /// new main address, other fields and the sub-tables are left, unless the configuration string (without one,
+        /// the stored configuration) says otherwise.
         /// </summary>
-        public HierarchyFamily()
+        public HierarchyFamily(string configString = null)
         {
             var settings = new HierarchyViewModel();
             settings.LoadSettings();
@@ -33,9 +34,10 @@ namespace BririZa.BuildHierarchy
             var schema = GardatraMain.Container.ResolveType<IDatabaseSchema>();
             Config.SubTableList.AddRange((schema.GetChildTables(schema.GetTableByName("ADDRESSES")) ?? Enumerable.Empty<TableInfo>())
                 .Select(t => new BuildHierarchyItem { Type = ItemType.SubTable, Name = t.LogicalName, DisplayName = t.DisplayName }));
-            if (!string.IsNullOrEmpty(settings.ConfigString))
+            configString = configString ?? settings.ConfigString;
+            if (!string.IsNullOrEmpty(configString))
             {
-                Config.Init(BuildHierarchyConfig.LoadFromString(settings.ConfigString));
+                Config.Init(BuildHierarchyConfig.LoadFromString(configString));
             }
         }
 
