@@ -541,6 +541,33 @@ namespace Gardatra.Tests
         }
 
         [Fact]
+        public void LinkQueryOfTheLinksDialogQueriesTheLinkedAddresses()
+        {
+            int current = Address("Abfrage Quelle"), first = Address("Abfrage Ziel Eins"), second = Address("Abfrage Ziel Zwei");
+            Address("Abfrage ohne Link");
+            Value("INSERT INTO ADDRESSLINKS (ADR_REF1, ADR_REF2) VALUES (@c, @a), (@c, @b)", ("@c", current), ("@a", first), ("@b", second));
+            _host.Views.ProceedGardatraURL("gardatra://goto/ADDRESSES/ID=" + current);
+            const string progId = "Gardatra.BririZa.AdressLinks.AdrLinkDialogs";
+            var listed = Post(HostComClasses.CreateObject(progId), progId, "DisplayAdrLinksDlg");
+            var list = WaitForForm<global::Gardatra.BririZa.AdressLinks.DlgAdrLinks>();
+            var view = PlacetelAddinHost.Field<DevExpress.XtraGrid.Views.Grid.GridView>(PlacetelAddinHost.Field<global::Gardatra.BririZa.AdressLinks.AdrLinkView>(list, "apAdrLinkView1"), "LinksList");
+            _host.WaitFor(() => _host.Ui(() => view.RowCount) == 2, "the links listed");
+            _host.MainForm.BeginInvoke(new Action(() => PlacetelAddinHost.Invoke(list, "QueryBtn_Click", null, EventArgs.Empty)));
+            var query = WaitForForm<global::BririZa.AdressLinks.DlgQueryAdressLink>();
+            var info = GardatraMain.Container.ResolveType<ValnoRo.Database.Interfaces.Data.IQueryInfo>();
+            try
+            {
+                _host.Ui(() => PlacetelAddinHost.Field<DevExpress.XtraEditors.SimpleButton>(query, "OkButton").PerformClick());
+                _host.WaitFor(() => listed() != null, "queried");
+                Assert.Equal(new[] { first, second }, info.GetQueriedAddressIds());
+            }
+            finally
+            {
+                _host.Ui(() => info.QueryManager.Clear());
+            }
+        }
+
+        [Fact]
         public void RelationalRecordRefersToTheCurrentRecordOfTheAddressList()
         {
             int address = Address("Relation AG");

@@ -54,7 +54,7 @@ namespace BririZa.AdressLinks
         }
 
         /// <summary>
-        /// Queries the addresses at the other end of the address's links.
+        /// Queries the addresses at the other end of the address's links: the criteria are an IN operator over their IDs.
         /// </summary>
         public bool Execute(IQueryManager queryManager, QueryMode queryMode)
         {
@@ -66,7 +66,7 @@ namespace BririZa.AdressLinks
             var links = new XPCollection<AddressLink>(_address.Session, criteria);
             var ids = links.Select(l => (_isSource ? l.DestinationAddress : l.SourceAddress)?.ID).Where(id => id.HasValue).Select(id => id.Value).Distinct().ToList();
             if (ids.Count == 0) return false;
-            return queryManager.Query("ID IN (" + string.Join(",", ids) + ")", queryMode, null, null) >= 0;
+            return queryManager.Query(new InOperator("ID", ids).ToString(), queryMode, null, null) >= 0;
         }
     }
 }
