@@ -413,6 +413,46 @@ namespace Gardatra.Tests
             Assert.Equal("needRecalcFieldValues = False", result());
         }
 
+        [Fact]
+        public void XpoBridgeGivesTheDisplayTextOfTheCurrentRecordForAScope()
+        {
+            // the addresses' display format for the data view
+            _host.Scalar("IF NOT EXISTS (SELECT * FROM AP_TABLE_DISPLAYFORMATS WHERE TABLE_ID = 1 AND SCOPE = 13) "
+                + "INSERT INTO AP_TABLE_DISPLAYFORMATS (TABLE_ID, SCOPE, DISPLAY_FORMAT) VALUES (1, 13, '<,COMPANY0> in <,CITY0>')");
+            string company = Unique("Anzeige ");
+            int address = Address(company);
+            _host.Scalar("UPDATE ADDRESSES SET CITY0 = 'Bonn' WHERE ID = @a", ("@a", address));
+            Call("Gardatra.APUtil.XpoBridge", "GotoRecord", "ADDRESSES", address.ToString());
+            Assert.Equal(company + " in Bonn", Call("Gardatra.APUtil.XpoBridge", "GetDisplayFormatForScope", "ADDRESSES", "DataView", "true"));
+        }
+
+        [Fact]
+        public void XpoBridgeFilterDialogFiltersTheRecordsOfTheTable()
+        {
+            int address = Address(Unique("Filter "));
+            _host.Scalar("INSERT INTO CONTACTS (SUPERID, ART, SUBJECT) VALUES (@a, 'T', 'eins'), (@a, 'T', 'zwei')", ("@a", address));
+            Call("Gardatra.APUtil.XpoBridge", "GotoRecord", "ADDRESSES", address.ToString());
+            string contacts = Call("Gardatra.APUtil.XpoBridge", "GetDefaultDataSourceId", "CONTACTS");
+            try
+            {
+                var result = CallOpening("Gardatra.APUtil.XpoBridge", "ShowFilterDialog", "CONTACTS");
+                var form = Dialog("DlgFilter");
+                _host.Ui(() =>
+                {
+                    Controls(form).OfType<Gardatra.CommonUI.CustomFilterEditorControl.CustomFilterEditorControl>().Single().FilterCriteria = DevExpress.Data.Filtering.CriteriaOperator.Parse("[SUBJECT] = 'zwei'");
+                    form.DialogResult = DialogResult.OK;
+                    form.Close();
+                });
+                result();
+                Assert.Equal("1", Call("Gardatra.APUtil.DataSourceBridge", "GetRecordCount", contacts));
+                Assert.Equal("zwei", Call("Gardatra.APUtil.DataSourceBridge", "GetFieldValue", contacts, "SUBJECT", "false"));
+            }
+            finally
+            {
+                _host.Views.View("CONTACTS").Filters[DataSourceFilterType.UserDefined] = null;
+            }
+        }
+
         // DataSourceBridge
 
         [Fact]
@@ -589,6 +629,14 @@ namespace Gardatra.Tests
             Assert.Equal(count, Call("Gardatra.APUtil.SchemaBridge", "GetIndexCount", "2"));
         }
 
+        [Fact]
+        public void SchemaBridgeGivesTheSizeOfAFieldsColumn()
+        {
+            string company = Call("Gardatra.APUtil.SchemaBridge", "GetFieldIdByLogicalName", "ADDRESSES", "COMPANY0");
+            Assert.Equal("100", Call("Gardatra.APUtil.SchemaBridge", "GetFieldSize", company));
+            Assert.Equal("-1", Call("Gardatra.APUtil.SchemaBridge", "GetFieldSize", "999999"));
+        }
+
         // FormatManagerBridge
 
         [Fact]
@@ -612,6 +660,23 @@ namespace Gardatra.Tests
             });
             result();
             Assert.Contains("Druckauftrag: Label System\\" + name + ", ADDRESSES " + address, File.ReadAllText(HostSetup.LogFile));
+        }
+
+        [Fact]
+        public void FormatManagerBridgeOpensAFormatAsItsSettings()
+        {
+            string name = Unique("Adressliste ");
+            var formats = GardatraMain.Container.ResolveType<ValnoRo.FormatManager.Interfaces.IFormatManager>().GetFormatController(ValnoRo.FormatManager.Types.FormatManagerModes.NormalSourceAreas);
+            string file = formats.GetFormatFileName(ValnoRo.FormatManager.Types.FormatType.List, "System", name);
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.WriteAllText(file, "<Settings><Node Name=\"Spalten\"><Value Name=\"Anzahl\">3</Value></Node></Settings>");
+            var bridge = HostComClasses.CreateObject("Gardatra.FormatManagerBridge");
+            Assert.Equal("True", Call(bridge, "InitFormatManager", "cNormalSourceAreas"));
+            object Node(string format) => _host.Ui(() => bridge.GetType().GetMethod("QueryFormatSmNode").Invoke(bridge, new object[] { (int)ValnoRo.FormatManager.Types.FormatType.List, "System", format }));
+
+            var settings = (ValnoRo.Settings.Interfaces.IRootSettings)Node(name);
+            Assert.Equal("3", settings.OpenNode("Spalten", true, false).GetString("Anzahl"));
+            Assert.Null(Node(Unique("Fehlt ")));
         }
 
         // ReplicationConverterBridge

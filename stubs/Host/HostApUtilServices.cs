@@ -432,6 +432,24 @@ namespace GardatraHost
         }
 
         public XPCollection GetXPCollection(TableInfo table, CriteriaOperator criteria, Session session, SortProperty[] sortProperties) => GetXPCollection(table.LogicalName, criteria, session, sortProperties);
+
+        public XPCollection<T> GetXPCollection<T>(CriteriaOperator criteria, Session session, SortProperty[] sortProperties) where T : PersistentBase =>
+            new XPCollection<T>(session ?? GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork, criteria, sortProperties ?? new SortProperty[0]);
+
+        /// <summary>The IDs of the table's records that fit the criteria.</summary>
+        public IEnumerable<int> GetTableIds(TableInfo table, CriteriaOperator criteria) =>
+            GetXPCollection(table, criteria, null, null).Cast<ReadOnlyDynamicClass>().Select(r => Convert.ToInt32(r.GetMemberValue("ID"))).ToList();
+
+        /// <summary>A view over the records of the class that fit the criteria; its properties as the caller adds them (or as named, separated by ';' as the displayable properties are).</summary>
+        public XPView GetXPView(DevExpress.Xpo.Metadata.XPClassInfo classInfo, CriteriaOperator criteria, Session session, string properties)
+        {
+            var view = new XPView(session ?? GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork, classInfo, criteria);
+            foreach (var property in (properties ?? "").Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                view.Properties.Add(new ViewProperty(property, SortDirection.None, property, false, true));
+            }
+            return view;
+        }
     }
 
     /// <summary>ITaskManagerUI: a task (COBRATASK) is opened as any record, through the gardatra:// link.</summary>
@@ -471,7 +489,7 @@ namespace GardatraHost
         /// <summary>The distinct values of the field in its table that begin with the text typed.</summary>
         public IEnumerable<string> GetResolvedList(string tableName, string fieldName, string fieldValue) =>
             HostSql.Query(_connectionString, "SELECT DISTINCT " + HostSql.Name(fieldName) + " FROM " + HostSql.Name(tableName) + " WHERE "
-                + fieldName + " LIKE @p0 ORDER BY 1", ("@p0", (fieldValue ?? "") + "%")).Select(row => Convert.ToString(row[0])).ToList();
+                + HostSql.Name(fieldName) + " LIKE @p0 ORDER BY 1", ("@p0", (fieldValue ?? "") + "%")).Select(row => Convert.ToString(row[0])).ToList();
     }
 
     /// <summary>IContactController: the host opens no contact windows, so none is open.</summary>

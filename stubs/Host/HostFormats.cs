@@ -1,7 +1,8 @@
 // Stand-in for the CRM's format manager (IFormatManager and its IFormatController): the formats (letters, lists,
 // labels ...) kept as files by area. An area is the system's ("System"), one of the logged-in user's groups, the
 // macros' ("Makros") or the user's own (his short name); its folder is <area> in "Formate" of the system folder
-// (beside the .adl while the CRM has no system folder), a format of a type is <area>/<type>/<name>.fmt.
+// (beside the .adl while the CRM has no system folder), a format of a type is <area>/<type>/<name>.fmt; a format
+// kept as a settings tree (XML) opens as the host's settings (IRootSettings).
 namespace GardatraHost
 {
     using System;
@@ -104,6 +105,27 @@ namespace GardatraHost
             : formatName.Length > MaxNameLength ? FormatErrorFileName.IvalidLength
             : formatName.IndexOfAny(GetInvalidChars()) >= 0 ? FormatErrorFileName.IvalidChar
             : FormatErrorFileName.NoError;
+
+        /// <summary>
+        /// The format as a settings tree, the host's IRootSettings over its file; null when there is no such format or its
+        /// file holds no settings tree (a document, or encrypted). The host writes no encrypted formats, so none is decrypted.
+        /// </summary>
+        public object QueryFormatSmNodeOld(FormatType formatType, string areaName, string formatName, bool openEncrypted, string encryptionKey)
+        {
+            string file = GetFormatFileName(formatType, areaName, formatName);
+            if (!File.Exists(file))
+            {
+                return null;
+            }
+            try
+            {
+                return HostService.Create<ValnoRo.Settings.Interfaces.IRootSettings>(new HostRootSettings(file));
+            }
+            catch (System.Xml.XmlException)
+            {
+                return null;
+            }
+        }
 
         public bool IsFileNameValid(string fileName) => !string.IsNullOrWhiteSpace(fileName) && fileName.IndexOfAny(GetInvalidChars()) < 0;
 

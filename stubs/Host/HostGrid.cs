@@ -1,6 +1,7 @@
 // Stand-in for the CRM's grid services (IGridControllerUI) and its grid control: a table of a data source's
 // records (IGridControl, IGridLayout, IGridNavigation, IGridFilter) on a Windows Forms DataGridView, with the
-// grid's own filter and sort order; the layouts saved are kept for the run by the host's grid controller.
+// grid's own filter and sort order, moved through row by row; the layouts saved are kept for the run by the host's
+// grid controller. A table's filter is edited in 017's filter dialog. The host's grids have no configuration pages.
 // Members of the grid interfaces the CRM parts do not call throw NotSupportedException.
 namespace GardatraHost
 {
@@ -12,6 +13,9 @@ namespace GardatraHost
     using System.Linq;
     using System.Windows.Forms;
     using DevExpress.Data.Filtering;
+    using ValnoRo;
+    using ValnoRo.Database.Interfaces;
+    using ValnoRo.Database.Schema;
     using ValnoRo.Filters.Interfaces;
     using ValnoRo.GridControls.Classes;
     using ValnoRo.GridControls.Events;
@@ -41,6 +45,27 @@ namespace GardatraHost
         public IGridControl CreateGridControl(string tableLogicalName, int tableID) => CreateGridControl(_views.GetDefaultDataSourceInfo(tableLogicalName), tableID);
 
         public GridConfiguration GetNewGridConfiguration(string tableName) => new GridConfiguration();
+
+        /// <summary>The host's grids have no configuration pages (the CRM's column chooser and layout pages are not in the host).</summary>
+        public IEnumerable<ValnoRo.Settings.UserControlConfig.Interfaces.IControlConfigPage> GetConfigPages(IGridControl gridControl) =>
+            Enumerable.Empty<ValnoRo.Settings.UserControlConfig.Interfaces.IControlConfigPage>();
+
+        /// <summary>
+        /// The user's filter of the table's default data source, edited in 017's filter dialog; with OK it is the data
+        /// source's filter (none when the dialog's is empty or invalid) and the records are read again.
+        /// </summary>
+        public void ShowFilterConfiguration(TableInfo table)
+        {
+            var view = _views.View(table?.LogicalName ?? throw new ArgumentException("Tabelle nicht gefunden", nameof(table)));
+            using (var dialog = new Gardatra.CommonUI.Dialogs.DlgFilter(view.Filters[DataSourceFilterType.UserDefined], table))
+            {
+                if (dialog.ShowDialog(GardatraMain.MainForm) == DialogResult.OK)
+                {
+                    view.Filters[DataSourceFilterType.UserDefined] = dialog.CurrentCriteria;
+                    view.Reload(true);
+                }
+            }
+        }
     }
 
 #pragma warning disable CS0067 // events of the grid interfaces the host never raises

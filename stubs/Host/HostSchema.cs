@@ -1,14 +1,18 @@
 // Stand-in for the CRM's database schema service (IDatabaseSchema): the tables and fields of the CRM
 // database as 014's TableInfo and FieldInfo, read through XPO from AP_TABLES and AP_FIELDINFOS, and the
 // relations between them (a ParentId or ForeignKey field ties its table's records to the parent table's
-// ID, the SUPERID; an FK or GFK field to the field it names in PK_FIELD_ID), and the tables' sort indexes in AP_INDEXES.
+// ID, the SUPERID; an FK or GFK field to the field it names in PK_FIELD_ID), the tables' sort indexes in AP_INDEXES,
+// and a field's column (size, precision, key, identity, NULL allowed) as the database describes it.
 namespace GardatraHost
 {
     using System;
     using System.Collections.Generic;
+    using System.Data;
+    using System.Data.SqlClient;
     using System.Linq;
     using DevExpress.Data.Filtering;
     using DevExpress.Xpo;
+    using DevExpress.Xpo.Metadata;
     using ValnoRo;
     using ValnoRo.Database.BusinessObjects.Schema;
     using ValnoRo.Database.Classes;
@@ -63,6 +67,26 @@ namespace GardatraHost
 
         public FieldInfo GetFieldByLogicalName(string tableName, string fieldName) => GetFieldByLogicalName(GetTableByLogicalName(tableName), fieldName);
 
+        /// <summary>The column's size (characters of a text, bytes of other types); 0 for a field that is no column of its table.</summary>
+        public int GetFieldSize(string tableName, string fieldName) => Column(tableName, fieldName) is DataRow column ? Convert.ToInt32(column["ColumnSize"]) : 0;
+
+        /// <summary>The digits of a number column; 0 for other types (SqlClient gives 255 for them).</summary>
+        public int GetFieldNumericPrecision(string tableName, string fieldName) =>
+            Column(tableName, fieldName) is DataRow column && Convert.ToInt32(column["NumericPrecision"]) is int precision && precision != 255 ? precision : 0;
+
+        public bool GetFieldIsPrimaryKey(string tableName, string fieldName) => Column(tableName, fieldName) is DataRow column && true.Equals(column["IsKey"]);
+
+        public bool GetFieldIsAutoIncrement(string tableName, string fieldName) => Column(tableName, fieldName) is DataRow column && true.Equals(column["IsAutoIncrement"]);
+
+        public bool GetFieldAllowNullValues(string tableName, string fieldName) => Column(tableName, fieldName) is DataRow column && true.Equals(column["AllowDBNull"]);
+
+        /// <summary>The member of the table's class that holds the field (the one given when it still does); null when the class has none.</summary>
+        public XPMemberInfo GetXpoPropertyNameMemberInfo(TableInfo table, XPMemberInfo memberInfo, string fieldLogicalName)
+        {
+            bool Holds(XPMemberInfo member) => member != null && (Same(member.Name, fieldLogicalName) || member.IsPersistent && Same(member.MappingField, fieldLogicalName));
+            return Holds(memberInfo) ? memberInfo : table?.GetXPClassInfo()?.Members.Cast<XPMemberInfo>().FirstOrDefault(Holds);
+        }
+
         /// <summary>The field that carries the blocking mode (e.g. inactive records) in its extended membership; null when the table has none.</summary>
         public FieldInfo GetBlockingInfo(TableInfo table, FieldMemberShipExt blockingMode) => Fields(table).FirstOrDefault(f => (f.MembershipExt & blockingMode) == blockingMode);
 
@@ -78,6 +102,9 @@ namespace GardatraHost
         public IEnumerable<TableInfo> GetParentTables(TableInfo table) => Distinct(Links().Where(l => SameTable(l.Child.Table, table)).Select(l => l.Parent.Table));
 
         public IEnumerable<TableInfo> GetChildTables(TableInfo table) => Distinct(Links().Where(l => SameTable(l.Parent.Table, table)).Select(l => l.Child.Table));
+
+        /// <summary>The fields of this table that point at records of other tables.</summary>
+        public IEnumerable<FieldInfo> GetParentFields(TableInfo table) => Links().Where(l => SameTable(l.Child.Table, table)).Select(l => l.Child).ToList();
 
         /// <summary>The fields of other tables that point at this table's records.</summary>
         public IEnumerable<FieldInfo> GetChildFields(TableInfo table) => Links().Where(l => SameTable(l.Parent.Table, table)).Select(l => l.Child).ToList();
@@ -183,6 +210,25 @@ namespace GardatraHost
             index.FIELD_ID_3 = fields.Count > 2 ? fields[2].ID : 0;
             index.FIELD_ID_4 = fields.Count > 3 ? fields[3].ID : 0;
             index.FIELD_ID_5 = fields.Count > 4 ? fields[4].ID : 0;
+        }
+
+        /// <summary>The field's column as SqlClient describes it from the database; null when its table or the column is missing.</summary>
+        private DataRow Column(string tableName, string fieldName)
+        {
+            var table = GetTableByLogicalName(tableName);
+            if (table == null || !HostSql.IsName(table.LogicalName))
+            {
+                return null;
+            }
+            using (var connection = UnitOfWork.CreateNewSqlConnection())
+            using (var command = new SqlCommand("SELECT * FROM [" + table.LogicalName + "] WHERE 1 = 0", connection))
+            {
+                connection.Open();
+                using (var reader = command.ExecuteReader(CommandBehavior.KeyInfo))
+                {
+                    return reader.GetSchemaTable().Rows.Cast<DataRow>().FirstOrDefault(row => Same((string)row["ColumnName"], fieldName));
+                }
+            }
         }
 
         private static IEnumerable<FieldInfo> Fields(TableInfo table) => table == null ? Enumerable.Empty<FieldInfo>() : table.AllFieldsCollection.OrderBy(f => f.SequenceNumber);

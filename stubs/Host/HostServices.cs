@@ -260,6 +260,11 @@ namespace GardatraHost
             return _users.FirstOrDefault(u => string.Equals(u.Shortname, name, StringComparison.OrdinalIgnoreCase));
         }
 
+        /// <summary>A group of the CRM by its short name, its long name, or either as the option says; null for none.</summary>
+        public IPrincipalGroup FindGroup(string name, PrincipalFindOptions option) => GroupsOf(null).FirstOrDefault(g =>
+            option != PrincipalFindOptions.FindByLongname && string.Equals(g.Shortname, name, StringComparison.OrdinalIgnoreCase)
+            || option != PrincipalFindOptions.FindByShortname && string.Equals(g.Longname, name, StringComparison.OrdinalIgnoreCase));
+
         /// <summary>Every group of the CRM, each with the host's users that are its members.</summary>
         public IEnumerable<IPrincipalGroup> Groups => GroupsOf(null);
 
@@ -463,6 +468,12 @@ namespace GardatraHost
         }
 
         public string TableName { get; }
+
+        /// <summary>The table of the records, as the schema describes it.</summary>
+        public TableInfo Table => GardatraMain.Container.ResolveType<IDatabaseSchema>().GetTableByLogicalName(TableName);
+
+        /// <summary>Whether the current record has changes not written yet: a new record, or one changed in the unit of work (SetValue writes at once).</summary>
+        public bool IsChanged => _newRecord != null || CurrentRecord is ReadOnlyDynamicClass record && record.Session.IsObjectToSave(record);
 
         public int DataSourceIndex { get; }
 
