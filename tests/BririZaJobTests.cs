@@ -359,6 +359,27 @@ namespace Gardatra.Tests
         }
 
         [Fact]
+        public void DocumentsDialogButtonsMoveThroughTheDocumentsOfTheAddress()
+        {
+            int address = Address("Blättern GmbH");
+            Value("INSERT INTO DOCUMENTS (SUPERID, DOCCLASS, FILENAME0, NOTES0, DATECREATE, CREATEDBY) VALUES (@a, 'Brief', 'a.txt', 'Alt', '2024-01-01', 'ANNA'), "
+                + "(@a, 'Brief', 'm.txt', 'Mitte', '2024-02-01', 'ANNA'), (@a, 'Brief', 'n.txt', 'Neu', '2024-03-01', 'ANNA')", ("@a", address));
+            _host.Views.ProceedGardatraURL("gardatra://goto/ADDRESSES/ID=" + address);
+            string documents = _host.Views.View("DOCUMENTS").DataSourceIndex.ToString();
+            var result = Post(HostComClasses.CreateObject("Gardatra.BririZa.APViewManDialog"), "Gardatra.BririZa.APViewManDialog", "ShowDocumentsDialog", documents, address.ToString());
+            var dialog = WaitForForm<global::BririZa.ViewManDialogs.APDocumentsDialog>();
+            Grid<HostGridControl>(dialog);
+            // each button moves the documents' current record, which the edit page shows (newest first)
+            foreach (var (button, notes) in new[] { ("btnMoveLast_Click", "Alt"), ("btnMovePrevious_Click", "Mitte"), ("btnMoveFirst_Click", "Neu"), ("btnMoveNext_Click", "Mitte") })
+            {
+                _host.Ui(() => PlacetelAddinHost.Invoke(dialog, button, null, EventArgs.Empty));
+                _host.WaitFor(() => _host.Ui(() => PlacetelAddinHost.Field<DevExpress.XtraEditors.MemoEdit>(dialog, "edDescription").Text) == notes, button);
+            }
+            _host.Ui(() => dialog.Close());
+            _host.WaitFor(() => result() != null, "closed");
+        }
+
+        [Fact]
         public void RecordTableViewGivesTheRecordChosenInItsGrid()
         {
             int chosen = Address("Gewählt KG");

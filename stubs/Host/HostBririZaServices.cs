@@ -436,7 +436,8 @@ namespace GardatraHost
 
     /// <summary>
     /// IAPDatabaseManager: the CRM's database manager module as the parts ask it for a table's view: a table's
-    /// index and handle are the ID of its default data source, the current ID that of the data source's record.
+    /// index and handle are the ID of its default data source, the current ID that of the data source's record,
+    /// which may be deleted.
     /// </summary>
     public class HostDatabaseManager
     {
@@ -445,6 +446,25 @@ namespace GardatraHost
         public int GetTableHandle(string bstrTableName, APTableHandleType eType) => GetTableIndex(bstrTableName);
 
         public int GetCurrentId(int nTableIndex) => Convert.ToInt32(GardatraMain.Container.ResolveType<IDatabaseController>().GetDataSource(nTableIndex)?.CurrentRecord?.CurrentId ?? 0);
+
+        /// <summary>Deletes the current record of the table handle's data source from the database; the data source and its grids read their records again.</summary>
+        public void HDeleteRecord(int nTableHandle)
+        {
+            var controller = GardatraMain.Container.ResolveType<IDatabaseController>();
+            var grids = GardatraMain.Container.ResolveType<IGridController>();
+            string table = grids.GetDataSourceInfo(nTableHandle)?.TableLogicalName;
+            object id = GardatraMain.Container.ResolveType<IDatabaseViewModel>().GetViewRecord(nTableHandle, false)?.GetValue("ID");
+            if (id == null || !HostSql.IsName(table))
+            {
+                return;
+            }
+            controller.ExecuteSql(GardatraDatabaseType.Addresses, "DELETE FROM [" + table + "] WHERE [ID] = @id", new[] { new System.Data.SqlClient.SqlParameter("@id", id) });
+            controller.GetDataSource(nTableHandle).Reload(true);
+            foreach (var grid in grids.GetRegisteredGridControls().Where(g => g.DataSourceInfo?.ID == nTableHandle))
+            {
+                grid.RefreshData();
+            }
+        }
     }
 
     /// <summary>

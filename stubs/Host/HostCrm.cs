@@ -172,9 +172,10 @@ namespace GardatraHost
 
         public APServerInfo ServerInfo => new APServerInfo { SQLServerName = _connection.DataSource, vbUseNTSecurity = _connection.IntegratedSecurity, LoginName = _connection.UserID };
 
-        /// <summary>The module of that ProgId: the service manager, the CRM parts' classes; the native modules are not in the host.</summary>
+        /// <summary>The module of that ProgId: the service manager, the database manager, the CRM parts' classes; the other native modules are not in the host.</summary>
         public object GetModule(string progId) =>
-            progId == "Gardatra.APServiceManager12.APServiceManager" ? Services : HostComClasses.Classes.ContainsKey(progId) ? HostComClasses.CreateObject(progId) : null;
+            progId == "Gardatra.APServiceManager12.APServiceManager" ? Services : progId == "APDatabaseManagerModule.APDatabaseManager" ? DatabaseManager
+            : HostComClasses.Classes.ContainsKey(progId) ? HostComClasses.CreateObject(progId) : null;
 
         /// <summary>The CRM's database manager module; the host's other native modules are not there.</summary>
         public object GetModuleByEnum(APModuleEnum module) => module == APModuleEnum.Database ? DatabaseManager : null;

@@ -272,10 +272,27 @@ namespace GardatraHost
         public bool SortColumnFieldValueChanged { get; set; }
         public bool RecordChangedEventsEnabled { get; set; }
         public bool BeforeRecordChangedEventsEnabled { get; set; }
-        public void MoveFirst() => throw new NotSupportedException();
-        public void MoveLast() => throw new NotSupportedException();
-        public void MoveNext() => throw new NotSupportedException();
-        public void MovePrevious() => throw new NotSupportedException();
+        public void MoveFirst() => MoveTo(0);
+        public void MoveLast() => MoveTo(_grid.Rows.Count - 1);
+        public void MoveNext() => MoveTo((_grid.CurrentRow?.Index ?? -1) + 1);
+        public void MovePrevious() => MoveTo((_grid.CurrentRow?.Index ?? 0) - 1);
+        /// <summary>Makes the row the current one (and so its record the data source's), unless a BeforeRecordChange handler cancels; nothing beyond the rows.</summary>
+        private void MoveTo(int index)
+        {
+            if (index < 0 || index >= _grid.Rows.Count || index == _grid.CurrentRow?.Index)
+            {
+                return;
+            }
+            var before = new BeforeRecordChangeEventArgs(this, _table.Rows[index]["ID"]);
+            if (BeforeRecordChangedEventsEnabled)
+            {
+                BeforeRecordChange?.Invoke(this, before);
+            }
+            if (!before.Cancel)
+            {
+                _grid.CurrentCell = _grid.Rows[index].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+            }
+        }
         public bool SetCurrentRecord(GridRecordInfo recordInfo) => throw new NotSupportedException();
         public bool SetCurrentRecord(GridRecordInfo recordInfo, SetRecordOption options) => throw new NotSupportedException();
         public void SetCurrentRecord(int rowHandle) => throw new NotSupportedException();
