@@ -179,6 +179,26 @@ namespace Gardatra.Tests
         }
 
         [Fact]
+        public void SingleEmailFormatHelperMayReadTheEMailFieldsAndFindsNoClientForAProviderNotInstalled()
+        {
+            Assert.True(SingleEmailFormatHelper.CheckEmailFieldsPermission(Table("ADDRESSES")));
+            var settings = ValnoRo.MailManager.Classes.Settings.UserSettings.Current;
+            settings.ChangedMailProvider = "SMTP";
+            try
+            {
+                string log = File.ReadAllText(HostSetup.LogFile);
+                // the user's provider is looked for among the host's providers, of which there are none
+                Assert.Null(SingleEmailFormatHelper.GetMailClient(""));
+                string after = File.ReadAllText(HostSetup.LogFile);
+                Assert.DoesNotContain("GetMailClient", after.StartsWith(log) ? after.Substring(log.Length) : after);
+            }
+            finally
+            {
+                settings.ChangedMailProvider = null;
+            }
+        }
+
+        [Fact]
         public void RelationRoutesControlShowsTheRouteBetweenTheTablesAsTheSelection()
         {
             var control = _host.Ui(() =>

@@ -46,7 +46,7 @@ namespace GardatraHost
         public TableRight GetTableRight(string tableLogicalName, bool isForeignGroup) =>
             DBPermissionsActive ? TableRight.Hidden : TableRight.Read | TableRight.Update | TableRight.Create | TableRight.Delete;
 
-        public ColumnRight GetColumnRight(int columnID, string tableLogicalName, bool isForeignGroup) => DBPermissionsActive ? ColumnRight.Hidden : ColumnRight.Update;
+        public ColumnRight GetColumnRight(int columnID, string tableLogicalName, bool isForeignGroup) => DBPermissionsActive ? ColumnRight.Hidden : ColumnRight.Read | ColumnRight.Update;
 
         /// <summary>No role filter limits a table's records.</summary>
         public CriteriaOperator GetTableFilterWhereCriteria(string tableLogicalName, bool isForeignGroup = false) => null;
