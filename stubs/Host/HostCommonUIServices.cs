@@ -2,9 +2,9 @@
 // relation-route choosers (IRelationRouteControl), the mail assignment (IAssignMailsUIManager), the AI provider
 // settings and their test command (IAiSettingsControllerUI, IAICompletionCommand) and the database template of
 // the support package (IScriptingEngine), the format configurations the config manager hands out
-// (IFormatConfigurationSettings), the single e-mail's formats, mail accounts and filled-in texts (ISerialMailController,
-// IMailAccountController, ISerialMailUI, IOutlookSecurity) and which letter formats are WYSIWYG documents
-// (ISingleLetterController); each works on the CRM database, its format files or the host's state.
+// (IFormatConfigurationSettings), the single e-mail's formats (also listed in a window), mail accounts and filled-in
+// texts (ISerialMailController, IMailAccountController, ISerialMailUI, IOutlookSecurity) and which letter formats
+// are WYSIWYG documents (ISingleLetterController); each works on the CRM database, its format files or the host's state.
 namespace GardatraHost
 {
     using System;
@@ -554,10 +554,35 @@ namespace GardatraHost
 
     /// <summary>
     /// ISerialMailUI: an e-mail format's subject and body for one record, its data fields ({Tabelle:Feld} by the
-    /// names the user sees or the logical ones) filled in from the record in the CRM database.
+    /// names the user sees or the logical ones) filled in from the record in the CRM database; the formats of a table
+    /// the user may use shown in a window (the CRM's format editor is not in the host).
     /// </summary>
     public class HostSerialMailTexts
     {
+        public DialogResult ShowFormatsDialog(IWin32Window owner) => ShowFormatsDialog(owner, null);
+
+        /// <summary>The e-mail formats of the table (the addresses without one) that the user may use, with subject and membership.</summary>
+        public DialogResult ShowFormatsDialog(IWin32Window owner, TableInfo tableInfo)
+        {
+            var table = tableInfo ?? GardatraMain.Container.ResolveType<IDatabaseSchema>().GetTableByLogicalName("ADDRESSES");
+            using (var window = new Form { Text = "E-Mail-Formate: " + table.DisplayName, Size = new Size(560, 360), StartPosition = FormStartPosition.CenterParent, MinimizeBox = false })
+            {
+                var list = new ListView { Dock = DockStyle.Fill, View = View.Details, FullRowSelect = true };
+                list.Columns.Add("Format", 180);
+                list.Columns.Add("Betreff", 220);
+                list.Columns.Add("Bereich", 120);
+                foreach (Format format in new HostSerialMailFormats().GetAvailableFormats(table))
+                {
+                    list.Items.Add(new ListViewItem(new[] { format.Caption, format.Subject, format.Membership }));
+                }
+                var close = new Button { Text = "Schließen", DialogResult = DialogResult.OK, Dock = DockStyle.Bottom };
+                window.Controls.Add(list);
+                window.Controls.Add(close);
+                window.AcceptButton = window.CancelButton = close;
+                return window.ShowDialog(owner);
+            }
+        }
+
         public IReceivedFormat GetReceivedFormat(Format format, int entryId, AuditArea auditArea)
         {
             var schema = GardatraMain.Container.ResolveType<IDatabaseSchema>();

@@ -1,11 +1,13 @@
 // Stand-in for the CRM's keyword manager (IKeywordManager): the keywords of KEYWORDLIST with their containers
-// and hierarchy, and their assignment to addresses in KEYWORDS, as 014's Keyword, KeywordContainer and KeywordLink
-// objects through XPO in the address database's unit of work (the caller commits it).
+// and hierarchy, the keyword sets of a table (KEYWORD_SETS), and their assignment to records in KEYWORDS, as 014's
+// Keyword, KeywordContainer, KeywordSet and KeywordLink objects through XPO in the address database's unit of work
+// (the caller commits it).
 namespace GardatraHost
 {
     using System;
     using System.Collections.Generic;
     using System.Linq;
+    using DevExpress.Data.Filtering;
     using DevExpress.Xpo;
     using ValnoRo;
     using ValnoRo.Database;
@@ -37,6 +39,22 @@ namespace GardatraHost
         public IEnumerable<Keyword> GetKeywords() => new XPCollection<Keyword>(Session).OrderBy(k => k.Name).ToList();
 
         public Keyword FindKeyword(int keywordId) => GetKeywords().FirstOrDefault(k => k.ID == keywordId);
+
+        /// <summary>The keywords assigned to the record of the table (an address's rows written without a table count as the addresses').</summary>
+        public IEnumerable<Keyword> GetAssigned(int tableId, object recordId) =>
+            new XPCollection<KeywordLink>(Session).Where(l => (l.TableId == tableId || l.TableId == 0 && tableId == AddressTableId)
+                    && l.Key.Address != null && l.Key.Address.ID == Convert.ToInt32(recordId) && l.Key.Keyword != null)
+                .Select(l => l.Key.Keyword).OrderBy(k => k.Name).ToList();
+
+        /// <summary>The keywords one level below the keyword: their parent at its depth is the keyword.</summary>
+        public XPCollection<Keyword> GetDirectChildrenFromKeyword(Keyword keyword) =>
+            new XPCollection<Keyword>(Session, CriteriaOperator.Parse("Depth = ? And ParentId" + keyword.Depth + " = ?", keyword.Depth + 1, keyword.ID));
+
+        /// <summary>The keyword sets of the table, by name.</summary>
+        public List<KeywordSet> GetKeywordSets(int tableId) => new XPCollection<KeywordSet>(Session).Where(s => s.TableId == tableId).OrderBy(s => s.Name).ToList();
+
+        /// <summary>The name shown for the keywords that are in no container: the system's (014's resource).</summary>
+        public string GetSystemContainerName() => ValnoRo.Properties.Resources.KeywordManager_GetSystemContainerName_System;
 
         /// <summary>The keywords the user has used (KEYWORD_USAGE_HISTORY), most used first.</summary>
         public IEnumerable<KeywordUsageHistory> GetKeywordUsageHistoryEntrys(string userShortName) =>

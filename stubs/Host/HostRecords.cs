@@ -1,9 +1,9 @@
 // Stand-in for the CRM's services around the records the user works with: the history list of the addresses
-// visited (IHistoryListController), the query set of marked addresses with its manager and presenter (IQueryInfo,
-// IQueryManager, IQueryPresenter: the rows of the user's query table QUERY<user> in the database, with the address
-// view ADDRESSVIEW over it; addresses added and removed, found by criteria, SQL, a sub-table or a field value
-// in the database, the set cleared, inverted, undone and walked through), and the record services that
-// create, edit and delete the current record of a view (IRecordServiceProvider, IRecordService).
+// visited (IHistoryListController; all of them may join the query set), the query set of marked addresses with its
+// manager and presenter (IQueryInfo, IQueryManager, IQueryPresenter: the rows of the user's query table QUERY<user>
+// in the database, with the address view ADDRESSVIEW over it; addresses added and removed, found by criteria, SQL, a
+// sub-table or a field value in the database, the set cleared, inverted, undone and walked through), and the record
+// services that create, edit and delete the current record of a view (IRecordServiceProvider, IRecordService).
 namespace GardatraHost
 {
     using System;
@@ -50,6 +50,16 @@ namespace GardatraHost
         public void RemoveAll() => _ids.Clear();
 
         public int Count() => _ids.Count;
+
+        /// <summary>The addresses of the list join the query set.</summary>
+        public void QueryAll()
+        {
+            var query = GardatraMain.Container.ResolveType<IQueryInfo>().QueryManager;
+            foreach (var address in GetAll())
+            {
+                query.Add(address.ID);
+            }
+        }
 
         /// <summary>The addresses of the list, read in the address database; one deleted since drops out.</summary>
         public IList<Address> GetAll() =>

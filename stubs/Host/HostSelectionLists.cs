@@ -1,5 +1,6 @@
 // Stand-in for the CRM's selection-list manager (ISelectionListManager): the selection lists of the system
-// database (Auswahllistenverzeichnis: the lists and their class, Auswahllisten: their entries), the contact types
+// database (Auswahllistenverzeichnis: the lists and their class, Auswahllisten: their entries, added, changed and
+// removed; the fields an entry names filled in from the current address), the contact types
 // (ContactTypes) and the symbols (SYMBOLLIST), as 014's SelectionListDictionary, SelectionList, ContactType and
 // Symbol objects through XPO.
 namespace GardatraHost
@@ -70,6 +71,58 @@ namespace GardatraHost
         public IEnumerable<SymbolDefinition> GetSymbols() =>
             new XPCollection<Symbol>(GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork).Where(s => s.Name != "DontShow")
                 .Select(s => new SymbolDefinition(s.ID, s.Name, s.SYMBOL0, s.FullSymbol, s.SUPERID)).ToList();
+
+        /// <summary>A new entry of the list; false for a list that does not exist or a short text it holds already.</summary>
+        public bool AddSelectionListEntry(string selectionListName, string shortText, string longText)
+        {
+            var list = List(selectionListName);
+            if (list == null || Entries(list).Any(e => string.Equals(e.Kurzform, shortText, StringComparison.CurrentCultureIgnoreCase)))
+            {
+                return false;
+            }
+            new SelectionList(SystemSession) { ListenId = list.ID, Kurzform = shortText, Langform = longText };
+            ((UnitOfWork)SystemSession).CommitChanges();
+            return true;
+        }
+
+        /// <summary>The entry with the old short text gets the new short and long text; false when there is none.</summary>
+        public bool ChangeSelectionListEntry(string selectionListName, string oldShortText, string newShortText, string longText)
+        {
+            var entry = Entries(List(selectionListName)).FirstOrDefault(e => string.Equals(e.Kurzform, oldShortText, StringComparison.CurrentCultureIgnoreCase));
+            if (entry == null)
+            {
+                return false;
+            }
+            entry.Kurzform = newShortText;
+            entry.Langform = longText;
+            ((UnitOfWork)SystemSession).CommitChanges();
+            return true;
+        }
+
+        /// <summary>Removes the entry with the short and long text; false when there is none.</summary>
+        public bool DeleteSelectionListEntry(string selectionListName, string shortText, string longText)
+        {
+            var entries = Entries(List(selectionListName)).Where(e => e.Kurzform == shortText && e.Langform == longText).ToList();
+            entries.ForEach(SystemSession.Delete);
+            ((UnitOfWork)SystemSession).CommitChanges();
+            return entries.Count > 0;
+        }
+
+        /// <summary>The field of the same table that the field's list depends on (its CATEGORY_FIELD); null without one.</summary>
+        public FieldInfo GetDependencyField(FieldInfo field) =>
+            string.IsNullOrEmpty(field?.CategoryField) ? null : _schema.GetFieldByLogicalName(field.Table, field.CategoryField);
+
+        /// <summary>The fields named in a long text (&lt;CITY0&gt;, as the entries are kept) become their values in the current address.</summary>
+        public string ConvertFieldValues(string inputString)
+        {
+            var addresses = _schema.GetTableByLogicalName("ADDRESSES");
+            var record = GardatraMain.Container.ResolveType<IDatabaseViewModel>().GetViewRecord(addresses, false);
+            return System.Text.RegularExpressions.Regex.Replace(inputString ?? "", @"<(\w+)>", m =>
+                _schema.GetFieldByLogicalName(addresses, m.Groups[1].Value) is FieldInfo field ? Convert.ToString(record?.GetValue(field.LogicalName)) : m.Value);
+        }
+
+        private static List<SelectionList> Entries(SelectionListDictionary list) =>
+            list == null ? new List<SelectionList>() : new XPCollection<SelectionList>(SystemSession).Where(e => e.ListenId == list.ID).ToList();
 
         private static SelectionListDictionary List(string name) =>
             string.IsNullOrEmpty(name) ? null : new XPCollection<SelectionListDictionary>(SystemSession)
