@@ -607,6 +607,38 @@ namespace Gardatra.Tests
         }
 
         [Fact]
+        public void FieldValueMappingsFieldButtonPutsTheFieldChosenInTheColumnChooserIntoTheValue()
+        {
+            var selected = Table("CONTACTS").AllFieldsCollection.Where(f => f.LogicalName == "NOTES0").Select(f => new MappingFieldDefinition(f)).ToList();
+            var (mapping, edit) = _host.Ui(() =>
+            {
+                var m = new UcFieldValueMapping { UseOnlySuperIdParentTablesForMapping = true };
+                m.Init(new List<MappingFieldDefinition>(), selected, Table("CONTACTS"));
+                return (m, new ButtonEdit());
+            });
+            // The value cell's editor pressed on its field button, as the grid hands it on.
+            _host.Ui(() => _host.MainForm.BeginInvoke(new Action(() => PlacetelAddinHost.Invoke(mapping, "OnRepository_ButtonClick", edit,
+                new DevExpress.XtraEditors.Controls.ButtonPressedEventArgs(new DevExpress.XtraEditors.Controls.EditorButton { Tag = "ACTION_FIELDCONTENT" })))));
+            Form window = null;
+            _host.WaitFor(() => (window = _host.OpenForms().FirstOrDefault(f => f.Visible && f.Text == "Konfiguration")) != null, "column chooser");
+            var offered = _host.Ui(() =>
+            {
+                var fields = AllControls(window).OfType<ListBox>().Single();
+                var captions = fields.Items.Cast<object>().Select(i => i.ToString()).ToList();
+                fields.SelectedIndex = captions.IndexOf("Betreff");
+                AllControls(window).OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+                return captions;
+            });
+            _host.WaitFor(() => !window.Visible, "column chooser closed");
+            _host.Ui(() => PlacetelAddinHost.Field<DevExpress.XtraGrid.Views.Grid.GridView>(mapping, "gridViewMappingDefinition")
+                .SetRowCellValue(0, PlacetelAddinHost.Field<DevExpress.XtraGrid.Columns.GridColumn>(mapping, "gridColValue"), edit.Text));
+
+            Assert.Contains("Adress-ID → Adressen.Firma", offered);
+            Assert.Equal("<Betreff>", edit.Text);
+            Assert.Equal("<SUBJECT>", selected[0].Value);
+        }
+
+        [Fact]
         public void EmailAddressSelectionGivesThePickedAddress()
         {
             int address = Convert.ToInt32(_host.Scalar("INSERT INTO ADDRESSES (COMPANY0, EMAIL0, EMAILPRIVATE) VALUES ('Zwei Mail GmbH', 'buero@zwei.example', 'privat@zwei.example'); SELECT SCOPE_IDENTITY()"));

@@ -1,7 +1,7 @@
 // Stand-in for the CRM's grid services (IGridControllerUI) and its grid control: a table of a data source's
 // records (IGridControl, IGridLayout, IGridNavigation, IGridFilter) on a Windows Forms DataGridView, with the
 // grid's own filter and sort order, moved through row by row; the layouts saved are kept for the run by the host's
-// grid controller. A table's filter is edited in 017's filter dialog. The host's grids have no configuration pages.
+// grid controller. A table's filter is edited in 017's filter dialog. The grids' configuration page is the host's column chooser.
 // Members of the grid interfaces the CRM parts do not call throw NotSupportedException.
 namespace GardatraHost
 {
@@ -46,9 +46,9 @@ namespace GardatraHost
 
         public GridConfiguration GetNewGridConfiguration(string tableName) => new GridConfiguration();
 
-        /// <summary>The host's grids have no configuration pages (the CRM's column chooser and layout pages are not in the host).</summary>
+        /// <summary>The host's one configuration page, a new column chooser (the CRM's layout pages are not in the host).</summary>
         public IEnumerable<ValnoRo.Settings.UserControlConfig.Interfaces.IControlConfigPage> GetConfigPages(IGridControl gridControl) =>
-            Enumerable.Empty<ValnoRo.Settings.UserControlConfig.Interfaces.IControlConfigPage>();
+            new[] { new HostColumnChooser() };
 
         /// <summary>
         /// The user's filter of the table's default data source, edited in 017's filter dialog; with OK it is the data
