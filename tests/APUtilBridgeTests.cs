@@ -402,6 +402,31 @@ namespace Gardatra.Tests
         }
 
         [Fact]
+        public void XpoBridgeGivesTheAddressOfAnOpportunity()
+        {
+            int first = Address(Unique("Wartung ")), second = Address(Unique("Ausbau "));
+            Guid firstOpportunity = Guid.NewGuid(), secondOpportunity = Guid.NewGuid();
+            _host.Scalar("INSERT INTO AP_OM_OPPORTUNITY (OPPORTINITY_PK, NAME, ADDRESS_ID) VALUES ('" + firstOpportunity + "', 'Wartung', @first), (@b, 'Ausbau', @second)",
+                ("@a", firstOpportunity), ("@first", first), ("@b", secondOpportunity), ("@second", second));
+            Assert.Equal(first.ToString(), Call("Gardatra.APUtil.XpoBridge", "GetOpportunityAddress", firstOpportunity.ToString()));
+            Assert.Equal(second.ToString(), Call("Gardatra.APUtil.XpoBridge", "GetOpportunityAddress", secondOpportunity.ToString()));
+            Assert.Equal("0", Call("Gardatra.APUtil.XpoBridge", "GetOpportunityAddress", Guid.NewGuid().ToString()));
+        }
+
+        [Fact]
+        public void XpoBridgeTurnsAnOldMemoFieldIntoNvarcharMaxAndKeepsItsValues()
+        {
+            string table = Unique("MEMO");
+            _host.Scalar("CREATE TABLE " + table + " (ID INT, NOTES0 NTEXT)");
+            var tableId = _host.Scalar("INSERT INTO AP_TABLES (USERLEVEL_NAME, LOGICAL_NAME) VALUES (@t, @t); SELECT SCOPE_IDENTITY()", ("@t", table));
+            _host.Scalar("INSERT INTO AP_FIELDINFOS (TABLE_ID, LOGICAL_NAME, USERLEVEL_NAME, TYPE) VALUES (@id, 'NOTES0', 'Notizen', 6)", ("@id", tableId));
+            _host.Scalar("INSERT INTO " + table + " (ID, NOTES0) VALUES (1, N'Rückruf am Montag')");
+            Call("Gardatra.APUtil.XpoBridge", "UpdateMemoField");
+            Assert.Equal("nvarchar", _host.Scalar("SELECT DATA_TYPE FROM INFORMATION_SCHEMA.COLUMNS WHERE TABLE_NAME = @t AND COLUMN_NAME = 'NOTES0'", ("@t", table)));
+            Assert.Equal("Rückruf am Montag", _host.Scalar("SELECT NOTES0 FROM " + table + " WHERE ID = 1"));
+        }
+
+        [Fact]
         public void XpoBridgeShowsTheDatabaseStructure()
         {
             var result = CallOpening("Gardatra.APUtil.XpoBridge", "ShowDatabaseStructureDialog");

@@ -21,6 +21,7 @@ namespace SqlServerStandIn
         private static readonly Regex StatementStart = new Regex(@"\b(BEGIN|SELECT|UPDATE|INSERT|DELETE|DROP|CREATE|ALTER|EXEC|EXECUTE|SET|PRINT|RETURN|DECLARE)\b", I);
         private static readonly Regex SplitBeforeSet = new Regex(@"\s(?=SET\s+\w+\s+(ON|OFF)\b)", I);
         private static readonly Regex StoredDateTime = new Regex(@"^\d{4}-\d\d-\d\d \d\d:\d\d:\d\d\.\d{3}$");
+        private static readonly Regex AlterColumn = new Regex(@"^ALTER\s+TABLE\s+\[?(\w+)\]?\s+ALTER\s+COLUMN\s+\[?(\w+)\]?\s+(.+?)\s*$", I);
         private static long _transactionCounter;
 
         private readonly string _dbFile;
@@ -39,7 +40,7 @@ namespace SqlServerStandIn
                 c.Open();
                 using (var cmd = c.CreateCommand())
                 {
-                    cmd.CommandText = "PRAGMA journal_mode=WAL;\n" + script;
+                    cmd.CommandText = "PRAGMA journal_mode=WAL;\n" + GuidColumnsWithoutCase(script);
                     cmd.ExecuteNonQuery();
                 }
             }
@@ -170,6 +171,13 @@ namespace SqlServerStandIn
 
             string sql = Rewrite(statement);
             if (_formatOnly && !Regex.IsMatch(sql, @"^(SELECT|WITH)\b", I)) return;
+            Match alter = AlterColumn.Match(sql);
+            if (alter.Success)
+            {
+                ChangeColumnType(alter.Groups[1].Value, alter.Groups[2].Value, alter.Groups[3].Value);
+                w.Done(inProcedure ? TokenWriter.DoneInProcToken : TokenWriter.DoneToken, TokenWriter.DoneMore, 0, 0);
+                return;
+            }
             using (var cmd = Command(sql, parameters))
             using (var reader = cmd.ExecuteReader())
             {
@@ -194,6 +202,85 @@ namespace SqlServerStandIn
                 w.ColumnMetadata(columns, _browse);
                 foreach (var row in rows) w.Row(columns, row);
                 w.Done(done, (ushort)(TokenWriter.DoneMore | (_noCount ? 0 : TokenWriter.DoneCount)), 0xC1, rows.Count);
+            }
+        }
+
+        /// <summary>
+        /// ALTER TABLE t ALTER COLUMN c type: SQLite has no ALTER COLUMN, so the table is made again with the column's new
+        /// declared type and its rows copied into it (their values take the new type's affinity); its indexes, triggers
+        /// and identity counter are kept. Views naming the table stay as they are (the rename does not touch them).
+        /// </summary>
+        private void ChangeColumnType(string table, string column, string type)
+        {
+            string create;
+            using (var cmd = Command("SELECT name, sql FROM sqlite_master WHERE type = 'table' AND name = @t COLLATE NOCASE", null))
+            {
+                cmd.Parameters.AddWithValue("@t", table);
+                using (var reader = cmd.ExecuteReader())
+                {
+                    if (!reader.Read()) throw new InvalidOperationException($"Cannot find the object \"{table}\" because it does not exist or you do not have permissions.");
+                    table = reader.GetString(0);
+                    create = reader.GetString(1);
+                }
+            }
+            // the column definitions: the parts between the outer parentheses, split at the commas outside inner ones
+            string masked = Mask(create, false);
+            int open = masked.IndexOf('('), depth = 0, start = open + 1;
+            var parts = new List<string>();
+            for (int i = open; i < masked.Length; i++)
+            {
+                if (masked[i] == '(') depth++;
+                else if (masked[i] == ')' && --depth == 0 || masked[i] == ',' && depth == 1)
+                {
+                    parts.Add(create.Substring(start, i - start));
+                    start = i + 1;
+                    if (depth == 0) break;
+                }
+            }
+            int index = parts.FindIndex(p => Regex.IsMatch(p, @"^\s*[\[""`]?" + Regex.Escape(column) + @"[\]""`]?(\s|$)", I));
+            if (index < 0) throw new InvalidOperationException($"Invalid column name '{column}'.");
+            // name, type (up to the first constraint), constraints
+            parts[index] = Regex.Replace(parts[index], @"^(\s*\S+)(.*?)(?=\s+(CONSTRAINT|PRIMARY|NOT|NULL|UNIQUE|CHECK|DEFAULT|COLLATE|REFERENCES|GENERATED|AS)\b|\s*$)",
+                m => m.Groups[1].Value + " " + type, I);
+            string temporary = "standin_altered_" + table;
+            var keep = new List<string>();
+            using (var cmd = Command("SELECT sql FROM sqlite_master WHERE type IN ('index', 'trigger') AND tbl_name = @t AND sql IS NOT NULL", null))
+            {
+                cmd.Parameters.AddWithValue("@t", table);
+                using (var reader = cmd.ExecuteReader()) while (reader.Read()) keep.Add(reader.GetString(0));
+            }
+            object counter = null;
+            if (Regex.IsMatch(masked, @"\bAUTOINCREMENT\b", I))
+                using (var cmd = Command("SELECT seq FROM sqlite_sequence WHERE name = @t", null))
+                {
+                    cmd.Parameters.AddWithValue("@t", table);
+                    counter = cmd.ExecuteScalar();
+                }
+            NonQuery("SAVEPOINT standin_alter_column");
+            try
+            {
+                NonQuery("CREATE TABLE [" + temporary + "] (" + string.Join(",", parts) + ")");
+                NonQuery("INSERT INTO [" + temporary + "] SELECT * FROM [" + table + "]");
+                NonQuery("DROP TABLE [" + table + "]");
+                NonQuery("PRAGMA legacy_alter_table = ON");
+                NonQuery("ALTER TABLE [" + temporary + "] RENAME TO [" + table + "]");
+                NonQuery("PRAGMA legacy_alter_table = OFF");
+                foreach (string sql in keep) NonQuery(sql);
+                if (counter != null)
+                    using (var cmd = Command("UPDATE sqlite_sequence SET seq = @s WHERE name = @t", null))
+                    {
+                        cmd.Parameters.AddWithValue("@s", counter);
+                        cmd.Parameters.AddWithValue("@t", table);
+                        cmd.ExecuteNonQuery();
+                    }
+                NonQuery("RELEASE standin_alter_column");
+            }
+            catch
+            {
+                NonQuery("PRAGMA legacy_alter_table = OFF");
+                NonQuery("ROLLBACK TO standin_alter_column");
+                NonQuery("RELEASE standin_alter_column");
+                throw;
             }
         }
 
@@ -344,10 +431,16 @@ namespace SqlServerStandIn
             s = Regex.Replace(s, @"\bSCOPE_IDENTITY\s*\(\s*\)|@@IDENTITY\b", "last_insert_rowid()", I);
             s = Regex.Replace(s, @"\bIDENT_CURRENT\s*\(([^()]*)\)", "(SELECT seq FROM sqlite_sequence WHERE upper(name) = upper($1))", I);
             s = Regex.Replace(s, @"\bWITH\s*\(\s*NOLOCK\s*\)", "", I);
+            // a column type of length (max) is declared without a length (SQLite takes only numbers there)
+            if (Regex.IsMatch(s, @"^\s*(CREATE|ALTER)\s+TABLE\b", I)) s = Regex.Replace(GuidColumnsWithoutCase(s), @"\(\s*max\s*\)", "", I);
             Match top = Regex.Match(s, @"^(\s*SELECT\s+(?:DISTINCT\s+)?)TOP\s*\(?\s*(\d+|@\w+)\s*\)?\s", I);
             if (top.Success) s = top.Groups[1].Value + s.Substring(top.Length) + " LIMIT " + top.Groups[2].Value;
             return Regex.Replace(s, "\u0001(\\d+)\u0002", x => literals[int.Parse(x.Groups[1].Value, CultureInfo.InvariantCulture)]);
         }
+
+        /// <summary>SQL Server compares uniqueidentifier values, whatever the case of their text; SQLite keeps them as text, so a
+        /// UNIQUEIDENTIFIER column made here compares without case (a GUID written in lower case, e.g. by hand, is found).</summary>
+        private static string GuidColumnsWithoutCase(string sql) => Regex.Replace(sql, @"\bUNIQUEIDENTIFIER\b(?!\s+COLLATE\b)", "UNIQUEIDENTIFIER COLLATE NOCASE", I);
 
         /// <summary>Copy of the text with literals, quoted names and comments (and, if asked, everything
         /// inside parentheses) blanked out, so that keywords and separators can be found by position.</summary>
