@@ -494,18 +494,33 @@ namespace Gardatra.Tests
         }
 
         [Fact]
-        public void FilterDialogOnAddressesOffersTheKeywordColumnAndGivesItsCriteria()
+        public void FilterDialogOnAddressesOffersTheAddressFieldsAndAConditionOnOneFiltersTheRows()
         {
-            var criteria = DevExpress.Data.Filtering.CriteriaOperator.Parse("[COMPANY0] = 'Müller GmbH'");
-            var dialog = Modal(() => new DlgFilter(criteria, Table("ADDRESSES")), d =>
+            string city = Unique("Filterstadt");
+            int inCity = Convert.ToInt32(_host.Scalar("INSERT INTO ADDRESSES (COMPANY0, CITY0) VALUES ('Im Ort', @c); SELECT SCOPE_IDENTITY()", ("@c", city)));
+            _host.Scalar("INSERT INTO ADDRESSES (COMPANY0, CITY0) VALUES ('Anderswo', 'Nirgendwo')");
+            var unitOfWork = GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork;
+            var dialog = Modal(() => new DlgFilter(null, Table("ADDRESSES")), d =>
             {
-                var editor = AllControls(d).OfType<Gardatra.CommonUI.CustomFilterEditorControl.CustomFilterEditorControl>().Single();
-                Assert.Contains(editor.FilterControl.FilterColumns.Cast<DevExpress.XtraEditors.Filtering.FilterColumn>(), c => c.FieldName == "KEYWORDLINK");
+                var filter = AllControls(d).OfType<Gardatra.CommonUI.CustomFilterEditorControl.CustomFilterEditorControl>().Single().FilterControl;
+                var columns = filter.FilterColumns.Cast<DevExpress.XtraEditors.Filtering.FilterColumn>().ToList();
+                var cityColumn = columns.Single(c => c.FieldName == "CITY0");
+                Assert.Equal(unitOfWork.GetClassInfo<ValnoRo.Database.Data.Address>().FindMember("CITY0").DisplayName, cityColumn.ColumnCaption);
+                Assert.Contains(columns, c => c.FieldName == "COMPANY0");
+                Assert.Contains(columns, c => c.FieldName == "KEYWORDLINK");
+                Assert.DoesNotContain(columns, c => c.FieldName == "Session" || c.FieldName == "ClassInfo" || c.FieldName == "IsLoading");
+
+                // a condition as the editor adds it, on the city column with the city typed in
+                var condition = filter.Model.CreateClauseNode();
+                filter.Model.RootNode.Add(condition);
+                condition.ChangeElement(DevExpress.XtraEditors.Filtering.ElementType.Property, cityColumn.FieldName);
+                condition.ChangeElement(DevExpress.XtraEditors.Filtering.ElementType.Value, city);
                 d.DialogResult = DialogResult.OK;
                 d.Close();
             });
 
-            Assert.Equal(criteria.ToString(), dialog.CurrentCriteria.ToString());
+            var found = new DevExpress.Xpo.XPCollection<ValnoRo.Database.Data.Address>(unitOfWork, dialog.CurrentCriteria).Cast<ValnoRo.Database.Data.Address>();
+            Assert.Equal(new[] { inCity }, found.Select(a => a.ID));
         }
 
         [Fact]

@@ -187,7 +187,8 @@ namespace DevExpress.Xpo.Metadata
         public string Name { get => member?.Name ?? name; private set => name = value; }
         string name;
         public Type MemberType => property?.PropertyType ?? fieldMember?.FieldType ?? dynamicType;
-        public string DisplayName => (FindAttributeInfo(typeof(System.ComponentModel.DisplayNameAttribute)) as System.ComponentModel.DisplayNameAttribute)?.DisplayName ?? Name;
+        public string DisplayName => (FindAttributeInfo(typeof(System.ComponentModel.DisplayNameAttribute)) as System.ComponentModel.DisplayNameAttribute)?.DisplayName
+                                     ?? (FindAttributeInfo(typeof(DisplayNameAttribute)) as DisplayNameAttribute)?.DisplayName ?? Name;
         public string MappingField
         {
             get

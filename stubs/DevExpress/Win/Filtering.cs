@@ -129,7 +129,7 @@ namespace DevExpress.XtraEditors.Filtering
             }
             base.ChangeElement(element, value);
         }
-        public override string ToString() => $"{FirstOperand?.PropertyName} {Model?.GetMenuStringByType(Operation) ?? Operation.ToString()} {string.Join(", ", AdditionalOperands.Select(o => o is OperandValue v ? Convert.ToString(v.Value) : Convert.ToString(o)))}";
+        public override string ToString() => $"{Model?.FilterColumns.GetFilterColumnByFieldName(FirstOperand?.PropertyName)?.ColumnCaption ?? FirstOperand?.PropertyName} {Model?.GetMenuStringByType(Operation) ?? Operation.ToString()} {string.Join(", ", AdditionalOperands.Select(o => o is OperandValue v ? Convert.ToString(v.Value) : Convert.ToString(o)))}";
     }
 
     public class GroupNode : Node, IGroupNode
@@ -357,7 +357,10 @@ namespace DevExpress.XtraEditors
 {
     public enum FilterControlAllowAggregateEditing { No, Aggregate, AggregateWithCondition }
 
-    /// <summary>The visual filter editor: a tree of the filter's groups and clauses; the context menu changes a clause's operation or removes it.</summary>
+    /// <summary>
+    /// The visual filter editor: a tree of the filter's groups and clauses. A group's context menu adds a condition (on the first
+    /// column); a clause's changes its operation or its column (the filter columns by caption); a click on a clause edits its value.
+    /// </summary>
     public class FilterControl : Control, IFilterControl
     {
         readonly TreeView tree = new TreeView { Dock = DockStyle.Fill, HideSelection = false };
@@ -418,7 +421,23 @@ namespace DevExpress.XtraEditors
                 var editor = args.RepositoryItem?.CreateEditor() ?? new TextEdit();
                 if (args.RepositoryItem != null) editor.Properties.Assign(args.RepositoryItem);
                 BeforeShowValueEditor?.Invoke(this, new ShowValueEditorEventArgs(editor, c, c.AdditionalOperands.FirstOrDefault() as OperandValue, 0));
+                // the editor beside the clause: Enter or leaving it sets the value, Escape drops it
+                editor.EditValue = (c.AdditionalOperands.FirstOrDefault() as OperandValue)?.Value;
+                editor.Bounds = new Rectangle(t.Bounds.Right + 4, t.Bounds.Top, Math.Max(120, tree.ClientSize.Width - t.Bounds.Right - 8), Math.Max(editor.Height, t.Bounds.Height));
+                void Commit() { if (editor.Parent == null) return; tree.Controls.Remove(editor); c.ChangeElement(ElementType.Value, editor.EditValue); }
+                editor.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) Commit(); else if (e.KeyCode == Keys.Escape) tree.Controls.Remove(editor); };
+                editor.Leave += (s, e) => Commit();
+                tree.Controls.Add(editor);
+                editor.Focus();
             }
+        }
+        void AddCondition(GroupNode group)
+        {
+            var clause = Model.CreateClauseNode();
+            clause.FirstOperand = new OperandProperty(FilterColumns.FirstOrDefault()?.FieldName);
+            clause.AdditionalOperands.Add(new OperandValue(null));
+            group.Add(clause);
+            Changed(FilterChangedAction.AddNode, clause);
         }
         void ShowMenu(TreeNode t, Point p)
         {
@@ -427,6 +446,7 @@ namespace DevExpress.XtraEditors
             var type = node is ClauseNode ? FilterControlMenuType.Clause : FilterControlMenuType.Group;
             if (node is ClauseNode c)
                 foreach (var op in c.GetAvailableOperations()) { var o = op; menu.Items.Add(new DXMenuItem(Model.GetMenuStringByType(op), (s, e) => c.ChangeElement(ElementType.Operation, o)) { Tag = o }); }
+            else if (node is GroupNode g) menu.Items.Add(new DXMenuItem("Add Condition", (s, e) => AddCondition(g)));
             var e = new PopupMenuShowingEventArgs(menu, type, node, p);
             PopupMenuShowing?.Invoke(this, e);
             if (e.Cancel || menu.Items.Count == 0) return;
@@ -435,6 +455,17 @@ namespace DevExpress.XtraEditors
             {
                 var mi = item;
                 strip.Items.Add(new ToolStripMenuItem(mi.Caption, mi.Image, (s, a) => { Model.PendingValue = mi.Tag; try { mi.PerformClick(); } finally { Model.PendingValue = null; } }) { Enabled = mi.Enabled });
+            }
+            if (node is ClauseNode clause && FilterColumns.Count > 0)
+            {
+                var columns = new ToolStripMenuItem("Column");
+                foreach (var column in FilterColumns)
+                {
+                    string field = column.FieldName;
+                    columns.DropDownItems.Add(new ToolStripMenuItem(column.ColumnCaption, null, (s, a) => clause.ChangeElement(ElementType.Property, field)) { Checked = field == clause.FirstOperand?.PropertyName });
+                }
+                strip.Items.Add(new ToolStripSeparator());
+                strip.Items.Add(columns);
             }
             strip.Show(tree, p);
         }

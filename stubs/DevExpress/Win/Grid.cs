@@ -99,17 +99,47 @@ namespace DevExpress.XtraGrid
         public bool Visible { get; set; } = true;
     }
 
-    /// <summary>The item properties of a data source: its typed-list properties, an XPO collection's class, or its first item.</summary>
+    /// <summary>The item properties of a data source: an XPO collection's members, its typed-list properties, or its first item's.</summary>
     internal static class DataSourceProperties
     {
         public static PropertyDescriptorCollection Of(object dataSource)
         {
             if (dataSource == null) return null;
-            try { var p = ListBindingHelper.GetListItemProperties(dataSource); if (p != null && p.Count > 0) return p; } catch (Exception) { }
             var list = dataSource is IListSource ls ? ls.GetList() : dataSource;
-            if (list is DevExpress.Xpo.XPBaseCollection xp && xp.ObjectClassInfo?.ClassType != null) return TypeDescriptor.GetProperties(xp.ObjectClassInfo.ClassType);
+            if (list is DevExpress.Xpo.XPBaseCollection xp && xp.ObjectClassInfo != null) return XpoMemberDescriptor.Of(xp);
+            try { var p = ListBindingHelper.GetListItemProperties(dataSource); if (p != null && p.Count > 0) return p; } catch (Exception) { }
             if (list is IList l && l.Count > 0 && l[0] != null) return TypeDescriptor.GetProperties(l[0]);
             return null;
+        }
+
+        /// <summary>A member of a row by name: an XPO object's member of its class info (also one added with CreateMember), else its property.</summary>
+        public static PropertyDescriptor Find(object row, string name)
+            => row is DevExpress.Xpo.XPBaseObject xp && xp.ClassInfo.FindMember(name) is DevExpress.Xpo.Metadata.XPMemberInfo m ? new XpoMemberDescriptor(m) : TypeDescriptor.GetProperties(row).Find(name, false);
+    }
+
+    /// <summary>A column of an XPO collection: a member of its class info, captioned with the member's display name.</summary>
+    internal sealed class XpoMemberDescriptor : PropertyDescriptor
+    {
+        readonly DevExpress.Xpo.Metadata.XPMemberInfo member;
+        public XpoMemberDescriptor(DevExpress.Xpo.Metadata.XPMemberInfo member) : base(member.Name, null) { this.member = member; }
+        public override string DisplayName => member.DisplayName;
+        public override Type ComponentType => member.Owner.ClassType;
+        public override Type PropertyType => member.MemberType;
+        public override bool IsReadOnly => member.IsReadOnly;
+        public override object GetValue(object component) => member.GetValue(component);
+        public override void SetValue(object component, object value) => member.SetValue(component, value);
+        public override bool CanResetValue(object component) => false;
+        public override void ResetValue(object component) { }
+        public override bool ShouldSerializeValue(object component) => false;
+
+        /// <summary>The members the collection's DisplayableProperties name; without any, its class's public members visible at design time.</summary>
+        public static PropertyDescriptorCollection Of(DevExpress.Xpo.XPBaseCollection collection)
+        {
+            var classInfo = collection.ObjectClassInfo;
+            var members = string.IsNullOrEmpty(collection.DisplayableProperties)
+                ? classInfo.Members.Where(m => m.IsPublic && m.IsVisibleInDesignTime)
+                : collection.DisplayableProperties.Split(';').Select(name => classInfo.FindMember(name.Trim())).Where(m => m != null);
+            return new PropertyDescriptorCollection(members.Select(m => (PropertyDescriptor)new XpoMemberDescriptor(m)).ToArray());
         }
     }
 

@@ -183,8 +183,7 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 if (row == null) return null;
                 if (row is System.Data.DataRowView drv) { row = drv.Row.Table.Columns.Contains(part) ? drv[part] : null; continue; }
-                var pd = TypeDescriptor.GetProperties(row).Find(part, false);
-                row = pd?.GetValue(row);
+                row = DataSourceProperties.Find(row, part)?.GetValue(row);
             }
             return row;
         }
@@ -193,7 +192,7 @@ namespace DevExpress.XtraGrid.Views.Base
             owner = row;
             var parts = (path ?? "").Split('.');
             for (int i = 0; i < parts.Length - 1 && owner != null; i++) owner = ReadMember(owner, parts[i]);
-            return owner == null ? null : TypeDescriptor.GetProperties(owner).Find(parts[parts.Length - 1], false);
+            return owner == null ? null : DataSourceProperties.Find(owner, parts[parts.Length - 1]);
         }
 
         object ValueOf(int sourceIndex, GridColumn column)
