@@ -600,6 +600,14 @@ namespace Gardatra.Tests
             Assert.Equal(last, _host.Views.View("ADDRESSES").CurrentId);
         }
 
+        // KeywordBridge
+
+        [Fact]
+        public void KeywordBridgeGivesTheColumnOfTheKeywords()
+        {
+            Assert.Equal("KEYWORD0", Call("Gardatra.APUtil.KeywordBridge", "GetKeywordColumnName"));
+        }
+
         // SchemaBridge
 
         [Fact]
