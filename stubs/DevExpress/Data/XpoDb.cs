@@ -18,8 +18,6 @@ namespace DevExpress.Xpo.DB
     {
         AutoCreateOption AutoCreateOption { get; }
         UpdateSchemaResult UpdateSchema(bool dontCreateIfFirstTableNotExist, params DBTable[] tables);
-        SelectedData SelectData(params SelectStatement[] selects);
-        ModificationResult ModifyData(params ModificationStatement[] dmlStatements);
     }
 
     public enum UpdateSchemaResult { SchemaExists, FirstTableNotExists }
@@ -206,8 +204,6 @@ namespace DevExpress.Xpo.DB
             => new SqlConnectionStringBuilder { DataSource = server, InitialCatalog = database, UserID = userId, Password = password }.ConnectionString;
 
         public UpdateSchemaResult UpdateSchema(bool dontCreateIfFirstTableNotExist, params DBTable[] tables) => UpdateSchemaResult.SchemaExists;
-        public SelectedData SelectData(params SelectStatement[] selects) => throw new NotSupportedException("Statement objects are not run by this stand-in; sessions read and write through the connection.");
-        public ModificationResult ModifyData(params ModificationStatement[] dmlStatements) => throw new NotSupportedException("Statement objects are not run by this stand-in; sessions read and write through the connection.");
     }
 }
 
@@ -237,8 +233,6 @@ namespace DevExpress.Xpo.DB.Helpers
         public void Reset() { (Nested as DataCacheRoot)?.DirtyTables.Clear(); }
 
         public UpdateSchemaResult UpdateSchema(bool dontCreateIfFirstTableNotExist, params DBTable[] tables) => Store?.UpdateSchema(dontCreateIfFirstTableNotExist, tables) ?? UpdateSchemaResult.SchemaExists;
-        public SelectedData SelectData(params SelectStatement[] selects) => Store.SelectData(selects);
-        public ModificationResult ModifyData(params ModificationStatement[] dmlStatements) => Store.ModifyData(dmlStatements);
     }
 }
 

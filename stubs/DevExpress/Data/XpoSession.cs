@@ -359,7 +359,6 @@ namespace DevExpress.Xpo
             => Execute(sql, parameterNames, parameterValues, command => command.ExecuteScalar() is var v && v is DBNull ? null : v);
         public int ExecuteNonQuery(string sql) => ExecuteNonQuery(sql, null, null);
         public int ExecuteNonQuery(string sql, string[] parameterNames, object[] parameterValues) => Execute(sql, parameterNames, parameterValues, command => command.ExecuteNonQuery());
-        public SelectedData ExecuteSproc(string sprocName, params OperandValue[] parameters) => throw new NotSupportedException("Stored procedures are not run by this stand-in.");
 
         public virtual NestedUnitOfWork BeginNestedUnitOfWork() => new NestedUnitOfWork(this);
 
