@@ -48,11 +48,15 @@ namespace GardatraHost
 
         public FieldInfo GetFieldByName(TableInfo table, string fieldName, bool autoResolveName) => GetFieldByName(table, fieldName, autoResolveName, false);
 
-        /// <summary>A field by its user-level name; with autoResolveName also by its logical name; "Caption,LOGICAL" by the logical one.</summary>
+        /// <summary>
+        /// A field by its user-level name; with autoResolveName also by its logical name; "Caption,LOGICAL" by the logical one,
+        /// and with autoResolveName a ",Type" no logical name has by the table's field of that type (",Keyword": KEYWORD0).
+        /// </summary>
         public FieldInfo GetFieldByName(TableInfo table, string fieldName, bool autoResolveName, bool checkColumnExists)
         {
             var (display, logical) = Split(fieldName);
-            return Fields(table).FirstOrDefault(f => logical != null ? Same(f.LogicalName, logical) : Same(f.DisplayName, display) || autoResolveName && Same(f.LogicalName, display));
+            return Fields(table).FirstOrDefault(f => logical != null ? Same(f.LogicalName, logical) : Same(f.DisplayName, display) || autoResolveName && Same(f.LogicalName, display))
+                ?? (autoResolveName && Enum.TryParse(logical, out FieldType type) && !char.IsDigit(logical[0]) ? Fields(table).FirstOrDefault(f => f.Type == type) : null);
         }
 
         public FieldInfo GetFieldByName(string tableName, string fieldName) => GetFieldByName(GetTableByName(tableName), fieldName, true, false);
