@@ -53,6 +53,7 @@ namespace Gardatra.Tests
 
         public readonly ErrorLogger Logger = new ErrorLogger();
 
+        private readonly Thread _ui;
         public readonly string AdlFile;
         public Form MainForm;
         public HostViews Views;
@@ -80,7 +81,7 @@ namespace Gardatra.Tests
 
             WindowsFormsSynchronizationContext.AutoInstall = false;
             var ready = new ManualResetEventSlim();
-            var ui = new Thread(() =>
+            _ui = new Thread(() =>
             {
                 MainForm = new Form { Text = "Host" };
                 Views = HostSetup.Configure(MainForm, AdlFile, new[] { "ANNA", "BERND" });
@@ -91,9 +92,9 @@ namespace Gardatra.Tests
                 };
                 Application.Run(MainForm);
             });
-            ui.SetApartmentState(ApartmentState.STA);
-            ui.IsBackground = true;
-            ui.Start();
+            _ui.SetApartmentState(ApartmentState.STA);
+            _ui.IsBackground = true;
+            _ui.Start();
             ready.Wait(TimeSpan.FromSeconds(30));
         }
 
@@ -207,7 +208,14 @@ namespace Gardatra.Tests
 
         public void Dispose()
         {
-            Ui(() => MainForm.Close());
+            // The host's UI thread ends with it: Mono's X11 driver shares one display connection, and a window loop left
+            // running took the X events that a later host's grid waited for while scrolling (XIfEvent), which hung the run.
+            Ui(() =>
+            {
+                MainForm.Close();
+                Application.ExitThread();
+            });
+            _ui.Join(TimeSpan.FromSeconds(10));
             WindowsFormsSynchronizationContext.AutoInstall = true;
         }
     }
