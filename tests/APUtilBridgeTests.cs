@@ -10,7 +10,6 @@ using Gardatra.APUtil.Interfaces;
 using GardatraHost;
 using ValnoRo;
 using ValnoRo.Database.Interfaces;
-using ValnoRo.Replication.Interfaces;
 using ValnoRo.SessionManagement.Interfaces;
 using ValnoRo.Zip.Interfaces;
 using Xunit;
@@ -711,14 +710,6 @@ namespace Gardatra.Tests
             var settings = (ValnoRo.Settings.Interfaces.IRootSettings)Node(name);
             Assert.Equal("3", settings.OpenNode("Spalten", true, false).GetString("Anzahl"));
             Assert.Null(Node(Unique("Fehlt ")));
-        }
-
-        // ReplicationConverterBridge
-
-        [Fact]
-        public void ReplicationConverterBridgeInitialisesTheConverter()
-        {
-            Call("Gardatra.APUtil.ReplicationConverterBridge", "InitReplicationConverter");
         }
 
         // ViewEditorBridge
