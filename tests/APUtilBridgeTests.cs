@@ -672,14 +672,20 @@ namespace Gardatra.Tests
 
         // FormatManagerBridge
 
+        /// <summary>A format of the System area with that content, where the host's format manager keeps it; gives its name.</summary>
+        private static string SystemFormat(ValnoRo.FormatManager.Types.FormatType type, string name, string content)
+        {
+            var formats = GardatraMain.Container.ResolveType<ValnoRo.FormatManager.Interfaces.IFormatManager>().GetFormatController(ValnoRo.FormatManager.Types.FormatManagerModes.NormalSourceAreas);
+            string file = formats.GetFormatFileName(type, "System", name);
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.WriteAllText(file, content);
+            return name;
+        }
+
         [Fact]
         public void FormatManagerBridgePrintDialogPrintsTheCurrentAddressWithTheFormatChosen()
         {
-            string name = Unique("Etikett ");
-            var formats = GardatraMain.Container.ResolveType<ValnoRo.FormatManager.Interfaces.IFormatManager>().GetFormatController(ValnoRo.FormatManager.Types.FormatManagerModes.NormalSourceAreas);
-            string file = formats.GetFormatFileName(ValnoRo.FormatManager.Types.FormatType.Label, "System", name);
-            Directory.CreateDirectory(Path.GetDirectoryName(file));
-            File.WriteAllText(file, "");
+            string name = SystemFormat(ValnoRo.FormatManager.Types.FormatType.Label, Unique("Etikett "), "");
             int address = Address(Unique("Druck "));
             Call("Gardatra.APUtil.XpoBridge", "GotoRecord", "ADDRESSES", address.ToString());
 
@@ -698,11 +704,7 @@ namespace Gardatra.Tests
         [Fact]
         public void FormatManagerBridgeOpensAFormatAsItsSettings()
         {
-            string name = Unique("Adressliste ");
-            var formats = GardatraMain.Container.ResolveType<ValnoRo.FormatManager.Interfaces.IFormatManager>().GetFormatController(ValnoRo.FormatManager.Types.FormatManagerModes.NormalSourceAreas);
-            string file = formats.GetFormatFileName(ValnoRo.FormatManager.Types.FormatType.List, "System", name);
-            Directory.CreateDirectory(Path.GetDirectoryName(file));
-            File.WriteAllText(file, "<Settings><Node Name=\"Spalten\"><Value Name=\"Anzahl\">3</Value></Node></Settings>");
+            string name = SystemFormat(ValnoRo.FormatManager.Types.FormatType.List, Unique("Adressliste "), "<Settings><Node Name=\"Spalten\"><Value Name=\"Anzahl\">3</Value></Node></Settings>");
             var bridge = HostComClasses.CreateObject("Gardatra.FormatManagerBridge");
             Assert.Equal("True", Call(bridge, "InitFormatManager", "cNormalSourceAreas"));
             object Node(string format) => _host.Ui(() => bridge.GetType().GetMethod("QueryFormatSmNode").Invoke(bridge, new object[] { (int)ValnoRo.FormatManager.Types.FormatType.List, "System", format }));
