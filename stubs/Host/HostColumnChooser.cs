@@ -116,9 +116,9 @@ namespace GardatraHost
             var columns = Columns(schema, table, null, false).ToList();
             if (table != null && IncludeReferenceTypes)
             {
-                foreach (var link in schema.GetParentFields(table).Where(f => IsSuperId(f) || !IncludeOnlySuperIdParentTables))
+                foreach (var link in schema.GetParentFields(table).Where(f => HostSchema.IsSuperId(f) || !IncludeOnlySuperIdParentTables))
                 {
-                    var parent = IsSuperId(link) ? schema.GetSuperIdParentTable(table) : link.ParentField?.Table;
+                    var parent = HostSchema.IsSuperId(link) ? schema.GetSuperIdParentTable(table) : link.ParentField?.Table;
                     columns.AddRange(Columns(schema, parent, link, true));
                 }
             }
@@ -193,8 +193,6 @@ namespace GardatraHost
                 }
             }
         }
-
-        private static bool IsSuperId(FieldInfo field) => field.Type == FieldType.ParentId || field.Type == FieldType.ForeignKey;
 
         /// <summary>A field in the list: its name as the chooser gives it, its caption and its member.</summary>
         private sealed class Column

@@ -237,7 +237,7 @@ namespace GardatraHost
 
         private static IEnumerable<FieldInfo> Fields(TableInfo table) => table == null ? Enumerable.Empty<FieldInfo>() : table.AllFieldsCollection.OrderBy(f => f.SequenceNumber);
 
-        private static bool IsSuperId(FieldInfo field) => field.Type == FieldType.ParentId || field.Type == FieldType.ForeignKey;
+        internal static bool IsSuperId(FieldInfo field) => field.Type == FieldType.ParentId || field.Type == FieldType.ForeignKey;
 
         /// <summary>Every relation of the schema: the pointing (child) field and the field it points at.</summary>
         private List<(FieldInfo Child, FieldInfo Parent)> Links()
