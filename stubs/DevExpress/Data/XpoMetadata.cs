@@ -8,10 +8,11 @@ using DevExpress.Xpo.DB;
 
 namespace DevExpress.Xpo.Metadata
 {
-    /// <summary>The class infos of one dictionary, one per persistent type.</summary>
+    /// <summary>The class infos of one dictionary, one per persistent type, and the classes made at run time.</summary>
     public class XPDictionary
     {
-        readonly Dictionary<Type, XPClassInfo> byType = new Dictionary<Type, XPClassInfo>();
+        // keyed by the type, a class made at run time by its name
+        readonly Dictionary<object, XPClassInfo> byType = new Dictionary<object, XPClassInfo>();
 
         public ICollection Classes { get { lock (byType) return byType.Values.ToList(); } }
 
@@ -39,6 +40,7 @@ namespace DevExpress.Xpo.Metadata
                     ?? byType.Values.FirstOrDefault(c => string.Equals(c.TableName, className, StringComparison.OrdinalIgnoreCase));
         }
         public XPClassInfo QueryClassInfo(string assemblyName, string className) => GetClassInfo(assemblyName, className);
+        internal void AddClassInfo(XPDataObjectClassInfo classInfo) { lock (byType) byType[classInfo.FullName] = classInfo; }
 
         public void AddClassInfo(Type classType) => GetClassInfo(classType);
         public XPClassInfo[] CollectClassInfos(params Type[] types) => types.Where(t => typeof(IXPSessionObject).IsAssignableFrom(t) && !t.IsAbstract).Select(GetClassInfo).ToArray();
@@ -54,32 +56,40 @@ namespace DevExpress.Xpo.Metadata
 
     public class ReflectionDictionary : XPDictionary { }
 
-    /// <summary>Metadata of one persistent class.</summary>
+    /// <summary>Metadata of one persistent class, or of a class made at run time (its type the base class's, its attributes given).</summary>
     public class XPClassInfo
     {
         List<XPMemberInfo> members;
         readonly Type classType;
+        readonly string className;
+        readonly XPClassInfo baseClass;
+        readonly Attribute[] attributes;
 
         internal XPClassInfo(XPDictionary dictionary, Type classType) { Dictionary = dictionary; this.classType = classType; }
+        internal XPClassInfo(XPClassInfo baseClass, string className, Attribute[] attributes)
+        {
+            Dictionary = baseClass.Dictionary; classType = baseClass.ClassType; this.baseClass = baseClass; this.className = className; this.attributes = attributes;
+        }
 
         public XPDictionary Dictionary { get; }
         public Type ClassType => classType;
-        public string FullName => classType.FullName;
-        public XPClassInfo BaseClass => typeof(IXPSessionObject).IsAssignableFrom(classType.BaseType) && !IsXpoBase(classType.BaseType) ? Dictionary.GetClassInfo(classType.BaseType) : null;
+        public string FullName => className ?? classType.FullName;
+        public XPClassInfo BaseClass => baseClass ?? (typeof(IXPSessionObject).IsAssignableFrom(classType.BaseType) && !IsXpoBase(classType.BaseType) ? Dictionary.GetClassInfo(classType.BaseType) : null);
         static bool IsXpoBase(Type t) => t == typeof(XPBaseObject) || t == typeof(XPLiteObject) || t == typeof(XPObject) || t == typeof(PersistentBase) || t == typeof(XPCustomObject);
 
-        public bool IsPersistent => !classType.IsDefined(typeof(NonPersistentAttribute), false);
-        public bool IsAbstract => classType.IsAbstract;
+        public bool IsPersistent => OwnAttribute<NonPersistentAttribute>() == null;
+        public bool IsAbstract => className == null && classType.IsAbstract;
+        T OwnAttribute<T>() where T : Attribute => attributes != null ? attributes.OfType<T>().FirstOrDefault() : classType.GetCustomAttribute<T>(false);
 
         public string TableName
         {
             get
             {
                 // ParentTable stores the class in its base's table; a [NonPersistent] base has none, so the class keeps its own.
-                var map = classType.GetCustomAttribute<MapInheritanceAttribute>(false);
+                var map = OwnAttribute<MapInheritanceAttribute>();
                 if (map != null && map.MapType == MapInheritanceType.ParentTable && BaseClass != null && BaseClass.IsPersistent) return BaseClass.TableName;
-                var p = classType.GetCustomAttribute<PersistentAttribute>(false);
-                return !string.IsNullOrEmpty(p?.MapTo) ? p.MapTo : classType.Name;
+                var p = OwnAttribute<PersistentAttribute>();
+                return !string.IsNullOrEmpty(p?.MapTo) ? p.MapTo : className ?? classType.Name;
             }
         }
 
@@ -108,6 +118,8 @@ namespace DevExpress.Xpo.Metadata
             if (members != null) return;
             var list = new List<XPMemberInfo>();
             if (BaseClass != null) list.AddRange(BaseClass.Members);
+            // a class made at run time declares nothing in its type: its own members are those CreateMember adds
+            if (className != null) { members = list; return; }
             foreach (var p in classType.GetProperties(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly))
             {
                 if (p.GetIndexParameters().Length > 0) continue;
@@ -151,8 +163,9 @@ namespace DevExpress.Xpo.Metadata
             => Members.FirstOrDefault(m => m.IsPersistent && string.Equals(m.MappingField, mappingField, StringComparison.OrdinalIgnoreCase));
 
         public bool IsAssignableTo(XPClassInfo other) => other != null && other.ClassType.IsAssignableFrom(classType);
-        public bool HasAttribute(Type attributeType) => classType.IsDefined(attributeType, true);
-        public Attribute FindAttributeInfo(Type attributeType) => classType.GetCustomAttributes(attributeType, true).Cast<Attribute>().FirstOrDefault();
+        public bool HasAttribute(Type attributeType) => FindAttributeInfo(attributeType) != null;
+        public Attribute FindAttributeInfo(Type attributeType) => attributes != null ? attributes.FirstOrDefault(attributeType.IsInstanceOfType) ?? baseClass.FindAttributeInfo(attributeType)
+            : classType.GetCustomAttributes(attributeType, true).Cast<Attribute>().FirstOrDefault();
         public Attribute GetAttributeInfo(Type attributeType) => FindAttributeInfo(attributeType) ?? throw new InvalidOperationException(attributeType.Name + " not found on " + FullName);
 
         /// <summary>Creates a new object of this class in the session (through its (Session) or (Session, XPClassInfo) constructor).</summary>
@@ -167,6 +180,18 @@ namespace DevExpress.Xpo.Metadata
         }
         public object CreateObject(Session session) => CreateNewObject(session);
         public override string ToString() => FullName;
+    }
+
+    /// <summary>
+    /// A class made at run time, known to its base class's dictionary by its name: its objects are made through the base
+    /// class's (Session, XPClassInfo) constructor and keep this class info; its table is the Persistent attribute's.
+    /// </summary>
+    public class XPDataObjectClassInfo : XPClassInfo
+    {
+        public XPDataObjectClassInfo(XPClassInfo baseClass, string className, params Attribute[] attributes) : base(baseClass, className, attributes)
+        {
+            Dictionary.AddClassInfo(this);
+        }
     }
 
     /// <summary>Metadata of one member of a persistent class: a property, a field, or a member added by CreateMember.</summary>
