@@ -181,6 +181,14 @@ namespace Gardatra.Tests
         }
 
         [Fact]
+        public void XpoBridgeGivesAFieldOfARecordOfATableNoClassMaps()
+        {
+            string file = Unique("Brief ") + ".docx";
+            string document = Convert.ToString(_host.Scalar("INSERT INTO DOCUMENTS (FILENAME0) VALUES (@f); SELECT SCOPE_IDENTITY()", ("@f", file)));
+            Assert.Equal(file, Call("Gardatra.APUtil.XpoBridge", "GetFieldValue", "DOCUMENTS", ",FILENAME0", document));
+        }
+
+        [Fact]
         public void XpoBridgeGivesTheRelationOfContactsToTheirAddress()
         {
             Assert.Contains("ID IN(SELECT SUPERID FROM CONTACTS WHERE {$$})", Call("Gardatra.APUtil.XpoBridge", "GetRelationsToAddress", "CONTACTS", "0"));

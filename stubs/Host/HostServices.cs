@@ -140,7 +140,8 @@ namespace GardatraHost
     /// <summary>
     /// IUnitOfWorkProvider: the address database opened from the .adl file and the system database (on the SQL Server
     /// stand-in the same database). Their units of work carry the connection (server, database, login) and read and
-    /// write the CRM's persistent classes, whose dictionary also holds the table fields of AP_FIELDINFOS.
+    /// write the CRM's persistent classes, whose dictionary also holds the table fields of AP_FIELDINFOS and a class made
+    /// at run time for each table of AP_TABLES that no persistent class maps.
     /// </summary>
     public class HostUnitOfWorkProvider
     {
@@ -177,7 +178,8 @@ namespace GardatraHost
         /// <summary>
         /// Gives the classes of the schema's tables (Address, Contact ...) a member for each field of AP_FIELDINFOS that they
         /// do not declare and that is a column of their table, typed as the column (an FK/GFK field as a reference to its
-        /// parent table's class) and shown under the field's user-level name, as the CRM builds its dynamic classes.
+        /// parent table's class) and shown under the field's user-level name, as the CRM builds its dynamic classes. A table no
+        /// class maps gets one made at run time first, as the CRM does: a DynamicClass named as the table, its key ID.
         /// </summary>
         private void AddFieldMembers(string connectionString)
         {
@@ -188,7 +190,13 @@ namespace GardatraHost
                 foreach (var table in new XPCollection<ValnoRo.Database.Schema.TableInfo>(session))
                 {
                     var classInfo = table.GetXPClassInfo();
-                    if (classInfo == null || !typeof(ValnoRo.Database.Data.ReadOnlyDynamicClass).IsAssignableFrom(classInfo.ClassType))
+                    if (classInfo == null)
+                    {
+                        classInfo = new DevExpress.Xpo.Metadata.XPDataObjectClassInfo(session.GetClassInfo<ValnoRo.Database.Data.DynamicClass>(), table.LogicalName,
+                            new PersistentAttribute(table.LogicalName));
+                        classInfo.CreateMember("ID", typeof(int), new KeyAttribute(true));
+                    }
+                    if (!typeof(ValnoRo.Database.Data.ReadOnlyDynamicClass).IsAssignableFrom(classInfo.ClassType))
                     {
                         continue;
                     }
