@@ -45,7 +45,7 @@ namespace DevExpress.Xpo
             AfterConstruction();
         }
 
-        [NonPersistent, Browsable(false)] public Session Session { get; }
+        [NonPersistent, Browsable(false)] public Session Session { get; internal set; }
         [NonPersistent, Browsable(false)] public XPClassInfo ClassInfo => classInfo ?? (classInfo = Session.Dictionary.GetClassInfo(GetType()));
         [NonPersistent, Browsable(false)] public bool IsLoading { get; internal set; }
         [NonPersistent, Browsable(false)] public bool IsDeleted { get; internal set; }

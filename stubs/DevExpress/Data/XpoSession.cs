@@ -396,8 +396,9 @@ namespace DevExpress.Xpo
         internal override bool WritesToDatabase => false;
         public T GetNestedObject<T>(T obj) => obj;
         public object GetNestedObject(object obj) => obj;
-        public T GetParentObject<T>(T obj) => obj;
-        public object GetParentObject(object obj) => obj;
+        public T GetParentObject<T>(T obj) => (T)GetParentObject((object)obj);
+        /// <summary>The object as the parent's: its session is the parent from now on.</summary>
+        public object GetParentObject(object obj) { if (obj is PersistentBase pb) pb.Session = Parent; return obj; }
         internal override void PersistCore(object o) => Parent.Save(o);
         internal override void RemoveCore(object o) => Parent.Delete(o);
     }
