@@ -546,7 +546,7 @@ namespace Gardatra.Tests
         }
 
         [Fact]
-        public void SerialLetterWizardExportsTheQueriedAddressesForTheMerge()
+        public void SerialLetterWizardExportsTheQueriedAddressesForTheMergeAndWritesTheirContacts()
         {
             int first = Address("Serie Eins"), second = Address("Serie Zwei");
             Address("Serie nicht markiert");
@@ -566,6 +566,7 @@ namespace Gardatra.Tests
                     PlacetelAddinHost.Field<DevExpress.XtraEditors.ButtonEdit>(files, "_tbFile").Text = letter;
                     PlacetelAddinHost.Field<DevExpress.XtraEditors.CheckEdit>(files, "_rbDoc").Checked = true;
                     PlacetelAddinHost.Field<DevExpress.XtraEditors.SimpleButton>(wizard, "_next").PerformClick();
+                    PlacetelAddinHost.Field<DevExpress.XtraEditors.CheckEdit>(AllControls(wizard).OfType<global::Gardatra.BririZa.Serialletter.Options>().Single(), "_chkAddContact").Checked = true;
                     PlacetelAddinHost.Field<DevExpress.XtraEditors.SimpleButton>(wizard, "_finish").PerformClick();
                 });
                 // Word merges what the export wrote: the queried addresses. (On this system the merge then stops at
@@ -574,6 +575,8 @@ namespace Gardatra.Tests
                 var export = File.ReadAllLines(global::Gardatra.BririZa.Serialletter.SerialLetterConfig.Current.DocumentDataSource);
                 Assert.Equal(new[] { first, second }, export.Skip(1).Select(l => int.Parse(l.Split(';')[0])).ToArray());
                 Assert.Contains(export, l => l.Contains("Serie Zwei"));
+                // No DMS is active, so the contact option wrote a contact to each queried address.
+                Assert.Equal(2L, Convert.ToInt64(Value("SELECT COUNT(*) FROM CONTACTS WHERE SUPERID IN (@a, @b) AND ART = 'SB'", ("@a", first), ("@b", second))));
                 _host.Ui(() => Application.OpenForms.OfType<global::Gardatra.BririZa.ErrorBox>().ToList().ForEach(f => f.Close()));
                 _host.WaitFor(() => result() != null, "closed");
             }

@@ -95,6 +95,7 @@ namespace GardatraHost
             container.RegisterInstance(typeof(ValnoRo.PersonalData.Interfaces.IPersonalDataController), null, HostService.Create<ValnoRo.PersonalData.Interfaces.IPersonalDataController>(personalData));
             container.RegisterInstance(typeof(ValnoRo.PersonalData.Interfaces.IPersonalDataControllerUI), null, HostService.Create<ValnoRo.PersonalData.Interfaces.IPersonalDataControllerUI>(personalData));
             container.RegisterInstance(typeof(IAddressLinkManager), null, HostService.Create<IAddressLinkManager>(new HostAddressLinks(query)));
+            container.RegisterInstance(typeof(ValnoRo.DocumentManagement.Interfaces.IDmsController), null, HostService.Create<ValnoRo.DocumentManagement.Interfaces.IDmsController>(new HostDms()));
             foreach (var service in new[] { typeof(IGridController), typeof(IDatabaseController), typeof(IDatabaseViewModel), typeof(IRecordViewPresenter), typeof(IGardatraProtocolParser) })
             {
                 // The CRM's database controller is also its internal one (the parts cast to it).
