@@ -50,7 +50,8 @@ namespace DevExpress.XtraGrid.Views.Base
         public ColumnViewOptionsFilter OptionsFilter { get; } = new ColumnViewOptionsFilter();
         public OptionsHint OptionsHint { get; } = new OptionsHint();
         public OptionsDetail OptionsDetail { get; } = new OptionsDetail();
-        public BaseEdit ActiveEditor { get; set; }
+        /// <summary>The open in-place editor (a cell's button editor with a text editor opens a ButtonEdit).</summary>
+        public BaseEdit ActiveEditor => dgv?.EditingControl as BaseEdit;
         CriteriaOperator activeFilter;
         readonly Dictionary<GridColumn, string> autoFilterTexts = new Dictionary<GridColumn, string>();
         /// <summary>The filter of the view (rows that do not fit it are hidden).</summary>
@@ -408,7 +409,7 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             var e = new CancelEventArgs(); ShowingEditor?.Invoke(this, e);
             if (e.Cancel || dgv == null) return false;
-            bool ok = dgv.BeginEdit(true);
+            bool ok = dgv.BeginEdit(false);
             if (ok) ShownEditor?.Invoke(this, EventArgs.Empty);
             return ok;
         }
@@ -529,7 +530,7 @@ namespace DevExpress.XtraGrid.Views.Base
                     else if (canEdit && edit is RepositoryItemLookUpEditBase lu) dc = new DataGridViewComboBoxColumn { DataSource = lu.GetRows(), DisplayMember = lu.DisplayMember, ValueMember = lu.ValueMember, DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing };
                     else if (canEdit && edit is RepositoryItemImageComboBox ic) dc = new DataGridViewComboBoxColumn { DataSource = ic.Items.Cast<XtraEditors.Controls.ImageComboBoxItem>().ToList(), DisplayMember = "Description", ValueMember = "Value", DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing };
                     else if (canEdit && edit is RepositoryItemComboBox cb) { var cc = new DataGridViewComboBoxColumn { DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing }; foreach (var i in cb.Items) cc.Items.Add(i); dc = cc; }
-                    else dc = new DataGridViewTextBoxColumn();
+                    else dc = new DataGridViewTextBoxColumn { CellTemplate = new ButtonEditCell() };
                     dc.HeaderText = c.OptionsColumn.ShowCaption ? c.Caption : "";
                     dc.Name = c.Name ?? c.FieldName;
                     dc.Width = Math.Max(c.MinWidth > 0 ? c.MinWidth : 20, c.Width);
@@ -587,14 +588,15 @@ namespace DevExpress.XtraGrid.Views.Base
             SetRowCellValue(e.RowIndex, c, value);
         }
         void OnDirty(object sender, EventArgs e) { if (dgv.CurrentCell is DataGridViewCheckBoxCell) dgv.CommitEdit(DataGridViewDataErrorContexts.Commit); }
-        /// <summary>A click on a cell whose editor has buttons acts as a click of the editor (and its first button).</summary>
+        /// <summary>A click on a cell whose editor has buttons opens the editor when it has a text editor, else acts as a click of the editor (and its first button).</summary>
         void OnCellClick(object sender, DataGridViewCellEventArgs e)
         {
             if (!IsDataRow(e.RowIndex) || e.ColumnIndex < 0 || !(dgv.Columns[e.ColumnIndex].Tag is GridColumn c)) return;
             var edit = GetRowCellRepositoryItem(e.RowIndex, c);
             if (edit == null) return;
             edit.RaiseClick(this);
-            if (edit is RepositoryItemButtonEdit be && be.Buttons.Count > 0 && !(edit is RepositoryItemPopupBase)) be.RaiseButtonClick(this, new XtraEditors.Controls.ButtonPressedEventArgs(be.Buttons[0]));
+            if (ButtonEditCell.TextButtonEdit(edit) != null) ShowEditor();
+            else if (edit is RepositoryItemButtonEdit be && be.Buttons.Count > 0 && !(edit is RepositoryItemPopupBase)) be.RaiseButtonClick(this, new XtraEditors.Controls.ButtonPressedEventArgs(be.Buttons[0]));
         }
         void OnDataError(object sender, DataGridViewDataErrorEventArgs e) => e.ThrowException = false;
         void OnCurrentCellChanged(object sender, EventArgs e)
@@ -675,6 +677,45 @@ namespace DevExpress.XtraGrid.Views.Base
         }
         public void MakeRowVisible(int rowHandle) { if (dgv != null && IsDataRow(rowHandle) && rowHandle < dgv.RowCount && !dgv.Rows[rowHandle].Displayed) TopRowIndex = rowHandle; }
         public void MakeRowVisible(int rowHandle, bool makeUncollapsedMasters) => MakeRowVisible(rowHandle);
+    }
+
+    /// <summary>A text cell whose editor is a button editor with a text editor: it edits in a ButtonEdit with that editor's buttons, whose text the grid commits as a typed value.</summary>
+    sealed class ButtonEditCell : DataGridViewTextBoxCell
+    {
+        internal static RepositoryItemButtonEdit TextButtonEdit(RepositoryItem item) => item is RepositoryItemButtonEdit be && !(item is RepositoryItemPopupBase) && be.TextEditStyle == XtraEditors.Controls.TextEditStyles.Standard ? be : null;
+        RepositoryItemButtonEdit Edit => OwningColumn?.Tag is GridColumn c ? TextButtonEdit(c.OwnerView?.GetRowCellRepositoryItem(RowIndex, c)) : null;
+        public override Type EditType => Edit != null ? typeof(InplaceButtonEdit) : base.EditType;
+        public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle style)
+        {
+            if (DataGridView.EditingControl is InplaceButtonEdit editor) editor.Open(Edit, Convert.ToString(initialFormattedValue));
+            else base.InitializeEditingControl(rowIndex, initialFormattedValue, style);
+        }
+    }
+
+    /// <summary>The in-place ButtonEdit: the cell editor's buttons, a press raises that editor's ButtonPressed/ButtonClick with this ButtonEdit as sender.</summary>
+    sealed class InplaceButtonEdit : ButtonEdit, IDataGridViewEditingControl
+    {
+        RepositoryItemButtonEdit edit;
+        public InplaceButtonEdit() { Properties.ButtonClick += (s, e) => edit.RaiseButtonClick(this, e); }
+        internal void Open(RepositoryItemButtonEdit item, string text)
+        {
+            edit = item;
+            Properties.Buttons.Clear();
+            Properties.Buttons.AddRange(item.Buttons.ToArray());
+            Text = text;
+        }
+        public DataGridView EditingControlDataGridView { get; set; }
+        public object EditingControlFormattedValue { get => Text; set => Text = Convert.ToString(value); }
+        public int EditingControlRowIndex { get; set; }
+        public bool EditingControlValueChanged { get; set; }
+        public Cursor EditingPanelCursor => Cursors.IBeam;
+        public bool RepositionEditingControlOnValueChange => false;
+        public void ApplyCellStyleToEditingControl(DataGridViewCellStyle style) { }
+        public bool EditingControlWantsInputKey(Keys key, bool dataGridViewWantsInputKey) => key != Keys.Up && key != Keys.Down && key != Keys.Escape;
+        public object GetEditingControlFormattedValue(DataGridViewDataErrorContexts context) => Text;
+        public void PrepareEditingControlForEdit(bool selectAll) { Focus(); if (selectAll) SelectAll(); else Select(Text.Length, 0); }
+        /// <summary>The grid hands the key that opened the editor to the editor's own window (WM_CHAR): its character goes into the text.</summary>
+        protected override void WndProc(ref Message m) { if (m.Msg == 0x102) SelectedText = ((char)m.WParam.ToInt32()).ToString(); else base.WndProc(ref m); }
     }
 }
 
