@@ -625,32 +625,42 @@ namespace Gardatra.Tests
         public void FieldValueMappingsFieldButtonPutsTheFieldChosenInTheColumnChooserIntoTheValue()
         {
             var selected = Table("CONTACTS").AllFieldsCollection.Where(f => f.LogicalName == "NOTES0").Select(f => new MappingFieldDefinition(f)).ToList();
-            var (mapping, edit) = _host.Ui(() =>
+            var (form, view, edit) = _host.Ui(() =>
             {
-                var m = new UcFieldValueMapping { UseOnlySuperIdParentTablesForMapping = true };
+                var m = new UcFieldValueMapping { UseOnlySuperIdParentTablesForMapping = true, Dock = DockStyle.Fill };
                 m.Init(new List<MappingFieldDefinition>(), selected, Table("CONTACTS"));
-                return (m, new ButtonEdit());
+                var f = new Form();
+                f.Controls.Add(m);
+                f.Show(_host.MainForm);
+                // The value cell's editor, opened as a click on the cell opens it.
+                var v = PlacetelAddinHost.Field<DevExpress.XtraGrid.Views.Grid.GridView>(m, "gridViewMappingDefinition");
+                v.FocusedColumn = PlacetelAddinHost.Field<DevExpress.XtraGrid.Columns.GridColumn>(m, "gridColValue");
+                v.ShowEditor();
+                return (f, v, (ButtonEdit)v.ActiveEditor);
             });
-            // The value cell's editor pressed on its field button, as the grid hands it on.
-            _host.Ui(() => _host.MainForm.BeginInvoke(new Action(() => PlacetelAddinHost.Invoke(mapping, "OnRepository_ButtonClick", edit,
-                new DevExpress.XtraEditors.Controls.ButtonPressedEventArgs(new DevExpress.XtraEditors.Controls.EditorButton { Tag = "ACTION_FIELDCONTENT" })))));
-            Form window = null;
-            _host.WaitFor(() => (window = _host.OpenForms().FirstOrDefault(f => f.Visible && f.Text == "Konfiguration")) != null, "column chooser");
-            var offered = _host.Ui(() =>
+            try
             {
-                var fields = AllControls(window).OfType<ListBox>().Single();
-                var captions = fields.Items.Cast<object>().Select(i => i.ToString()).ToList();
-                fields.SelectedIndex = captions.IndexOf("Betreff");
-                AllControls(window).OfType<Button>().Single(b => b.Text == "OK").PerformClick();
-                return captions;
-            });
-            _host.WaitFor(() => !window.Visible, "column chooser closed");
-            _host.Ui(() => PlacetelAddinHost.Field<DevExpress.XtraGrid.Views.Grid.GridView>(mapping, "gridViewMappingDefinition")
-                .SetRowCellValue(0, PlacetelAddinHost.Field<DevExpress.XtraGrid.Columns.GridColumn>(mapping, "gridColValue"), edit.Text));
+                _host.Ui(() => _host.MainForm.BeginInvoke(new Action(() => edit.PerformClick(edit.Properties.Buttons.Cast<DevExpress.XtraEditors.Controls.EditorButton>().Single(b => Equals(b.Tag, "ACTION_FIELDCONTENT"))))));
+                Form window = null;
+                _host.WaitFor(() => (window = _host.OpenForms().FirstOrDefault(f => f.Visible && f.Text == "Konfiguration")) != null, "column chooser");
+                var offered = _host.Ui(() =>
+                {
+                    var fields = AllControls(window).OfType<ListBox>().Single();
+                    var captions = fields.Items.Cast<object>().Select(i => i.ToString()).ToList();
+                    fields.SelectedIndex = captions.IndexOf("Betreff");
+                    AllControls(window).OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+                    return captions;
+                });
+                _host.WaitFor(() => !window.Visible, "column chooser closed");
+                _host.Ui(() => view.CloseEditor());
 
-            Assert.Contains("Adress-ID → Adressen.Firma", offered);
-            Assert.Equal("<Betreff>", edit.Text);
-            Assert.Equal("<SUBJECT>", selected[0].Value);
+                Assert.Contains("Adress-ID → Adressen.Firma", offered);
+                Assert.Equal("<SUBJECT>", selected[0].Value);
+            }
+            finally
+            {
+                _host.Ui(() => form.Close());
+            }
         }
 
         [Fact]
