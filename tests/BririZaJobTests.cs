@@ -424,7 +424,12 @@ namespace Gardatra.Tests
                 _host.Ui(() => PlacetelAddinHost.Invoke(dialog, button, null, EventArgs.Empty));
                 _host.WaitFor(() => _host.Ui(() => PlacetelAddinHost.Field<DevExpress.XtraEditors.MemoEdit>(dialog, "edDescription").Text) == notes, button);
             }
-            _host.Ui(() => dialog.Close());
+            // a click on Close reaches Close, not a navigation button lying over it
+            _host.Ui(() =>
+            {
+                var close = PlacetelAddinHost.Field<DevExpress.XtraEditors.SimpleButton>(dialog, "btnClose");
+                ((Button)close.Parent.GetChildAtPoint(new System.Drawing.Point(close.Left + close.Width / 2, close.Top + close.Height / 2))).PerformClick();
+            });
             _host.WaitFor(() => result() != null, "closed");
         }
 
