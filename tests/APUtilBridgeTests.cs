@@ -187,6 +187,12 @@ namespace Gardatra.Tests
         }
 
         [Fact]
+        public void XpoBridgeGivesTheSqlOfContactsToTheirAddress()
+        {
+            Assert.Equal("ID IN(SELECT SUPERID FROM CONTACTS WHERE {$$})", Call("Gardatra.APUtil.XpoBridge", "GetRelationSqlToAddress", "CONTACTS"));
+        }
+
+        [Fact]
         public void XpoBridgeTellsWhichFieldsExist()
         {
             Assert.Equal("True", Call("Gardatra.APUtil.XpoBridge", "DoesFieldExist", ",CONTACTS", ",LFDNR"));

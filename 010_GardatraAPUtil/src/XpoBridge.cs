@@ -184,7 +184,7 @@ namespace Gardatra.APUtil
           if(parentTable != null)
           {
             route.Add(new RelationRoute.RelationPoint(currentTable.FieldCollection
-                                                                .Where((A=>A.Type == FieldType.ForeignKey))
+                                                                .Where((A=>A.Type == FieldType.ParentId))
                                                                 .FirstOrDefault()
                                                     , parentTable.FieldCollection
                                                                  .Where((A=>A.Type == FieldType.Id))
