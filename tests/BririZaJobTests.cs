@@ -403,6 +403,8 @@ namespace Gardatra.Tests
                 rows.CurrentCell = rows.Rows[0].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
             });
             _host.WaitFor(() => _host.Ui(() => PlacetelAddinHost.Field<DevExpress.XtraEditors.MemoEdit>(dialog, "edDescription").Text) == "Vertrag", "the chosen document on the edit page");
+            // the edit page's path and notes end inside the page
+            _host.Ui(() => Assert.All(new[] { "edPath", "edDescription" }, name => { var field = PlacetelAddinHost.Field<Control>(dialog, name); Assert.InRange(field.Right, 0, field.Parent.ClientSize.Width); }));
             _host.Ui(() => dialog.Close());
             _host.WaitFor(() => result() != null, "closed");
         }
