@@ -775,5 +775,50 @@ namespace Gardatra.Tests
                 _host.Ui(() => manager.CloseAll());
             }
         }
+
+        [Fact]
+        public void SelectionListManagerRenamesAListInItsGridButNotToAnotherListsName()
+        {
+            string suffix = Guid.NewGuid().ToString("N").Substring(0, 8), regions = "Regionen" + suffix, areas = "Gebiete" + suffix;
+            int List(string name) => Convert.ToInt32(Value("INSERT INTO Auswahllistenverzeichnis (UserLevelName, LogicalName, Class) VALUES (@u, @l, 'UserSelectionList'); SELECT SCOPE_IDENTITY()",
+                ("@u", name), ("@l", "UserList" + name)));
+            int regionsId = List(regions), countriesId = List("Länder" + suffix);
+            // a field using the list, as the CRM's field settings bind it ("name,logical name")
+            var field = GardatraMain.Container.ResolveType<ValnoRo.Database.Interfaces.IDatabaseSchema>().GetFieldByLogicalName("ADDRESSES", "FAXPRIVATE");
+            field.SelectionList = regions + ",UserList" + regions;
+            field.Save();
+            ((DevExpress.Xpo.UnitOfWork)field.Session).CommitChanges();
+            var manager = GardatraMain.Container.ResolveType<ValnoRo.SelectionListManager.Interfaces.ISelectionListManagerUI>();
+            _host.Ui(() => manager.ShowSelectionListManager());
+            var form = WaitForForm<global::BririZa.SelectionListManager.SelectionListManagerForm>();
+            var lists = PlacetelAddinHost.Field<DevExpress.XtraGrid.Views.Grid.GridView>(form, "SelectionListsView");
+            var grid = _host.Ui(() => AllControls(PlacetelAddinHost.Field<DevExpress.XtraGrid.GridControl>(form, "SelectionListsGrid")).OfType<DataGridView>().Single());
+            int Row(int id) => Enumerable.Range(0, lists.RowCount).Single(h => ((ValnoRo.Database.SelectionListDictionary)lists.GetRow(h)).ID == id);
+            string Name(int id) => Convert.ToString(Value("SELECT UserLevelName FROM Auswahllistenverzeichnis WHERE ID = @id", ("@id", id)));
+            // The list chosen, the rename button pressed, the name typed into the editor it opens; closing the editor commits the name.
+            void Rename(int id, string name) => _host.Ui(() =>
+            {
+                lists.FocusedRowHandle = Row(id);
+                PlacetelAddinHost.Field<DevExpress.XtraEditors.SimpleButton>(form, "btnEditSelectionListButton").PerformClick();
+                Assert.IsAssignableFrom<TextBox>(grid.EditingControl).Text = name;
+                form.BeginInvoke(new Action(lists.CloseEditor));
+            });
+            try
+            {
+                Rename(regionsId, areas);
+                _host.WaitFor(() => Name(regionsId) == areas, "renamed");
+                Assert.Equal(areas + ",UserList" + regions, Value("SELECT SELECTION_LIST FROM AP_FIELDINFOS WHERE ID = @id", ("@id", field.ID)));
+
+                Rename(countriesId, areas);
+                _host.AnswerMessageBox();
+                _host.Ui(() => Assert.Equal("Länder" + suffix, lists.GetRowCellDisplayText(Row(countriesId), "UserLevelName")));
+                // another list focused: the rename has ended and a name is not edited
+                Assert.False(_host.Ui(() => { lists.FocusedRowHandle = Row(regionsId); return lists.ShowEditor(); }));
+            }
+            finally
+            {
+                _host.Ui(() => manager.CloseAll());
+            }
+        }
     }
 }

@@ -32,7 +32,7 @@ namespace DevExpress.XtraGrid.Views.Base
         IBindingList watched;
         DataGridView dgv;
 
-        public ColumnView() { Columns = new GridColumnCollection(this); SortInfo = new GridColumnSortInfoCollection(this); }
+        public ColumnView() { Columns = new GridColumnCollection(this); SortInfo = new GridColumnSortInfoCollection(this); OptionsBehavior.Changed += OnEditableChanged; }
         public ColumnView(GridControl grid) : this() { GridControl = grid; }
 
         public GridColumnCollection Columns { get; }
@@ -510,6 +510,15 @@ namespace DevExpress.XtraGrid.Views.Base
         }
 
         bool Editable => OptionsBehavior.Editable && !OptionsBehavior.ReadOnly;
+        bool CanEdit(GridColumn c) => Editable && c.OptionsColumn.AllowEdit && !c.OptionsColumn.ReadOnly;
+        /// <summary>Editable/ReadOnly changed after the grid was built: the grid's and its columns' read-only state follow (columns with a list editor, lists only when editable, are built anew).</summary>
+        void OnEditableChanged()
+        {
+            if (dgv == null || columnsDirty) return;
+            if (Columns.Any(c => c.Visible && (c.ColumnEdit is RepositoryItemLookUpEditBase || c.ColumnEdit is RepositoryItemImageComboBox || c.ColumnEdit is RepositoryItemComboBox))) { columnsDirty = true; RefreshData(); return; }
+            dgv.ReadOnly = !Editable;
+            foreach (DataGridViewColumn dc in dgv.Columns) dc.ReadOnly = !CanEdit((GridColumn)dc.Tag);
+        }
         void BuildColumns()
         {
             building = true;
@@ -523,7 +532,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 {
                     var edit = c.ColumnEdit;
                     var type = GetColumnType(c);
-                    bool canEdit = Editable && c.OptionsColumn.AllowEdit && !c.OptionsColumn.ReadOnly;
+                    bool canEdit = CanEdit(c);
                     DataGridViewColumn dc;
                     if (edit is RepositoryItemCheckEdit || edit == null && (type == typeof(bool) || type == typeof(bool?))) dc = new DataGridViewCheckBoxColumn { ThreeState = type == typeof(bool?) };
                     else if (edit is RepositoryItemPictureEdit || edit == null && (typeof(Image).IsAssignableFrom(type))) dc = new DataGridViewImageColumn { ImageLayout = DataGridViewImageCellLayout.Zoom };

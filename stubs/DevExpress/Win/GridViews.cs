@@ -122,8 +122,11 @@ namespace DevExpress.XtraGrid.Views.Base
 
     public class ColumnViewOptionsBehavior
     {
-        public bool Editable { get; set; } = true;
-        public bool ReadOnly { get; set; }
+        bool editable = true, readOnly;
+        /// <summary>Editable or ReadOnly changed: the view's built grid follows.</summary>
+        internal event Action Changed;
+        public bool Editable { get => editable; set { if (editable != value) { editable = value; Changed?.Invoke(); } } }
+        public bool ReadOnly { get => readOnly; set { if (readOnly != value) { readOnly = value; Changed?.Invoke(); } } }
         public DefaultBoolean AllowAddRows { get; set; }
         public DefaultBoolean AllowDeleteRows { get; set; }
         public bool AllowIncrementalSearch { get; set; }
