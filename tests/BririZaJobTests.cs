@@ -816,6 +816,8 @@ namespace Gardatra.Tests
                 _host.Ui(() => Assert.Equal("Länder" + suffix, lists.GetRowCellDisplayText(Row(countriesId), "UserLevelName")));
                 // another list focused: the rename has ended and a name is not edited
                 Assert.False(_host.Ui(() => { lists.FocusedRowHandle = Row(regionsId); return lists.ShowEditor(); }));
+                // the focused list shows the field bound to it
+                Assert.Contains(field.DisplayName, _host.Ui(() => PlacetelAddinHost.Field<DevExpress.XtraEditors.TextEdit>(form, "ConnectedWithEdit").Text));
             }
             finally
             {

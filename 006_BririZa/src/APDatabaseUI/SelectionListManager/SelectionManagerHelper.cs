@@ -39,11 +39,13 @@ namespace APDatabaseUI.SelectionListManager
 
         /// <summary>
         /// The display names of the fields connected with the selection list, comma separated.
+        /// A field names its list as "UserLevelName,LogicalName"; the logical name is compared.
         /// </summary>
         public string FilterListToString(string selectionListLogicalName, ArrayList shortFieldInfos)
         {
             var names = shortFieldInfos.OfType<ShortFieldInfo>()
-                .Where(f => string.Equals(f.SelectionList, selectionListLogicalName, StringComparison.OrdinalIgnoreCase))
+                .Where(f => f.SelectionList != null && string.Equals(f.SelectionList.Substring(f.SelectionList.IndexOf(',') + 1),
+                    selectionListLogicalName, StringComparison.OrdinalIgnoreCase))
                 .Select(f => f.DisplayName);
             return string.Join(", ", names);
         }
