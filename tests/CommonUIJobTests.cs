@@ -604,18 +604,25 @@ namespace Gardatra.Tests
             var destination = fields.Where(f => f.LogicalName == "CITY0").Select(f => new MappingFieldDefinition(f)).ToList();
             var selected = fields.Where(f => f.LogicalName == "COMPANY0").Select(f => new MappingFieldDefinition(f) { Value = "$" + logical + "$ GmbH" }).ToList();
             var added = new List<string>();
+            System.Drawing.Rectangle button = default, lookUp = default, inside = default;
 
             var (shown, rows) = _host.Ui(() =>
             {
                 var mapping = new UcFieldValueMapping();
                 mapping.FieldAdded += name => added.Add(name);
                 mapping.Init(destination, selected, Table("ADDRESSES"));
+                // Laid out at its designer size, the add button lies beside the field lookup, where a click reaches it.
+                mapping.CreateControl();
+                var add = PlacetelAddinHost.Field<SimpleButton>(mapping, "buttonAddField");
+                add.Parent.PerformLayout();
+                (button, lookUp, inside) = (add.Bounds, PlacetelAddinHost.Field<LookUpEdit>(mapping, "lookUpAddFieldDetail").Bounds, add.Parent.ClientRectangle);
                 var view = PlacetelAddinHost.Field<DevExpress.XtraGrid.Views.Grid.GridView>(mapping, "gridViewMappingDefinition");
                 string value = view.GetRowCellDisplayText(0, PlacetelAddinHost.Field<DevExpress.XtraGrid.Columns.GridColumn>(mapping, "gridColValue"));
                 PlacetelAddinHost.Field<SimpleButton>(mapping, "buttonAddField").PerformClick();
                 return (value, view.RowCount);
             });
 
+            Assert.True(inside.Contains(button) && !button.IntersectsWith(lookUp), $"button {button}, lookup {lookUp}, table {inside}");
             Assert.Equal("$Zuständig " + logical + "$ GmbH", shown);
             Assert.Equal(2, rows);
             Assert.Equal(new[] { "CITY0" }, added.ToArray());

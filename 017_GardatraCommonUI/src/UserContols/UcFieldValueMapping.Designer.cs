@@ -69,7 +69,7 @@ namespace Gardatra.CommonUI.UserContols
             this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
             this.tableLayoutPanel1.Controls.Add(this.lookUpAddFieldDetail, 0, 0);
             this.tableLayoutPanel1.Controls.Add(this.gridControlMappingDefinition, 0, 1);
-            this.tableLayoutPanel1.Controls.Add(this.buttonAddField, 1, 0);
+            this.tableLayoutPanel1.Controls.Add(this.buttonAddField, 2, 0);
             this.tableLayoutPanel1.Controls.Add(this.buttonDeleteField, 0, 2);
             this.tableLayoutPanel1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tableLayoutPanel1.Location = new System.Drawing.Point(2, 2);
