@@ -77,6 +77,7 @@ namespace GardatraHost
         {
             Text = "Gardatra – Host-Stand-in – " + Path.GetFileName(adlFile) + " – " + users[0];
             Size = new System.Drawing.Size(900, 580);
+            StartPosition = FormStartPosition.CenterScreen;
             _views = HostSetup.Configure(this, adlFile, users);
             CreateHandle();
 
