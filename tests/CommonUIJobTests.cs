@@ -618,7 +618,7 @@ namespace Gardatra.Tests
                 (button, lookUp, inside) = (add.Bounds, PlacetelAddinHost.Field<LookUpEdit>(mapping, "lookUpAddFieldDetail").Bounds, add.Parent.ClientRectangle);
                 var view = PlacetelAddinHost.Field<DevExpress.XtraGrid.Views.Grid.GridView>(mapping, "gridViewMappingDefinition");
                 string value = view.GetRowCellDisplayText(0, PlacetelAddinHost.Field<DevExpress.XtraGrid.Columns.GridColumn>(mapping, "gridColValue"));
-                PlacetelAddinHost.Field<SimpleButton>(mapping, "buttonAddField").PerformClick();
+                add.PerformClick();
                 return (value, view.RowCount);
             });
 
