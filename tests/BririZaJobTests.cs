@@ -813,7 +813,8 @@ namespace Gardatra.Tests
 
                 Rename(countriesId, areas);
                 _host.AnswerMessageBox();
-                _host.Ui(() => Assert.Equal("Länder" + suffix, lists.GetRowCellDisplayText(Row(countriesId), "UserLevelName")));
+                // the old name comes back once the message box's loop has ended
+                _host.WaitFor(() => _host.Ui(() => lists.GetRowCellDisplayText(Row(countriesId), "UserLevelName")) == "Länder" + suffix, "old name kept");
                 // another list focused: the rename has ended and a name is not edited
                 Assert.False(_host.Ui(() => { lists.FocusedRowHandle = Row(regionsId); return lists.ShowEditor(); }));
                 // the focused list shows the field bound to it

@@ -54,6 +54,7 @@ namespace Gardatra.Tests
         public readonly ErrorLogger Logger = new ErrorLogger();
 
         private readonly Thread _ui;
+        private System.Windows.Forms.ApplicationContext _loop;
         public readonly string AdlFile;
         public Form MainForm;
         public HostViews Views;
@@ -90,7 +91,8 @@ namespace Gardatra.Tests
                     SynchronizationContext.SetSynchronizationContext(new MainFormContext(MainForm));
                     ready.Set();
                 };
-                Application.Run(MainForm);
+                Application.Run(_loop = new System.Windows.Forms.ApplicationContext(MainForm));
+                MainForm.Close();
             });
             _ui.SetApartmentState(ApartmentState.STA);
             _ui.IsBackground = true;
@@ -210,12 +212,12 @@ namespace Gardatra.Tests
         {
             // The host's UI thread ends with it: Mono's X11 driver shares one display connection, and a window loop left
             // running took the X events that a later host's grid waited for while scrolling (XIfEvent), which hung the run.
-            Ui(() =>
-            {
-                MainForm.Close();
-                Application.ExitThread();
-            });
-            _ui.Join(TimeSpan.FromSeconds(10));
+            // Mono posts the quit only while the host's loop is the thread's current one: a dialog answered just before may
+            // still be in its own loop, which then takes the request, so it is asked again until the thread ends. The main
+            // form closes once its loop is left (closed before, the quit waited for went to a dialog's loop).
+            Ui(() => _loop.ExitThread());
+            for (int i = 0; i < 10 && !_ui.Join(TimeSpan.FromSeconds(1)); i++)
+                MainForm.BeginInvoke(new Action(_loop.ExitThread));
             WindowsFormsSynchronizationContext.AutoInstall = true;
         }
     }
