@@ -217,7 +217,16 @@ namespace Gardatra.Tests
             // form closes once its loop is left (closed before, the quit waited for went to a dialog's loop).
             Ui(() => _loop.ExitThread());
             for (int i = 0; i < 10 && !_ui.Join(TimeSpan.FromSeconds(1)); i++)
-                MainForm.BeginInvoke(new Action(_loop.ExitThread));
+            {
+                try
+                {
+                    MainForm.BeginInvoke(new Action(_loop.ExitThread));
+                }
+                catch (InvalidOperationException)
+                {
+                    // the loop was left meanwhile and the main form closed
+                }
+            }
             WindowsFormsSynchronizationContext.AutoInstall = true;
         }
     }
