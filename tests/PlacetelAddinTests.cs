@@ -215,8 +215,7 @@ namespace Gardatra.Tests
             // Mono posts the quit only while the host's loop is the thread's current one: a dialog answered just before may
             // still be in its own loop, which then takes the request, so it is asked again until the thread ends. The main
             // form closes once its loop is left (closed before, the quit waited for went to a dialog's loop).
-            Ui(() => _loop.ExitThread());
-            for (int i = 0; i < 10 && !_ui.Join(TimeSpan.FromSeconds(1)); i++)
+            for (int i = 0; i < 10 && _ui.IsAlive; i++)
             {
                 try
                 {
@@ -226,6 +225,7 @@ namespace Gardatra.Tests
                 {
                     // the loop was left meanwhile and the main form closed
                 }
+                _ui.Join(TimeSpan.FromSeconds(1));
             }
             WindowsFormsSynchronizationContext.AutoInstall = true;
         }
