@@ -321,6 +321,7 @@ public class GroupAssignmentControl : XtraUserControl {
         var enableNext = true;
         foreach (var cb in _CbItems) {
             cb.Enabled = enableNext;
+            cb.Properties.ReadOnly = _Descriptor != null && !_Descriptor.IsUserAdmin && cb.SelectedItem is PrincipalItem && !_Groups.Contains((PrincipalItem)cb.SelectedItem);
             if (!enableNext && cb.SelectedIndex >= 1) {
                 cb.SelectedIndex = 0;
             }
@@ -366,7 +367,7 @@ public class GroupAssignmentControl : XtraUserControl {
 
         if (_Descriptor != null) {
             // Stored groups are semicolon-separated, and entry k goes to combo k.
-            var groupItems = _Descriptor.Groups.Split(";".ToCharArray());
+            var groupItems = _Descriptor.Groups.Trim(";".ToCharArray()).Split(";".ToCharArray());
             for (var k = 0; k < _numberOfGroups; k++) {
                 SelectGroupInComboBox(groupItems, _CbItems[k], k);
             }
@@ -410,8 +411,12 @@ public class GroupAssignmentControl : XtraUserControl {
             if (selectedGroup == null) {
                 // Gruppe wurde nicht gefunden -> wird angezeigt wie bisher, aber ohne änderungsmöglichkeit
                 if (!string.IsNullOrEmpty(groupItems[position])) {
-                    var pItem = new PrincipalItem(groupItems[position]);
-                    combo.Properties.Items.Insert(1, pItem);
+                    var pItem = combo.Properties.Items.OfType<PrincipalItem>().FirstOrDefault(p => p.ShortName == groupItems[position]);
+                    if (pItem == null) {
+                        pItem = new PrincipalItem(groupItems[position]);
+                        combo.Properties.Items.Insert(1, pItem);
+                    }
+
                     combo.SelectedItem = pItem;
                 }
 
