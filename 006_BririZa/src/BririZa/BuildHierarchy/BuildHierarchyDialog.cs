@@ -183,12 +183,12 @@ namespace BririZa.BuildHierarchy
 
         private void chkUseCurrent_CheckedChanged(object sender, EventArgs e)
         {
-            UseExitingAddress = true;
+            UseExitingAddress = chkUseCurrent.Checked;
         }
 
         private void chkCreateNew_CheckedChanged(object sender, EventArgs e)
         {
-            UseExitingAddress = false;
+            UseExitingAddress = !chkCreateNew.Checked;
         }
 
         /// <summary>
