@@ -146,7 +146,7 @@ namespace BririZa.Config.SystemSettings
     {
         var settings = GardatraMain.Container.ResolveType<ISettings>();
         bool useCurrentPath = false;
-        settings.ReadValue(SettingsScope.User, "System:Settings",
+        settings.ReadValue(SettingsScope.Global, "System:Settings",
             "UseCurrentPath", ref useCurrentPath);
 
         if (!useCurrentPath)
@@ -161,7 +161,7 @@ namespace BririZa.Config.SystemSettings
 
     /// <summary>
     /// Turns a bare name into a file path. For example, "Sales" becomes "Sales.adl" under
-    /// ModuleManager.DataDirectory, or stays relative when the UseCurrentPath user setting is on.
+    /// ModuleManager.DataDirectory, or stays relative when the UseCurrentPath setting is on.
     /// Text containing a backslash is returned unchanged.
     /// </summary>
     private string BuildFileName()
@@ -175,7 +175,7 @@ namespace BririZa.Config.SystemSettings
 
         bool useCurrentPath = false;
         var settings = GardatraMain.Container.ResolveType<ISettings>();
-        settings.ReadValue(SettingsScope.User, "System:Settings",
+        settings.ReadValue(SettingsScope.Global, "System:Settings",
             "UseCurrentPath", ref useCurrentPath);
 
 

@@ -57,9 +57,9 @@ namespace BririZa.Config.SystemSettings
             ISettings settings = GardatraMain.Container.ResolveType<ISettings>();
 
             bool useCurrentPath = false;
-            // The flag is read from user scope, but Save writes it to global scope. A missing
+            // The flag is read from global scope, where Save writes it. A missing
             // value leaves it false.
-            settings.ReadValue(SettingsScope.User, "System:Settings", "UseCurrentPath", ref useCurrentPath);
+            settings.ReadValue(SettingsScope.Global, "System:Settings", "UseCurrentPath", ref useCurrentPath);
             this.cbUseCurrentPath.Checked = useCurrentPath;
 
             this.tbbDataDir.EditValue = ModuleManager.DataDirectory;
