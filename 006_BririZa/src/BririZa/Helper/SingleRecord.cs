@@ -175,6 +175,7 @@ namespace BririZa.Helper
 			catch (System.Exception e)
 			{
 				GardatraMain.Logger.Error("Error in BririZa.Helper.SingleRecord.SaveValues(): " + e.Message);
+				throw;
 			}
 		}
 		public bool FieldExists(string fieldName)
