@@ -215,8 +215,8 @@ ValnoRo.GardatraMain.Container.ResolveType<ValnoRo.Help.Interfaces.IGardatraHelp
 	            }
 
                 // The personal-data checks run only when that protection is active and the
-                // single-line new value is not blank.
-                if (GardatraMain.GardatraStatusInfo.PbdActive && !string.IsNullOrWhiteSpace(_modelView.TextEditText))
+                // new value in the shown editor is not blank.
+                if (GardatraMain.GardatraStatusInfo.PbdActive && !string.IsNullOrWhiteSpace(_modelView.ShowMemo ? _modelView.TextMemo : _modelView.TextEditText))
                 {
                      // Replac oder CompleteOption ?
                      var replaceOrComplete = (ReplaceAndCompleteOption)_modelView.CurrentReplaceAndCompleteOption;
