@@ -84,7 +84,7 @@ namespace BririZa.SelectionListManager.Forms
 
             optionRadioGroup.SelectedIndex = 0;
             // Assigned after the index so it replaces anything the change handler set.
-            SelectedValue = string.Empty;
+            SelectedValue = null;
             
             cbSelectionListsToRepleceWith.Properties.Items.AddRange(SelectionLists);
             // Preselects the list whose logical name is "AutoText". If there is none, found is
@@ -118,17 +118,21 @@ namespace BririZa.SelectionListManager.Forms
                 _deleteOption = DeleteOption.SetEmpty;
             }
 
-            // This option leaves SelectedValue to the combo's selection handler.
+            // This option takes SelectedValue from the combo's selected list.
             if (optionRadioGroup.SelectedIndex == 2) // Löeschen, ersetzen und aus Tabellen entfernen
             {
                 cbSelectionListsToRepleceWith.Enabled = true;
+                SelectionListDictionary selected = cbSelectionListsToRepleceWith.SelectedItem as SelectionListDictionary;
+                if (selected != null)
+                    SelectedValue = selected.LogicalName;
                 _deleteOption = DeleteOption.SelSelectedList;
             }
         }
 
         private void OncbSelectionListsToRepleceWith_SelectedIndexChanged(object sender, EventArgs e)
         {
-            SelectedValue = ((SelectionListDictionary)cbSelectionListsToRepleceWith.SelectedItem).LogicalName;
+            if (optionRadioGroup.SelectedIndex == 2)
+                SelectedValue = ((SelectionListDictionary)cbSelectionListsToRepleceWith.SelectedItem).LogicalName;
         }
     }
 }
