@@ -512,6 +512,10 @@ namespace BririZa.SelectionListManager.Forms
 						// Texts are appended to whatever CurrentSelection already held. For
 						// example, "A" with selected "B" and "C" becomes "A; B; C; " and then "A;
 						// B; C".
+						if (!string.IsNullOrEmpty(_currentSelection) && !_currentSelection.EndsWith("; "))
+						{
+							_currentSelection += "; ";
+						}
 						_currentSelection = _currentSelection + longText + "; ";
 					}
 				}
