@@ -533,6 +533,7 @@ namespace BririZa.SelectionListManager.Forms
                 // Rebuild the collection and the grid after every import so that the next file in
                 // a folder import sees the names just added when it checks for clashes.
                 this._selectionListDictionary = new XPCollection<SelectionListDictionary>(GardatraMain.UnitOfWorkProvider.UnitOfWorkSystemDB);
+                this._abbreviationList.Reload();
                 this._selectionListToExport.Clear();
                 this._selectionListToExport = ConvertSelectionListDictionaryToSelectionListToExport(this._selectionListDictionary);
                 this.selectionListsGridControl.DataSource = this._selectionListToExport;
