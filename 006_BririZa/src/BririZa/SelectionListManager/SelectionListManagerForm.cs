@@ -711,7 +711,11 @@ namespace BririZa.SelectionListManager
                     // Filter cleared first so GetNextFreeName sees every row, and the new row can
                     // be focused.
                     SelectionListsColumn.ClearFilter();
-                    AddNewSelectionList(listType);
+                    if (AddNewSelectionList(listType) == null)
+                    {
+                        lastNewSelectionListLogicalName = "";
+                        return false;
+                    }
                     // ZIP and user-name lists have no editable entries, so the right panel is
                     // locked for them.
                     RightPartLayoutPanel.Enabled = !listType.HasFlag(SelectionListType.Zips) 
@@ -927,12 +931,12 @@ namespace BririZa.SelectionListManager
         {
             try
             {
-                // Entries shown in AbbreviationView are deleted row by row before the list itself,
-                // so no entry is left behind for the list's ID. This assumes the view shows the
-                // entries of slToDelete.
-                while (AbbreviationView.RowCount != 0)
+                // The entry collection is filtered to slToDelete and its entries are removed one by
+                // one before the list itself, so no entry is left behind for the list's ID.
+                _abbreviationList.Criteria = CriteriaOperator.Parse("ListenId = '" + slToDelete.ID.ToString() + "'");
+                while (_abbreviationList.Count != 0)
                 {
-                    AbbreviationView.DeleteRow(0);
+                    _abbreviationList.Remove(_abbreviationList[0]);
                 }
 
                 slToDelete.Delete();
@@ -962,7 +966,7 @@ namespace BririZa.SelectionListManager
         {
             if (e.KeyCode == Keys.Delete)
             {
-                if (_canEditSelLists)
+                if (_canEditSelLists && btnDeleteSelectionList.Enabled)
                 {
                     DeleteSelectedList();
                 }
