@@ -579,6 +579,7 @@ namespace BririZa.SelectionListManager
                     string.Format(msg, cellValue)
                     , GardatraMain.MessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
+            _PreviousCellValueStored = false;
             _ChangesDone = true;
         }
 
@@ -612,7 +613,7 @@ namespace BririZa.SelectionListManager
             {   
                 // Each symbol is flattened onto white and saved as a 24bpp BMP named after the
                 // symbol.
-                foreach (Symbol? symbol in (XPCollection) SymbolsGridControl.DataSource)
+                foreach (Symbol? symbol in (XPCollection<Symbol>) SymbolsGridControl.DataSource)
                 {
                     string fileName = symbol!.Name;  
                     
@@ -639,6 +640,7 @@ namespace BririZa.SelectionListManager
             catch (Exception ex)
             {
                 GardatraMain.Logger.Error("SymboleManager: ExportSymbols", ex);
+                return;
             }
             XtraMessageBox.Show(Properties.Resources.SymManS9, GardatraMain.MessageBoxTitle,
                         MessageBoxButtons.OK, MessageBoxIcon.Information);
