@@ -263,7 +263,7 @@ namespace BririZa.ViewManDialogs
                         // bulk-deleted or reassigned here.
                         int contactsuperid = (int)contact.GetMemberValue("SUPERID");
                         bool b1 = AddressMainId == contactsuperid  && AddressMainId != 0;
-                        btnChange.Enabled = b1 && recordCount > 0 && !readOnlyAddress;
+                        btnChange.Enabled = b1 && recordCount > 0;
                         // Delete and bulk delete also need deleteAllowed. The permission check and
                         // the DisableEditContacts setting in OnLoad can both clear it.
                         btnDelete.Enabled = b1 && recordCount > 0 && !readOnlyAddress && deleteAllowed;
