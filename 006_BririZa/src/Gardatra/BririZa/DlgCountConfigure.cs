@@ -168,9 +168,14 @@ namespace Gardatra.BririZa
 
 		private void BtnOK_Click(object sender, System.EventArgs e)
 		{
-			// An empty box counts as 1; int.Parse throws on digits beyond int range.
-			int next = this.tbNextValue.Text.Length == 0 ? 1 : int.Parse(this.tbNextValue.Text);
-			int steps = this.tbSteps.Text.Length == 0 ? 1 : int.Parse(this.tbSteps.Text);
+			// An empty box counts as 1; text that is not an int keeps the dialog open.
+			int next = 1;
+			int steps = 1;
+			if ((this.tbNextValue.Text.Length != 0 && !int.TryParse(this.tbNextValue.Text, out next)) ||
+				(this.tbSteps.Text.Length != 0 && !int.TryParse(this.tbSteps.Text, out steps)))
+			{
+				return;
+			}
 			// Stored as start,step,next with the current MaxID as start. Example: MaxID 105, step
 			// 2, next 17 give "$AutoIncrement$105,2,17".
 			this.CounterFieldDef.DefaultValue = string.Format("$AutoIncrement${0},{1},{2}", 
