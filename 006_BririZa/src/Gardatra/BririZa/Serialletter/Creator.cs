@@ -144,6 +144,11 @@ namespace Gardatra.BririZa.Serialletter
               RemoveAddressesIfInactive(ref addressIdList);
               foreach (int addressId in addressIdList)
               {
+                if (Aborted)
+                {
+                  break;
+                }
+
                 int contactId = AddContact(currentConfig, addressId, createDateTime);
                 // A failed AddContact returns 0. No document is stored for that address, but
                 // progress is still reported.
@@ -172,46 +177,56 @@ namespace Gardatra.BririZa.Serialletter
                 string zipDocument = null;
                 DmsController.BulkOperation = true;
                 DateTime createDateTime = DateTime.Now;
-                foreach (DataRow row in dataTable.Rows)
+                try
                 {
-                  string csvFile = string.Format("{0}.csv", fileName);
-                  // The previous row's CSV is removed first so only the current row ends up in its
-                  // archive.
-                  DeleteDocument(csvFile);
-                  // Only row i of the table is written, giving each recipient a one-record data
-                  // file.
-                  docReader.WriteDataTable(csvFile, dataTable, i);
-                  using (ZipFile zipFile = new ZipFile())
+                  foreach (DataRow row in dataTable.Rows)
                   {
-                    zipFile.AddFile(csvFile, string.Empty);
-                    zipFile.AddFile(dotDocument, string.Empty);
-
-                    zipDocument = string.Format("{0}.rdz", fileName);
-
-                    // The archive from the previous row is deleted before saving the new one under
-                    // the same name.
-                    DeleteDocument(zipDocument);
-                    zipFile.Save(zipDocument);
-
-                    // This row's Id is converted with no type filter, unlike GetAddresses. An Id
-                    // that cannot convert throws, and the outer catch ends the whole run.
-                    int addressId = Convert.ToInt32(row["Id"]);
-                    int contactId = AddContact(currentConfig, addressId, createDateTime);
-                    if (contactId != 0)
+                    if (Aborted)
                     {
-                      // Each recipient gets its own archive stored against its own contact, pushed
-                      // to the bottom of the document list.
-                      string docRef = DmsController.AddFile("SB", zipDocument, fieldInfo, ExternalDocumentOption.PushToBottom, contactId, "");
-                      UpdateContact(contactId, docRef);
+                      break;
                     }
 
-                    DeleteDocument(zipDocument);
+                    string csvFile = string.Format("{0}.csv", fileName);
+                    // The previous row's CSV is removed first so only the current row ends up in its
+                    // archive.
+                    DeleteDocument(csvFile);
+                    // Only row i of the table is written, giving each recipient a one-record data
+                    // file.
+                    docReader.WriteDataTable(csvFile, dataTable, i);
+                    using (ZipFile zipFile = new ZipFile())
+                    {
+                      zipFile.AddFile(csvFile, string.Empty);
+                      zipFile.AddFile(dotDocument, string.Empty);
+
+                      zipDocument = string.Format("{0}.rdz", fileName);
+
+                      // The archive from the previous row is deleted before saving the new one under
+                      // the same name.
+                      DeleteDocument(zipDocument);
+                      zipFile.Save(zipDocument);
+
+                      // This row's Id is converted with no type filter, unlike GetAddresses. An Id
+                      // that cannot convert throws, and the outer catch ends the whole run.
+                      int addressId = Convert.ToInt32(row["Id"]);
+                      int contactId = AddContact(currentConfig, addressId, createDateTime);
+                      if (contactId != 0)
+                      {
+                        // Each recipient gets its own archive stored against its own contact, pushed
+                        // to the bottom of the document list.
+                        string docRef = DmsController.AddFile("SB", zipDocument, fieldInfo, ExternalDocumentOption.PushToBottom, contactId, "");
+                        UpdateContact(contactId, docRef);
+                      }
+
+                      DeleteDocument(zipDocument);
+                    }
+
+                    OnSending(dotDocument, docDocument, i++, dataTable.Rows.Count);
                   }
-
-                  OnSending(dotDocument, docDocument, i++, dataTable.Rows.Count);
                 }
-
-                DmsController.BulkOperation = false;
+                finally
+                {
+                  DmsController.BulkOperation = false;
+                }
                 DeleteDocument(zipDocument);
               }
             }
@@ -225,6 +240,11 @@ namespace Gardatra.BririZa.Serialletter
             DateTime createDateTime = DateTime.Now;
             foreach (int addressId in addressIdList)
             {
+              if (Aborted)
+              {
+                break;
+              }
+
               int contactId = AddContact(currentConfig, addressId, createDateTime);
               if (contactId != 0)
               {
@@ -234,6 +254,8 @@ namespace Gardatra.BririZa.Serialletter
 
               OnSending(dotDocument, docDocument, index++, addressIdList.Count);
             }
+
+            DmsController.FinishSerialDocument();
           }
         }
 
