@@ -111,9 +111,9 @@ namespace BririZa.UserControls
             }
             catch (Exception ex)
             {
-                // Any failure while loading is swallowed, which leaves sett null or partly filled;
+                // Any failure while loading is logged, which leaves sett null or partly filled;
                 // SaveSettings then skips saving when sett is null.
-                string s = ex.Message;
+                GardatraMain.Logger.Error("Error", ex);
             }
         }
 
@@ -177,7 +177,7 @@ namespace BririZa.UserControls
         }
 
         /// <summary>
-        /// Same as fillGardatraLookup, except that errors are discarded instead of logged.
+        /// Same as fillGardatraLookup, for the vCard fields.
         /// </summary>
         public List<Field_Def_Vcard> fillVcardLookup(Dictionary<string, Field_Def_Vcard> dictVcard)
         {
@@ -192,7 +192,7 @@ namespace BririZa.UserControls
             }
             catch (Exception ex)
             {
-                string s = ex.Message;
+                GardatraMain.Logger.Error("Error", ex);
             }
             return vlist;
         }

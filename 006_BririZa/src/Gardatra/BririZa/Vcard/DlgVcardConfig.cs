@@ -79,7 +79,7 @@ namespace Gardatra.BririZa.Vcard
             }
             catch (System.Exception err)
             {
-                string log = err.Message;
+                GardatraMain.Logger.Error("Error", err);
             }
             
 
@@ -171,7 +171,7 @@ namespace Gardatra.BririZa.Vcard
             }
             catch (System.Exception err)
             {
-                string log = err.Message;
+                GardatraMain.Logger.Error("Error", err);
             }
             return FieldList;
         }
@@ -192,7 +192,8 @@ namespace Gardatra.BririZa.Vcard
         {
             // Persists whatever the grid edited in place, since the grid is bound directly to
             // sett.VcardConfigDefinitions.
-            sett.SaveSettings();
+            if (sett != null)
+                sett.SaveSettings();
             this.DialogResult = System.Windows.Forms.DialogResult.OK;
         }
 
