@@ -39,6 +39,7 @@ namespace MB.UI.TaskBarManager
 
         public TaskBarManager()
         {
+            TotalValue = 100;
         }
 
 
@@ -65,7 +66,7 @@ namespace MB.UI.TaskBarManager
             newWndProc = new Win32WndProc(this.MyWndProc);
             // Replaces the window procedure with MyWndProc and keeps the previous one, which
             // receives all forwarded messages.
-            _oldWndProc = SetWindowLong(_handle, (-4), newWndProc);
+            _oldWndProc = IntPtr.Size == 8 ? SetWindowLongPtr(_handle, (-4), newWndProc) : SetWindowLong(_handle, (-4), newWndProc);
             // The registered message ID is the same for every process that asks for this name, so
             // MyWndProc can compare against it.
             _wmTBC = RegisterWindowMessage("TaskbarButtonCreated");
@@ -92,6 +93,9 @@ namespace MB.UI.TaskBarManager
 
         [DllImport("user32")]
         static extern IntPtr SetWindowLong(IntPtr hWnd, int nIndex, Win32WndProc newProc);
+
+        [DllImport("user32", EntryPoint = "SetWindowLongPtr")]
+        static extern IntPtr SetWindowLongPtr(IntPtr hWnd, int nIndex, Win32WndProc newProc);
 
         [DllImport("user32.dll")]
         static extern uint RegisterWindowMessage(string message);
