@@ -260,14 +260,14 @@ namespace APViewManagerModuleLib
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(103)]
-        void GetBitmapName([In] [MarshalAs(UnmanagedType.BStr)] ref string pVal);
+        void GetBitmapName([In] [Out] [MarshalAs(UnmanagedType.BStr)] ref string pVal);
 
         /// <summary>
         /// The path is returned through pVal in the same way as GetBitmapName.
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(104)]
-        void GetBitmapPath([In] [MarshalAs(UnmanagedType.BStr)] ref string pVal);
+        void GetBitmapPath([In] [Out] [MarshalAs(UnmanagedType.BStr)] ref string pVal);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(106)]
