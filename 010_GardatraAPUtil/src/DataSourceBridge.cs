@@ -102,8 +102,8 @@ namespace Gardatra.APUtil
       var ds = GetDataSource( dataSourceId );
       if( ds != null )
       {
-        ds.Reload( true );
         var record = setCurrentRecord ? ds.CurrentRecord : null;
+        ds.Reload( true );
 
         if( setCurrentRecord )
           ds.SetCurrentRecord( record?.CurrentId );
@@ -128,8 +128,8 @@ namespace Gardatra.APUtil
           if( (ds.TableName == "AP_OM_OPPORTUNITY") || (ds.TableName == "AP_OM_OPPORTUNITY_PRODUCT") )
             return;
           var probe = DevExpress.Data.Filtering.CriteriaOperator.Parse( filterString );
-          ds.Reload( probe, false );
           var record = setCurrentRecord ? ds.CurrentRecord : null;
+          ds.Reload( probe, false );
 
           if( setCurrentRecord )
             ds.SetCurrentRecord( record?.CurrentId );
