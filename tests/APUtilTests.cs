@@ -9,7 +9,7 @@ namespace Gardatra.Tests.APUtil
     public class FormatStringTests
     {
         [Theory]
-        [InlineData("%+5.3d", "+000;000")]
+        [InlineData("%+5.3d", "+000;-000")]
         [InlineData("%05d", "00000")]
         [InlineData("%8.2f", "n2")]
         [InlineData("%08.2f", "00000.00")]

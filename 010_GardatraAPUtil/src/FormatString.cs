@@ -89,7 +89,7 @@ namespace Gardatra.APUtil {
 				// Actual formatting:
 				switch (formatType) {
 					// Integer: precision is the minimum digit count. E.g. "%+5.3d" gives
-					// "+000;000", a positive and a negative section; the width pads only when the
+					// "+000;-000", a positive and a negative section; the width pads only when the
 					// 0 flag is set without -.
 					case "d":
 
@@ -110,10 +110,10 @@ namespace Gardatra.APUtil {
 							}
 							if (flags.IndexOf("+") != -1) {
 								value_ = "+" + value_
-								 + ";" + value_;
+								 + ";-" + value_;
 							} else if (flags.IndexOf(" ") != -1) {
 								value_ = " " + value_
-								 + ";" + value_;
+								 + ";-" + value_;
 							}
 						}
 						break;
@@ -139,10 +139,10 @@ namespace Gardatra.APUtil {
 							}
 							if (flags.IndexOf("+") != -1) {
 								value_ = "+" + value_
-								  + ";" + value_;
+								  + ";-" + value_;
 							} else if (flags.IndexOf(" ") != -1) {
 								value_ = " " + value_
-								  + ";" + value_;
+								  + ";-" + value_;
 							}
 						} else {
 							// standard formatting
