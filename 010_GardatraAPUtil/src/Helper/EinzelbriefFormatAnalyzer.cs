@@ -203,8 +203,8 @@ namespace Gardatra.APUtil.Helper
             if (options.FromDate == null && options.ToDate == null)
             {
                 attrValue = this.GetOptionsValue(optionsNode, "TCount");
-                // int.Parse throws when TCount is missing or empty and neither date is set.
-                options.RecordCount = int.Parse(attrValue);
+                // A missing or empty TCount leaves RecordCount at zero, which adds no limit.
+                int.TryParse(attrValue, out options.RecordCount);
             }
 
             return options;
@@ -357,8 +357,12 @@ namespace Gardatra.APUtil.Helper
             if (!string.IsNullOrWhiteSpace(makroPath))
             {
                 // The nested analyzer is built from the macro file path; a macro analyzer that
-                // failed to load has no document, so this relies on the file being readable.
+                // failed to load has no document and is treated as having no PBD field.
                 EinzelbriefFormatAnalyzer makroAnalyzer = new EinzelbriefFormatAnalyzer(makroPath);
+                if (makroAnalyzer.Error)
+                {
+                    return pbdFound;
+                }
 
                 // The search table name decides which public check runs on the macro, and it must
                 // keep the leading comma form used by callers.
