@@ -48,6 +48,7 @@ namespace Gardatra.APUtil.Helper
             catch (Exception ex)
             {
                 log.Error("Error save to file: " + fileName, ex);
+                throw;
             }
         }
 
