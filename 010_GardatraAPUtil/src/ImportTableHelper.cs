@@ -39,16 +39,15 @@ namespace Gardatra.APUtil
 						using (System.Data.SqlClient.SqlConnection sqlDbConn = new System.Data.SqlClient.SqlConnection(destinationConnectionString))
 						{
 							sqlDbConn.Open();
+							System.Data.SqlClient.SqlTransaction sqlTransaction = sqlDbConn.BeginTransaction();
 							System.Data.SqlClient.SqlCommand sqlDbCmd = new System.Data.SqlClient.SqlCommand(
-								String.Format("DELETE FROM {0}", tableName), sqlDbConn);
-							// Existing destination rows are deleted before the copy with no
-							// transaction around both steps, so a failed bulk copy leaves the
-							// table empty.
+								String.Format("DELETE FROM {0}", tableName), sqlDbConn, sqlTransaction);
+							// Existing destination rows are deleted before the copy inside one
+							// transaction with it, so a failed bulk copy leaves the rows in place.
 							sqlDbCmd.ExecuteNonQuery();
 
-							// Bulk copy opens its own connection from the string, separate from
-							// the one that ran the DELETE.
-							using (System.Data.SqlClient.SqlBulkCopy bulkCopy = new System.Data.SqlClient.SqlBulkCopy(destinationConnectionString))
+							// Bulk copy uses the connection and transaction that ran the DELETE.
+							using (System.Data.SqlClient.SqlBulkCopy bulkCopy = new System.Data.SqlClient.SqlBulkCopy(sqlDbConn, System.Data.SqlClient.SqlBulkCopyOptions.Default, sqlTransaction))
 							{
 								// Once mappings are given, only these two columns are copied;
 								// source columns of any other name are ignored, and both names
@@ -60,6 +59,7 @@ namespace Gardatra.APUtil
 								if (oleDbReader != null)
 								{
 									bulkCopy.WriteToServer(oleDbReader);
+									sqlTransaction.Commit();
 									return true;
 								}
 							}
