@@ -165,11 +165,11 @@ namespace Gardatra.APUtil
     {
       int projectId = 0;
       string criteria = "DirectPhone = ? ";
-      // The deleted-state condition is picked by the ProjectFilter property, not by the filter
+      // The deleted-state condition is picked by the filter
       // argument, which is applied again below to the row found.
-      if (ProjectFilter == MandatorViewFilter.FilterActive)
+      if (filter == MandatorViewFilter.FilterActive)
         criteria += "AND (IS_DELETED = 0)";
-      else if (ProjectFilter == MandatorViewFilter.FilterDeleted)
+      else if (filter == MandatorViewFilter.FilterDeleted)
         criteria += "AND (IS_DELETED <> 0)";
       MandantProject mandantProject = (new XPCollection<MandantProject>(GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork, CriteriaOperator.Parse(criteria, phoneNumber)).ToList()).FirstOrDefault();
       if (mandantProject != null)
@@ -240,7 +240,8 @@ namespace Gardatra.APUtil
       // The commit gives the new row its ID, so ID is read only afterwards; adding it to the
       // cached list keeps the list in step without a reload, whatever the current filter.
       GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork.CommitChanges();
-      Mandants.Add(newMandant);
+      if (_mandants != null)
+        _mandants.Add(newMandant);
       return newMandant.ID;
     }
 
@@ -253,7 +254,8 @@ namespace Gardatra.APUtil
       newProject.ObjectIsDeleted = false;
       // Adds to the project list of the current client even when mandantId is a different client.
       GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork.CommitChanges();
-      Projects.Add(newProject);
+      if (_projects != null)
+        _projects.Add(newProject);
       return newProject.ID;
     }
 
