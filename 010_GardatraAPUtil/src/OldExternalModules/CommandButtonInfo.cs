@@ -189,7 +189,9 @@ namespace Gardatra.APUtil.OldExternalModules
                 location = Path.Combine(location, GardatraMain.GardatraStatusInfo.CurrentUserShortName);
             }
 
-            string appPath = Path.Combine(location, fileName);
+            string appPath = Path.Combine(
+                location,
+                location.Length > 0 ? fileName.TrimStart(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) : fileName);
             string startParameter = string.Empty;
             // A '*' splits the path from its start arguments, e.g. "C:\Tools\app.exe *-x" gives
             // path "C:\Tools\app.exe" and argument "-x"; the character just before '*' is dropped
