@@ -348,6 +348,7 @@ WHERE ID in (SELECT TOP {count} ID FROM {tableName})";
 			updateCommand.Parameters.Add("Portopreis", OleDbType.VarChar, 16, "Portopreis");
 			updateCommand.Parameters.Add("Id", OleDbType.Integer, 1, "Id").SourceVersion = DataRowVersion.Original;
 			this._portoInfoRs.SetUpdateCommand(updateCommand);
+			this._portoInfoRs.RefreshData();
 		}
 
 		public void PortoInfoSetMarker(string marker)
