@@ -397,7 +397,11 @@ namespace Gardatra.APUtil
                 if (dataSourceId != 0)
                 {
                     // Das aktuelle Queryfenster ist aktivierr => die Queryfenstertabelle soll die zuletzt ausgewählte Datenquelle nehmen
-                    str = GardatraMain.Container.ResolveType<IDatabaseController>().GetDataSource(dataSourceId).TableName;
+                    IGardatraDataSource dataSource = GardatraMain.Container.ResolveType<IDatabaseController>().GetDataSource(dataSourceId);
+                    if (dataSource != null)
+                    {
+                        str = dataSource.TableName;
+                    }
                 }
             }
 
