@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Reflection;
 using System.Runtime.InteropServices;
-using System.Windows.Forms;
 using System.Xml;
 using Gardatra.APUtil.FormatManager;
 using Gardatra.APUtil.Interfaces;
@@ -271,7 +270,7 @@ namespace Gardatra.APUtil
         /// </summary>
         public bool Install(string gardatraPath, string patch)
         {
-            MessageBox.Show("Install called");
+            GardatraMain.Logger.Debug("Install called");
             var result = false;
             var executable = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
             if (executable != null && File.Exists(Path.Combine(executable, UPDATE_EXENAME)))
