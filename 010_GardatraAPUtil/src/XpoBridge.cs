@@ -1096,10 +1096,7 @@ namespace Gardatra.APUtil
       }
       catch(SqlException se)
       {
-        if(se.Number == 2601)
-        {
-          result = se.Message;
-        }
+        result = se.Message;
       }
 
       return result;
@@ -2326,6 +2323,7 @@ namespace Gardatra.APUtil
           {
             // if dlg canceled bypass function
             result = true;
+            addOption = 0;
           }
         }
 
