@@ -285,8 +285,9 @@ namespace ValnoRo.APServices.Classes
 
             // remove event listeners that were set to null while events were processed
             SingleSystemEventCallback oneEvent;
-            // Entries nulled during dispatch are cleaned up here, including those from nested
-            // broadcasts that have already finished.
+            // Entries nulled during dispatch, also those of nested broadcasts, are cleaned up here
+            // once the outermost broadcast has finished.
+            if (_processingEventNestingLevel == 0)
             do
             {
                 oneEvent = _systemEventCallbacks.FirstOrDefault(callback => callback.ThisEvent == null);
