@@ -1,3 +1,4 @@
+using DevExpress.Data.Filtering;
 using DevExpress.Xpo;
 using ValnoRo.Database.Data;
 using ValnoRo.Database.BusinessObjects.Schema;
@@ -210,7 +211,7 @@ namespace ValnoRo.Campaign
         /// </summary>
         public XPCollection<HistoryEntry> HistoryEntries
         {
-            get { return GetCollection<HistoryEntry>("HistoryEntries"); }
+            get { return new XPCollection<HistoryEntry>(Session, (CriteriaOperator)new BinaryOperator("AddressActivityId", this)); }
         }
 
         [Persistent("COMMENT")]
