@@ -11,7 +11,7 @@ namespace ValnoRo.Campaign
             var specialDate = GetGermanSpecialDays(date.Year);
             foreach (GermanSpecialDay entry in specialDate.Values)
             {
-                if (date.Day == entry.Date.Day && date.Month == entry.Date.Month)
+                if (date.Day == entry.Date.Day && date.Month == entry.Date.Month && entry.Holiday)
                 {
                     return entry.Holiday;                    
                 }
