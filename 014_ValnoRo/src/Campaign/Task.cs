@@ -41,7 +41,7 @@ namespace ValnoRo.Campaign
         public Reaction Reaction
         {
             get { return fRID; }
-            set { SetPropertyValue("RID", ref fRID, value); }
+            set { SetPropertyValue("Reaction", ref fRID, value); }
         }
 
         private DateTime fDATE_CREATE;
@@ -81,10 +81,10 @@ namespace ValnoRo.Campaign
                 // object is marked changed, so the derived name is written on the next save.
                 if (string.IsNullOrEmpty(_TaskName))
                 {
-                    OnChanged("TaskName");
                     // Enum.GetName returns null for a stored number that has no TaskTypes member,
                     // so TaskName stays null and the name is derived again on the next read.
                     _TaskName = Enum.GetName(typeof(TaskTypes), TypeOf);
+                    if (_TaskName != null) OnChanged("TaskName");
                 }
 
                 return _TaskName;
@@ -209,7 +209,12 @@ namespace ValnoRo.Campaign
         /// Gets or sets the ordinal position of the task.
         /// </summary>
         /// <value>The ordinal position of the task.</value>
-        public int Ordinal { get; set; }
+        public int Ordinal
+        {
+            get { return fOrdinal; }
+            set { SetPropertyValue("Ordinal", ref fOrdinal, value); }
+        }
+        private int fOrdinal;
 
 
         /// <summary>
@@ -217,7 +222,12 @@ namespace ValnoRo.Campaign
         /// </summary>
         /// <value>The execution criteria for the task.</value>
         [DbType("nvarchar(max)")]
-        public string ExecutionCriteria { get; set; }
+        public string ExecutionCriteria
+        {
+            get { return fExecutionCriteria; }
+            set { SetPropertyValue("ExecutionCriteria", ref fExecutionCriteria, value); }
+        }
+        private string fExecutionCriteria;
 
         /// <summary>
         /// Initializes a new instance of the Task class with the specified session.
