@@ -149,8 +149,9 @@ namespace ValnoRo.Database.BusinessObjects.Data
         protected override void OnSaving()
         {
             // The cached list is written back before saving; if EnabledFor was never read, the
-            // list is null and an empty string is stored.
-            fEnabledFor = SetCollectionToString(_EnabledForCol);
+            // list is null and the stored string is kept (an empty string if there is none).
+            if (_EnabledForCol != null || fEnabledFor == null)
+                fEnabledFor = SetCollectionToString(_EnabledForCol);
 
             base.OnSaving();
         }
