@@ -134,7 +134,7 @@ namespace ValnoRo.Database.BusinessObjects.Data.TaskManagement
             var permCon = GardatraMain.Container.ResolveType<IPermissionController>();
             // Only once the record has creation data are the modifier and modified date stamped.
             // These go straight to the fields so no further change event fires.
-            if (this._createdBy != null || this._dateCreate != null)
+            if (!IsLoading && (this._createdBy != null || this._dateCreate != null))
             {
                 // With no permission controller resolved, the user is stored as null.
                 this._modifiedBy = permCon != null ? permCon.CurrentUserName : null;

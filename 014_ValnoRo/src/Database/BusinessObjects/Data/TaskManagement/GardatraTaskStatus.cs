@@ -186,7 +186,7 @@ namespace ValnoRo.Database.BusinessObjects.Data.TaskManagement
         {
             var pc = GardatraMain.Container.ResolveType<Permissions.Interfaces.IPermissionController>();
             // Set modified date if create date is set
-            if (CreatedBy != null || DateCreate != null)
+            if (!IsLoading && (CreatedBy != null || DateCreate != null))
             {
                 _modifiedBy = pc?.CurrentUserName;
                 _dateModified = DateTime.Now;

@@ -92,15 +92,18 @@ namespace ValnoRo.Database.BusinessObjects.Data.TaskManagement
 
         /// <summary>
         /// Every property change stamps the current user and time, including changes made while the
-        /// object loads or is new. The stamp is written to the fields directly, since going through
-        /// the setters would call OnChanged again.
+        /// object is new, but not while it loads. The stamp is written to the fields directly, since
+        /// going through the setters would call OnChanged again.
         /// </summary>
         protected override void OnChanged(string propertyName, object oldValue, object newValue)
         {
             var pc = GardatraMain.Container.ResolveType<IPermissionController>();
-            // The name stays null when no permission controller is registered.
-            _modifiedBy = pc?.CurrentUserName;
-            _dateModified = DateTime.Now;
+            if (!IsLoading)
+            {
+                // The name stays null when no permission controller is registered.
+                _modifiedBy = pc?.CurrentUserName;
+                _dateModified = DateTime.Now;
+            }
             base.OnChanged(propertyName, oldValue, newValue);
         }
 

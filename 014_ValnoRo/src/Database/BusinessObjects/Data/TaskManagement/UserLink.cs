@@ -119,7 +119,7 @@ namespace ValnoRo.Database.BusinessObjects.Data.TaskManagement
         protected override void OnChanged(string propertyName, object oldValue, object newValue)
         {
             var pc = GardatraMain.Container.ResolveType<IPermissionController>();
-            if (_createdBy != null || _dateCreate != null)
+            if (!IsLoading && (_createdBy != null || _dateCreate != null))
             {
                 _modifiedBy = pc?.CurrentUserName;
                 _dateModified = DateTime.Now;
