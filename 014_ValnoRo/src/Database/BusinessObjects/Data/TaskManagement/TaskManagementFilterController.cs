@@ -187,7 +187,7 @@ namespace ValnoRo.Database.BusinessObjects.Data.TaskManagement
             // the window alone is returned.
             var finalCriteria = _taskManager.GetFilterCriteria(filterName, _nuow);
             var initialCriteria = GetInterval();
-            var criteria = finalCriteria + " AND " + initialCriteria;
+            var criteria = "(" + finalCriteria + ") AND " + initialCriteria;
 
             if (string.IsNullOrEmpty(finalCriteria))
             {
@@ -444,11 +444,11 @@ namespace ValnoRo.Database.BusinessObjects.Data.TaskManagement
                 case 1:
                     {
                         // Not Started uses the same status test as Overdue, excluding done and
-                        // canceled, without the date check. Its result therefore also contains
-                        // started tasks.
+                        // canceled, without the date check. It also excludes tasks in progress.
                         var notDoneCriteria = new GroupOperator();
                         notDoneCriteria.Operands.Add(new BinaryOperator("STATUS", doneStatus, BinaryOperatorType.NotEqual));
                         notDoneCriteria.Operands.Add(new BinaryOperator("STATUS", canceledStatus, BinaryOperatorType.NotEqual));
+                        notDoneCriteria.Operands.Add(new BinaryOperator("STATUS", inProgressTasksId, BinaryOperatorType.NotEqual));
 
                         var userAndGroupsCriteria = GetGroupOperatorForUserGroupsAndTaskRole(TaskRole.Assigned);
 
@@ -596,7 +596,7 @@ namespace ValnoRo.Database.BusinessObjects.Data.TaskManagement
 
                             var intervalCriteria = GetInterval();
 
-                            criteria = historyCriteria.LegacyToString() + " AND " + intervalCriteria;
+                            criteria = "(" + historyCriteria.LegacyToString() + ") AND " + intervalCriteria;
                         }
 
                         break;
@@ -652,7 +652,7 @@ namespace ValnoRo.Database.BusinessObjects.Data.TaskManagement
 
                             var intervalCriteria = GetInterval();
 
-                            criteria = completeCriteria.LegacyToString() + " AND " + intervalCriteria;
+                            criteria = "(" + completeCriteria.LegacyToString() + ") AND " + intervalCriteria;
                         }
 
                         break;
