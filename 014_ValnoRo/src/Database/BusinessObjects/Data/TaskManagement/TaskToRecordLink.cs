@@ -83,7 +83,7 @@ namespace ValnoRo.Database.BusinessObjects.Data.TaskManagement
         public GardatraTask GardatraTasks
         {
             get { return _gardatraTask; }
-            set { SetPropertyValue("GardatraTask", ref _gardatraTask, value); }
+            set { SetPropertyValue("GardatraTasks", ref _gardatraTask, value); }
         }
         public TaskToRecordLink(Session session)
             : base(session)
