@@ -122,8 +122,7 @@ namespace ValnoRo.Database.BusinessObjects.Data.TaskManagement
                 _modifiedBy = _createdBy;
                 _dateModified = _dateCreate;
             }
-            // OnSaved is called here, and base.OnSaving is not called.
-            OnSaved();
+            base.OnSaving();
         }
     }
 }

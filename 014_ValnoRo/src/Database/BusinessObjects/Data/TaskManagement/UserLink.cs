@@ -129,7 +129,7 @@ namespace ValnoRo.Database.BusinessObjects.Data.TaskManagement
 
         /// <summary>
         /// Sets creator and creation time on first save only. The modified fields are left as they
-        /// are, and base.OnSaving is not called.
+        /// are, and base.OnSaving is called afterwards.
         /// </summary>
         protected override void OnSaving()
         {
@@ -139,7 +139,7 @@ namespace ValnoRo.Database.BusinessObjects.Data.TaskManagement
                 _createdBy = pc?.CurrentUserName;
                 _dateCreate = DateTime.Now;
             }
-            OnSaved();
+            base.OnSaving();
         }
     }
 }
