@@ -36,9 +36,9 @@ namespace ValnoRo.Database.BusinessObjects.Schema
     public TableInfo TableInfo
     {
       get { return _tableInfo; }
-      // Change notification uses the name "Table" and not the property name TableInfo, so
-      // listeners on "TableInfo" do not see this change.
-      set { SetPropertyValue("Table", ref _tableInfo, value); }
+      // Change notification uses the property name TableInfo, so
+      // listeners on "TableInfo" see this change.
+      set { SetPropertyValue("TableInfo", ref _tableInfo, value); }
     }
     /// <summary>
     /// Used to discriminate multiple display formats depending on calling UI 
