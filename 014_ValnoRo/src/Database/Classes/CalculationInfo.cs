@@ -74,11 +74,14 @@ namespace ValnoRo.Database.Classes
                     Match m = propertyMath.Match(pattern);
 
                     string result = pattern;
+                    string prefix = string.Format("[{0}].", filter.TableName);
+                    int offset = 0;
                     while (m.Success)
                     {
-                        // Each pass replaces from the unchanged pattern, not from result, so only
-                        // the replacement for the last match ends up in result.
-                        result = pattern.Replace(m.Value, string.Format("[{0}].{1}", filter.TableName, m.Value));
+                        // Each pass inserts the table prefix into result before the match, shifted by
+                        // the prefixes already inserted, so every match ends up qualified.
+                        result = result.Insert(m.Index + offset, prefix);
+                        offset += prefix.Length;
                         m = m.NextMatch();
                     }
                     return FilterCriteriaToSQLConverter.GetSQLSyntax(result, true);
