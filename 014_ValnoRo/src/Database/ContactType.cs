@@ -114,7 +114,11 @@ namespace ValnoRo.Database
                                    (byte)0, 0, 0, 0, 0, 
                                    (byte)54, 
                                    (byte)0, 0, 0};
-      // Null data produces a bare header, and the Bitmap constructor will then fail.
+      // Null data produces no bitmap.
+      if (imageData == null)
+      {
+        return null;
+      }
       int datalength = 0;
       if (imageData != null)
       {
