@@ -220,8 +220,9 @@ namespace ValnoRo.Database
       }
       set
       {
-        // Setting the operator does not write the FilterCriteria text, so the persisted string and
-        // the cached operator can differ until the text is set again.
+        // Setting the operator also writes the FilterCriteria text, so the persisted string and
+        // the cached operator stay in step.
+        this.FilterCriteria = CriteriaOperator.ToString(value);
         this._FilterCriteria = value;
         this._filterCriteriaHasChanged = false;
       }
