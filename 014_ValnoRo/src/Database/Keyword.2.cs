@@ -282,15 +282,15 @@ namespace ValnoRo.Database
     }
 
     /// <summary>
-    /// Runs on every property change, including those made while loading. Fields are written
-    /// directly so that setting them does not re-enter OnChanged.
+    /// Runs on every property change outside loading. Fields are written directly so that
+    /// setting them does not re-enter OnChanged.
     /// </summary>
     protected override void OnChanged(string propertyName, object oldValue, object newValue)
     {
       IPermissionController pCtrl = GardatraMain.Container.ResolveType<IPermissionController>();
       // Only objects that already carry creation data get modification stamps; a new keyword stays
       // unmarked until its first save.
-      if ((this._createdBy != null || this._dateCreate.HasValue))
+      if (!IsLoading && (this._createdBy != null || this._dateCreate.HasValue))
       {
         // When no permission controller is registered, ModifiedBy becomes null while DateModified
         // is still set.

@@ -110,7 +110,7 @@ namespace ValnoRo.Database {
 		protected override void OnChanged(string propertyName, object oldValue, object newValue) {
 			var pc = GardatraMain.Container.ResolveType<IPermissionController>();
 
-			if (_createdBy != null || _dateCreate != null) {
+			if (!IsLoading && (_createdBy != null || _dateCreate != null)) {
 				_modifiedBy = pc == null ? null : pc.CurrentUserName;
 				_dateModified = DateTime.Now;
 			}
@@ -129,7 +129,7 @@ namespace ValnoRo.Database {
 				_dateCreate = DateTime.Now;
 			}
 
-			base.OnSaved();
+			base.OnSaving();
 		}
 	}
 
