@@ -86,13 +86,14 @@ namespace ValnoRo.Database {
 		}
 
 		/// <summary>
-		/// Once a creator or creation date exists, every property change restamps the modifier and
-		/// time; before that, changes leave them untouched.
+		/// Once a creator or creation date exists, every change to another property outside loading
+		/// restamps the modifier and time; before that, changes leave them untouched.
 		/// </summary>
 		protected override void OnChanged(string propertyName, object oldValue, object newValue) {
 			var pc = GardatraMain.Container.ResolveType<IPermissionController>();
 
-			if (this._createdBy != null || this._dateCreate != null) {
+			if (!IsLoading && propertyName != "ModifiedBy" && propertyName != "DateModified"
+				&& (this._createdBy != null || this._dateCreate != null)) {
 				// Fields are written directly so the stamp itself raises no further change
 				// notification.
 				this._modifiedBy = pc == null ? (string)null : pc.CurrentUserName;
@@ -114,7 +115,7 @@ namespace ValnoRo.Database {
 				this._dateCreate = new DateTime?(DateTime.Now);
 			}
 
-			base.OnSaved();
+			base.OnSaving();
 		}
 	}
 }
