@@ -27,9 +27,9 @@ namespace ValnoRo.Database.Schema
         public CopyRule CopyRule
         {
             get { return _copyRuleId; }
-            // The name given to SetPropertyValue is "CopyRuleId", which differs from the property
-            // name CopyRule, so change notifications for this property carry that name.
-            set { SetPropertyValue("CopyRuleId", ref _copyRuleId, value); }
+            // The name given to SetPropertyValue matches the property name CopyRule, so change
+            // notifications for this property carry that name.
+            set { SetPropertyValue("CopyRule", ref _copyRuleId, value); }
         }
 
         /// <summary>
