@@ -266,7 +266,7 @@ namespace ValnoRo.Database.Schema
         /// <summary>
         /// The settings key is built from ToString, for example "RouteOptions_(12.34)(34.56)", so
         /// changing the points after saving leaves the stored options under the old key. A
-        /// description containing "|" would shift the fields when they are read back.
+        /// description containing "|" is joined back together when it is read.
         /// </summary>
         public void SaveRouteOptions()
         {
@@ -349,6 +349,10 @@ namespace ValnoRo.Database.Schema
             if (!string.IsNullOrEmpty(settings))
             {
                 string[] epath = settings.Split('|');
+                if (epath.Length > 3)
+                {
+                    epath = new[] { string.Join("|", epath.Take(epath.Length - 2)), epath[epath.Length - 2], epath[epath.Length - 1] };
+                }
                 if (epath.Length >= 1)
                 {
                     _description = epath[0];
