@@ -103,8 +103,8 @@ namespace ValnoRo.Database.Schema
 
           if (GardatraMain.ApplicationType != GardatraApplicationType.Essential)
           {
-            // Essential skips the FK exclusion here, so FKFilter is still null for it when the
-            // Opportunity clauses below are OR-ed in.
+            // Essential skips the FK exclusion here, so FKFilter stays null for it and the
+            // Opportunity clauses below are not OR-ed in.
             FKFilter = new OperandProperty("Type") != new OperandValue(FieldType.FK);
           }
 
@@ -117,8 +117,9 @@ namespace ValnoRo.Database.Schema
             //Bei älteren Versionen soll aber eine GFK-Auswahl erschwert werden, da viel zu umständlich bzw. fehleranfällig!
           }
 
-          if (GardatraMain.ApplicationType == GardatraApplicationType.CrmPlus ||
-                GardatraMain.ApplicationType == GardatraApplicationType.Essential)
+          if (!ReferenceEquals(FKFilter, null) &&
+              (GardatraMain.ApplicationType == GardatraApplicationType.CrmPlus ||
+                GardatraMain.ApplicationType == GardatraApplicationType.Essential))
           {
             if (GetTableType == TableType.Opportunity)
             {
