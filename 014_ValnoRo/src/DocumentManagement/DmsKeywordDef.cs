@@ -87,10 +87,10 @@ namespace ValnoRo.DocumentManagement
         /// <summary>
         /// Also deletes the keyword values bound to this definition, so none are left without one.
         /// </summary>
-        protected override void OnDeleted()
+        protected override void OnDeleting()
         {
             Session.Delete(DmsKeywords);
-            base.OnDeleted();
+            base.OnDeleting();
         }
 
         protected override void OnSaving()

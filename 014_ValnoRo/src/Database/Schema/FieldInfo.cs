@@ -324,10 +324,10 @@ namespace ValnoRo.Database.Schema
         /// The keyword definitions are deleted together with this field; the other associated
         /// collections are left as they are.
         /// </summary>
-        protected override void OnDeleted()
+        protected override void OnDeleting()
         {
             Session.Delete(DmsKeywordDefs);
-            base.OnDeleted();
+            base.OnDeleting();
         }
 
         [NonPersistent]

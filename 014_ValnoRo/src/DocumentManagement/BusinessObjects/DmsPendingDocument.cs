@@ -206,11 +206,11 @@ namespace ValnoRo.DocumentManagement.BusinessObjects
         /// Deleting the document also deletes all its keywords in the same session, so no keyword
         /// keeps pointing at a removed document.
         /// </summary>
-        protected override void OnDeleted()
+        protected override void OnDeleting()
         {
             Session.Delete(DmsKeywords);
             
-            base.OnDeleted();
+            base.OnDeleting();
         }
 
         #endregion
