@@ -114,13 +114,12 @@ namespace ValnoRo.DocumentManagement
                 // Null clears the link by storing 0.
                 if (value == null)
                 {
-                    _SelectionListID = 0;
+                    SelectionListID = 0;
                 }
                 else
                 {
-                    // Sets the backing field directly, so no change notification is raised for
-                    // SelectionListID.
-                    _SelectionListID = value.ID;
+                    // Sets SelectionListID through its property, so the change is tracked.
+                    SelectionListID = value.ID;
                 }
             }
         }
