@@ -47,7 +47,7 @@ namespace Gardatra.Resource
             try
             {
                 Exemplar();
-                return rm.GetString(res);
+                return rm.GetString(res) ?? "ERR:" + res;
             }
             catch (Exception)
             {
