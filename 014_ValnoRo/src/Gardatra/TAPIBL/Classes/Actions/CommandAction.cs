@@ -103,8 +103,9 @@ namespace Gardatra.TAPIBL.Classes.Actions
         public override bool Execute()
         {
             var tapiController = ValnoRo.GardatraMain.Container.ResolveType<ValnoRo.Tapi.Interfaces.BL.ITapiController>();
-            // Computed once before the switch, from the call's address when a call is set,
-            // otherwise from AdressId; every logging and list insert below is gated on it.
+            // Computed before the switch, from the call's address when a call is set, otherwise
+            // from AdressId, and again for a call looked up by Number; every logging and list
+            // insert below is gated on it.
             var insertinactive = tapiController.IsInsertInactiveAddressAllowed(Call != null ? Call.AdressID : this.AdressId);
             switch (Action)
             {
@@ -121,6 +122,7 @@ namespace Gardatra.TAPIBL.Classes.Actions
                 case CallAction.ChangeStatus:
                     if (!string.IsNullOrEmpty(Number)) Call = tapiController.CallList[Number];
                     if (Call == null) return false;
+                    insertinactive = tapiController.IsInsertInactiveAddressAllowed(Call.AdressID);
                     
                     this.Number = Call.Number;
                     
@@ -208,6 +210,7 @@ namespace Gardatra.TAPIBL.Classes.Actions
                 case CallAction.CallConnected:
                     if (!string.IsNullOrEmpty(Number)) Call = tapiController.CallList[Number];
                     if (Call == null) return false;
+                    insertinactive = tapiController.IsInsertInactiveAddressAllowed(Call.AdressID);
                     // Status is set to Connected even when the number turns out restricted and the
                     // call is neither listed nor made current.
                     Call.Status = CallStatus.Connected;
@@ -227,6 +230,7 @@ namespace Gardatra.TAPIBL.Classes.Actions
                 case CallAction.GetCall:
                     if (!string.IsNullOrEmpty(Number)) Call = tapiController.CallList[Number];
                     if (Call == null) return false;
+                    insertinactive = tapiController.IsInsertInactiveAddressAllowed(Call.AdressID);
                     this.Number = Call.Number;
                     // Only a call not yet listed is logged as incoming, so repeating GetCall does
                     // not create duplicate phone entries.
@@ -279,6 +283,7 @@ namespace Gardatra.TAPIBL.Classes.Actions
                 case CallAction.EndCall:
                     if (!string.IsNullOrEmpty(Number)) Call = tapiController.CallList[Number];
                     if (Call == null) return false;
+                    insertinactive = tapiController.IsInsertInactiveAddressAllowed(Call.AdressID);
                     this.Number = Call.Number;
                     // Both flags must be read from the status before the call is removed: offering
                     // means missed, dialing means aborted.
@@ -298,7 +303,7 @@ namespace Gardatra.TAPIBL.Classes.Actions
                         tapiController.Phones.Add(Call.Number, System.DateTime.Now, PhoneInfoType.Unhandledcall, Call.AdressID);
                         tapiController.Phones.Save();
                     }
-                    if (tapiController.SettingsManager.ReconnectOnCallEnd)
+                    if (tapiController.SettingsManager.ReconnectOnCallEnd && tapiController.DeviceList.Current != null)
                     {
                         // Toggling IsActive off and on forces the current device to reconnect.
                         tapiController.DeviceList.Current.IsActive = false;
