@@ -32,7 +32,7 @@ namespace ValnoRo.GardatraHistory
 			}
 			set
 			{
-				_LogicalName = value;
+				SetPropertyValue("LogicalName", ref _LogicalName, value);
 			}
 		}
 
