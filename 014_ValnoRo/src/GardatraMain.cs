@@ -311,7 +311,7 @@ namespace ValnoRo {
             get {
                 string apVersionDllFile = Path.Combine(ModulePath, "APVersion.dll");
                 if (File.Exists(apVersionDllFile)) {
-                    return System.Diagnostics.FileVersionInfo.GetVersionInfo(apVersionDllFile).ToString();
+                    return System.Diagnostics.FileVersionInfo.GetVersionInfo(apVersionDllFile).FileVersion;
                 }
                 return "15.0.0.0000";
             }
