@@ -28,10 +28,9 @@ namespace ValnoRo.GridControls.Classes
         {
             if (_CompareMode == DataSourceCompareMode.ID)
             {
-                // Only y's ID decides the mode. If y.ID is 0 or less, the names and templates are
-                // compared case-insensitively while ID equality is ignored, yet the hash still
-                // uses ID.
-                if (y.ID > 0)
+                // If either ID is positive, IDs decide. If both are 0 or less, the names and
+                // templates are compared case-insensitively, and the hash uses them as well.
+                if (x.ID > 0 || y.ID > 0)
                 {
                     if (x.ID == y.ID)
                     {
@@ -63,17 +62,17 @@ namespace ValnoRo.GridControls.Classes
 
             if (_CompareMode == DataSourceCompareMode.ID)
             {
-                key = obj.ID.ToString();
+                key = obj.ID > 0 ? obj.ID.ToString() : obj.TableLogicalName + obj.FilterCriteriaTemplate;
             }
             else if (_CompareMode == DataSourceCompareMode.TableNameAndFilter)
             {
-                // Case-sensitive, while Equals ignores case. For example, "ADDRESSES" +
-                // "SUPERID=?" and the same names in other casing compare equal but can hash
-                // differently.
+                // Hashed ignoring case, as Equals does. For example, "ADDRESSES" +
+                // "SUPERID=?" and the same names in other casing compare equal and hash
+                // the same.
                 key = obj.TableLogicalName + obj.FilterCriteriaTemplate;
             }
 
-            return key.GetHashCode();
+            return StringComparer.CurrentCultureIgnoreCase.GetHashCode(key);
         }
     }
 }
