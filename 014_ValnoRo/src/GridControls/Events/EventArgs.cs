@@ -179,8 +179,8 @@ namespace ValnoRo.GridControls.Events
         Classes.DataSourceInfo _NewReferenceSource;
         ValnoRo.GridControls.Interfaces.IGridControl _GridControl;
 
-        Classes.DataSourceInfo NewReferenceSource { get { return _NewReferenceSource; } }
-        ValnoRo.GridControls.Interfaces.IGridControl GridControl { get { return _GridControl; } }
+        public Classes.DataSourceInfo NewReferenceSource { get { return _NewReferenceSource; } }
+        public ValnoRo.GridControls.Interfaces.IGridControl GridControl { get { return _GridControl; } }
 
         public ReferenceSourceChangeEventArgs(ValnoRo.GridControls.Interfaces.IGridControl gridControl, Classes.DataSourceInfo newReferenceSource)
         {
