@@ -78,6 +78,7 @@ namespace ValnoRo.NotificationService
 		/// </summary>
 		private void StartEvents()
 		{
+			lock (ThisLock)
 			if (_addressesUowOpened)
 			{
 				StopTimers();
@@ -163,6 +164,7 @@ namespace ValnoRo.NotificationService
 		/// </summary>
 		private void OnUnitOfWorkProvider_UnitOfWorkClosed(object sender, UnitOfWorkClosedEventArgs e)
 		{
+			lock (ThisLock)
 			if (e.UnitOfWorkType == UnitOfWorkType.Addresses)
 			{
 				StopTimers();
@@ -200,6 +202,8 @@ namespace ValnoRo.NotificationService
 		/// </summary>
 		public void RegisterEvent(EventType eventType, string eventID, DateTime nextExecution)
 		{
+			lock (ThisLock)
+			{
 			if (unitOfWork == null)
 				unitOfWork =
 					GardatraMain.UnitOfWorkProvider.GetNewUnitOfWork(UnitOfWorkType.Addresses);
@@ -217,6 +221,7 @@ namespace ValnoRo.NotificationService
 			if (nextExecution > DateTime.Now)
 			{
 				ProcessEventState(eventType, eventState.ID.ToString(), nextExecution);
+			}
 			}
 		}
 
@@ -255,6 +260,8 @@ namespace ValnoRo.NotificationService
 		/// </summary>
 		public void UnregisterEvent(EventType eventType, string eventID)
 		{
+			lock (ThisLock)
+			{
 			if (unitOfWork == null)
 				unitOfWork =
 					GardatraMain.UnitOfWorkProvider.GetNewUnitOfWork(UnitOfWorkType.Addresses);
@@ -269,6 +276,7 @@ namespace ValnoRo.NotificationService
 			  {
 			    timer.Dispose();
 			  }
+			}
 			}
 		}
 
@@ -399,7 +407,7 @@ namespace ValnoRo.NotificationService
 						                {
 						                  eventUoW.ExecuteSql(string.Format(RESETRUNNINGSTATESQL, eventState.ID.ToString()), 60);
 						                }
-						                ProcessEventState(eventState.EventType,eventState.ID.ToString(),nextTime );
+						                ProcessEventState(eventState.EventType,eventState.ID.ToString(),DateTime.Now.Add(DefaultRetryTime));
 						                break;
 						              }
 						              // This branch is for a state already Running or moved on:
