@@ -494,23 +494,17 @@ namespace ValnoRo.Opportunity
 
         /// <summary>
         /// The address links, positions and log entries are deleted together with the deal. Any
-        /// exception while deleting them, or in base.OnDeleting, is swallowed, so the delete goes
-        /// on silently.
+        /// exception while deleting them, or in base.OnDeleting, is passed on to the caller, so
+        /// the delete does not go on.
         /// </summary>
         protected override void OnDeleting()
         {
-            try
-            {
-                Session.Delete(this.AddressLinks);
-                Session.Delete(this.Positions);
-                Session.Delete(this.LogEntries);
+            Session.Delete(this.AddressLinks);
+            Session.Delete(this.Positions);
+            Session.Delete(this.LogEntries);
 
-                this._changedFieldValuesNew = null;
-                base.OnDeleting();
-            }
-            catch (Exception)
-            { 
-            }
+            this._changedFieldValuesNew = null;
+            base.OnDeleting();
         }
 
         /// <summary>
