@@ -39,9 +39,9 @@ namespace ValnoRo.Opportunity
             }
             set
             {
-                // The change notification uses the name "AdrInfo", not the property name, so
-                // listeners bound to "AddressInfo" are not told of this change.
-                SetPropertyValue<ValnoRo.Database.Data.Address>("AdrInfo", ref _addressInfo, value);
+                // The change notification uses the property name, so
+                // listeners bound to "AddressInfo" are told of this change.
+                SetPropertyValue<ValnoRo.Database.Data.Address>("AddressInfo", ref _addressInfo, value);
             }
         }
 
