@@ -453,7 +453,10 @@ namespace ValnoRo.Opportunity
                 {
                     // The full image is decoded first, then scaled down to fit within 128x128.
                     if (File.Exists(ImagePath))
-                        _PreviewImage = CreateThumbnailImage(Image.FromFile(_ImagePath), new Size(128, 128));
+                    {
+                        using (var fullImage = Image.FromFile(_ImagePath))
+                            _PreviewImage = CreateThumbnailImage(fullImage, new Size(128, 128));
+                    }
                     else
                         _PreviewImage = null;
                 }
