@@ -34,7 +34,7 @@ namespace ValnoRo.Permissions
 		/// This must match DatabasePrincipal.DatabaseRoles, because the association name is the
 		/// link table name.
 		/// </summary>
-		[Association("PERM_DBROLEPRINCIPALS", UseAssociationNameAsIntermediateTableName=true), Aggregated]
+		[Association("PERM_DBROLEPRINCIPALS", UseAssociationNameAsIntermediateTableName=true)]
 		public XPCollection<DatabasePrincipal> Principals
 		{
 			get
