@@ -31,7 +31,7 @@ namespace ValnoRo.Permissions
 		/// This must match SystemPrincipal.SystemRoles, because the association name is the link
 		/// table name.
 		/// </summary>
-		[Association("PERM_SYSROLEPRINCIPALS", UseAssociationNameAsIntermediateTableName = true), Aggregated]
+		[Association("PERM_SYSROLEPRINCIPALS", UseAssociationNameAsIntermediateTableName = true)]
 		public XPCollection<SystemPrincipal> Principals
 		{
 			get
