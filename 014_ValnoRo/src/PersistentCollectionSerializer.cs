@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using ValnoRo;
@@ -266,9 +267,9 @@ internal class PersistentCollectionSerializer
         if (member.StorageType == typeof(double) && value is string)
         {
             var str = value as string;
-            // Convert.ChangeType below parses with the current culture, so a dot becomes a comma,
-            // e.g. "1.5" becomes "1,5".
-            if (str.Contains(".")) value = str.Replace(".", ",");
+            // DataSet.WriteXml writes doubles with a dot, so the text is parsed with the invariant
+            // culture, e.g. "1.5" becomes 1.5.
+            value = double.Parse(str, CultureInfo.InvariantCulture);
         }
         else if (member.StorageType == typeof(byte[]) && value is string)
         {
@@ -331,7 +332,9 @@ internal class PersistentCollectionSerializer
             if (memeberClassInfo == null)
                 return resultValue;
             memeberType = memeberClassInfo.KeyProperty.MemberType;
-            var memberValue = Convert.ChangeType(rowValue, memeberType);
+            var memberValue = memeberType == typeof(System.Guid) && rowValue is string
+                ? (object) new System.Guid((string) rowValue)
+                : Convert.ChangeType(rowValue, memeberType);
             if (CheckForNullReference(memeberType, memberValue))
                 resultValue = baseObject.Session.GetObjectByKey(member.MemberType,
                     memberValue, false);
