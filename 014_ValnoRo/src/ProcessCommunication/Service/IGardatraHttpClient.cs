@@ -63,9 +63,10 @@ namespace ValnoRo.ProcessCommunication.Service
 		RecordCreationResult CreateContactRecord(List<GardatraDataProperty> properties);
 
         /// <summary>
-        /// The request body is read as a raw stream; neither OperationContract nor a JSON format is
+        /// The request body is read as a raw stream; no JSON format is
         /// declared here.
         /// </summary>
+        [OperationContract]
         [WebInvoke(Method = "POST", UriTemplate = "/uploadFile")]
         DocumentUploadResult UploadFile(Stream fileStream);
 		
@@ -73,6 +74,7 @@ namespace ValnoRo.ProcessCommunication.Service
 		/// The query string is part of the template, so the request must carry checkHealth=true to
 		/// match.
 		/// </summary>
+		[OperationContract]
 		[WebInvoke(Method = "GET", UriTemplate = "/api/token?checkHealth=true")]
 		bool HealthCheck();
 		
