@@ -256,10 +256,9 @@ namespace ValnoRo.Scheduler.Classes
             {
                 if (!string.IsNullOrEmpty(xmlString))
                 {
-                    XmlReflectionImporter importer = new XmlReflectionImporter();
                     // XmlSerializer requires a public parameterless constructor. Properties
                     // missing from the XML keep the values set in the constructor.
-                    XmlSerializer serializer = new XmlSerializer(importer.ImportTypeMapping(typeof(ViewSystemSetting)));
+                    XmlSerializer serializer = new XmlSerializer(typeof(ViewSystemSetting));
                     using (StringReader reader = new StringReader(xmlString))
                     {
                         return (ViewSystemSetting)serializer.Deserialize(reader);
@@ -275,8 +274,7 @@ namespace ValnoRo.Scheduler.Classes
 
         public string SaveToString()
         {
-            XmlReflectionImporter importer = new XmlReflectionImporter();
-            XmlSerializer serializer = new XmlSerializer(importer.ImportTypeMapping(typeof(ViewSystemSetting)));
+            XmlSerializer serializer = new XmlSerializer(typeof(ViewSystemSetting));
             using (StringWriter sw = new StringWriter())
             {
                 serializer.Serialize(sw, this);
@@ -303,8 +301,7 @@ namespace ValnoRo.Scheduler.Classes
             {
                 if (!string.IsNullOrEmpty(xmlString))
                 {
-                    XmlReflectionImporter importer = new XmlReflectionImporter();
-                    XmlSerializer serializer = new XmlSerializer(importer.ImportTypeMapping(typeof(ViewUserSetting)));
+                    XmlSerializer serializer = new XmlSerializer(typeof(ViewUserSetting));
                     using (StringReader reader = new StringReader(xmlString))
                     {
                         return (ViewUserSetting)serializer.Deserialize(reader);
@@ -320,8 +317,7 @@ namespace ValnoRo.Scheduler.Classes
 
         public string SaveToString()
         {
-            XmlReflectionImporter importer = new XmlReflectionImporter();
-            XmlSerializer serializer = new XmlSerializer(importer.ImportTypeMapping(typeof(ViewUserSetting)));
+            XmlSerializer serializer = new XmlSerializer(typeof(ViewUserSetting));
             using (StringWriter sw = new StringWriter())
             {
                 serializer.Serialize(sw, this);

@@ -39,10 +39,7 @@ namespace ValnoRo.MailManager.Classes.Settings.OutlookProvider
       string myReturn = null;
       try
       {
-        System.Xml.Serialization.XmlReflectionImporter importer = new System.Xml.Serialization.XmlReflectionImporter();
-        // A new serializer is built on every call; serializers created through a type mapping are
-        // not cached by the framework.
-        System.Xml.Serialization.XmlSerializer xmlserializer = new System.Xml.Serialization.XmlSerializer(importer.ImportTypeMapping(typeof(Settings), null, null));
+        System.Xml.Serialization.XmlSerializer xmlserializer = new System.Xml.Serialization.XmlSerializer(typeof(Settings));
         using (System.IO.StringWriter x = new System.IO.StringWriter())
         {
           xmlserializer.Serialize(x, this);
@@ -66,8 +63,7 @@ namespace ValnoRo.MailManager.Classes.Settings.OutlookProvider
         // Null or empty input gives the defaults without an error.
         if (!string.IsNullOrEmpty(xmlString))
         {
-          System.Xml.Serialization.XmlReflectionImporter importer = new System.Xml.Serialization.XmlReflectionImporter();
-          System.Xml.Serialization.XmlSerializer xmlserializer = new System.Xml.Serialization.XmlSerializer(importer.ImportTypeMapping(typeof(Settings), null, null));
+          System.Xml.Serialization.XmlSerializer xmlserializer = new System.Xml.Serialization.XmlSerializer(typeof(Settings));
           using (System.IO.StringReader reader = new System.IO.StringReader(xmlString))
           {
             myReturn = (Settings)xmlserializer.Deserialize(reader);
