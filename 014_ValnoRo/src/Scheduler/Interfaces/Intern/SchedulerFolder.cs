@@ -75,9 +75,8 @@ namespace ValnoRo.Scheduler.Interfaces.Intern
 
         public override bool Equals(object obj)
         {
-            // Equality uses this instance's ID when it is set, and UniqueName otherwise. Two equal
-            // folders can still have different hash codes because GetHashCode is not overridden to
-            // match.
+            // Equality uses this instance's ID when it is set, and UniqueName otherwise.
+            // GetHashCode follows the same rule.
             if (obj is SchedulerFolder && ID != null)
                 return ID.Equals((obj as SchedulerFolder).ID);
             if (obj is SchedulerFolder)
@@ -87,7 +86,8 @@ namespace ValnoRo.Scheduler.Interfaces.Intern
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            if (ID != null) return ID.GetHashCode();
+            return UniqueName != null ? UniqueName.GetHashCode() : 0;
         }
     }
 }
