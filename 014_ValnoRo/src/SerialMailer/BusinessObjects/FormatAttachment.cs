@@ -40,9 +40,9 @@ namespace ValnoRo.SerialMailer.BusinessObjects
 		{
 			get
 			{
-                // Only Http attachments report a measured size. All other types give "0 Byte"
-                // whatever Stream holds.
-                if (AttachmentType != AttachmentType.Http)
+                // Attachments without stored bytes give "0 Byte". All others report the measured
+                // size of Stream.
+                if (_Stream == null)
                     return "0 Byte";
 
 			    // Units step up at 1024, so 1023 bytes gives "1023 Byte" and 1024 gives "1.00 KB".
