@@ -562,6 +562,8 @@ namespace ValnoRo.SerialMailer.BusinessObjects
             {
                 // The thresholds are 1024 bytes and 1048576 bytes (1024 * 1024), for example
                 // 3145728 bytes gives "3.00 MB".
+                if (_Stream == null)
+                    return "0 Byte";
                 if (_Stream.Length < 1024)
                     return string.Format("{0} Byte", _Stream.Length);
                 if (_Stream.Length < 1048576)
