@@ -24,6 +24,7 @@ namespace ValnoRo.SerialMailer.BusinessObjects
        
         [Association("Outgoing-DataLinks")]
         [Persistent("OUTGOING_FK")]
+        [Delayed]
         public Outgoing Outgoing
         {
             // Delayed loading means the linked Outgoing is read from the database on first access,
