@@ -137,7 +137,7 @@ namespace ValnoRo.ServiceManager
             {
                 if (isDataString)
                 {
-                    if (eType == APSystemEventType.FileDropped)
+                    if (eType == APSystemEventType.FileDropped || eType == APSystemEventType.FileGroupDropped)
                     {
                         eType = APSystemEventType.StringDropped;
                     }
