@@ -300,6 +300,10 @@ namespace ValnoRo.UnitOfWorkManagement
                         dbCtrl.UnregisterSession(_DefaultDatabaseSessionUser);
                         _DefaultDatabaseSessionUser = null;
                         break;
+                    case UnitOfWorkType.Appointment:
+                        dbCtrl.UnregisterSession(_DefaultDatabaseSessionAppointment);
+                        _DefaultDatabaseSessionAppointment = null;
+                        break;
                     default:
                         break;
                 }
