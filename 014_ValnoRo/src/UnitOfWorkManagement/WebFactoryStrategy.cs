@@ -30,11 +30,11 @@ namespace ValnoRo.UnitOfWorkManagement {
         /// <param name="databaseName"></param>
         /// <returns></returns>
         public GardatraUnitOfWork GetUnitOfWork(IDataLayer dataLayer, string databaseName) {
-            // The null check sits outside the lock and is not repeated inside, so two threads that
-            // both see null each create an instance and the last one wins.
+            // The null check is repeated inside the lock, so two threads that both see null
+            // create only one instance.
             if (_unitOfWork == null) {
                 lock (_locker) {
-                    _unitOfWork = new GardatraUnitOfWork(dataLayer);
+                    if (_unitOfWork == null) _unitOfWork = new GardatraUnitOfWork(dataLayer);
                 }
             }
 
@@ -51,6 +51,7 @@ namespace ValnoRo.UnitOfWorkManagement {
         public IDataLayer GetDataLayer(string connectionString, XPDictionary dic) {
             if (_dataLayer == null) {
                 lock (_locker) {
+                    if (_dataLayer != null) return _dataLayer;
                     // Clears the process-wide default session so XPO does not fall back to it with
                     // a stale data layer.
                     XpoDefault.Session = null;
@@ -115,6 +116,7 @@ namespace ValnoRo.UnitOfWorkManagement {
         public IDataLayer GetDataLayer(string connectionString, XPDictionary dic, IEnumerable<XPClassInfo> effectiveClasses) {
             if (_dataLayer == null) {
                 lock (_locker) {
+                    if (_dataLayer != null) return _dataLayer;
                     XpoDefault.Session = null;
                     var dataStore = XpoDefault.GetConnectionProvider(connectionString, AutoCreateOption.SchemaOnly);
                     using (IDataLayer layer = new SimpleDataLayer(dic, dataStore)) {
