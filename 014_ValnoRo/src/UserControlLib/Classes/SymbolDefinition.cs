@@ -4,7 +4,7 @@ namespace ValnoRo.UserControlLib.Classes
 {
     /// <summary>
     /// Two symbols are equal when either their Value text or their DisplayText matches, both
-    /// ignoring case. Value must not be null, or Equals and GetHashCode will throw.
+    /// ignoring case. Value must not be null, or Equals will throw.
     /// </summary>
     public class SymbolDefinition : IEquatable<SymbolDefinition>
     {
@@ -71,12 +71,12 @@ namespace ValnoRo.UserControlLib.Classes
         }
         
         /// <summary>
-        /// The hash mixes DisplayText and Value, so two symbols that match only on one of them can
-        /// be Equal yet hash differently.
+        /// Symbols can be Equal by matching on either DisplayText or Value alone, so every symbol
+        /// returns the same hash to keep Equal symbols hashing alike.
         /// </summary>
         public override int GetHashCode()
         {
-            return (StringComparer.InvariantCultureIgnoreCase.GetHashCode(DisplayText) * 397) ^ Value.GetHashCode();
+            return 0;
         }
     }
 }
