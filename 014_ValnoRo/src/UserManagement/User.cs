@@ -84,9 +84,9 @@ namespace ValnoRo.UserManagement
 
                 return _currentLongName;
             }
-			// Writing sets only the stored field. The cached dynamic name is not reset, so reads
-			// can keep returning the earlier resolved value.
-			set { SetPropertyValue<string> ("Longname", ref fLongname, value); }
+			// Writing sets the stored field and clears the cached dynamic name, so the next read
+			// resolves it again.
+			set { SetPropertyValue<string> ("Longname", ref fLongname, value); _currentLongName = null; }
 		}
 
 		[Size (64)]
@@ -145,10 +145,10 @@ namespace ValnoRo.UserManagement
 			}
 			set
 			{
-				// Setting true replaces the whole LoggedIn value with just the flag, clearing all
-				// other bits. Setting false clears only the flag bit. Example: LoggedIn 32769 set
-				// true becomes 32768, and 32769 set false becomes 1.
-				this.LoggedIn = value ? User.VALUE_APPCODE_EXTERNUSER : this.LoggedIn & ~User.VALUE_APPCODE_EXTERNUSER;
+				// Setting true adds the flag bit and keeps all other bits. Setting false clears
+				// only the flag bit. Example: LoggedIn 1 set true becomes 32769, and 32769 set
+				// false becomes 1.
+				this.LoggedIn = value ? this.LoggedIn | User.VALUE_APPCODE_EXTERNUSER : this.LoggedIn & ~User.VALUE_APPCODE_EXTERNUSER;
 			}
 		}
 
