@@ -32,16 +32,18 @@ namespace ValnoRo.Utilities.Classes.ScheduleTrigger
                 return start - DateTime.Now;
             }
 
-            // Today's date at the configured time, which decides whether the start time is still
-            // to come today.
-            var now = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, StartTime.Hour, StartTime.Minute, 0);
+            // The latest scheduled day up to today at the configured time, which decides whether
+            // the start time is still to come today.
+            var now = Days > 1
+                ? start.AddDays((DateTime.Now.Date - start.Date).Days / Days * Days)
+                : new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, StartTime.Hour, StartTime.Minute, 0);
 
             if (now > DateTime.Now)
             {
                 return now - DateTime.Now;
             }
 
-            // Today's start time has passed, so the wait is counted from today's start plus Days;
+            // That start time has passed, so the wait is counted from that start plus Days;
             // with Days = 2 and a start of 08:00, a call at 09:00 waits 47 hours.
             return now.AddDays(Days) - DateTime.Now;
         }
