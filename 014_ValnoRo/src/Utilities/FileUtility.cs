@@ -115,6 +115,8 @@ namespace ValnoRo.Utilities
 
                         return buffer;
                     }
+
+                    retry = false;
                 }
                 catch (OutOfMemoryException ex)
                 {
@@ -126,6 +128,7 @@ namespace ValnoRo.Utilities
                 }
                 catch (Exception ex)
                 {
+                    retry = false;
                     GardatraMain.Logger.Error(ex);
                 }
 
