@@ -223,11 +223,10 @@ namespace ValnoRo.Utilities
             System.DayOfWeek firstDayOfWeek = System.Threading.Thread.CurrentThread.CurrentCulture.DateTimeFormat.FirstDayOfWeek;
             DateTime result = DateTime.Today;
 
-            // When today falls before the culture's first weekday in the enum order, this lands in
-            // the future. For example, with Monday as first day and today Sunday (0 - 1), it
-            // returns tomorrow rather than the previous Monday.
+            // The day difference is wrapped into 0..6, so when today falls before the culture's
+            // first weekday in the enum order, the previous first weekday is returned.
             return
-                result.AddDays(-((int)DateTime.Today.DayOfWeek - (int)firstDayOfWeek));
+                result.AddDays(-(((int)DateTime.Today.DayOfWeek - (int)firstDayOfWeek + 7) % 7));
         }
 
         private CriteriaOperator GetDateTimeBetweenOperator(DateTime dateTime1, DateTime dateTime2, string operand)
@@ -451,9 +450,9 @@ namespace ValnoRo.Utilities
             string month = theMatch.Groups[2].Value;
             string day = theMatch.Groups[3].Value;
 
-            // Style 120 is applied to digits joined with no separators, so single-digit months or
-            // days from the pattern produce fewer digits. For example, "2024-3-5" yields '202435'.
-            return string.Format("<= convert(datetime,'{0}{1}{2} 23:59:59',120)", year, month, day);
+            // Style 120 is applied to digits joined with no separators; months and days are padded
+            // to two digits. For example, "2024-3-5" yields '20240305'.
+            return string.Format("<= convert(datetime,'{0}{1}{2} 23:59:59',120)", year, month.PadLeft(2, '0'), day.PadLeft(2, '0'));
         }
 
         private static string ReplaceDateTimeRegexMatch(Match theMatch)
@@ -462,7 +461,7 @@ namespace ValnoRo.Utilities
             string month = theMatch.Groups[2].Value;
             string day = theMatch.Groups[3].Value;
 
-            return string.Format("convert(datetime,'{0}{1}{2}',120)", year, month, day);
+            return string.Format("convert(datetime,'{0}{1}{2}',120)", year, month.PadLeft(2, '0'), day.PadLeft(2, '0'));
         }
 
         /// <summary>
@@ -572,6 +571,7 @@ namespace ValnoRo.Utilities
 
                     // remove existing KeywordLinks criteria because we're going to add our own new ADDRESSES.ID search
                     filtercriteria = filtercriteria.Replace(keywordCriteria, "");
+                    filtercriteria = Regex.Replace(filtercriteria, @"^\s*And\b\s*", "");
                 }
             }
 
