@@ -107,10 +107,9 @@ namespace ValnoRo.Utilities
                 }
                 
                 object rValue = RegUtils.GetValue(RegArea.CurrentUser, STR_REGKEY, settingsName, string.Empty, RegScope.Bit6432);
-                // Only null counts as "nothing stored". An empty result reaches
-                // GeometryFromString, which leaves the form unchanged, and the method still
-                // returns true.
-                if (rValue == null)
+                // Null or an empty result counts as "nothing stored"; the method then returns
+                // false and leaves the form as it is.
+                if (rValue == null || string.IsNullOrEmpty(rValue.ToString()))
                 {
                     return false;
                 }
