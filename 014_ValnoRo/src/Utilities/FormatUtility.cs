@@ -200,23 +200,23 @@ namespace ValnoRo.Utilities
             }
 
             // A null field or a field without a table makes member null, and the value falls
-            // through to ToString. A null rawValue would throw on those ToString calls.
+            // through to ToString. A null rawValue gives empty text on those paths.
             var member = field?.Table?.GetXPClassInfo().FindMember(field.LogicalName);
             if (member == null)
             {
-                return rawValue.ToString();
+                return System.Convert.ToString(rawValue);
             }
 
             var gardatraField = member.FindAttributeInfo(typeof(GardatraFieldAttribute)) as GardatraFieldAttribute;
             if (gardatraField == null)
             {
-                return rawValue.ToString();
+                return System.Convert.ToString(rawValue);
             }
 
             var targetFromType = GetFormatType(gardatraField.FormatType);
             if (targetFromType == FormatType.None)
             {
-                return rawValue.ToString();
+                return System.Convert.ToString(rawValue);
             }
 
             // Unlike FormatValueByTableFormat, this uses the given field as it is, with no Reload,
