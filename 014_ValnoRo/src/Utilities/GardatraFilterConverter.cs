@@ -27,7 +27,7 @@ namespace ValnoRo.Utilities
                 return null;
             }
 
-            theStatement.Replace("  ", " ");
+            theStatement = theStatement.Replace("  ", " ");
 
             CriteriaOperator theOperator;
             try
@@ -125,7 +125,7 @@ namespace ValnoRo.Utilities
                     Regex myLupIDExpr = new Regex(@"FK\d+");
                     MatchCollection matches = myLupIDExpr.Matches(theMatch.Value);
                     string idPropertyName = matches[0].Value + ".ID";
-                    theStatement = theStatement.Replace(matches[0].Value, idPropertyName);
+                    theStatement = theStatement.Replace(theMatch.Value, theMatch.Value.Replace(matches[0].Value, idPropertyName));
                 }
                 #endregion
 
