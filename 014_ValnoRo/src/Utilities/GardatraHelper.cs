@@ -50,7 +50,7 @@ namespace ValnoRo.Utilities
                     }
                 }
                 IEnumerable<PropertyInfo> sourceProps =
-                    o.GetProperties(BindingFlags.Instance | BindingFlags.Public | BindingFlags.FlattenHierarchy).Where(x => !sourceProperties.Contains(x) && x.CanWrite);
+                    o.GetProperties(BindingFlags.Instance | BindingFlags.Public | BindingFlags.FlattenHierarchy).Where(x => !sourceProperties.Contains(x) && x.CanWrite && x.GetIndexParameters().Length == 0);
                 sourceProperties.InsertRange(0, sourceProps);
             }
 
@@ -185,7 +185,7 @@ namespace ValnoRo.Utilities
                     filter = filter.Replace("{LONGNAME}", longName);
 
                 if (filter.Contains("$CurDate$"))
-                    filter = filter.Replace("$CurDate$", DateTime.Now.ToString(databaseDateFormat ? "yyyy-MM-dd" : string.Empty));
+                    filter = filter.Replace("$CurDate$", DateTime.Now.ToString(databaseDateFormat ? "yyyy-MM-dd" : "d"));
 
                 if (filter.Contains("$CurDateTime$"))
                     filter = filter.Replace("$CurDateTime$", DateTime.Now.ToString(databaseDateFormat ? "yyyy-MM-dd HH:mm:ss" : string.Empty));
