@@ -3,6 +3,7 @@ namespace ValnoRo.Utilities
     using System;
     using System.Collections;
     using System.Collections.Generic;
+    using System.Globalization;
     using System.Linq;
     using System.Text.RegularExpressions;
 
@@ -761,7 +762,7 @@ namespace ValnoRo.Utilities
 
             // If the operator tag is immediately followed by "<>" once the operand and spaces are
             // stripped, the operand is treated as a field.
-            if (match.Groups.Count == 4)
+            if (match.Groups.Count == 4 && !string.IsNullOrEmpty(rightOperand))
             {
                 var stripLeft = match.Groups[0].Value.Replace(rightOperand, "");
                 do
@@ -796,8 +797,9 @@ namespace ValnoRo.Utilities
 
             int Inum;
             double Dnum;
-            // Parsing uses the current culture, so "1,5" counts as numeric on German systems and
-            // is emitted unquoted. The int test only repeats the double test.
+            // Parsing uses the current culture, so "1,5" and "1.000" count as numeric on German
+            // systems; the number is emitted in the invariant form the criteria language reads.
+            // The int test only repeats the double test.
             bool res = double.TryParse(rightArgument, out Dnum);
             if (!res)
             {
@@ -809,7 +811,7 @@ namespace ValnoRo.Utilities
                 return $"'{rightArgument}'";
             }
 
-            return rightArgument;
+            return Dnum.ToString(CultureInfo.InvariantCulture);
         }
 
         #endregion
