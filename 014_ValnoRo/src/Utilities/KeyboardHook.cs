@@ -173,8 +173,8 @@ namespace ValnoRo.Utilities
 
                 Keys key = (Keys)wParam;
                 // Whether KeyDown or KeyUp fires depends on the state GetKeyState reports for the
-                // key itself at this moment.
-                bool KeyPressed = (GetKeyState(wParam) & KEY_PRESSED) == KEY_PRESSED;
+                // key itself, which is not yet updated for this event.
+                bool KeyPressed = (GetKeyState(wParam) & KEY_PRESSED) == 0;
                 if (CtrlKey)
                 {
                     key |= Keys.Control;
@@ -221,6 +221,10 @@ namespace ValnoRo.Utilities
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (_Hook)
+            {
+                Hook = false;
             }
             base.Dispose(disposing);
         }
