@@ -179,7 +179,10 @@ namespace ValnoRo.Utilities
                 {
                     // Deserialize and add instance
                     T realTime = Load(file);
-                    settings.Add(realTime);
+                    if (realTime != null)
+                    {
+                        settings.Add(realTime);
+                    }
                 }
                 catch
                 {
@@ -217,7 +220,7 @@ namespace ValnoRo.Utilities
                     {
 
                         serializer.Serialize(xmlTextWriter, this);
-                        result = encoding.GetString(stream.GetBuffer());
+                        result = encoding.GetString(stream.ToArray());
 
                     }
                 }
@@ -299,7 +302,7 @@ namespace ValnoRo.Utilities
                         }
                     }
                 }
-                settings.WriteValueApSettings(Database.SettingsScope.User, provider, result);
+                settings.WriteValueApSettings(scope, provider, result);
             }
             catch (Exception ex)
             {
