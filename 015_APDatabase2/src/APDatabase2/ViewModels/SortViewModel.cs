@@ -99,7 +99,7 @@ namespace APDatabase2.ViewModels
           result.AddRange(_indexes[SelectedTable.ID].Where(x => x.Status != IndexStatus.Delete));
           // System indexes are shown only for fields with no regular index and are built fresh on
           // each call, never stored.
-          foreach (var field in SelectedTable.AllFieldsCollection.Where(x => !indexes.Any(y => y.ID == x.ID)))
+          foreach (var field in SelectedTable.AllFieldsCollection.Where(x => !indexes.Any(y => y.FIELD_ID_1 == x.ID)))
           {
             if (_dbShema.ExistsSystemIndex(field.Table.ID, field.ID))
             {
