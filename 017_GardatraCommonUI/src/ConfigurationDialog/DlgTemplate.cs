@@ -291,6 +291,7 @@ namespace Gardatra.CommonUI.ConfigurationDialog
                     catch (Exception ex)
                     {
                         GardatraMain.Logger.Error("Error saving Data: " + input.Name, ex);
+                        ret = false;
                     }
                 }
             });
