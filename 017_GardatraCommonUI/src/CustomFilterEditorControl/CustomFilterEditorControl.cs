@@ -281,11 +281,11 @@ namespace Gardatra.CommonUI.CustomFilterEditorControl
     /// </summary>
     private void OnTabControl_SelectedPageChanging(object sender, TabPageChangingEventArgs tabPageChangingEventArgs)
     {
-      if ((base.ActiveView == FilterEditorActiveView.Text
+      if (base.ActiveView == FilterEditorActiveView.Text
           && (base.FilterString.Contains(KEYWORDSFILTER_LOGICALNAME)
-          || base.FilterString.Contains(KeywordAssignedDirectlyLiteral)))
+          || base.FilterString.Contains(KeywordAssignedDirectlyLiteral)
           || base.FilterString.Contains(KeywordAssignedIndirectlyLiteral)
-          || base.FilterString.Contains(KeywordAssignedDirectlyAndIndirectlyLiteral))
+          || base.FilterString.Contains(KeywordAssignedDirectlyAndIndirectlyLiteral)))
       {
         // Button2 (No) is the default, so pressing Enter keeps the current page.
         if (XtraMessageBox.Show(this, Properties.Resources.FilterContainsKeawordsWarning, GardatraMain.MessageBoxTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2) == DialogResult.No)
