@@ -28,11 +28,11 @@ namespace Gardatra.CommonUI.CustomFilterEditorControl
             if (icn.Operation == ClauseType.Like || icn.Operation == ClauseType.NotLike)
             {
                 var operand = icn.FirstOperand as OperandProperty;
-                // Like/NotLike on a listed string property are replaced by a ToStr call on the
-                // operand; the clause's value operands are not used here.
+                // Like/NotLike on a listed string property compare a ToStr call on the operand
+                // against the clause's value operands.
                 if (operand != null && _stringProperties.Contains(operand.PropertyName))
                 {
-                    return new FunctionOperator(FunctionOperatorType.ToStr, icn.FirstOperand);
+                    return base.Visit(icn.Operation, new FunctionOperator(FunctionOperatorType.ToStr, icn.FirstOperand), icn.AdditionalOperands);
                 }
             }
             return base.Visit(icn);
