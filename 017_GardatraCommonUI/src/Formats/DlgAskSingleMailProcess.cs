@@ -132,6 +132,7 @@ namespace Gardatra.CommonUI.Formats
             // 
             resources.ApplyResources(checkEditCurrentTask, "checkEditCurrentTask");
             checkEditCurrentTask.Name = "checkEditCurrentTask";
+            checkEditCurrentTask.Enabled = false;
             checkEditCurrentTask.Properties.AutoWidth = true;
             checkEditCurrentTask.Properties.Caption = resources.GetString("checkEditCurrentTask.Properties.Caption");
             checkEditCurrentTask.Properties.CheckStyle = (CheckStyles)(-1);
