@@ -103,7 +103,7 @@ namespace Gardatra.CommonUI.GardatraMessageBox
             // Always the application title; callers cannot pass a caption.
             args.Caption = GardatraMain.MessageBoxTitle;
             args.Owner = owner;
-            args.DefaultButtonIndex = (int)messageBoxDefaultButton;
+            args.DefaultButtonIndex = messageBoxDefaultButton == MessageBoxDefaultButton.Button3 ? 2 : messageBoxDefaultButton == MessageBoxDefaultButton.Button2 ? 1 : 0;
             args.Buttons = buttons;
             return XtraMessageBox.Show(args);
         }
