@@ -16,7 +16,7 @@ namespace Gardatra.CommonUI.Grid
         public event EventHandler FindPanelCleared;
         /// <summary>
         /// Shared by all instances: only the first panel built for a table whose logical name
-        /// contains "ADDRESSES" registers for system events, and this class never resets it.
+        /// contains "ADDRESSES" registers for system events; that panel unregisters and resets it when it is disposed.
         /// </summary>
         private static GardatraCustomFindPanel findPanel; 
 
@@ -78,6 +78,17 @@ namespace Gardatra.CommonUI.Grid
         private Control FindControl(string controlName)
         {
             return findLayoutControl.GetControlByName(controlName);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && findPanel == this)
+            {
+                ValnoRo.GardatraMain.Container.ResolveType<ValnoRo.APServices.Interfaces.IAPEventManager>()
+                    .RemoveSystemEventListener(this);
+                findPanel = null;
+            }
+            base.Dispose(disposing);
         }
 
         public bool OnSystemEvent(APSystemEventType eType, IAPParameters inputParameters)
