@@ -38,14 +38,14 @@ namespace Gardatra.CommonUI.Grid
             AutoFilterCondition condition, object value, string strVal)
         {
             // A leading underscore in a Like quick filter means "contains"; the underscore itself
-            // is kept in the search value.
+            // is removed from the search value.
             if ((condition == AutoFilterCondition.Like) && (!String.IsNullOrEmpty(strVal)))
             {
                 if (strVal.StartsWith("_", StringComparison.InvariantCultureIgnoreCase))
                 {
                     var op = new FunctionOperator { OperatorType = FunctionOperatorType.Contains };
                     op.Operands.Add(new OperandProperty(column.FieldName));
-                    op.Operands.Add(new OperandValue(strVal));
+                    op.Operands.Add(new OperandValue(strVal.Substring(1)));
                     return op;
                 }
             }
