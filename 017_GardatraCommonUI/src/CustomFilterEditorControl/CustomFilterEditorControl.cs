@@ -647,7 +647,9 @@ namespace Gardatra.CommonUI.CustomFilterEditorControl
 
     private void OnToolTipControllerGetActiveObjectInfo(object sender, ToolTipControllerGetActiveObjectInfoEventArgs e)
     {
-      if (base.ActiveView == FilterEditorActiveView.Visual)
+      // The default controller serves every control of the application; only this editor's
+      // own controls get the filter text.
+      if (base.ActiveView == FilterEditorActiveView.Visual && Contains(e.SelectedControl))
       {
         string displayText = GetFilterDisplayText();            
         e.Info = new ToolTipControlInfo(displayText, displayText);

@@ -257,16 +257,16 @@ namespace Gardatra.CommonUI.Keywords
                 var info = view.CalcHitInfo(e.ControlMousePosition);
                 if (info.InRowCell)
                 {
-                    e.Info = new DevExpress.Utils.ToolTipControlInfo
-                    {
-                        Object = info.RowHandle,
-                        ToolTipType = DevExpress.Utils.ToolTipType.SuperTip
-                    };
-
                     var itemArgs = view.GetRow(info.RowHandle) as KeywordsSelectionHelper;
 
                     if (itemArgs != null)
                     {
+                        e.Info = new DevExpress.Utils.ToolTipControlInfo
+                        {
+                            Object = info.RowHandle,
+                            ToolTipType = DevExpress.Utils.ToolTipType.SuperTip
+                        };
+
                         DevExpress.Utils.SuperToolTip superTip;
 
                         if (itemArgs.GroupMode == KeywordsSelectionHelper.KeywordGroupMode.KeywordSet)
@@ -338,6 +338,8 @@ namespace Gardatra.CommonUI.Keywords
         /// <param name="disposing">True, wenn verwaltete Ressourcen gelöscht werden sollen; andernfalls False.</param>
         protected override void Dispose(bool disposing)
         {
+            if (disposing && defaultToolTipController != null)
+                defaultToolTipController.DefaultController.GetActiveObjectInfo -= OnDefaultController_GetActiveObjectInfo;
             if (disposing && (components != null))
             {
                 components.Dispose();
