@@ -141,7 +141,12 @@ namespace Gardatra.CommonUI.ScheduleTriggerControl
             else if (radioButtonWeekly.Checked)
             {
                 // Spin range is 1..7 weeks.
-                trigger = new WeeklyTrigger() { Weeks = Convert.ToInt32(spinEditWeeks.EditValue) };
+                var weeklyTrigger = new WeeklyTrigger() { Weeks = Convert.ToInt32(spinEditWeeks.EditValue) };
+                if (lookUpEditWeekDays.EditValue is DayOfWeek dayOfWeek)
+                {
+                    weeklyTrigger.DayOfWeek = dayOfWeek;
+                }
+                trigger = weeklyTrigger;
             }
 
             // Start date and time are copied for every trigger kind, including the one-off
