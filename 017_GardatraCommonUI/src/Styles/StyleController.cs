@@ -290,10 +290,10 @@ namespace Gardatra.CommonUI.Styles
             //  Wird es wohl schon im Format Red,Green,Blue enthalten
             else if (colorValue.Contains(","))
             {
-                // Example: "52, 211, 153" gives Color.FromArgb(52, 211, 153). int.Parse accepts
+                // Example: "52, 211, 153" gives Color.FromArgb(52, 211, 153). int.TryParse accepts
                 // the spaces around each number.
                 var colorvals = colorValue.Split(',')
-                            .Select(int.Parse)
+                            .Select(part => int.TryParse(part, out int number) ? number : -1)
                             .ToArray();
                 if (colorvals.Length == 3)
                 {
