@@ -143,10 +143,10 @@ namespace Gardatra.CommonUI.Support
             //--------------------------------------------Datenbankvorlage create---------------------
             if (_settings.AddCurrentDatabaseTemplate)
             {
-                // The using block disposes the wait cursor once the template has been written.
-                var sc = Cursors.WaitCursor;
-                Cursor.Current = sc;
-                using (sc)
+                // The previous cursor is restored once the template has been written.
+                var sc = Cursor.Current;
+                Cursor.Current = Cursors.WaitCursor;
+                try
                 {
                     var scriptingEngine = Logger.Container.ResolveType<IScriptingEngine>();
                     var reader = new AdlReader();
@@ -154,6 +154,10 @@ namespace Gardatra.CommonUI.Support
                     var sqlserverinfo = new SqlServerInfo(reader.ServerName, reader.DatabaseName, reader.Login,
                                                           reader.Password);
                     scriptingEngine.CreateDatabaseTemplate(sqlserverinfo, Path.Combine(logFileSubDir, "database.tdb"));
+                }
+                finally
+                {
+                    Cursor.Current = sc;
                 }
             }
             // Altes File löschen
