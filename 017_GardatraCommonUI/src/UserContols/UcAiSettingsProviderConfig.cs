@@ -116,8 +116,8 @@ namespace Gardatra.CommonUI.UserContols
             Binding binding = new Binding($"{fieldName}", _viewModel.AiSettings, $"{nameof(AiSettingsModel.Model)}");
             // Controls bound with enable false are enabled only for non-reasoning models, and
             // those bound with true only for reasoning models, so sampling spinners and the effort
-            // combo are never enabled together. A null model throws here.
-            binding.Format += (object sender, ConvertEventArgs args) => args.Value = ((AiModel)args.Value).ReasoningModel == enable;
+            // combo are never enabled together. With no model, all of them are disabled.
+            binding.Format += (object sender, ConvertEventArgs args) => args.Value = (args.Value as AiModel)?.ReasoningModel == enable;
             return binding;
         }
 
@@ -249,7 +249,10 @@ namespace Gardatra.CommonUI.UserContols
         private void OnSelectedIndexChanged_comboBoxEditModels(object sender, EventArgs e)
         {
             // Limit the tokens by the MAX token of the selected AI model
-            spinTokens.Properties.MaxValue = _viewModel.AiSettings.Model.MaxTokens;
+            if (_viewModel.AiSettings.Model != null)
+            {
+                spinTokens.Properties.MaxValue = _viewModel.AiSettings.Model.MaxTokens;
+            }
         }
 
         private void OnCustomItemDisplayText_comboBoxProvider(object sender, CustomItemDisplayTextEventArgs e)
