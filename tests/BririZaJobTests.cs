@@ -825,5 +825,71 @@ namespace Gardatra.Tests
                 _host.Ui(() => manager.CloseAll());
             }
         }
+
+        [Fact]
+        public void SelectionListManagerDeletesTheChosenListsWithTheirEntriesOnly()
+        {
+            string suffix = Guid.NewGuid().ToString("N").Substring(0, 8);
+            int List(string name) => Convert.ToInt32(Value("INSERT INTO Auswahllistenverzeichnis (UserLevelName, LogicalName, Class) VALUES (@u, @l, 'UserSelectionList'); SELECT SCOPE_IDENTITY()",
+                ("@u", name + suffix), ("@l", "UserList" + name + suffix)));
+            int colours = List("Farben"), shapes = List("Formen"), sizes = List("Größen");
+            Value("INSERT INTO Auswahllisten (ListenId, Kurzform, Langform) VALUES (@c, 'R', 'Rot'), (@c, 'G', 'Grün'), (@s, 'K', 'Kreis'), (@z, 'XL', 'Sehr groß')",
+                ("@c", colours), ("@s", shapes), ("@z", sizes));
+            object Entries(int list) => Value("SELECT COUNT(*) FROM Auswahllisten WHERE ListenId = @l", ("@l", list));
+            var manager = GardatraMain.Container.ResolveType<ValnoRo.SelectionListManager.Interfaces.ISelectionListManagerUI>();
+            _host.Ui(() => manager.ShowSelectionListManager());
+            var form = WaitForForm<global::BririZa.SelectionListManager.SelectionListManagerForm>();
+            try
+            {
+                _host.Ui(() =>
+                {
+                    var lists = PlacetelAddinHost.Field<DevExpress.XtraGrid.Views.Grid.GridView>(form, "SelectionListsView");
+                    int Row(int id) => Enumerable.Range(0, lists.RowCount).Single(h => ((ValnoRo.Database.SelectionListDictionary)lists.GetRow(h)).ID == id);
+                    // the colours shown, the shapes and sizes chosen to be deleted together
+                    lists.FocusedRowHandle = Row(colours);
+                    lists.ClearSelection();
+                    lists.SelectRow(Row(shapes));
+                    lists.SelectRow(Row(sizes));
+                    form.BeginInvoke(new Action(PlacetelAddinHost.Field<DevExpress.XtraEditors.SimpleButton>(form, "btnDeleteSelectionList").PerformClick));
+                });
+                _host.AnswerMessageBox(DialogResult.Yes);
+                _host.WaitFor(() => Convert.ToInt32(Value("SELECT COUNT(*) FROM Auswahllistenverzeichnis WHERE ID IN (@s, @z)", ("@s", shapes), ("@z", sizes))) == 0, "lists deleted");
+                Assert.Equal(0L, Convert.ToInt64(Entries(shapes)));
+                Assert.Equal(0L, Convert.ToInt64(Entries(sizes)));
+                Assert.Equal(2L, Convert.ToInt64(Entries(colours)));
+            }
+            finally
+            {
+                _host.Ui(() => manager.CloseAll());
+            }
+        }
+
+        [Fact]
+        public void DataFolderPageShowsTheUseOfTheCurrentFolderAsSaved()
+        {
+            // The system settings opened, the data page's box read and set, OK saves it; returns what the page showed.
+            bool ShownAndSet(bool useCurrentPath)
+            {
+                _host.Ui(() => _host.MainForm.BeginInvoke(new Action(() => GardatraMain.Container.ResolveType<ValnoRo.ConfigurationDialog.Interfaces.IDialogManager>()
+                    .ShowDialog(ValnoRo.ConfigurationDialog.Interfaces.DialogType.SystemSettings, _host.MainForm))));
+                var dialog = WaitForForm<Gardatra.CommonUI.ConfigurationDialog.DlgTemplate>();
+                bool shown = _host.Ui(() =>
+                {
+                    var tabs = PlacetelAddinHost.Field<DevExpress.XtraTab.XtraTabControl>(dialog, "TabWizardControl");
+                    tabs.SelectedTabPage = tabs.TabPages.Cast<DevExpress.XtraTab.XtraTabPage>().Single(p => p.Text == "TabCaptionDataAndActivation");
+                    var box = PlacetelAddinHost.Field<DevExpress.XtraEditors.CheckEdit>(AllControls(dialog).OfType<global::BririZa.Config.SystemSettings.UcSystemSettingsData>().Single(), "cbUseCurrentPath");
+                    bool was = box.Checked;
+                    box.Checked = useCurrentPath;
+                    PlacetelAddinHost.Field<DevExpress.XtraEditors.SimpleButton>(dialog, "btnOK").PerformClick();
+                    return was;
+                });
+                _host.WaitFor(() => !_host.OpenForms().OfType<Gardatra.CommonUI.ConfigurationDialog.DlgTemplate>().Any(), "settings dialog closed");
+                return shown;
+            }
+
+            ShownAndSet(true);
+            Assert.True(ShownAndSet(false));
+            Assert.False(ShownAndSet(false));
+        }
     }
 }
