@@ -691,6 +691,25 @@ namespace Gardatra.Tests
             Assert.Equal("privat@zwei.example", dialog.SelectedEMail);
         }
 
+        [Fact]
+        public void GridQuickFilterWithALeadingUnderscoreFindsTheTextInsideTheCells()
+        {
+            var companies = _host.Ui(() =>
+            {
+                var table = new System.Data.DataTable();
+                table.Columns.Add("COMPANY0", typeof(string));
+                table.Rows.Add("Müller Bau GmbH");
+                table.Rows.Add("Schulz Handel");
+                table.Rows.Add("Bauhaus Nord");
+                var grid = new Gardatra.CommonUI.Grid.GardatraCustomGridControl { DataSource = table };
+                var view = (Gardatra.CommonUI.Grid.GardatraCustomGridView)grid.MainView;
+                view.SetAutoFilterValue(view.Columns["COMPANY0"], "_Bau");
+                return Enumerable.Range(0, view.RowCount).Select(row => view.GetRowCellValue(row, "COMPANY0")).ToList();
+            });
+
+            Assert.Equal(new object[] { "Müller Bau GmbH", "Bauhaus Nord" }, companies);
+        }
+
         private static IEnumerable<Control> AllControls(Control parent) =>
             parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c)));
     }

@@ -37,6 +37,19 @@ namespace Gardatra.Tests
         }
 
         [Fact]
+        public void WeeklyTriggerKeepsItsWeekday()
+        {
+            using (var control = new UcScheduleTrigger())
+            {
+                control.SetTrigger(new WeeklyTrigger { Weeks = 2, DayOfWeek = DayOfWeek.Wednesday, StartDate = new DateTime(2026, 12, 14) });
+
+                var weekly = Assert.IsType<WeeklyTrigger>(control.GetTrigger());
+                Assert.Equal(2, weekly.Weeks);
+                Assert.Equal(DayOfWeek.Wednesday, weekly.DayOfWeek);
+            }
+        }
+
+        [Fact]
         public void SupportLoggerSettingsSurviveXmlRoundTripInAnyCulture()
         {
             CultureInfo culture = Thread.CurrentThread.CurrentCulture;
