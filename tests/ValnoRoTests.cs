@@ -1,8 +1,12 @@
 using System;
+using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
+using DevExpress.Xpo;
+using DevExpress.Xpo.DB;
 using Gardatra.DataAccessLayer.Schema.Fields;
 using ValnoRo;
+using ValnoRo.Database.BusinessObjects.Data.TaskManagement;
 using ValnoRo.Database.BusinessObjects.Schema;
 using ValnoRo.Logging;
 using ValnoRo.SystemInfo;
@@ -64,6 +68,31 @@ namespace Gardatra.Tests
             var reader = new AdlReader();
             Assert.False(reader.ReadAdl(adlFile));
             Assert.Equal("", AdlReader.ReadDatabaseFromAdl(adlFile));
+        }
+
+        [Fact]
+        public void TaskStatusReadFromTheDatabaseKeepsWhoChangedItLast()
+        {
+            string server = "127.0.0.1," + Environment.GetEnvironmentVariable("GARDATRA_SQL_PORT");
+            int id;
+            using (var connection = new SqlConnection("Data Source=" + server + ";Initial Catalog=GARDATRA;User ID=gardatra;Password=gardatra"))
+            using (var insert = new SqlCommand("INSERT INTO COBRATASK_STATUS (NAME, CREATEDBY, DATECREATE, MODIFIEDBY, DATEMODIFIED) VALUES (@n, 'ANNA', @c, 'BERND', @m); SELECT SCOPE_IDENTITY()", connection))
+            {
+                connection.Open();
+                insert.Parameters.AddWithValue("@n", "Wartet auf Kunde");
+                insert.Parameters.AddWithValue("@c", new DateTime(2024, 3, 1, 9, 0, 0));
+                insert.Parameters.AddWithValue("@m", new DateTime(2024, 3, 4, 10, 30, 0));
+                id = Convert.ToInt32(insert.ExecuteScalar());
+            }
+
+            string connectionString = MSSqlConnectionProvider.GetConnectionString(server, "gardatra", "gardatra", "GARDATRA");
+            using (var uow = new UnitOfWork(XpoDefault.GetDataLayer(connectionString, AutoCreateOption.None)))
+            {
+                var status = uow.GetObjectByKey<GardatraTaskStatus>(id);
+                Assert.Equal("Wartet auf Kunde", status.Name);
+                Assert.Equal("BERND", status.ModifiedBy);
+                Assert.Equal(new DateTime(2024, 3, 4, 10, 30, 0), status.DateModified);
+            }
         }
     }
 
