@@ -94,6 +94,30 @@ namespace Gardatra.Tests
                 Assert.Equal(new DateTime(2024, 3, 4, 10, 30, 0), status.DateModified);
             }
         }
+
+        [Fact]
+        public void SerializedObjectReadsBackItsFractionalNumber()
+        {
+            // The XML holds a double as DataSet writes it ("1.5"); a culture with a dot as decimal
+            // separator reads the same value back.
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+            try
+            {
+                var filter = new ValnoRo.RuntimeFilter.RuntimeFilter(new DevExpress.Xpo.Session()) { PrincipalShortName = "ANNA", Threshold = 1.5 };
+                filter.Save();
+                string xml = new XPCollectionSerializer<ValnoRo.RuntimeFilter.RuntimeFilter>(new[] { filter }).SaveToString();
+
+                var read = XPCollectionSerializer<ValnoRo.RuntimeFilter.RuntimeFilter>.Load<ValnoRo.RuntimeFilter.RuntimeFilter>(new DevExpress.Xpo.Session(), xml).Single();
+                Assert.Equal(filter.ID, read.ID);
+                Assert.Equal("ANNA", read.PrincipalShortName);
+                Assert.Equal(1.5, read.Threshold);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
     }
 
     [Collection("GardatraMain container")]
