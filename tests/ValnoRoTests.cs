@@ -118,6 +118,34 @@ namespace Gardatra.Tests
                 System.Threading.Thread.CurrentThread.CurrentCulture = culture;
             }
         }
+
+        [Fact]
+        public void IfThenElseRuleComparesGermanNumbersAsNumbers()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                var parser = new ValnoRo.Utilities.IfThenElseParser();
+                Assert.Equal("Iif([Umsatz]>1.5,'hoch','niedrig')",
+                    parser.ConvertIfThenElseFormulaToDevExpress("<Wenn><Umsatz> <Größer als> 1,5<Dann>hoch<Sonst>niedrig<Ende Wenn>"));
+                Assert.Equal("Iif([Umsatz]<1000,'klein','groß')",
+                    parser.ConvertIfThenElseFormulaToDevExpress("<Wenn><Umsatz> <Kleiner als> 1.000<Dann>klein<Sonst>groß<Ende Wenn>"));
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
+        public void DailyTriggerKeepsTheRhythmOfItsStartDate()
+        {
+            // Every three days from yesterday at midnight: the next run is the day after tomorrow.
+            var trigger = new ValnoRo.Utilities.Classes.ScheduleTrigger.DailyTrigger { Days = 3, StartDate = DateTime.Today.AddDays(-1), StartTime = DateTime.Today };
+            TimeSpan expected = DateTime.Today.AddDays(2) - DateTime.Now;
+            Assert.InRange(trigger.GetDueTime(), expected - TimeSpan.FromMinutes(1), expected + TimeSpan.FromMinutes(1));
+        }
     }
 
     [Collection("GardatraMain container")]
