@@ -598,6 +598,26 @@ namespace Gardatra.Tests
             Assert.IsType<ArgumentException>(Error(() => _host.Ui(() => bridge.ChangeFieldValues(addresses, new[] { "CITY0", "ZIP0" }, new[] { "'x'" }, true, ""))));
         }
 
+        [Fact]
+        public void DataSourceBridgeKeepsTheCurrentRecordWhenReloadedWithAFilter()
+        {
+            int address = Address(Unique("Neu laden "));
+            _host.Scalar("INSERT INTO CONTACTS (SUPERID, ART, SUBJECT) VALUES (@a, 'T', 'eins'), (@a, 'T', 'zwei')", ("@a", address));
+            Call("Gardatra.APUtil.XpoBridge", "GotoRecord", "ADDRESSES", address.ToString());
+            string contacts = Call("Gardatra.APUtil.XpoBridge", "GetDefaultDataSourceId", "CONTACTS");
+            try
+            {
+                Call("Gardatra.APUtil.DataSourceBridge", "MoveLast", contacts);
+                Assert.Equal("zwei", Call("Gardatra.APUtil.DataSourceBridge", "GetFieldValue", contacts, "SUBJECT", "false"));
+                Call("Gardatra.APUtil.DataSourceBridge", "ReloadFiltered", contacts, "[ART] = 'T'", "true");
+                Assert.Equal("zwei", Call("Gardatra.APUtil.DataSourceBridge", "GetFieldValue", contacts, "SUBJECT", "false"));
+            }
+            finally
+            {
+                _host.Views.View("CONTACTS").Filters[DataSourceFilterType.UserDefined] = null;
+            }
+        }
+
         // QueryBridge
 
         [Fact]
@@ -738,6 +758,17 @@ namespace Gardatra.Tests
             File.WriteAllText(view, "<View><Component Type=\"Table\" /></View>");
             Assert.Equal("True", Call("Gardatra.APUtil.ViewEditorBridge", "ReloadEditedView", view));
             Assert.Equal("False", Call("Gardatra.APUtil.ViewEditorBridge", "ReloadEditedView", view + ".fehlt"));
+        }
+
+        // MandatorManagerBridge
+
+        [Fact]
+        public void MandatorManagerBridgeListsANewClientOnce()
+        {
+            int before = int.Parse(Call("Gardatra.APUtil.MandatorManagerBridge", "GetMandatorsCount"));
+            var bridge = HostComClasses.CreateObject("Gardatra.APUtil.MandatorManagerBridge");
+            Call(bridge, "AddMandant", _input.MainAddress.ToString(), Unique("M"));
+            Assert.Equal((before + 1).ToString(), Call(bridge, "GetMandatorsCount"));
         }
     }
 }
