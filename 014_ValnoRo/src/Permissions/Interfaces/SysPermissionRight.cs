@@ -2,7 +2,7 @@ namespace ValnoRo.Permissions.Interfaces
 {
     /// <summary>
     /// Permission levels of SysPermission.FormatManager, passed to IPermissionController.HasPermission.
-    /// 1 reads system formats, 2 edits group formats, 4 edits all formats (as in TableTemplates.Membership).
+    /// 1 edits system formats, 2 edits group formats, 4 edits all formats (as in TableTemplates.Membership).
     /// </summary>
     public static class SysPermissionRight
     {
