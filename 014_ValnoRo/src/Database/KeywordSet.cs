@@ -96,7 +96,7 @@ namespace ValnoRo.Database {
 				&& (this._createdBy != null || this._dateCreate != null)) {
 				// Fields are written directly so the stamp itself raises no further change
 				// notification.
-				this._modifiedBy = pc == null ? (string)null : pc.CurrentUserName;
+				this._modifiedBy = pc == null ? null : pc.CurrentUserName;
 				this._dateModified = new DateTime?(DateTime.Now);
 			}
 
@@ -111,7 +111,7 @@ namespace ValnoRo.Database {
 			var pc = GardatraMain.Container.ResolveType<IPermissionController>();
 
 			if (this._createdBy == null || this._dateCreate == null) {
-				this._createdBy = pc == null ? (string)null : pc.CurrentUserName;
+				this._createdBy = pc == null ? null : pc.CurrentUserName;
 				this._dateCreate = new DateTime?(DateTime.Now);
 			}
 

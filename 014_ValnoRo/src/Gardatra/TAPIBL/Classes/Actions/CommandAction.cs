@@ -255,7 +255,7 @@ namespace Gardatra.TAPIBL.Classes.Actions
                     if (tapiController.DeviceList.Current == null) return false;
                     if ((Call == null) && string.IsNullOrEmpty(Number)) return false;
                     if ((Call == null) && !string.IsNullOrEmpty(Number)) return tapiController.DeviceList.Current.Call(Number, AdressId, AdressActivityId );
-                    if ((Call != null) && ((int)Call.Status == (int)CallStatus.None)) return tapiController.DeviceList.Current.Call(Call);
+                    if ((Call != null) && (Call.Status == CallStatus.None)) return tapiController.DeviceList.Current.Call(Call);
                     if (Call != null && (Call.Status == CallStatus.Dailing))
                     {
                         // Checked by reference and by ID so a dialing call reported again is not
