@@ -45,17 +45,17 @@ namespace ValnoRo.TableTemplates
                 isSysAdmin = permissionController.CurrentUserIsSysAdmin;
             }
 
-            // FormatManager levels used here: 1 reads system formats, 2 edits group formats, 4
+            // FormatManager levels used here: 1 writes system formats, 2 edits group formats, 4
             // edits all formats.
             bool canEditAllFormats = permissionController.HasPermission(SysPermission.FormatManager, 4);
 
-            bool canReadSystemFormats = permissionController.HasPermission(SysPermission.FormatManager, 1);
+            bool canWriteSystemFormats = permissionController.HasPermission(SysPermission.FormatManager, 1);
 
             bool canEditGroupFormats = permissionController.HasPermission(SysPermission.FormatManager, 2);
 
 
             //add system area
-            Membership membership = new Membership() { Shortname = SYSTEM_AREA, Longname = Resources.SystemArea, CanWrite = (canReadSystemFormats | canEditAllFormats | isSysAdmin) };
+            Membership membership = new Membership() { Shortname = SYSTEM_AREA, Longname = Resources.SystemArea, CanWrite = (canWriteSystemFormats | canEditAllFormats | isSysAdmin) };
             list.Add(membership);
 
 
