@@ -47,11 +47,11 @@ namespace ValnoRo.TableTemplates
 
             // FormatManager levels used here: 1 writes system formats, 2 edits group formats, 4
             // edits all formats.
-            bool canEditAllFormats = permissionController.HasPermission(SysPermission.FormatManager, 4);
+            bool canEditAllFormats = permissionController.HasPermission(SysPermission.FormatManager, (int)PermLevelFormatManager.Administrator);
 
-            bool canWriteSystemFormats = permissionController.HasPermission(SysPermission.FormatManager, 1);
+            bool canWriteSystemFormats = permissionController.HasPermission(SysPermission.FormatManager, (int)PermLevelFormatManager.SystemFormats);
 
-            bool canEditGroupFormats = permissionController.HasPermission(SysPermission.FormatManager, 2);
+            bool canEditGroupFormats = permissionController.HasPermission(SysPermission.FormatManager, (int)PermLevelFormatManager.GroupFormats);
 
 
             //add system area

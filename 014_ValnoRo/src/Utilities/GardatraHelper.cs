@@ -82,10 +82,10 @@ namespace ValnoRo.Utilities
 
                 if (dbpc != null)
                 {
-                    hasAdministrationRights = dbpc.HasPermission(DBPermission.DatabaseManager, 1);
+                    hasAdministrationRights = dbpc.HasPermission(DBPermission.DatabaseManager, (int)PermLevelDatabaseManager.Manager);
 
                     if (!hasAdministrationRights)
-                        hasAdministrationRights = permissionController.HasPermission(SysPermission.SystemManager, 4);
+                        hasAdministrationRights = permissionController.HasPermission(SysPermission.SystemManager, (int)PermLevelSystemManager.DatabaseAdministrator);
                 }
 
                 return hasAdministrationRights;
