@@ -196,7 +196,7 @@ namespace ValnoRo.UnitOfWorkManagement {
                 // returns null, and the next access tries again.
                 if (_CurrentUser == null) {
                     try {
-                        IUserManagement userManagement = (IUserManagement)GardatraMain.Container.ResolveType<IUserManagement>();
+                        IUserManagement userManagement = GardatraMain.Container.ResolveType<IUserManagement>();
                         _CurrentUser = userManagement.FindUser(this.UserShortName, ValnoRo.UserManagement.PrincipalFindOptions.FindByShortname);
                     } catch (Exception ex) {
                         GardatraMain.Logger.Error("Error reading Current User!", ex);

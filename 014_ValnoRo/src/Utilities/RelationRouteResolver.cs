@@ -309,14 +309,14 @@ namespace ValnoRo.Utilities
 
             // Id to ParentId on every hop means a one-to-one route down through SUPERID children,
             // and that kind is preferred.
-            if (routeTopToBottom != (RelationRoute)null)
+            if (routeTopToBottom != null)
             {
                 GardatraMain.Logger.Debug("SuperID Route von oben nach unten gefunden.");
                 return routeTopToBottom;
             }
             // anschließend können 1-1 Beziehungen von unten nach oben verwendet werden
             var routeBottomToTop = routes.Where(r => r.All(w => w.To.Type == FieldType.Id && w.From.Type == FieldType.ParentId)).FirstOrDefault();
-            if (routeBottomToTop != (RelationRoute)null)
+            if (routeBottomToTop != null)
             {
                 GardatraMain.Logger.Debug("SuperID Route von unten nach oben gefunden.");
                 return routeBottomToTop;
