@@ -64,8 +64,7 @@ namespace ValnoRo.Messaging
         public string GetId()
         {
             IGardatraProtocolParser gardatraProtocolParser = GardatraMain.Container.ResolveType<IGardatraProtocolParser>();
-            var result = gardatraProtocolParser.GetRecordIdFromGardatraUrl(this.RecordLink);
-            return result;
+            return gardatraProtocolParser.GetRecordIdFromGardatraUrl(this.RecordLink);
         }
 
         /// <summary>

@@ -85,9 +85,7 @@ namespace ValnoRo.Notes
                 return null;
             }
 
-            object obj = Activator.CreateInstance(type);
-
-            return obj;
+            return Activator.CreateInstance(type);
         }
         #endregion
     }

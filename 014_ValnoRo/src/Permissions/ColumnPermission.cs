@@ -46,8 +46,7 @@ namespace ValnoRo.Permissions
 				{
 					// Case-insensitive parse. A combined flag value written as "Read, Update"
 					// parses back to the same bits.
-					object result = Enum.Parse(typeof(ColumnRight), value.ToString(), true);
-					return result;
+					return Enum.Parse(typeof(ColumnRight), value.ToString(), true);
 				}
 				catch (ArgumentException)
 				{
@@ -57,8 +56,7 @@ namespace ValnoRo.Permissions
 			}
 			public override object ConvertToStorageType(object value)
 			{
-				string result = ((ColumnRight)value).ToString();
-				return result;
+				return ((ColumnRight)value).ToString();
 			}
 			public override Type StorageType
 			{

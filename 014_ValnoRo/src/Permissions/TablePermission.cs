@@ -55,8 +55,7 @@ namespace ValnoRo.Permissions
 			{
 				try
 				{
-					object result = Enum.Parse(typeof(TableRight), value.ToString(), true);
-					return result;
+					return Enum.Parse(typeof(TableRight), value.ToString(), true);
 				}
 				catch (ArgumentException)
 				{
@@ -66,8 +65,7 @@ namespace ValnoRo.Permissions
 			}
 			public override object ConvertToStorageType(object value)
 			{
-				string result = ((TableRight)value).ToString();
-				return result;
+				return ((TableRight)value).ToString();
 			}
 			public override Type StorageType
 			{

@@ -29,9 +29,7 @@ namespace ValnoRo.Utilities
             // hanging. That exception is not caught here and reaches the caller.
             Regex re = new Regex(RegexDefinition.EMailRegex, RegexOptions.IgnoreCase | RegexOptions.Compiled, TimeSpan.FromMilliseconds(250));
 
-            bool match = re.Match(emailAddress).Success;
-
-            return match;
+            return re.Match(emailAddress).Success;
         }
     }
 }

@@ -44,8 +44,7 @@ namespace ValnoRo.Utilities
             if (da != null)
             {
                 // A key missing from the resources yields null, not the member name.
-                var str = _resourceManager.GetString(da.Description);
-                return str;
+                return _resourceManager.GetString(da.Description);
             }
             return value.ToString();
         }
