@@ -1942,7 +1942,7 @@ namespace Gardatra.APUtil
         if(GardatraMain.GardatraStatusInfo.PbdActive)
         {
           IPersonalDataController pbdController = GardatraMain.Container.ResolveType<IPersonalDataController>();
-          if(((int)pbdController.CurrentPersonalDataSettings.SettingsSource.SettingsSourceType & 0x0002) != 0
+          if((pbdController.CurrentPersonalDataSettings.SettingsSource.SettingsSourceType & PersonalDataSettingsSourceType.AskForChangeSource) != 0
              && pbdController.Context != null)
           {
             ICurrentViewData viewRecord = GardatraMain.Container.ResolveType<ICurrentViewData>();
@@ -2323,11 +2323,11 @@ namespace Gardatra.APUtil
           {
             // if dlg canceled bypass function
             result = true;
-            addOption = 0;
+            addOption = DlgAskPbdDeleteQueriedAddresses.BlacklistAddOption.None;
           }
         }
 
-        if(addOption != 0)
+        if(addOption != DlgAskPbdDeleteQueriedAddresses.BlacklistAddOption.None)
         {
           Func<Address, OperationMode> modeQuestion = null;
 
