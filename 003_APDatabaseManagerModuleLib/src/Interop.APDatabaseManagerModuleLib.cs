@@ -154,7 +154,7 @@ namespace APDatabaseManagerModuleLib {
             Guid eventId = new Guid(new byte[] { 12, 192, 186, 189, 240, 6, 122, 73, 163, 89, 240, 32, 18, 47, 75, 200 });
 
             ((IConnectionPointContainer)this.m_wkConnectionPointContainer.Target).FindConnectionPoint(ref eventId, out connectionPoint);
-            this.m_ConnectionPoint = ((IConnectionPoint)(connectionPoint));
+            this.m_ConnectionPoint = connectionPoint;
             // A fresh list is paired with each newly found connection point. The list and
             // m_ConnectionPoint become null together and are recreated together.
             this.m_aEventSinkHelpers = new ArrayList();

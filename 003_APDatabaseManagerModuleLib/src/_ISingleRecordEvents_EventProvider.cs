@@ -38,7 +38,7 @@ namespace APDatabaseManagerModuleLib
 			((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)m_wkConnectionPointContainer.Target)
 				.FindConnectionPoint(ref IID, out ConnectionPoint);
 
-			m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)ConnectionPoint;
+			m_ConnectionPoint = ConnectionPoint;
 			m_aEventSinkHelpers = new System.Collections.ArrayList();
 		}
 

@@ -116,7 +116,7 @@ namespace APViewManagerModuleLib
 			// step if either changes.
 			Guid tmp2 = new Guid(new byte[] { 12, 192, 221, 17, 235, 41, 117, 67, 144, 149, 241, 222, 91, 99, 23, 183 });
 			((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)m_wkConnectionPointContainer.Target).FindConnectionPoint(ref tmp2, out tmp);
-			m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)tmp;
+			m_ConnectionPoint = tmp;
 			m_aEventSinkHelpers = new System.Collections.ArrayList();
 		}
 

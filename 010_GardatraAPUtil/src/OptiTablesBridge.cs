@@ -536,10 +536,10 @@ WHERE ID in (SELECT TOP {count} ID FROM {tableName})";
 			{
 				this._connLeitbereich.Open();
 				var cmd = new OleDbCommand(sqlString, this._connLeitbereich);
-				cmd.Parameters.AddWithValue("@leitbereich", (object)leitbereich ?? string.Empty);
+				cmd.Parameters.AddWithValue("@leitbereich", leitbereich ?? string.Empty);
 				string strMin = cmd.ExecuteScalar()?.ToString() ?? string.Empty;
 				cmd = new OleDbCommand(str2, this._connLeitbereich);
-				cmd.Parameters.AddWithValue("@leitbereich", (object)leitbereich ?? string.Empty);
+				cmd.Parameters.AddWithValue("@leitbereich", leitbereich ?? string.Empty);
 				string strMax = cmd.ExecuteScalar()?.ToString() ?? string.Empty;
 				if (string.Compare(strMin, strMax, StringComparison.Ordinal) == 0)
 				{

@@ -2706,7 +2706,7 @@ namespace Gardatra.APUtil
         var foreign = false;
         if(GardatraMain.Container.ResolveType<IGroupFilterSettings>().GroupAddressesEnabled)
         {
-          var adr = GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork.GetObjectByKey<Address>((object)adressId);
+          var adr = GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork.GetObjectByKey<Address>(adressId);
           if(adr != null)
             foreign = (int)adr.GetMemberValue("ISFOREIGN") != 0;
         }
