@@ -1762,8 +1762,7 @@ namespace Gardatra.APUtil
       if(pbdFieldsLogicalNames.Count == 0)
         return true;
 
-      bool result = GardatraMain.Container.ResolveType<IPersonalDataControllerUI>().ShowDlgAskPbdCopyFields(GardatraMain.MainForm, out copyPbdData);
-      return result;
+      return GardatraMain.Container.ResolveType<IPersonalDataControllerUI>().ShowDlgAskPbdCopyFields(GardatraMain.MainForm, out copyPbdData);
     }
 
     /// <summary>

@@ -763,8 +763,7 @@ namespace Gardatra.APUtil.Helper
         /// </summary>
         private string DateToSqlString(DateTime dateValue)
         {
-            string dateString = $"{dateValue.Year:D4}-{dateValue.Month:D2}-{dateValue.Day:D2}";
-            return dateString;
+            return $"{dateValue.Year:D4}-{dateValue.Month:D2}-{dateValue.Day:D2}";
         }
 
         private bool HasAdministrationRights()
