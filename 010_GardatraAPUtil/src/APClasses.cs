@@ -70,12 +70,12 @@ namespace Gardatra.APUtil
             IAPEventManager manager = GardatraMain.Container.ResolveType<IAPEventManager>();
 			// The shared parameter object is cleared before use so values left by an earlier event
 			// cannot leak into this broadcast.
-			IAPParameters cheshire = manager.GetParameters();
-			cheshire.Clear();
+			IAPParameters parameters = manager.GetParameters();
+			parameters.Clear();
 			try
 			{
-	            cheshire.SetValue("ADDRESSID", mainAddressId);
-                cheshire.SetValue("FILTER", filterSql);
+	            parameters.SetValue("ADDRESSID", mainAddressId);
+                parameters.SetValue("FILTER", filterSql);
 	            if (GardatraMain.GardatraStatusInfo.PbdActive)
 	            {
                     IPersonalDataController pdc = GardatraMain.Container.ResolveType<IPersonalDataController>();
@@ -83,12 +83,12 @@ namespace Gardatra.APUtil
 	                // entries recorded from a previous run.
 	                pdc.SetHierarchyFieldChangedByEntrys("");
 	            }
-	            manager.BroadcastSystemEvent(APSystemEventType.ACC_ZW_SELECT_HIERARCHY_ACTION, cheshire);
+	            manager.BroadcastSystemEvent(APSystemEventType.ACC_ZW_SELECT_HIERARCHY_ACTION, parameters);
     	        // The handlers of the system event write RESULT and CHANGED_IDS back into the same
     	        // parameter object; the casts throw if either is missing or of another type, which
     	        // lands in the catch and returns Abort.
-    	        int opExitStatus = (int) cheshire.GetValue("RESULT");
-    	        string changedIds = (string)cheshire.GetValue("CHANGED_IDS");
+    	        int opExitStatus = (int) parameters.GetValue("RESULT");
+    	        string changedIds = (string)parameters.GetValue("CHANGED_IDS");
     	        // Only a status of exactly 1 counts as applied; any other value yields Cancel.
     	        if (opExitStatus == 1)
     	        {
@@ -395,15 +395,15 @@ namespace Gardatra.APUtil
 
             if (aDs != null)
             {
-                var foo = 0;
+                var foreignFlag = 0;
                 // An address without an ISFOREIGN member is treated as not foreign; a nonzero
                 // value means foreign.
                 if (aDs.CurrentRecord.HasMember("ISFOREIGN"))
                 {
-                    foo = (int)aDs.CurrentRecord.GetMemberValue("ISFOREIGN");
+                    foreignFlag = (int)aDs.CurrentRecord.GetMemberValue("ISFOREIGN");
                 }
 
-                result = foo != 0;
+                result = foreignFlag != 0;
             }
 
             return result;

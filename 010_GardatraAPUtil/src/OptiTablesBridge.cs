@@ -531,14 +531,14 @@ WHERE ID in (SELECT TOP {count} ID FROM {tableName})";
 		public string PlzRangeFromLb(string leitbereich)
 		{
 			string sqlString = "SELECT MIN(PLZ) FROM [PlzToLeitbereich] WHERE [Leitbereich]=?";
-			string str2 = "SELECT MAX(PLZ) FROM [PlzToLeitbereich] WHERE [Leitbereich]=?";
+			string sqlStringMax = "SELECT MAX(PLZ) FROM [PlzToLeitbereich] WHERE [Leitbereich]=?";
 			try
 			{
 				this._connLeitbereich.Open();
 				var cmd = new OleDbCommand(sqlString, this._connLeitbereich);
 				cmd.Parameters.AddWithValue("@leitbereich", leitbereich ?? string.Empty);
 				string strMin = cmd.ExecuteScalar()?.ToString() ?? string.Empty;
-				cmd = new OleDbCommand(str2, this._connLeitbereich);
+				cmd = new OleDbCommand(sqlStringMax, this._connLeitbereich);
 				cmd.Parameters.AddWithValue("@leitbereich", leitbereich ?? string.Empty);
 				string strMax = cmd.ExecuteScalar()?.ToString() ?? string.Empty;
 				if (string.Compare(strMin, strMax, StringComparison.Ordinal) == 0)
