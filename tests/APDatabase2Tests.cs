@@ -40,11 +40,11 @@ namespace Gardatra.Tests.APDatabase2
             Assert.Equal(new[] { 1, 2 }, wrappers.Skip(1).Select(x => x.Level));
 
             // The dialog edits a copy: swapping the two sub-sorts and saving writes PLZ before Ort.
-            var dummy = main.GetDummy();
-            var subSorts = dummy.GetSubSorts().ToList();
+            var copy = main.GetWorkingCopy();
+            var subSorts = copy.GetSubSorts().ToList();
             subSorts[0].Level = 2;
             subSorts[1].Level = 1;
-            main.BuildIndex(subSorts.Concat(new[] { dummy }).ToList());
+            main.BuildIndex(subSorts.Concat(new[] { copy }).ToList());
             Assert.Equal(new[] { company.ID, zip.ID, city.ID }, main.GetFieldsInOrder().Select(x => x.FieldInfo.ID));
             Assert.True(main.IsValid());
         }

@@ -126,14 +126,14 @@ namespace APDatabase2
     /// <summary>
     /// A working copy to edit in the dialog; the index itself changes only through BuildIndex.
     /// </summary>
-    public SortIndexWrapper GetDummy()
+    public SortIndexWrapper GetWorkingCopy()
     {
-      var dummy = new SortIndexWrapper { Status = Status, Index = Index };
+      var copy = new SortIndexWrapper { Status = Status, Index = Index };
       foreach (var field in Fields)
       {
-        dummy.Fields[field.Key] = field.Value;
+        copy.Fields[field.Key] = field.Value;
       }
-      return dummy;
+      return copy;
     }
 
     /// <summary>

@@ -43,7 +43,7 @@ namespace APDatabase2.ViewModels
       }
       else
       {
-        _mainSort = sortViewModel.SelectedMainIndex.GetDummy();
+        _mainSort = sortViewModel.SelectedMainIndex.GetWorkingCopy();
         // When editing, the index's own main field must stay selectable, since the filter above
         // excluded it.
         _availableAsMain.Add(sortViewModel.SelectedMainIndex.GetMainField());
