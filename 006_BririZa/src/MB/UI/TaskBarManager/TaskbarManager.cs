@@ -233,7 +233,7 @@ namespace MB.UI.TaskBarManager
                 // The creation message is consumed and not forwarded.
                 return 0;
             }
-            else if (Msg == 0x111 && (((int)wParam)) >> 16 == 6144) // 6144 = THBN_CLICKED
+            else if (Msg == (int)Win32Const.WM_COMMAND && (((int)wParam)) >> 16 == (int)THBN_MSG.THBN_CLICKED)
             {
                 // The low word is the button ID, which AddButtonsToToolbar sets to the collection
                 // index.
