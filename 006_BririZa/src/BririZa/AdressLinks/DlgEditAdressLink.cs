@@ -207,7 +207,7 @@ namespace BririZa.AdressLinks
 				// The nested commit only moves changes to its parent; the second commit writes the
 				// default unit of work.
 				_Uow.CommitChanges();
-				((DevExpress.Xpo.UnitOfWork)GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork).CommitChanges();
+				GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork.CommitChanges();
 			}
 			this.DialogResult = DialogResult.OK;
 		}

@@ -63,7 +63,7 @@ namespace BririZa.AdressLinks
             destAdrShape = exAdrShape;
             // An address that is already drawn keeps the side it was first placed on, so every
             // link to it stays in one column.
-            side = (DiagramSide)((DiagramItem)exAdrShape).Tag;
+            side = (DiagramSide)exAdrShape.Tag;
           }
           // Reused addresses count toward the balance as well, so many links to one address still
           // push the next new address to the other side.
@@ -71,7 +71,7 @@ namespace BririZa.AdressLinks
           if (destAdrShape == null)
           {
             destAdrShape = CreateItemFromTemplate("adrTemplate", item.Address, CreateAdrTitle(item.Address));
-            ((DiagramItem)destAdrShape).Tag = side;
+            destAdrShape.Tag = side;
             this.AlDiagram.Items.Add(destAdrShape);
           }
           DiagramShape beginShape = srcAdrShape;
@@ -96,13 +96,13 @@ namespace BririZa.AdressLinks
           }
           if (item.IsSource)
           {
-            ((DiagramItem)leftConn).Appearance.BorderColor = colorRight;
-            ((DiagramItem)rightConn).Appearance.BorderColor = colorRight;
+            leftConn.Appearance.BorderColor = colorRight;
+            rightConn.Appearance.BorderColor = colorRight;
           }
           else
           { 
-            ((DiagramItem)leftConn).Appearance.BorderColor = colorLeft;
-            ((DiagramItem)rightConn).Appearance.BorderColor = colorLeft;
+            leftConn.Appearance.BorderColor = colorLeft;
+            rightConn.Appearance.BorderColor = colorLeft;
           }
           this.AlDiagram.Items.Add(linkShape);
           this.AlDiagram.Items.Add(leftConn);

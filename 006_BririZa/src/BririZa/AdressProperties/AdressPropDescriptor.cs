@@ -68,7 +68,7 @@ namespace BririZa.AdressProperties
                 // Loaded through the default unit of work. If the key is unknown, currentAddress
                 // stays null and the caller's display string is then dereferenced as null. Only a
                 // nonzero id triggers the lookup.
-                currentAddress = ((Session)GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork).GetObjectByKey<Address>(currentAddressId, true);
+                currentAddress = GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork.GetObjectByKey<Address>(currentAddressId, true);
                 adressDisplayString = currentAddress.GetDisplayNameForScope(DisplayFormatScope.AddressProperties, true);
             }
 
@@ -174,7 +174,7 @@ namespace BririZa.AdressProperties
         private string GetUserSettings(string name)
         {
             string value = string.Empty;
-            GardatraMain.Container.ResolveType<ISettingsInTable>().ReadValueApSettings((Session)GardatraMain.UnitOfWorkProvider.UnitOfWorkSystemDB, SettingsScope.User, BuildUserSettingsName(name), ref value);
+            GardatraMain.Container.ResolveType<ISettingsInTable>().ReadValueApSettings(GardatraMain.UnitOfWorkProvider.UnitOfWorkSystemDB, SettingsScope.User, BuildUserSettingsName(name), ref value);
             return value;
         }
 

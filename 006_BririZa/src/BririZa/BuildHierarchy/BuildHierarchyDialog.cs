@@ -39,7 +39,7 @@ namespace BririZa.BuildHierarchy
             // The handle is kept only until Load, which resolves it into the data source shown in
             // the grid.
             _tableHandle = TableHandle;
-            IDatabaseSchema databaseSchema = (IDatabaseSchema)GardatraMain.Container.ResolveType<IDatabaseSchema>();
+            IDatabaseSchema databaseSchema = GardatraMain.Container.ResolveType<IDatabaseSchema>();
             _tableInfo = databaseSchema.GetTableByName("ADDRESSES");
 
             InitializeComponent();

@@ -333,7 +333,7 @@ namespace BririZa.SelectionListManager
             {
                 // The file is read through a shared read-only stream so files held open elsewhere
                 // can still be loaded.
-                var src = new Bitmap((Stream)new FileStream(fn, FileMode.Open, FileAccess.Read, FileShare.Read));
+                var src = new Bitmap(new FileStream(fn, FileMode.Open, FileAccess.Read, FileShare.Read));
 
                 var bitmap = new Bitmap(src.Size.Width, src.Size.Height, PixelFormat.Format24bppRgb);
                 Graphics g = Graphics.FromImage(bitmap);
@@ -394,7 +394,7 @@ namespace BririZa.SelectionListManager
                 SymbolsGridView.SetFocusedRowCellValue(SymbolsGridView.Columns[1], "");
 
                 _NewSymbolLoaded = false;
-                OpenFileDialog.ShowDialog((IWin32Window)this);
+                OpenFileDialog.ShowDialog(this);
                 if (_NewSymbolLoaded)
                 {
                     // The flag is only true during AddNewRow, so InitNewRow knows this row comes
@@ -665,7 +665,7 @@ namespace BririZa.SelectionListManager
                     }
                 }
 
-                if (FolderBrowserDialog.ShowDialog((IWin32Window)this) != DialogResult.OK) return;
+                if (FolderBrowserDialog.ShowDialog(this) != DialogResult.OK) return;
                 if (SameImageFileExist(FolderBrowserDialog.SelectedPath))
                 {
                     // Only Yes exports; No and Cancel both stop.
@@ -692,7 +692,7 @@ namespace BririZa.SelectionListManager
             //Start Import Symbols
             try
             {
-                if (FolderBrowserDialog.ShowDialog((IWin32Window)this) != DialogResult.OK) return;
+                if (FolderBrowserDialog.ShowDialog(this) != DialogResult.OK) return;
                 var dir = new DirectoryInfo(FolderBrowserDialog.SelectedPath);
                 FileInfo[] bmps = dir.GetFiles("*.bmp");
                 FileInfo[] gifs = dir.GetFiles("*.gif");

@@ -109,7 +109,7 @@ namespace BririZa.ViewManDialogs
                 this.deleteAllowed = false;
             }
 
-            UserShortName = ((IPrincipal)GardatraMain.Container.ResolveType<IUserManagement>().CurrentUser).Shortname;
+            UserShortName = GardatraMain.Container.ResolveType<IUserManagement>().CurrentUser.Shortname;
 
             IDatabaseSchema schema =
                 GardatraMain.Container.ResolveType<IDatabaseSchema>();

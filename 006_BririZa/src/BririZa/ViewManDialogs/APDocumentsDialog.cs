@@ -145,7 +145,7 @@ namespace BririZa.ViewManDialogs
             
             // The address is loaded once to decide whether the whole dialog is read-only; a
             // foreign address disables adding, pasting and deleting.
-            Address sa = ((Session)GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork).GetObjectByKey<Address>(_AddressMainId);
+            Address sa = GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork.GetObjectByKey<Address>(_AddressMainId);
 
             // Addresses without an ISFOREIGN member count as local and stay editable.
             int isForeign = 0;
@@ -232,7 +232,7 @@ namespace BririZa.ViewManDialogs
                 edId.Text = id.ToString();
 
                 int addressId = (int)singleRecord.GetValue("SUPERID");
-                Address sa = ((Session)GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork).GetObjectByKey<Address>(addressId);
+                Address sa = GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork.GetObjectByKey<Address>(addressId);
 
                 int isForeign = 0;
                 if (sa.HasMember("ISFOREIGN"))

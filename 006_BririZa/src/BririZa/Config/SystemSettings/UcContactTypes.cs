@@ -113,7 +113,7 @@ namespace BririZa.Config.SystemSettings
         {
             // A new nested unit of work is begun every time the page is shown; the grid and the
             // setting both use it.
-            _uow =  (NestedUnitOfWork)GardatraMain.UnitOfWorkProvider.UnitOfWorkSystemDB.BeginNestedUnitOfWork();
+            _uow =  GardatraMain.UnitOfWorkProvider.UnitOfWorkSystemDB.BeginNestedUnitOfWork();
             _dataSource = new XPCollection<ContactType>(_uow);
             gridControl1.DataSource = _dataSource;
 

@@ -305,7 +305,7 @@ namespace Gardatra.BririZa.Serialletter
     {
       try
       {
-        Contact contact = (GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork as DevExpress.Xpo.Session).GetObjectByKey<Contact>(contactId);
+        Contact contact = GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork.GetObjectByKey<Contact>(contactId);
         // NotifyOnly is set while DOCUMENTREF1 is written and committed, then reset to DoNothing
         // after the commit.
         contact.IgnoreOptions = ValnoRo.Database.BusinessObjects.Schema.IgnoreDynamicClassOptions.NotifyOnly;

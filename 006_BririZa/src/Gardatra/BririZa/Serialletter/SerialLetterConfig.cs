@@ -179,7 +179,7 @@ namespace Gardatra.BririZa.Serialletter {
             if(result == null) {
                 if (string.IsNullOrEmpty(ContactType))
                     ContactType = "SB";
-                UnitOfWork uow = (UnitOfWork)GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork.BeginNestedUnitOfWork();
+                UnitOfWork uow = GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork.BeginNestedUnitOfWork();
                 result = new Contact(uow);
                 result.SetMemberValue("ART", ContactType);
                 result.SetMemberValue("PRIVATEMARK", ContactIsPrivate);
