@@ -16,7 +16,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Serialization;
-using Logger = ValnoRo.GardatraMain;
 
 namespace Gardatra.CommonUI.Support
 {
@@ -116,14 +115,14 @@ namespace Gardatra.CommonUI.Support
 
             if (_settings.AddCurrentView)
             {
-                var vb = Logger.Container.ResolveType<IViewManagerBridge>();
+                var vb = GardatraMain.Container.ResolveType<IViewManagerBridge>();
                 var fullfileNameFrom = vb.GetCurrentViewName();
                 this.CopyFileToDir(fullfileNameFrom, logFileSubDir);
             }
 
             // Pairs every resolved logger with every activated name and keeps the matches. A
             // logger is copied once for each matching name.
-            Logger.Container
+            GardatraMain.Container
                   .ResolveAll<ISupportLogger>()  //alle bestehenden plugin logger nehmen...
                   .SelectMany(l => activatedProcesses, (l, p) => new { l, p }) // alle Aktivierten Prozesse und Logger bestimmen...
                   .Where(a => string.CompareOrdinal(a.l.ProcessName, a.p) == 0)
@@ -148,7 +147,7 @@ namespace Gardatra.CommonUI.Support
                 Cursor.Current = Cursors.WaitCursor;
                 try
                 {
-                    var scriptingEngine = Logger.Container.ResolveType<IScriptingEngine>();
+                    var scriptingEngine = GardatraMain.Container.ResolveType<IScriptingEngine>();
                     var reader = new AdlReader();
                     reader.ReadAdl(GardatraMain.UnitOfWorkProvider.CurrentAddressDataBase);
                     var sqlserverinfo = new SqlServerInfo(reader.ServerName, reader.DatabaseName, reader.Login,
@@ -177,7 +176,7 @@ namespace Gardatra.CommonUI.Support
             }
             catch (Exception ex)
             {
-                Logger.Logger.Error("Error in CreateSupportLoggerPackage mial: ", ex);
+                GardatraMain.Logger.Error("Error in CreateSupportLoggerPackage mial: ", ex);
                 result = CreateSupportLoggerPackageResult.NoMail;
             }
 
@@ -189,7 +188,7 @@ namespace Gardatra.CommonUI.Support
             }
             catch (Exception ex)
             {
-                Logger.Logger.Error("Error in CreateSupportLoggerPackage explorer: ", ex);
+                GardatraMain.Logger.Error("Error in CreateSupportLoggerPackage explorer: ", ex);
                 result = CreateSupportLoggerPackageResult.NoExplorer;
             }
 
@@ -262,7 +261,7 @@ namespace Gardatra.CommonUI.Support
             }
             catch (Exception ex)
             {
-                Logger.Logger.Error("Error in SendCurrentLogfilesPackage explorer: ", ex);
+                GardatraMain.Logger.Error("Error in SendCurrentLogfilesPackage explorer: ", ex);
                 result = CreateSupportLoggerPackageResult.NoExplorer;
             }
 
@@ -273,7 +272,7 @@ namespace Gardatra.CommonUI.Support
             }
             catch (Exception ex)
             {
-                Logger.Logger.Error("Error in SendCurrentLogfilesPackage mial: ", ex);
+                GardatraMain.Logger.Error("Error in SendCurrentLogfilesPackage mial: ", ex);
                 result = CreateSupportLoggerPackageResult.NoMail;
             }
 
@@ -282,7 +281,7 @@ namespace Gardatra.CommonUI.Support
 
         private List<ISupportLogger> GetAllKnownSupportLoggers()
         {
-            var resolveAll = Logger.Container.ResolveAll<ISupportLogger>().ToList();
+            var resolveAll = GardatraMain.Container.ResolveAll<ISupportLogger>().ToList();
             return resolveAll ?? new List<ISupportLogger>();
         }
 
