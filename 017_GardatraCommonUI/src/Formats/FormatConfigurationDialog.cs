@@ -112,9 +112,9 @@ namespace Gardatra.CommonUI.Formats
 				return;
 			}
 
-			IMailManagerControllerBridge ballenInterface = GardatraMain.Container.ResolveType<IMailManagerControllerBridge>();
+			IMailManagerControllerBridge mailManager = GardatraMain.Container.ResolveType<IMailManagerControllerBridge>();
 
-			flatConfigurationFormats.ForEach(c => UpdateConfiguration(c, ballenInterface));
+			flatConfigurationFormats.ForEach(c => UpdateConfiguration(c, mailManager));
 			gridView.RefreshData();
 		}
 
@@ -122,7 +122,7 @@ namespace Gardatra.CommonUI.Formats
 		/// Clears Parameter1 when its account name, with any from-format prefix removed, no longer
 		/// matches an account in the send-type combo box.
 		/// </summary>
-		private void UpdateConfiguration(FlatConfigurationFormat configurationFormat, IMailManagerControllerBridge ballenInterface)
+		private void UpdateConfiguration(FlatConfigurationFormat configurationFormat, IMailManagerControllerBridge mailManager)
 		{
 			if (!string.IsNullOrEmpty(configurationFormat.Parameter1))
 			{
@@ -130,9 +130,9 @@ namespace Gardatra.CommonUI.Formats
 				// Parameter1 may carry the from-format prefix plus a space in front of the account
 				// name. The prefix is stripped so the bare name can be compared with the account
 				// list.
-				if (accountname.Contains(ballenInterface.GetFromFormatPart() + " "))
+				if (accountname.Contains(mailManager.GetFromFormatPart() + " "))
 				{
-					accountname = accountname.Replace(ballenInterface.GetFromFormatPart() + " ", "");
+					accountname = accountname.Replace(mailManager.GetFromFormatPart() + " ", "");
 				}
 
 				object exist = null;
@@ -282,7 +282,7 @@ namespace Gardatra.CommonUI.Formats
 			if (currentFormats != null)
 			{
 				var alreadyInList = new List<FormatConfigurationDisplayHelper>();
-				var ballenInterface = GardatraMain.Container.ResolveType<IMailManagerControllerBridge>();
+				var mailManager = GardatraMain.Container.ResolveType<IMailManagerControllerBridge>();
 
 				foreach (FormatConfigurationDisplayHelper formatConfigurationTmp in availableFormatConfiguration)
 				{
@@ -302,7 +302,7 @@ namespace Gardatra.CommonUI.Formats
 						{
 							found.DefaultMailAccount = formatConfigurationTmp.DefaultMailAccount;
 
-							if (string.IsNullOrWhiteSpace(found.Parameter1) || (!string.IsNullOrWhiteSpace(found.Parameter1) && found.Parameter1.StartsWith(ballenInterface.GetFromFormatPart() + " ")))
+							if (string.IsNullOrWhiteSpace(found.Parameter1) || (!string.IsNullOrWhiteSpace(found.Parameter1) && found.Parameter1.StartsWith(mailManager.GetFromFormatPart() + " ")))
 							{
 								foreach (var item in repositoryItemComboBoxSendType.Items)
 								{
@@ -310,7 +310,7 @@ namespace Gardatra.CommonUI.Formats
 									{
 										if (((EmailAccountDisplayHelper)item).Id == found.DefaultMailAccount)
 										{
-											found.Parameter1 = ballenInterface.GetFromFormatPart() + " " + ((EmailAccountDisplayHelper)item).AccountName;
+											found.Parameter1 = mailManager.GetFromFormatPart() + " " + ((EmailAccountDisplayHelper)item).AccountName;
 											found.IsSendTypeFromFormat = true;
 											break;
 										}
@@ -987,8 +987,8 @@ namespace Gardatra.CommonUI.Formats
 								{
 									if (currentItem.Parameter1 == emailAccount.AccountName)
 									{
-										var ballenInterface = GardatraMain.Container.ResolveType<IMailManagerControllerBridge>();
-										currentItem.Parameter1 = ballenInterface.GetFromFormatPart() + " " + currentItem.Parameter1;
+										var mailManager = GardatraMain.Container.ResolveType<IMailManagerControllerBridge>();
+										currentItem.Parameter1 = mailManager.GetFromFormatPart() + " " + currentItem.Parameter1;
 										currentItem.IsSendTypeFromFormat = true;
 
 										break;
@@ -1052,10 +1052,10 @@ namespace Gardatra.CommonUI.Formats
 				if (!string.IsNullOrEmpty(rowData?.Parameter1))
 				{
 					var accountname = rowData.Parameter1;
-					var ballenInterface = GardatraMain.Container.ResolveType<IMailManagerControllerBridge>();
-					if (!string.IsNullOrWhiteSpace(accountname) && accountname.StartsWith(ballenInterface.GetFromFormatPart() + " "))
+					var mailManager = GardatraMain.Container.ResolveType<IMailManagerControllerBridge>();
+					if (!string.IsNullOrWhiteSpace(accountname) && accountname.StartsWith(mailManager.GetFromFormatPart() + " "))
 					{
-						accountname = accountname.Replace(ballenInterface.GetFromFormatPart() + " ", "");
+						accountname = accountname.Replace(mailManager.GetFromFormatPart() + " ", "");
 					}
 
 					var exist = false;
@@ -1119,7 +1119,7 @@ namespace Gardatra.CommonUI.Formats
 
 				if (currentItem.DefaultMailAccount != null)
 				{
-					var ballenInterface = GardatraMain.Container.ResolveType<IMailManagerControllerBridge>();
+					var mailManager = GardatraMain.Container.ResolveType<IMailManagerControllerBridge>();
 
 					foreach (var item in repositoryItemComboBoxSendType.Items)
 					{
@@ -1127,7 +1127,7 @@ namespace Gardatra.CommonUI.Formats
 						{
 							if (((EmailAccountDisplayHelper)item).Id == currentItem.DefaultMailAccount)
 							{
-								currentItem.Parameter1 = ballenInterface.GetFromFormatPart() + " " + ((EmailAccountDisplayHelper)item).AccountName;
+								currentItem.Parameter1 = mailManager.GetFromFormatPart() + " " + ((EmailAccountDisplayHelper)item).AccountName;
 								currentItem.IsSendTypeFromFormat = true;
 								found = true;
 								break;
