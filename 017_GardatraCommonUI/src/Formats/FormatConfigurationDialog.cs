@@ -398,27 +398,27 @@ namespace Gardatra.CommonUI.Formats
 			bool lastItem = gridView.FocusedRowHandle >= gridView.DataRowCount - 1;
 			bool atLeastOneFormatInAreaSelected = gridViewAreaFormats.FocusedRowHandle != GridControl.InvalidRowHandle;
 
-			// Despite its name, this is true for a saved configuration opened in Normal mode. In
+			// This is true for a saved configuration opened in Normal mode. In
 			// that state the format list is read-only, and only the configuration-level actions
 			// stay enabled.
-			bool adminMode = _mode == DialogMode.Normal && !newConfiguration;
+			bool formatsReadOnly = _mode == DialogMode.Normal && !newConfiguration;
 
-			barButtonItemEdit.Enabled = atLeastOneConfiguration && atLeastOneFormat && !adminMode;
-			barButtonItemMoveDown.Enabled = atLeastOneConfiguration && atLeastOneFormat && !lastItem && !adminMode;
-			barButtonItemMoveUp.Enabled = atLeastOneConfiguration && atLeastOneFormat && !firstItem && !adminMode;
-			barButtonItemNewGroup.Enabled = atLeastOneConfiguration && !adminMode;
-			barButtonItemRemove.Enabled = atLeastOneConfiguration && atLeastOneFormat && !adminMode;
+			barButtonItemEdit.Enabled = atLeastOneConfiguration && atLeastOneFormat && !formatsReadOnly;
+			barButtonItemMoveDown.Enabled = atLeastOneConfiguration && atLeastOneFormat && !lastItem && !formatsReadOnly;
+			barButtonItemMoveUp.Enabled = atLeastOneConfiguration && atLeastOneFormat && !firstItem && !formatsReadOnly;
+			barButtonItemNewGroup.Enabled = atLeastOneConfiguration && !formatsReadOnly;
+			barButtonItemRemove.Enabled = atLeastOneConfiguration && atLeastOneFormat && !formatsReadOnly;
 			buttonCopyConfiguration.Enabled = atLeastOneConfiguration && !newConfiguration;
-			buttonAddFormat.Enabled = atLeastOneConfiguration && atLeastOneFormatInAreaSelected && !adminMode;
-			buttonRemoveFormat.Enabled = atLeastOneConfiguration && atLeastOneFormat && !adminMode;
+			buttonAddFormat.Enabled = atLeastOneConfiguration && atLeastOneFormatInAreaSelected && !formatsReadOnly;
+			buttonRemoveFormat.Enabled = atLeastOneConfiguration && atLeastOneFormat && !formatsReadOnly;
 			barButtonItemManageDelete.Enabled = atLeastOneConfiguration && !newConfiguration;
 			barButtonItemManageRename.Enabled = atLeastOneConfiguration && !newConfiguration;
 			barButtonItemManageSetAsDefault.Enabled = atLeastOneConfiguration && !newConfiguration;
 			barButtonItemManageAssign.Enabled = atLeastOneConfiguration && !newConfiguration;
 			barButtonItemManageSaveAs.Enabled = atLeastOneConfiguration;
 
-			gridColumnDisplayAs.OptionsColumn.AllowEdit = atLeastOneConfiguration && !adminMode;
-			gridColumnSendType.OptionsColumn.AllowEdit = atLeastOneConfiguration && !adminMode;
+			gridColumnDisplayAs.OptionsColumn.AllowEdit = atLeastOneConfiguration && !formatsReadOnly;
+			gridColumnSendType.OptionsColumn.AllowEdit = atLeastOneConfiguration && !formatsReadOnly;
 		}
 
 		private void ManageDialogMode()
