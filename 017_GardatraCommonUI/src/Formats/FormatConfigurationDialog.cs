@@ -453,8 +453,8 @@ namespace Gardatra.CommonUI.Formats
 				return;
 			}
 
-			List<FlatConfigurationFormat> plugins = gridControl.DataSource as List<FlatConfigurationFormat>;
-			if (plugins == null || plugins.Count <= 1)
+			List<FlatConfigurationFormat> currentFormats = gridControl.DataSource as List<FlatConfigurationFormat>;
+			if (currentFormats == null || currentFormats.Count <= 1)
 			{
 				return;
 			}
@@ -462,20 +462,20 @@ namespace Gardatra.CommonUI.Formats
 			// The index is taken before removal. Re-inserting at index ± 1 in the shortened list
 			// then yields the swap. For example, with [A,B,C], moving B down removes it to give
 			// [A,C], then inserts at 2 to give [A,C,B].
-			int index = plugins.IndexOf(currentItem);
+			int index = currentFormats.IndexOf(currentItem);
 			// This guard stops a move past either end, so the Insert below never gets an
 			// out-of-range index.
-			if (index == -1 || moveUp && index <= 0 || !moveUp && plugins.Count - 1 <= index)
+			if (index == -1 || moveUp && index <= 0 || !moveUp && currentFormats.Count - 1 <= index)
 			{
 				return;
 			}
 
-			if (plugins.Remove(currentItem) == false)
+			if (currentFormats.Remove(currentItem) == false)
 			{
 				return;
 			}
 
-			plugins.Insert(index + (moveUp ? -1 : 1), currentItem);
+			currentFormats.Insert(index + (moveUp ? -1 : 1), currentItem);
 
 			gridControl.RefreshDataSource();
 			// Focus follows the moved row, because RefreshDataSource leaves the handle on the old
