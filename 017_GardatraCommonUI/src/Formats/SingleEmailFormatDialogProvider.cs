@@ -71,7 +71,7 @@ namespace Gardatra.CommonUI.Formats
                 // The mail manager fills _mySaveAction through out, and Save runs it later.
                 // AccountAdded refreshes accounts. MadeChanges also marks the dialog changed and
                 // reloads formats. The last callback stores the selected default send type.
-                Control control = mailManager.GetSendTypeControl(out _mySaveAction, AccountAdded, MadeChanges, GetCurrentSelectedDefaultSendType);
+                Control control = mailManager.GetSendTypeControl(out _mySaveAction, AccountAdded, MadeChanges, SetCurrentSelectedDefaultSendType);
                 control.Dock = System.Windows.Forms.DockStyle.Fill;
                 dialog.panelControlSendType.Controls.Add(control);
                 dialog.layoutControlItemOutlook.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Always;
@@ -81,7 +81,7 @@ namespace Gardatra.CommonUI.Formats
             FillMailAccounts(dialog);
         }
 
-        private void GetCurrentSelectedDefaultSendType(string s)
+        private void SetCurrentSelectedDefaultSendType(string s)
         {
             this.CurrentSelectedDefaultSendType = s;
         }
