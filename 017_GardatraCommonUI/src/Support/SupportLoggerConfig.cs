@@ -125,8 +125,8 @@ namespace Gardatra.CommonUI.Support
             _SupportLoggerController.OutputLogFileName = btnChooseFile.Text;
             // Each item's Value holds the ISupportLogger added in ManageSupports or
             // ShowAllSupportLoggersSelected, so the cast depends on those methods.
-            List<string> toActivateExtensions = checkApps.CheckedItems.Cast<DevExpress.XtraEditors.Controls.CheckedListBoxItem>().Select(item => ((ISupportLogger)item.Value).ProcessName).ToList();
-            _SupportLoggerController.SetActivatedProcesses(toActivateExtensions);
+            List<string> processesToActivate = checkApps.CheckedItems.Cast<DevExpress.XtraEditors.Controls.CheckedListBoxItem>().Select(item => ((ISupportLogger)item.Value).ProcessName).ToList();
+            _SupportLoggerController.SetActivatedProcesses(processesToActivate);
             _SupportLoggerController.Commit();
         }
 
