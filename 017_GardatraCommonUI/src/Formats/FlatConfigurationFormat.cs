@@ -74,15 +74,15 @@ namespace Gardatra.CommonUI.Formats
                     ignoreFirst = false;
                 }
 
-                foreach (ConfigurationFormat configurationFormat1 in configurationGroup.Formats.OrderBy(f => f.OrderNumber))
+                foreach (ConfigurationFormat format in configurationGroup.Formats.OrderBy(f => f.OrderNumber))
                 {
                     ret.Add(new FlatConfigurationFormat()
                     {
-                        Name = configurationFormat1.Name,
-                        DisplayName = configurationFormat1.DisplayName,
-                        Parameter1 = configurationFormat1.Parameter1,
-                        DefaultMailAccount = configurationFormat1.DefaultMailAccount,
-                        IsVisible = configurationFormat1.IsVisible,
+                        Name = format.Name,
+                        DisplayName = format.DisplayName,
+                        Parameter1 = format.Parameter1,
+                        DefaultMailAccount = format.DefaultMailAccount,
+                        IsVisible = format.IsVisible,
                         IsGroup = false
                     });
                 }
