@@ -127,7 +127,7 @@ namespace Gardatra.CommonUI.ConfigurationDialog
                 // All inputs are initialised only after the whole tab tree exists. One input that
                 // fails is logged and does not stop the others.
                 foreach (var inputControlBase in tabs.SelectMany(tabItem => tabItem.Pages, (tabItem, page) => new { tabItem, page })
-                                                     .SelectMany(@t => @t.page.InputControls, (@t, input) => input))
+                                                     .SelectMany(tabAndPage => tabAndPage.page.InputControls, (tabAndPage, input) => input))
                 {
                     try
                     {
