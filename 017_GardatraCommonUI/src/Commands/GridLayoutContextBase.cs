@@ -88,7 +88,7 @@ namespace Gardatra.CommonUI.Commands
                 // Collects every public property that currently holds an IGardatraCommand, through
                 // reflection. Properties still null are skipped, so the three toggle-button
                 // commands appear only if a subclass fills them.
-                _commands.AddRange(from command in GetType().GetProperties().Select(propertyInfo => propertyInfo.GetValue(this, null)).OfType<IGardatraCommand>() where command != null select (IGardatraCommand)command);
+                _commands.AddRange(from command in GetType().GetProperties().Select(propertyInfo => propertyInfo.GetValue(this, null)).OfType<IGardatraCommand>() where command != null select command);
             }
         }
 

@@ -64,7 +64,7 @@ namespace Gardatra.CommonUI.UserContols
 
                         if (newSymbolForDisplayText != null)
                         {
-                            toConvet = "§" + ((object)newSymbolForDisplayText.Value)?.ToString() + "§";
+                            toConvet = "§" + newSymbolForDisplayText.Value?.ToString() + "§";
                             return toConvet;
                         }
                     }
