@@ -226,7 +226,6 @@ namespace Gardatra.CommonUI.CustomFilterEditorControl
     private void InjectDateTimeFormat()
     {
       RepositoryItemDateEdit ri = new RepositoryItemDateEdit();
-      ri = new RepositoryItemDateEdit();
       // Mask "G" shows date and time in the general pattern of the current culture.
       ri.MaskSettings.Configure<DevExpress.Data.Mask.Internal.MaskSettings<MaskType>.DateTime>(settings => settings.MaskExpression = "G");
       ri.UseMaskAsDisplayFormat = true;

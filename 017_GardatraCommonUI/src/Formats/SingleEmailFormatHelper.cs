@@ -65,13 +65,12 @@ namespace Gardatra.CommonUI.Formats
 			// Group Longnames are stored with their brackets (see GetMemberships), so the
 			// bracketed text is matched as given.
 			var isGroup = area.Contains("[") && area.Contains("]");
-			string areaNormalised = area;
-			var membership = memberships.Find(m => m.IsGroup == isGroup && m.Longname.Equals(areaNormalised));
+			var membership = memberships.Find(m => m.IsGroup == isGroup && m.Longname.Equals(area));
 			// Retries a plain name as "[name]", so a group can also be chosen without brackets
 			// when no user has that name.
 			if (membership == null && !isGroup)
 			{
-				membership = memberships.Find(m => m.Longname.Equals("[" + areaNormalised + "]"));
+				membership = memberships.Find(m => m.Longname.Equals("[" + area + "]"));
 			}
 
 			return membership;

@@ -64,8 +64,7 @@ namespace Gardatra.CommonUI.UserContols
 
                         if (newSymbolForDisplayText != null)
                         {
-                            toConvet = "§" + newSymbolForDisplayText.Value?.ToString() + "§";
-                            return toConvet;
+                            return "§" + newSymbolForDisplayText.Value?.ToString() + "§";
                         }
                     }
                 } 
@@ -85,8 +84,7 @@ namespace Gardatra.CommonUI.UserContols
 
                         if (newSymbolForDisplayText != null)
                         {
-                            toConvet = "§" + newSymbolForDisplayText.DisplayText + "§";
-                            return toConvet;
+                            return "§" + newSymbolForDisplayText.DisplayText + "§";
                         }
                     }
                 } 
