@@ -54,9 +54,9 @@ namespace Gardatra.CommonUI.CustomFilterEditorControl
     /// Values 100 to 102 lie outside the ClauseType enum, so they cannot collide with built-in
     /// operators. GetMenuStringByType tells them apart with Enum.IsDefined.
     /// </summary>
-    private const ClauseType FilterClauseOperatorInCustomFormat = (ClauseType)100;
-    private const ClauseType FilterClauseOperatorInverseNinCustomFormat = (ClauseType)101;
-    private const ClauseType FilterClauseOperatorNotInCustomFormat = (ClauseType)102;
+    private const ClauseType FilterClauseOperatorInCustomFormat = (ClauseType)CustomClauseType.KeywordIsDirect;
+    private const ClauseType FilterClauseOperatorInverseNinCustomFormat = (ClauseType)CustomClauseType.KeywordIsNotDirect;
+    private const ClauseType FilterClauseOperatorNotInCustomFormat = (ClauseType)CustomClauseType.KeywordIsDirectOrNotDirect;
 
     /// <summary>
     /// Flag, ob während der Erstellung des Filter-Expressions das Attribut <see cref="FilterString"/> verwendet werden kann.

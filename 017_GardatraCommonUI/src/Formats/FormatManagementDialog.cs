@@ -85,7 +85,7 @@ namespace Gardatra.CommonUI.Formats
 
 				// Permission level 4 grants every area regardless of levels 1 and 2, so it assigns
 				// instead of combining.
-				if (pc.HasPermission(SysPermission.FormatManager, 4))
+				if (pc.HasPermission(SysPermission.FormatManager, SysPermissionRight.ModifyAll))
 					accessFlagsSource = FormatAreaFlags.Users | FormatAreaFlags.System | FormatAreaFlags.Groups;
 			}
 			else
