@@ -380,7 +380,7 @@ namespace Gardatra.CommonUI.Keywords
             | System.Windows.Forms.AnchorStyles.Right)));
             this.searchLookUpEdit.Location = new System.Drawing.Point(0, 0);
             this.searchLookUpEdit.Margin = new System.Windows.Forms.Padding(0);
-            this.searchLookUpEdit.MinimumSize = new System.Drawing.Size(FINDPANELSIZE, MAXNODESINPOPUP);
+            this.searchLookUpEdit.MinimumSize = new System.Drawing.Size(100, 20);
             this.searchLookUpEdit.Name = "searchLookUpEdit";
             this.searchLookUpEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo),
@@ -391,7 +391,7 @@ namespace Gardatra.CommonUI.Keywords
             this.searchLookUpEdit.Properties.PopupView = this.searchLookUpEdit1View;
             this.searchLookUpEdit.Properties.ShowClearButton = false;
             this.searchLookUpEdit.Properties.ShowFooter = false;
-            this.searchLookUpEdit.Size = new System.Drawing.Size(253, MAXNODESINPOPUP);
+            this.searchLookUpEdit.Size = new System.Drawing.Size(253, 20);
             this.searchLookUpEdit.TabIndex = 0;
             this.searchLookUpEdit.BeforePopup += new System.EventHandler(this.OnSearchLookUpEdit_BeforePopup);
             this.searchLookUpEdit.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.OnSearchLookUpEdit_ButtonClick);
@@ -478,7 +478,7 @@ namespace Gardatra.CommonUI.Keywords
             this.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.Controls.Add(this.searchLookUpEdit);
             this.Name = "UcKeywordsDropDown";
-            this.Size = new System.Drawing.Size(253, MAXNODESINPOPUP);
+            this.Size = new System.Drawing.Size(253, 20);
             ((System.ComponentModel.ISupportInitialize)(this.searchLookUpEdit.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.searchLookUpEdit1View)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dxErrorProvider)).EndInit();
