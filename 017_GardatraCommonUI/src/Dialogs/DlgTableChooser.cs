@@ -222,7 +222,6 @@ namespace Gardatra.CommonUI.Dialogs
 				groupLineId = (int) listBoxTable.SelectedValue;
 			}
 
-			//(126781)(126560):"ListBoxTable: if you mark a line then select the next empty line the list resultin an error"
 			if (groupLineId > 0)
 			{
 				SelectedTableId = groupLineId;
