@@ -37,8 +37,8 @@ namespace Gardatra.CommonUI.ChartDesignerProvider
             var oldDataSource = _chart.DataSource;
             var oldRefreshOnPaint = _chart.RefreshDataOnRepaint;
 
-            // Repaint refresh is switched off while the designer is open; it is restored on line
-            // 110.
+            // Repaint refresh is switched off while the designer is open; it is restored once the
+            // designer closes.
             _chart.RefreshDataOnRepaint = false;
             // With data editing off, the designer works on a chart without data, so data bindings
             // cannot be changed there.
