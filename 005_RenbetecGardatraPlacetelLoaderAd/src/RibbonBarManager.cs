@@ -10,8 +10,8 @@ namespace Renbetec.GardatraPlacetel.LoaderAddins
     {
         public List<RibbonTab> LoadTabs()
         {
-            var appDomain = AppDomain.CurrentDomain.BaseDirectory;
-            var path = Path.Combine(appDomain, "Module", "Extension", "Addins", "GardatraPlacetel");
+            var baseDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            var path = Path.Combine(baseDirectory, "Module", "Extension", "Addins", "GardatraPlacetel");
             // A missing folder gives null, not an empty list, unlike the failed-load case below.
             if (!Directory.Exists(path)) return null;
 
