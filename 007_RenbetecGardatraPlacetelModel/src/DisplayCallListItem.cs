@@ -42,18 +42,18 @@ namespace Renbetec.GardatraPlacetel.Model
             this.AcceptingVoipTargetName = call.AcceptingVoipTargetName;
             this.CallState = call.CallState;
             this.TimeStamp = call.TimeStamp;
-            this.To = this.FormatNumberFrom(call.To);
-            this.From = this.FormatNumberFrom(call.From);
+            this.To = this.FormatNumber(call.To);
+            this.From = this.FormatNumber(call.From);
             this.Direction = call.Direction;
             // A null duration shows as zero, e.g. 90 seconds shows as 00:01:30.
             this.DisplayDuration = call.Duration != null ? TimeSpan.FromSeconds(call.Duration.Value) : TimeSpan.FromSeconds(0);
         }
 
         /// <summary>
-        /// Used for both To and From despite its name. It follows the same rule as
+        /// Used for both To and From. It follows the same rule as
         /// CallInfo.FormatNumber, so the two should be changed together.
         /// </summary>
-        private string FormatNumberFrom(string number)
+        private string FormatNumber(string number)
         {
             if (string.IsNullOrEmpty(number))
             {
