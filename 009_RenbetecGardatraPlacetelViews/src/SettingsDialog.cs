@@ -102,15 +102,15 @@ namespace Renbetec.GardatraPlacetel.Views
             // This runs only after SetSettingsInSettingsDialog, because the check reads the editor
             // values. Running it earlier would report every field as empty. It can also clear
             // lookups whose saved field no longer exists in the database.
-            var wikaffectedCaseFieldsMessage = this.CheckSettingsEingaben();
-            if (!string.IsNullOrWhiteSpace(wikaffectedCaseFieldsMessage))
+            var fehlerString = this.CheckSettingsEingaben();
+            if (!string.IsNullOrWhiteSpace(fehlerString))
             {
                 _appApplicationContext.Logger.Warn("202008100942 " +
                                                    "Aufruf Einstellungsdialog: " +
                                                    "Beim Überprüfen der Eingestellten Mapping-Felder " +
-                                                   $"sind folgende Probleme aufgetaucht:{Environment.NewLine}{wikaffectedCaseFieldsMessage}");
+                                                   $"sind folgende Probleme aufgetaucht:{Environment.NewLine}{fehlerString}");
 
-                XtraMessageBox.Show($"Achtung: Konfiguration der Felder ist fehlerhaft:{Environment.NewLine}{wikaffectedCaseFieldsMessage}",
+                XtraMessageBox.Show($"Achtung: Konfiguration der Felder ist fehlerhaft:{Environment.NewLine}{fehlerString}",
                     "Felder falsch konfiguriert",
                     MessageBoxButtons.OK,
                     MessageBoxIcon.Warning);

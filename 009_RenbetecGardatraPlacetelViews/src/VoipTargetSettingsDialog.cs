@@ -112,8 +112,8 @@ namespace Renbetec.GardatraPlacetel.Views
                     ListenNumbersToUpdate = new List<ListenNumbersItem>(),
                     ListenNumbersToDelete = new List<int>(),
                 };
-                var listenNumbersIListenNumbersGridContainerer = listenNumbersGridContainerBindingSource.DataSource as List<ListenNumbersGridContainer>;
-                foreach (var container in listenNumbersIListenNumbersGridContainerer ?? Enumerable.Empty<ListenNumbersGridContainer>())
+                var gridContainers = listenNumbersGridContainerBindingSource.DataSource as List<ListenNumbersGridContainer>;
+                foreach (var container in gridContainers ?? Enumerable.Empty<ListenNumbersGridContainer>())
                 {
                     var newListenNumberItem = new ListenNumbersItem
                     {
