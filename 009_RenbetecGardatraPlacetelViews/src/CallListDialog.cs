@@ -178,9 +178,9 @@ namespace Renbetec.GardatraPlacetel.Views
                         // The matched number is the other party: the caller for incoming calls,
                         // the target for outgoing ones. For example, an incoming call from one
                         // number to the user's line looks up the caller's number.
-                        String displayText =
+                        String otherPartyNumber =
                             item.Direction == DirectionTypes.Eingehend ? item.From : item.To;
-                        item.GardatraAdressIdToDisplayText = gardatraDbRepository.GetAddressIdByNumber(displayText);
+                        item.GardatraAdressIdToDisplayText = gardatraDbRepository.GetAddressIdByNumber(otherPartyNumber);
                         // DisplayText is set only when an address id was found; rows without a
                         // match keep an empty "Adresse" cell and later show a message in the goto
                         // handler.

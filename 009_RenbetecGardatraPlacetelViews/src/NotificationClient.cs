@@ -162,9 +162,9 @@ namespace Renbetec.GardatraPlacetel.Views
         {
             var buffer = new byte[64];
             await stream.ReadAsync(buffer, 0, 64);
-            var action = Encoding.UTF8.GetString(buffer).TrimEnd('\0');
-            _applicationContext.Logger.Debug($"202203111137: PlacetelCallId {action} empfangen.");
-            return action;
+            var placetelCallId = Encoding.UTF8.GetString(buffer).TrimEnd('\0');
+            _applicationContext.Logger.Debug($"202203111137: PlacetelCallId {placetelCallId} empfangen.");
+            return placetelCallId;
         }
 
         public void Disconnect()
