@@ -89,21 +89,21 @@ namespace Renbetec.GardatraPlacetel.BusinessLogic.Functions
                 {
                     // Newly created call – a new kontakt will be saved
 
-                    var existingKontakt = new Kontakt();
+                    var newKontakt = new Kontakt();
 
                     // Kontakt existiert noch nicht
                     var callInfo = CreateCallInfoForCallListItem(placetelCall);
 
-                    existingKontakt.UpdateFromCallInfo(callInfo);
+                    newKontakt.UpdateFromCallInfo(callInfo);
 
                     // Calls whose numbers match no address are skipped and will be checked again
                     // on the next run.
-                    if (!existingKontakt.AddressId.HasValue)
+                    if (!newKontakt.AddressId.HasValue)
                     {
                         continue;
                     }
 
-                    _gardatraDbRepository.InsertKontakt(existingKontakt, null);
+                    _gardatraDbRepository.InsertKontakt(newKontakt, null);
                 }
             }
 
@@ -191,23 +191,23 @@ namespace Renbetec.GardatraPlacetel.BusinessLogic.Functions
                     using (var tran = connection.BeginTransaction(System.Data.IsolationLevel.Serializable))
                     {
                         // 1. setze Kontakt mit den Adressinformationen auf und füge ihn ein
-                        var entccontact = new Kontakt();
-                        entccontact.UpdateFromCallInfo(callInfo);
-                        if (!entccontact.AddressId.HasValue)
+                        var kontakt = new Kontakt();
+                        kontakt.UpdateFromCallInfo(callInfo);
+                        if (!kontakt.AddressId.HasValue)
                         {
                             // Returning inside the using disposes the transaction without commit,
                             // which rolls it back.
                             return false;
                         }
 
-                        if (_gardatraDbRepository.CheckIfContactExists(entccontact.PlacetelCallId, tran))
+                        if (_gardatraDbRepository.CheckIfContactExists(kontakt.PlacetelCallId, tran))
                         {
                             ApplicationContext.Logger.Debug($"Der Anruf mit der Placetel-Id {call.PlacetelCallId} ist bereits vorhanden und wird nicht erneut angelegt.");
                             tran.Rollback();
                             return false;
                         }
 
-                        int? contactId = _gardatraDbRepository.InsertKontakt(entccontact, tran);
+                        int? contactId = _gardatraDbRepository.InsertKontakt(kontakt, tran);
 
                         ApplicationContext.Logger.Info("Kontakt erstellt.");
                         // Committed before the input mask opens, so the mask can read the new row.
@@ -217,7 +217,7 @@ namespace Renbetec.GardatraPlacetel.BusinessLogic.Functions
                             // Short pause before opening the mask; keep it ahead of the call that
                             // opens the mask.
                             System.Threading.Thread.Sleep(100);
-                            InputMaskHelper.OpenContactInputMask(Convert.ToInt32(entccontact.AddressId.Value), contactId.Value,
+                            InputMaskHelper.OpenContactInputMask(Convert.ToInt32(kontakt.AddressId.Value), contactId.Value,
                             ApplicationContext.GardatraPlacetelSettings.AddressesGridName,
                             ApplicationContext.GardatraPlacetelSettings.ContactGridName,
                             ApplicationContext.GardatraPlacetelSettings.ContactInputMaskName);
@@ -254,7 +254,7 @@ namespace Renbetec.GardatraPlacetel.BusinessLogic.Functions
         /// Returns (null, null) when no address matches the number; the display text is only looked
         /// up for a found address.
         /// </summary>
-        private (int? gardatraAdressIdFrom, string gardatraAdressInfoTextFrom) FilterAdressInformationForNumber(string telefonNummer)
+        private (int? gardatraAdressId, string gardatraAdressInfoText) FilterAdressInformationForNumber(string telefonNummer)
         {
             var gardatraAdressId = _gardatraDbRepository.GetAddressIdByNumber(telefonNummer);
 
