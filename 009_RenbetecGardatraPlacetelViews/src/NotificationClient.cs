@@ -106,8 +106,8 @@ namespace Renbetec.GardatraPlacetel.Views
             await _client!.ConnectAsync(PlacetelUrls.NotificationListenerHost, PlacetelUrls.NotificationListenerPort);
             ReloadSettings();
             var handshake = Encoding.UTF8.GetBytes(_applicationContext.GardatraPlacetelSettings!.Mandant + ":" + _applicationContext.GardatraUser);
-            Array.Resize(ref handshake, 1024);
-            await _client.GetStream().WriteAsync(handshake, 0, 1024);
+            Array.Resize(ref handshake, ClientServerAgreements.ClientInformationByteSize);
+            await _client.GetStream().WriteAsync(handshake, 0, ClientServerAgreements.ClientInformationByteSize);
             await _client.GetStream().FlushAsync();
         }
 
@@ -160,8 +160,8 @@ namespace Renbetec.GardatraPlacetel.Views
 
         private async Task<string> ReadPlacetelCallIdFromConnectionAsync(NetworkStream stream)
         {
-            var buffer = new byte[64];
-            await stream.ReadAsync(buffer, 0, 64);
+            var buffer = new byte[ClientServerAgreements.PlacetelCallIdByteSize];
+            await stream.ReadAsync(buffer, 0, ClientServerAgreements.PlacetelCallIdByteSize);
             var placetelCallId = Encoding.UTF8.GetString(buffer).TrimEnd('\0');
             _applicationContext.Logger.Debug($"202203111137: PlacetelCallId {placetelCallId} empfangen.");
             return placetelCallId;

@@ -90,7 +90,7 @@ namespace Renbetec.GardatraPlacetel.BusinessLogic.Repositories
         {
             // Status 424 is treated as a missing service login and gets its own exception type,
             // logged as a warning rather than an error.
-            if (statusCode == 424)
+            if (statusCode == ClientServerAgreements.MissingPlacetelLoginStatusCode)
             {
                 _applicationContext.Logger.Warn("202203090802: Placetel Login fehlt: " + content);
                 return new MissingPlacetelLoginException(content);
