@@ -322,7 +322,7 @@ namespace Renbetec.PhonePlus.ConfigurationDialog
         private void OnStichwortOptionsChanged(object sender, EventArgs e)
         {
             // Index 1 is "Einfache Stichworte erzeugen".
-            if (StichwortOptionsRadioGroup.SelectedIndex == 1)
+            if (StichwortOptionsRadioGroup.SelectedIndex == (int)StichwortOptions.Einfach)
             {
                 MessageBox.Show(this, "Es wurden bereits bestehende PHONE+PLUS Stichworte gefunden. Wenn sie diese Einstellung verwenden werden diese gesetzten PHONE+PLUS Stichworte gelöscht und nur noch die einfachen Stichworte verwendet.", "Warnung", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
