@@ -441,7 +441,7 @@ namespace Renbetec.GardatraPlacetel.Views
         /// </summary>
         private GardatraPlacetelSettings GetSettingsFromSettingsDialog()
         {
-            var settings = new GardatraPlacetelSettings
+            return new GardatraPlacetelSettings
             {
                 Mandant = this.MandantTextEdit.EditValue?.ToString(),
                 AuthKey = this.AuthKeyTextEdit.EditValue?.ToString(),
@@ -470,8 +470,6 @@ namespace Renbetec.GardatraPlacetel.Views
                 ContactInputMaskName = this.ContactInputMaskTextEdit.EditValue?.ToString(),
                 AddressesGridName = this.AddressGridNameTextEdit.EditValue?.ToString()
             };
-
-            return settings;
         }
 
         private void OnAcceptSimpleButton_Click(object sender, EventArgs e)

@@ -50,13 +50,12 @@ namespace Renbetec.GardatraPlacetel.BusinessLogic.Functions
         /// </summary>
         protected AuthInfo GetAuthInfo()
         {
-            AuthInfo authInfo = new AuthInfo
+            return new AuthInfo
             {
                 Mandant = ApplicationContext.GardatraPlacetelSettings.Mandant,
                 AuthKey = ApplicationContext.GardatraPlacetelSettings.AuthKey,
                 Username = ApplicationContext.GardatraUser
             };
-            return authInfo;
         }
     }
 }

@@ -152,8 +152,7 @@ namespace Renbetec.GardatraPlacetel.BusinessLogic.Functions
 
         public async Task<bool> CreateAndShowContactForPlacetelCallIdAsync(string placetelCallId)
         {
-            bool success = await CreateAndSaveContactForCallAsync(placetelCallId);
-            return success;
+            return await CreateAndSaveContactForCallAsync(placetelCallId);
         }
 
         private async Task<bool> CreateAndSaveContactForCallAsync(string placetelCallId)

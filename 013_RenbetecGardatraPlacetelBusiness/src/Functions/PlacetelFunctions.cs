@@ -58,9 +58,7 @@ namespace Renbetec.GardatraPlacetel.BusinessLogic.Functions
 
                 // check Mandant & authkey
                 var authInfo = GetAuthInfo();
-                var calls = await PlacetelServiceRepository.RequestServicePostAsync<IEnumerable<CallListItem>>(PlacetelUrls.RenbetecPlacetelGetCallHistoryForVoipTargetUrl, authInfo);
-
-                return calls;
+                return await PlacetelServiceRepository.RequestServicePostAsync<IEnumerable<CallListItem>>(PlacetelUrls.RenbetecPlacetelGetCallHistoryForVoipTargetUrl, authInfo);
             }
             catch (Exception ex)
             {
@@ -80,9 +78,7 @@ namespace Renbetec.GardatraPlacetel.BusinessLogic.Functions
 
                 // check Mandant & authkey
                 var authInfo = GetAuthInfo();
-                var calls = await PlacetelServiceRepository.RequestServicePostAsync<IEnumerable<CallListItem>>(PlacetelUrls.RenbetecPlacetelGetCallHistoryForMandantUrl, authInfo);
-
-                return calls;
+                return await PlacetelServiceRepository.RequestServicePostAsync<IEnumerable<CallListItem>>(PlacetelUrls.RenbetecPlacetelGetCallHistoryForMandantUrl, authInfo);
             }
             catch (Exception ex)
             {
@@ -103,9 +99,7 @@ namespace Renbetec.GardatraPlacetel.BusinessLogic.Functions
                 // check Mandant & authkey
                 var authInfo = GetAuthInfo();
                 // The URL is built per call id, unlike the fixed URLs of the other requests.
-                var call = await PlacetelServiceRepository.RequestServicePostAsync<CallListItem>(PlacetelUrls.RenbetecPlacetelGetCallForPlacetelCallId(placetelCallId), authInfo);
-
-                return call;
+                return await PlacetelServiceRepository.RequestServicePostAsync<CallListItem>(PlacetelUrls.RenbetecPlacetelGetCallForPlacetelCallId(placetelCallId), authInfo);
             }
             catch (Exception ex)
             {
@@ -143,9 +137,7 @@ namespace Renbetec.GardatraPlacetel.BusinessLogic.Functions
                 CheckSettingsMandandAndAuthkeyVorhanden();
                 var authInfo = GetAuthInfo();
 
-                var voipTargets = await PlacetelServiceRepository.RequestServicePostAsync<IEnumerable<VoipTargetItem>>(PlacetelUrls.RenbetecPlacetelGetSipUsersUrl, authInfo);
-
-                return voipTargets;
+                return await PlacetelServiceRepository.RequestServicePostAsync<IEnumerable<VoipTargetItem>>(PlacetelUrls.RenbetecPlacetelGetSipUsersUrl, authInfo);
             }
             catch (Exception ex)
             {
@@ -172,9 +164,7 @@ namespace Renbetec.GardatraPlacetel.BusinessLogic.Functions
                     VoipTargetId = voipTargetItem.VoipTargetId
                 };
 
-                var listenNumbers = await PlacetelServiceRepository.RequestServicePostAsync<ListenNumbersConfigurationParameter>(PlacetelUrls.RenbetecPlacetelListenNumbersUrl, parameters);
-
-                return listenNumbers;
+                return await PlacetelServiceRepository.RequestServicePostAsync<ListenNumbersConfigurationParameter>(PlacetelUrls.RenbetecPlacetelListenNumbersUrl, parameters);
             }
             catch (Exception ex)
             {
@@ -202,9 +192,7 @@ namespace Renbetec.GardatraPlacetel.BusinessLogic.Functions
 
                 // Uses PUT on the same URL that the read uses with POST; the server's boolean is
                 // returned as is.
-                var success = await PlacetelServiceRepository.RequestServicePutAsync<bool>(PlacetelUrls.RenbetecPlacetelListenNumbersUrl, putParameter);                
-
-                return success;
+                return await PlacetelServiceRepository.RequestServicePutAsync<bool>(PlacetelUrls.RenbetecPlacetelListenNumbersUrl, putParameter);                
             }
             catch (Exception ex)
             {

@@ -331,7 +331,7 @@ namespace Renbetec.GardatraPlacetel.BusinessLogic.Repositories
             var row = table.Rows[0];
             var view = new AdoView(row, tableInfo, _applicationContext.AdoAccess.UserName);
 
-            var kontakt = new Model.Kontakt
+            return new Model.Kontakt
             {
                 Id = view.CurrentId,
                 Bemerkung = view.GetStringValue(_kontaktBemerkungLogicalName),
@@ -340,9 +340,6 @@ namespace Renbetec.GardatraPlacetel.BusinessLogic.Repositories
                 TelefonatDauerSek = view.GetIntValue(_kontaktTelefonatDauerLogicalName),
                 PlacetelCallId = view.GetStringValue(fieldName)
             };
-
-
-            return kontakt;
         }
 
         public bool UpdateKontakt(Kontakt kontakt)

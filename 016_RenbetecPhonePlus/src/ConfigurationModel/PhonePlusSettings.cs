@@ -28,8 +28,7 @@ namespace Renbetec.PhonePlus.ConfigurationModel
             get
             {
                 var adrPath = GardatraMain.UnitOfWorkProvider.CurrentAddressDataBase;
-                var path = Path.Combine(Path.GetDirectoryName(adrPath), Path.GetFileNameWithoutExtension(adrPath) + _settingsFileNameSuffix);
-                return path;
+                return Path.Combine(Path.GetDirectoryName(adrPath), Path.GetFileNameWithoutExtension(adrPath) + _settingsFileNameSuffix);
             }
         }
 
