@@ -216,7 +216,7 @@ namespace Renbetec.GardatraPlacetel.BusinessLogic.Functions
                             // Short pause before opening the mask; keep it ahead of the call that
                             // opens the mask.
                             System.Threading.Thread.Sleep(100);
-                            InputMaskHelper.OpenContactInputMask(Convert.ToInt32(kontakt.AddressId.Value), contactId.Value,
+                            InputMaskHelper.OpenContactInputMask(kontakt.AddressId.Value, contactId.Value,
                             ApplicationContext.GardatraPlacetelSettings.AddressesGridName,
                             ApplicationContext.GardatraPlacetelSettings.ContactGridName,
                             ApplicationContext.GardatraPlacetelSettings.ContactInputMaskName);

@@ -238,7 +238,7 @@ namespace Renbetec.GardatraPlacetel.BusinessLogic.Repositories
             var placetelCallIdSpalte = tableInfo.GetFieldByUser(_applicationContext.GardatraPlacetelSettings.PlacetelCallIdFieldUserLevelName).LogicalName;
             // Single quotes are doubled, because the IDs are inlined as SQL string literals rather
             // than passed as parameters.
-            var idList = string.Join("', '", ids.Select(id => id.ToString().Replace("'", "''")));
+            var idList = string.Join("', '", ids.Select(id => id.Replace("'", "''")));
             var query =
                 $"SELECT {placetelCallIdSpalte} FROM CONTACTS WHERE {placetelCallIdSpalte} IS NOT NULL AND {placetelCallIdSpalte} IN ('{idList}')";
 
