@@ -56,7 +56,6 @@ namespace SqlServerStandIn
         public void WriteValue(BinaryWriter w, object v)
         {
             bool isNull = v == null || v is DBNull;
-            var inv = CultureInfo.InvariantCulture;
             if (FixedLength)
             {
                 // the length byte that WriteValue writes first is dropped
@@ -326,8 +325,7 @@ namespace SqlServerStandIn
                     var digits = new byte[16];
                     Array.Copy(m, p + 1, digits, 0, Math.Min(length - 1, 12));
                     p += length;
-                    var d = new decimal(BitConverter.ToInt32(digits, 0), BitConverter.ToInt32(digits, 4), BitConverter.ToInt32(digits, 8), !positive, (byte)scale);
-                    return d;
+                    return new decimal(BitConverter.ToInt32(digits, 0), BitConverter.ToInt32(digits, 4), BitConverter.ToInt32(digits, 8), !positive, (byte)scale);
                 }
                 case 0x28: case 0x29: case 0x2A: case 0x2B:
                 {

@@ -230,8 +230,7 @@ namespace DevExpress.XtraGrid
         public BaseView CreateView(string name)
         {
             var reg = availableViews.LastOrDefault(r => r.ViewName == name) ?? availableViews.First();
-            var view = reg.CreateView(this);
-            return view;
+            return reg.CreateView(this);
         }
         public void RefreshDataSource() => mainView?.RefreshData();
 
