@@ -58,10 +58,9 @@ namespace DevExpress.XtraTab
             set
             {
                 showTabHeader = value;
-                if (value == DefaultBoolean.False) { Appearance_ = TabAppearance.FlatButtons; ItemSize = new Size(0, 1); SizeMode = TabSizeMode.Fixed; }
+                if (value == DefaultBoolean.False) { base.Appearance = TabAppearance.FlatButtons; ItemSize = new Size(0, 1); SizeMode = TabSizeMode.Fixed; }
             }
         }
-        TabAppearance Appearance_ { set => base.Appearance = value; }
         public new XtraTabPage SelectedTabPage { get => SelectedTab as XtraTabPage; set => SelectedTab = value; }
         public int SelectedTabPageIndex { get => SelectedIndex; set => SelectedIndex = value; }
         protected override void OnSelecting(TabControlCancelEventArgs e)
