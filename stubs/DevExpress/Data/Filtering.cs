@@ -320,8 +320,6 @@ namespace DevExpress.Data.Filtering
             return plain ? s : "(" + s + ")";
         }
 
-        static bool IsArith(BinaryOperatorType t) => t >= BinaryOperatorType.BitwiseAnd;
-
         static readonly Dictionary<BinaryOperatorType, string> BinText = new Dictionary<BinaryOperatorType, string>
         {
             { BinaryOperatorType.Equal, "=" }, { BinaryOperatorType.NotEqual, "<>" }, { BinaryOperatorType.Greater, ">" },
