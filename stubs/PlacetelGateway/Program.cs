@@ -120,9 +120,6 @@ namespace PlacetelGateway
         }
 
         private static readonly object NoContent = new object();
-        // By value (0 incoming, 1 outgoing; 0 pending), as they go over the wire.
-        private static readonly DirectionTypes Incoming = (DirectionTypes)0, Outgoing = (DirectionTypes)1;
-        private static readonly HangupTypes Pending = (HangupTypes)0;
 
         private static (int, object) Route(string method, string path, string body)
         {
@@ -197,7 +194,7 @@ namespace PlacetelGateway
             var targetIds = TargetsOfUser(authInfo).Select(t => t.VoipTargetId).ToList();
             var watched = targetIds.SelectMany(ListenEntries).Where(l => l.ListenType != null).Select(l => NumberOf(l.NumbersId)).Where(n => n != null).ToList();
             return _data.Calls.Where(c => targetIds.Contains(c.AcceptingVoipTargetId ?? 0) || targetIds.Contains(c.CallingVoipTargetId ?? 0)
-                                          || (c.Direction == Incoming && watched.Contains(c.To)));
+                                          || (c.Direction == DirectionTypes.Eingehend && watched.Contains(c.To)));
         }
 
         /// <summary>A placed call rings the user's extension and enters the history as a pending outgoing call.</summary>
@@ -212,12 +209,12 @@ namespace PlacetelGateway
             {
                 PlacetelCallId = Guid.NewGuid().ToString("N"),
                 TimeStamp = DateTime.Now,
-                CallState = Pending,
+                CallState = HangupTypes.Pending,
                 From = _data.Numbers.FirstOrDefault()?.Number ?? target.InternalNumber?.ToString(),
                 To = number,
                 CallingVoipTargetId = target.VoipTargetId,
                 CallingVoipTargetName = target.GardatraUser,
-                Direction = Outgoing
+                Direction = DirectionTypes.Ausgehend
             });
             SaveState();
             return (200, NoContent);

@@ -6,6 +6,7 @@ namespace Renbetec.GardatraBase.Functions.Access.Ado
     using System.Collections.Generic;
     using System.Data;
     using System.Linq;
+    using ValnoRo.Database.BusinessObjects.Schema;
 
     public class DatabaseInfo
     {
@@ -49,7 +50,7 @@ namespace Renbetec.GardatraBase.Functions.Access.Ado
         /// <summary>The CRM's field membership flag VirtualField (32768).</summary>
         private static bool IsVirtualMembership(object membership)
         {
-            return membership != DBNull.Value && (Convert.ToInt64(membership) & 32768) != 0;
+            return membership != DBNull.Value && (Convert.ToInt64(membership) & (int)FieldMemberShip.VirtualField) != 0;
         }
     }
 }
