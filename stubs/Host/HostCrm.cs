@@ -122,12 +122,12 @@ namespace GardatraHost
                 System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
                 throw;
             }
-            var text2 = method.ReturnType == typeof(void) ? "" : Show(result);
+            var shown = method.ReturnType == typeof(void) ? "" : Show(result);
             foreach (var parameter in parameters.Where(p => p.ParameterType.IsByRef))
             {
-                text2 += Environment.NewLine + parameter.Name + " = " + Show(values[parameter.Position]);
+                shown += Environment.NewLine + parameter.Name + " = " + Show(values[parameter.Position]);
             }
-            return text2.Trim();
+            return shown.Trim();
         }
 
         private static string Show(object value) =>
