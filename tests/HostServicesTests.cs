@@ -94,7 +94,7 @@ namespace Gardatra.Tests
         [Fact]
         public void ProgramPathIsAFolderOfThisMachine()
         {
-            // An absolute path such as /opt/crm/ kept its root (it came out as opt/crm/ and failed as a URI).
+            // An absolute path such as /opt/crm/ keeps its root (as opt/crm/ it fails as a URI).
             string folder = GardatraMain.ProgramPath.TrimEnd('\\');
             Assert.True(Path.IsPathRooted(folder), folder);
             Assert.True(File.Exists(Path.Combine(folder, "ValnoRo.dll")), folder);
