@@ -430,7 +430,7 @@ namespace GardatraHost
     /// </summary>
     public class HostTableTemplates
     {
-        private object _userSettings;
+        private IOnlyUserSettings _userSettings;
 
         public List<AP_TEMPLATE> GetTemplates(int tableID) =>
             new XPCollection<AP_TEMPLATE>(GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork, CriteriaOperator.Parse("TableID = ?", tableID)).ToList();
@@ -439,7 +439,7 @@ namespace GardatraHost
         public List<AP_TEMPLATE> GetTemplates(int tableID, bool onlyActive) =>
             GetTemplates(tableID).Where(t => t.Active || !onlyActive).OrderBy(t => t.Name, StringComparer.CurrentCultureIgnoreCase).ToList();
 
-        public IOnlyUserSettings UserSettings => (IOnlyUserSettings)(_userSettings ??= HostService.Create<IOnlyUserSettings>(new HostTemplateUserSettings()));
+        public IOnlyUserSettings UserSettings => _userSettings ??= HostService.Create<IOnlyUserSettings>(new HostTemplateUserSettings());
     }
 
     /// <summary>IOnlyUserSettings: the template last chosen for each table, as XML in the user's settings.</summary>
