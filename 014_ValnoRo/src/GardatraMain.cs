@@ -670,7 +670,7 @@ namespace ValnoRo {
         }
 
         /// <summary>
-        /// Verschlüsselt einen string entsprehcend Redmine #56405
+        /// Verschlüsselt einen string
         /// </summary>
         /// <param name="inputString"></param>
         /// <param name="keyString"></param>

@@ -470,7 +470,7 @@ namespace ValnoRo.GridControls.Interfaces
         bool SetSortOrder(DataSourceInfo referenceSourceInfo, SortingInfo sortingInfo);
 
 		/// <summary>
-		/// Refresh the sort order on a specific or all datasources, when the footprint table changes is has to be called(CO-12747)
+		/// Refresh the sort order on a specific or all datasources, when the footprint table changes is has to be called
 		/// </summary>
 		/// <param name="dataSourceInfo">refresh sortorder on a specific datareference, if it's null we reload every table</param>
 	    void RefreshSortOrder(DataSourceInfo dataSourceInfo);
@@ -672,7 +672,7 @@ namespace ValnoRo.GridControls.Interfaces
         /// </summary>
         int SourceGridDataSourceId { get; set; }
 
-		#region CO-14324 quick hack new Sortmanager for Maintenance
+		#region quick hack new Sortmanager for Maintenance
 		/// <summary>
 		/// Quick hack normal behaviour don't write the sorting on SortingManager -> existing functionality reimplement
 		/// dafür wurde die ganze klasse umgeschrieben
