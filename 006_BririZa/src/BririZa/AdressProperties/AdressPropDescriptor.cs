@@ -12,7 +12,6 @@ using ValnoRo.Permissions.Interfaces;
 using ValnoRo.Settings.Interfaces;
 using ValnoRo.SystemInfo;
 using ValnoRo.UserManagement;
-using DevExpress.Xpo;
 using System;
 using System.ComponentModel;
 using System.Runtime.InteropServices;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.IO;
-using DevExpress.Xpo;
 using DevExpress.XtraEditors;
 using ValnoRo;
 using ValnoRo.Database.Interfaces;
