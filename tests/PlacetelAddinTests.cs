@@ -469,5 +469,27 @@ namespace Gardatra.Tests
                 addin.Tabs.Single().Groups.Single().Commands.Select(c => c.Caption));
             _host.WaitFor(() => _host.CallsOfAnna().Any(c => c.To == number), "TAPI dial");
         }
+
+        [Fact]
+        public void NotificationClientStaysDisconnectedAfterDisconnectUntilStartedAgain()
+        {
+            var client = new NotificationClient(_host.Context);
+            bool Connected() => PlacetelAddinHost.Field<System.Net.Sockets.TcpClient>(client, "_client")?.Connected == true;
+            void StartSoon()
+            {
+                client.Start();
+                PlacetelAddinHost.Field<System.Timers.Timer>(client, "_reconnectTimer").Interval = 100;
+            }
+
+            StartSoon();
+            _host.WaitFor(Connected, "connected");
+            client.Disconnect();
+            Thread.Sleep(2000);
+            Assert.False(Connected());
+
+            StartSoon();
+            _host.WaitFor(Connected, "connected again");
+            client.Disconnect();
+        }
     }
 }

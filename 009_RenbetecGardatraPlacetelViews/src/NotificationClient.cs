@@ -172,6 +172,7 @@ namespace Renbetec.GardatraPlacetel.Views
             try
             {
                 _reconnectTimer.Stop();
+                _reconnectTimer.Elapsed -= OnReconnectTimerTick;
                 if (_client!= null && _client.Connected)
                 {
                     _client.GetStream().Close();
