@@ -770,5 +770,11 @@ namespace Gardatra.Tests
             Call(bridge, "AddMandant", _input.MainAddress.ToString(), Unique("M"));
             Assert.Equal((before + 1).ToString(), Call(bridge, "GetMandatorsCount"));
         }
+
+        [Fact]
+        public void DataSourceBridgeReportsADeleteOnAnUnknownDataSourceAsFailed()
+        {
+            Assert.NotEqual("0", Call("Gardatra.APUtil.DataSourceBridge", "Delete", "999"));
+        }
     }
 }

@@ -444,8 +444,8 @@ namespace Gardatra.APUtil
     /// </summary>
     /// <param name="dataSourceId">The data source id.</param>
     /// <returns>
-    /// If the current record was not deleted due to violation error, the error number indicating the type of violation is returned.
-    /// Otherwise 0 is returned.
+    /// If the current record was not deleted due to violation error, the error number indicating the type of violation is returned,
+    /// if it was not deleted for another reason <c>-1</c>. Otherwise 0 is returned.
     /// </returns>
     public int Delete( int dataSourceId )
     {
@@ -464,6 +464,7 @@ namespace Gardatra.APUtil
       catch( Exception err )
       {
         GardatraMain.Logger.Error( "Error in DatasourceBridge.Delete: ", err );
+        ret = -1;
       }
 
       return ret;
