@@ -772,6 +772,24 @@ namespace Gardatra.Tests
         }
 
         [Fact]
+        public void MandatorManagerBridgeDeselectsTheCurrentClientAndProject()
+        {
+            var bridge = HostComClasses.CreateObject("Gardatra.APUtil.MandatorManagerBridge");
+            string shortName = Unique("M");
+            string client = Call(bridge, "AddMandant", _input.MainAddress.ToString(), shortName);
+            string project = Call(bridge, "AddProject", client, Unique("P"));
+            Call(bridge, "set_CurrentMandantId", client);
+            Call(bridge, "set_CurrentProjectId", project);
+            Assert.Equal(shortName, Call(bridge, "get_MandantShortName"));
+            Assert.Equal(client, Call(bridge, "get_ProjectMandantId"));
+
+            Call(bridge, "set_CurrentProjectId", "0");
+            Call(bridge, "set_CurrentMandantId", "0");
+            Assert.Equal("(null)", Call(bridge, "get_MandantShortName"));
+            Assert.Equal("0", Call(bridge, "get_ProjectMandantId"));
+        }
+
+        [Fact]
         public void DataSourceBridgeReportsADeleteOnAnUnknownDataSourceAsFailed()
         {
             Assert.NotEqual("0", Call("Gardatra.APUtil.DataSourceBridge", "Delete", "999"));

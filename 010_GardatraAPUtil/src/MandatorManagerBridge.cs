@@ -278,8 +278,8 @@ namespace Gardatra.APUtil
       get { return _currentMandantId; }
       set
       {
-        // Reloading the field copies before dropping the project list means the new client must
-        // exist in the current Mandants list.
+        // The field copies are reloaded before the project list is dropped; a client that is not in
+        // the current Mandants list (0 or filtered out) clears them.
         if (_currentMandantId != value)
         {
           _currentMandantId = value;
@@ -394,7 +394,7 @@ namespace Gardatra.APUtil
       get { return _currentProjectId; }
       set
       {
-        // The selected project must be in the current Projects list, or loading its fields fails.
+        // A project that is not in the current Projects list (0 or filtered out) clears the field copies.
         if (_currentProjectId != value)
         {
           _currentProjectId = value;
@@ -584,30 +584,30 @@ namespace Gardatra.APUtil
     }
 
     /// <summary>
-    /// Caller must ensure the current client is in the Mandants list; the result is not
-    /// null-checked.
+    /// With no current client in the Mandants list (id 0 or filtered out) the copies are
+    /// cleared.
     /// </summary>
     private void UpdateMandantProperties()
     {
       var mandant = GetCurrentMandant();
-      _mandantAdressId = mandant.AddressId;
-      _mandantDisplayName = mandant.MandantName;
-      _mandantShortName = mandant.ShortName;
-      _mandantIsDeleted = mandant.ObjectIsDeleted;
+      _mandantAdressId = mandant?.AddressId;
+      _mandantDisplayName = mandant?.MandantName;
+      _mandantShortName = mandant?.ShortName;
+      _mandantIsDeleted = mandant?.ObjectIsDeleted ?? false;
     }
 
     private void UpdateProjectProperties()
     {
       var project = GetCurrentProject();
-      _projectMandantId = project.MandantId;
-      _projectDirectPhone = project.DirectPhone;
-      _projectDisplayName = project.MandantName;
-      _projectShortName = project.ShortName;
-      _projectFileName = project.FileName;
-      _projectFixCost = project.ProjectFixCosts;
-      _projectWorkCostFactor = project.ProjectWorkCostFactor;
-      _projectPhoneCostFactor = project.ProjectPhoneCostFactor;
-      _projectIsDeleted = project.ObjectIsDeleted;
+      _projectMandantId = project?.MandantId;
+      _projectDirectPhone = project?.DirectPhone;
+      _projectDisplayName = project?.MandantName;
+      _projectShortName = project?.ShortName;
+      _projectFileName = project?.FileName;
+      _projectFixCost = project?.ProjectFixCosts;
+      _projectWorkCostFactor = project?.ProjectWorkCostFactor;
+      _projectPhoneCostFactor = project?.ProjectPhoneCostFactor;
+      _projectIsDeleted = project?.ObjectIsDeleted ?? false;
     }
   }
 }
