@@ -827,6 +827,7 @@ namespace Gardatra.APUtil
       catch( Exception error )
       {
         GardatraMain.Logger.Error( "Error in DatasourceBridge.Update: ", error );
+        res.ErrorCode = (int) APDatabaseErrors.ErrUpdateRecord;
       }
 
       ds.RestoreDatasourceOptions( keyDsOpts, true );
