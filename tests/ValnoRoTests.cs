@@ -146,6 +146,26 @@ namespace Gardatra.Tests
             TimeSpan expected = DateTime.Today.AddDays(2) - DateTime.Now;
             Assert.InRange(trigger.GetDueTime(), expected - TimeSpan.FromMinutes(1), expected + TimeSpan.FromMinutes(1));
         }
+
+        [Fact]
+        public void TemplateDetailReadsBackOnlyAFieldValue()
+        {
+            // A stored value is read back with its type; a stored object of any other kind reads as no value.
+            var detail = new ValnoRo.TableTemplates.AP_TEMPLATE_DETAIL(new Session());
+            detail.Value = "TRUE";
+            Assert.Equal(typeof(string), detail.GetValue().DataType);
+            Assert.Equal("TRUE", detail.GetValue().Value);
+            var mask = Guid.NewGuid();
+            detail.Value = mask;
+            Assert.Equal(mask, detail.GetValue().Value);
+            detail.Value = new DateTime(2024, 3, 1, 9, 0, 0);
+            Assert.Equal(new DateTime(2024, 3, 1, 9, 0, 0), detail.GetValue().Value);
+            detail.Value = 12.5m;
+            Assert.Equal(12.5m, detail.GetValue().Value);
+
+            detail.Value = new System.Collections.ArrayList { "TRUE" };
+            Assert.False(detail.GetValue().HasValue);
+        }
     }
 
     [Collection("GardatraMain container")]

@@ -5,6 +5,8 @@ using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using FieldInfo = ValnoRo.Database.Schema.FieldInfo;
 
@@ -111,7 +113,7 @@ namespace ValnoRo.TableTemplates
                 {
                     using (var ms = new MemoryStream(Value2))
                     {
-                        BinaryFormatter bFormat = new BinaryFormatter();
+                        BinaryFormatter bFormat = new BinaryFormatter { Binder = new TemplateDetailValueBinder() };
                         newVal = bFormat.Deserialize(ms) as TemplateDetailValue;
                     }
                 }
@@ -177,5 +179,23 @@ namespace ValnoRo.TableTemplates
             return fld.First();
         }
         #endregion
+
+        /// <summary>
+        /// Lässt beim Lesen von Value2 nur die Typen eines gespeicherten TemplateDetailValue zu: ihn selbst,
+        /// seinen DataType (als UnitySerializationHolder) und einen Guid als Wert. Zahlen, Datum und Text
+        /// liest der BinaryFormatter ohne Binder; jeder andere Typ wird abgewiesen und liest sich als kein Wert.
+        /// </summary>
+        private sealed class TemplateDetailValueBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                string assembly = new AssemblyName(assemblyName).Name;
+                if (assembly == typeof(TemplateDetailValue).Assembly.GetName().Name && typeName == typeof(TemplateDetailValue).FullName)
+                    return typeof(TemplateDetailValue);
+                if (assembly == typeof(object).Assembly.GetName().Name && (typeName == "System.UnitySerializationHolder" || typeName == typeof(Guid).FullName))
+                    return typeof(object).Assembly.GetType(typeName);
+                throw new SerializationException(typeName);
+            }
+        }
     }
 }
