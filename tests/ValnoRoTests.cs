@@ -166,6 +166,28 @@ namespace Gardatra.Tests
             detail.Value = new System.Collections.ArrayList { "TRUE" };
             Assert.False(detail.GetValue().HasValue);
         }
+
+        [Fact]
+        public void ContactCreationDateReadsBackAsWrittenOnAServerOutsideUtc()
+        {
+            string zone = Environment.GetEnvironmentVariable("TZ");
+            Environment.SetEnvironmentVariable("TZ", "Europe/Berlin");
+            TimeZoneInfo.ClearCachedData();
+            try
+            {
+                var serializer = new System.Runtime.Serialization.Json.DataContractJsonSerializer(typeof(ValnoRo.ProcessCommunication.Classes.ContactResultItem));
+                var contact = (ValnoRo.ProcessCommunication.Classes.ContactResultItem)serializer.ReadObject(
+                    new MemoryStream(System.Text.Encoding.UTF8.GetBytes("{\"ErfasstAm\":\"2020-01-02T03:04:05Z\"}")));
+                Assert.Equal(new DateTime(2020, 1, 2, 3, 4, 5), contact.DateCreated);
+                Assert.Equal(DateTimeKind.Utc, contact.DateCreated.Kind);
+                Assert.Equal("2020-01-02T03:04:05Z", contact.DateCreatedIso8601);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("TZ", zone);
+                TimeZoneInfo.ClearCachedData();
+            }
+        }
     }
 
     [Collection("GardatraMain container")]

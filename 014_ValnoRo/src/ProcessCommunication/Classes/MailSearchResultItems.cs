@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Runtime.Serialization;
 
@@ -146,9 +147,9 @@ namespace ValnoRo.ProcessCommunication.Classes
             set
             {
                 DateTime date;
-                // Unparsable input leaves DateCreated unchanged. A parsed value is labelled UTC
-                // without conversion.
-                if (DateTime.TryParse(value, out date))
+                // Unparsable input leaves DateCreated unchanged. A value with a zone is converted to
+                // UTC; one without a zone is taken as UTC.
+                if (DateTime.TryParse(value, null, DateTimeStyles.AdjustToUniversal | DateTimeStyles.AssumeUniversal, out date))
                 {
                     DateCreated = DateTime.SpecifyKind(date, DateTimeKind.Utc);
                 }
