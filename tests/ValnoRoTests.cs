@@ -188,6 +188,19 @@ namespace Gardatra.Tests
                 TimeZoneInfo.ClearCachedData();
             }
         }
+
+        [Fact]
+        public void ForeignKeyDestinationReadsBackItsAddMask()
+        {
+            var mask = Guid.NewGuid();
+            var custom = ValnoRo.UserControlLib.Classes.FkDestinationDefinition.FromString("InputMaskAdd|" + mask);
+            Assert.Equal(ValnoRo.UserControlLib.Classes.FkDestinationDefinition.Mode.Custom, custom.DestinationMode);
+            Assert.Equal(mask, custom.InputMaskAdd);
+
+            // Standard, written without a mask, stays Standard.
+            var standard = ValnoRo.UserControlLib.Classes.FkDestinationDefinition.FromString(new ValnoRo.UserControlLib.Classes.FkDestinationDefinition().ToSerializedString());
+            Assert.Equal(ValnoRo.UserControlLib.Classes.FkDestinationDefinition.Mode.Standard, standard.DestinationMode);
+        }
     }
 
     [Collection("GardatraMain container")]

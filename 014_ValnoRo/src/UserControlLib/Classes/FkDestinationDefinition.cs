@@ -30,14 +30,13 @@ namespace ValnoRo.UserControlLib.Classes
             // This check runs before any null test, so a null val throws.
             if (val.StartsWith("InputMaskAdd|"))
             {
-                // Split() with no arguments splits on whitespace, so a value like
-                // "InputMaskAdd|<guid>" is one token. That whole token, including the prefix, is
-                // what TryParse receives.
-                var value = val.Split().LastOrDefault();
+                // The Guid after the prefix is the add mask. Standard mode writes an empty one and
+                // stays Standard.
+                var value = val.Split('|').LastOrDefault();
                 if (value != null)
                 {
                     Guid guid;
-                    if (Guid.TryParse(value, out guid))
+                    if (Guid.TryParse(value, out guid) && guid != Guid.Empty)
                     {
                         def.DestinationMode = Mode.Custom;
                         def.InputMaskAdd = guid;
