@@ -146,6 +146,61 @@ namespace Gardatra.Tests
             TimeSpan expected = DateTime.Today.AddDays(2) - DateTime.Now;
             Assert.InRange(trigger.GetDueTime(), expected - TimeSpan.FromMinutes(1), expected + TimeSpan.FromMinutes(1));
         }
+
+        [Fact]
+        public void TemplateDetailReadsBackOnlyAFieldValue()
+        {
+            // A stored value is read back with its type; a stored object of any other kind reads as no value.
+            var detail = new ValnoRo.TableTemplates.AP_TEMPLATE_DETAIL(new Session());
+            detail.Value = "TRUE";
+            Assert.Equal(typeof(string), detail.GetValue().DataType);
+            Assert.Equal("TRUE", detail.GetValue().Value);
+            var mask = Guid.NewGuid();
+            detail.Value = mask;
+            Assert.Equal(mask, detail.GetValue().Value);
+            detail.Value = new DateTime(2024, 3, 1, 9, 0, 0);
+            Assert.Equal(new DateTime(2024, 3, 1, 9, 0, 0), detail.GetValue().Value);
+            detail.Value = 12.5m;
+            Assert.Equal(12.5m, detail.GetValue().Value);
+
+            detail.Value = new System.Collections.ArrayList { "TRUE" };
+            Assert.False(detail.GetValue().HasValue);
+        }
+
+        [Fact]
+        public void ContactCreationDateReadsBackAsWrittenOnAServerOutsideUtc()
+        {
+            string zone = Environment.GetEnvironmentVariable("TZ");
+            Environment.SetEnvironmentVariable("TZ", "Europe/Berlin");
+            TimeZoneInfo.ClearCachedData();
+            try
+            {
+                var serializer = new System.Runtime.Serialization.Json.DataContractJsonSerializer(typeof(ValnoRo.ProcessCommunication.Classes.ContactResultItem));
+                var contact = (ValnoRo.ProcessCommunication.Classes.ContactResultItem)serializer.ReadObject(
+                    new MemoryStream(System.Text.Encoding.UTF8.GetBytes("{\"ErfasstAm\":\"2020-01-02T03:04:05Z\"}")));
+                Assert.Equal(new DateTime(2020, 1, 2, 3, 4, 5), contact.DateCreated);
+                Assert.Equal(DateTimeKind.Utc, contact.DateCreated.Kind);
+                Assert.Equal("2020-01-02T03:04:05Z", contact.DateCreatedIso8601);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("TZ", zone);
+                TimeZoneInfo.ClearCachedData();
+            }
+        }
+
+        [Fact]
+        public void ForeignKeyDestinationReadsBackItsAddMask()
+        {
+            var mask = Guid.NewGuid();
+            var custom = ValnoRo.UserControlLib.Classes.FkDestinationDefinition.FromString("InputMaskAdd|" + mask);
+            Assert.Equal(ValnoRo.UserControlLib.Classes.FkDestinationDefinition.Mode.Custom, custom.DestinationMode);
+            Assert.Equal(mask, custom.InputMaskAdd);
+
+            // Standard, written without a mask, stays Standard.
+            var standard = ValnoRo.UserControlLib.Classes.FkDestinationDefinition.FromString(new ValnoRo.UserControlLib.Classes.FkDestinationDefinition().ToSerializedString());
+            Assert.Equal(ValnoRo.UserControlLib.Classes.FkDestinationDefinition.Mode.Standard, standard.DestinationMode);
+        }
     }
 
     [Collection("GardatraMain container")]
