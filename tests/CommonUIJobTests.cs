@@ -710,6 +710,56 @@ namespace Gardatra.Tests
             Assert.Equal(new object[] { "Müller Bau GmbH", "Bauhaus Nord" }, companies);
         }
 
+        /// <summary>A permission controller that hides one column and hands every other call to the host's.</summary>
+        private sealed class HidingColumn : System.Runtime.Remoting.Proxies.RealProxy
+        {
+            private readonly object _inner;
+            private readonly int _columnId;
+
+            public HidingColumn(Type type, object inner, int columnId) : base(type)
+            {
+                _inner = inner;
+                _columnId = columnId;
+            }
+
+            public override System.Runtime.Remoting.Messaging.IMessage Invoke(System.Runtime.Remoting.Messaging.IMessage msg)
+            {
+                var call = (System.Runtime.Remoting.Messaging.IMethodCallMessage)msg;
+                object result = call.MethodName == nameof(ValnoRo.Permissions.Interfaces.IPermissionController.GetPrimaryDatabasePermissionController)
+                    ? new HidingColumn(typeof(ValnoRo.Permissions.Interfaces.IDatabasePermissionController), call.MethodBase.Invoke(_inner, call.Args), _columnId).GetTransparentProxy()
+                    : call.MethodName == "GetColumnRight" && (int)call.Args[0] == _columnId ? ValnoRo.Permissions.ColumnRight.Hidden
+                    : call.MethodBase.Invoke(_inner, call.Args);
+                return new System.Runtime.Remoting.Messaging.ReturnMessage(result, null, 0, call.LogicalCallContext, call);
+            }
+        }
+
+        [Fact]
+        public void DataLinkDialogWithSystemFieldsOffersNoFieldWithoutAColumnRight()
+        {
+            var container = GardatraMain.Container;
+            var permissions = container.ResolveType<ValnoRo.Permissions.Interfaces.IPermissionController>();
+            int subject = container.ResolveType<IDatabaseSchema>().GetFieldByLogicalName(Table("CONTACTS"), "SUBJECT").ID;
+            List<string> offered = null;
+            container.RegisterInstance(typeof(ValnoRo.Permissions.Interfaces.IPermissionController), null,
+                new HidingColumn(typeof(ValnoRo.Permissions.Interfaces.IPermissionController), permissions, subject).GetTransparentProxy());
+            try
+            {
+                Modal(() => new DlgDataLink(Table("ADDRESSES")) { ShowSystemFields = true }, d =>
+                {
+                    PlacetelAddinHost.Field<ComboBoxEdit>(d, "cbTable").SelectedIndex = 0;
+                    offered = PlacetelAddinHost.Field<ComboBoxEdit>(d, "cbFields").Properties.Items.Cast<object>().Select(i => i.ToString()).ToList();
+                    d.Close();
+                });
+            }
+            finally
+            {
+                container.RegisterInstance(typeof(ValnoRo.Permissions.Interfaces.IPermissionController), null, permissions);
+            }
+
+            Assert.Contains("Adress-ID", offered);
+            Assert.DoesNotContain("Betreff", offered);
+        }
+
         private static IEnumerable<Control> AllControls(Control parent) =>
             parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c)));
     }

@@ -243,15 +243,14 @@ namespace Gardatra.CommonUI.Dialogs
                     {
                         // A field is listed only if it is not a blob or picture column and the
                         // user has some column right. Without ShowSystemFields, system fields are
-                        // hidden unless they are also generated. With ShowSystemFields, the column
-                        // right still applies because && binds tighter than ||, but blob and
-                        // picture columns are no longer excluded.
+                        // hidden unless they are also generated; with ShowSystemFields they are
+                        // listed too.
                         if (field.Type != FieldType.SymbolDib &&
                             field.Type != FieldType.Image &&
                             dbPermission.GetColumnRight(field.ID, field.Table.LogicalName, false) != ColumnRight.Hidden &&
                             ((!ShowSystemFields && (field.Membership & FieldMemberShip.System) != FieldMemberShip.System) ||
-                             ((field.Membership & FieldMemberShip.System) == FieldMemberShip.System && (field.Membership & FieldMemberShip.VirtualField) == FieldMemberShip.VirtualField)) ||
-                            ShowSystemFields)
+                             ((field.Membership & FieldMemberShip.System) == FieldMemberShip.System && (field.Membership & FieldMemberShip.VirtualField) == FieldMemberShip.VirtualField) ||
+                            ShowSystemFields))
                         {
                             var item = new Item
                             {
