@@ -760,6 +760,42 @@ namespace Gardatra.Tests
             Assert.DoesNotContain("Betreff", offered);
         }
 
+        [Fact]
+        public void RelationRouteDialogWithOnlyTheLastRouteActiveTakesItOnOk()
+        {
+            // a second route from the addresses to the contacts: the FK field FK2 that 006's tests give the contacts
+            if (Convert.ToInt32(_host.Scalar("SELECT COUNT(*) FROM AP_FIELDINFOS WHERE TABLE_ID = 2 AND LOGICAL_NAME = 'FK2'")) == 0)
+            {
+                _host.Scalar("ALTER TABLE CONTACTS ADD FK2 INT");
+                _host.Scalar("INSERT INTO AP_FIELDINFOS (TABLE_ID, SEQUENCE_NUMBER, LOGICAL_NAME, USERLEVEL_NAME, TYPE, MEMBERSHIP, PK_FIELD_ID) "
+                    + "VALUES (2, 92, 'FK2', 'FK2', @type, @m, (SELECT ID FROM AP_FIELDINFOS WHERE TABLE_ID = 1 AND LOGICAL_NAME = 'ID'))", ("@type", (int)FieldType.FK), ("@m", (int)FieldMemberShip.General));
+                // the host's session reads the field infos again, so the contacts' fields hold the new one
+                Assert.NotEmpty(new DevExpress.Xpo.XPCollection<FieldInfo>(GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork));
+            }
+            var routes = GardatraMain.Container.ResolveType<IDatabaseSchema>().GetRelationRoutes(Table("ADDRESSES"), Table("CONTACTS"), false, 3, RelationRouteType.All).ToList();
+            Assert.True(routes.Count >= 2);
+            var record = GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork.GetObjectByKey(Table("ADDRESSES").GetXPClassInfo(),
+                Convert.ToInt32(_host.Scalar("INSERT INTO ADDRESSES (COMPANY0) VALUES ('Route GmbH'); SELECT SCOPE_IDENTITY()"))) as ValnoRo.Database.Data.ReadOnlyDynamicClass;
+            var inactive = routes.Take(routes.Count - 1).ToList();
+            inactive.ForEach(r => { r.Active = false; r.SaveRouteOptions(); });
+            try
+            {
+                var dialog = Modal(() =>
+                {
+                    var d = new DlgRelationRoute();
+                    Assert.True(d.NeedShow(Table("ADDRESSES"), Table("CONTACTS"), RelationRouteType.All, record, 3));
+                    return d;
+                }, d => PlacetelAddinHost.Field<SimpleButton>(d, "btOk").PerformClick());
+
+                Assert.Equal(DialogResult.OK, dialog.DialogResult);
+                Assert.Equal(routes.Last(), dialog.SelectedRoute);
+            }
+            finally
+            {
+                inactive.ForEach(r => _host.Scalar("DELETE FROM AP_SETTINGS WHERE PROPERTY_NAME = @n", ("@n", "RouteOptions_" + r)));
+            }
+        }
+
         private static IEnumerable<Control> AllControls(Control parent) =>
             parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c)));
     }

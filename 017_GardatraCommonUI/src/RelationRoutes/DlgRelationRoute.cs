@@ -106,15 +106,14 @@ namespace Gardatra.CommonUI.RelationRoutes
                     r.Init(a, new Size(panelRoutes.Width - 60, 0), false, DialogMode.ForeignKey);
 
                     // A separator is added after every route but the last; the first control is
-                    // checked here, so with a single active route nothing is pre-checked by this
-                    // step.
+                    // checked here, so one active route is always pre-checked.
                     if (routes.IndexOf(a) < routes.Count - 1)
                     {
                         var seperator = new SimpleSeparator();
                         layoutControl1.Root.Add(seperator);
-                        
-                        _relationControls[0].Checked = true;
                     }
+
+                    _relationControls[0].Checked = true;
                 }
             });
 
