@@ -710,6 +710,13 @@ namespace Gardatra.Tests
             Assert.Equal(new object[] { "Müller Bau GmbH", "Bauhaus Nord" }, companies);
         }
 
+        [Fact]
+        public void UserControlManagerGivesNoControlForAnIdNotAdded()
+        {
+            var manager = GardatraMain.Container.ResolveType<IUserControlManager>();
+            Assert.Null(_host.Ui(() => manager.CreateControl("job.not.added")));
+        }
+
         /// <summary>A permission controller that hides one column and hands every other call to the host's.</summary>
         private sealed class HidingColumn : System.Runtime.Remoting.Proxies.RealProxy
         {

@@ -189,8 +189,8 @@ namespace Gardatra.CommonUI.Manager.Classes
 
         internal UserControlDescriptor GetGardatraViewElementDescriptor(string controlId)
         {
-            // Ordinal and case-sensitive; returns null for an unknown id, which callers either map
-            // to a default or, in CreateControl, dereference.
+            // Ordinal and case-sensitive; returns null for an unknown id, which callers map to a
+            // default.
             UserControlDescriptor descriptor = null;
             foreach (UserControlDescriptor desc in _userControlsDescriptors)
             {
@@ -351,8 +351,11 @@ namespace Gardatra.CommonUI.Manager.Classes
         {
             Control ucControl;
             UserControlDescriptor controlDesc = GetGardatraViewElementDescriptor(controlId);
-            // An unknown control id makes controlDesc null, so this line throws a
-            // NullReferenceException.
+            // An unknown control id gives no control.
+            if (controlDesc == null)
+            {
+                return null;
+            }
             if (controlDesc.Flags.HasFlag(UserControlFlags.ControlLoadByXml))
             {
                 ucControl = LoadControlFromAssembly(controlDesc.AssemblyLocation, controlDesc.AssemblyName, controlDesc.ClassName);
