@@ -717,6 +717,17 @@ namespace Gardatra.Tests
             Assert.Null(_host.Ui(() => manager.CreateControl("job.not.added")));
         }
 
+        [Fact]
+        public void UserControlManagerKeepsTheLocationOfAControlAddedFromTheGac()
+        {
+            var manager = GardatraMain.Container.ResolveType<IUserControlManager>();
+            manager.AddUserControl("job.schedule.gac", UserControlFlags.ControlLoadByXml, AssemblyLocation.Gac, "Gardatra.CommonUI",
+                "Gardatra.CommonUI.ScheduleTriggerControl.UcScheduleTrigger", "Zeitplan (GAC)");
+
+            Assert.Equal(AssemblyLocation.Gac, manager.GetUserControlAssemblyLocation("job.schedule.gac"));
+            Assert.IsType<Gardatra.CommonUI.ScheduleTriggerControl.UcScheduleTrigger>(_host.Ui(() => manager.CreateControl("job.schedule.gac")));
+        }
+
         /// <summary>A permission controller that hides one column and hands every other call to the host's.</summary>
         private sealed class HidingColumn : System.Runtime.Remoting.Proxies.RealProxy
         {

@@ -47,9 +47,8 @@ namespace Gardatra.CommonUI.Manager.Classes
 
         public void AddUserControl(string controlId, UserControlFlags flags, AssemblyLocation assemblyLocation, string assemblyName, string className, string displayName, Image smallIcon = null, Image largeIcon = null)
         {
-            // The assemblyLocation argument is not used; every hand-added descriptor is stored as
-            // GardatraModule and has no factory.
-            UserControlDescriptor descriptor = new UserControlDescriptor(controlId, flags, AssemblyLocation.GardatraModule,
+            // A hand-added descriptor keeps its assembly location and has no factory.
+            UserControlDescriptor descriptor = new UserControlDescriptor(controlId, flags, assemblyLocation,
                 assemblyName, className, displayName, smallIcon, largeIcon, null);
             _userControlsDescriptors.Add(descriptor);
         }
