@@ -710,6 +710,110 @@ namespace Gardatra.Tests
             Assert.Equal(new object[] { "Müller Bau GmbH", "Bauhaus Nord" }, companies);
         }
 
+        [Fact]
+        public void UserControlManagerGivesNoControlForAnIdNotAdded()
+        {
+            var manager = GardatraMain.Container.ResolveType<IUserControlManager>();
+            Assert.Null(_host.Ui(() => manager.CreateControl("job.not.added")));
+        }
+
+        [Fact]
+        public void UserControlManagerKeepsTheLocationOfAControlAddedFromTheGac()
+        {
+            var manager = GardatraMain.Container.ResolveType<IUserControlManager>();
+            manager.AddUserControl("job.schedule.gac", UserControlFlags.ControlLoadByXml, AssemblyLocation.Gac, "Gardatra.CommonUI",
+                "Gardatra.CommonUI.ScheduleTriggerControl.UcScheduleTrigger", "Zeitplan (GAC)");
+
+            Assert.Equal(AssemblyLocation.Gac, manager.GetUserControlAssemblyLocation("job.schedule.gac"));
+            Assert.IsType<Gardatra.CommonUI.ScheduleTriggerControl.UcScheduleTrigger>(_host.Ui(() => manager.CreateControl("job.schedule.gac")));
+        }
+
+        /// <summary>A permission controller that hides one column and hands every other call to the host's.</summary>
+        private sealed class HidingColumn : System.Runtime.Remoting.Proxies.RealProxy
+        {
+            private readonly object _inner;
+            private readonly int _columnId;
+
+            public HidingColumn(Type type, object inner, int columnId) : base(type)
+            {
+                _inner = inner;
+                _columnId = columnId;
+            }
+
+            public override System.Runtime.Remoting.Messaging.IMessage Invoke(System.Runtime.Remoting.Messaging.IMessage msg)
+            {
+                var call = (System.Runtime.Remoting.Messaging.IMethodCallMessage)msg;
+                object result = call.MethodName == nameof(ValnoRo.Permissions.Interfaces.IPermissionController.GetPrimaryDatabasePermissionController)
+                    ? new HidingColumn(typeof(ValnoRo.Permissions.Interfaces.IDatabasePermissionController), call.MethodBase.Invoke(_inner, call.Args), _columnId).GetTransparentProxy()
+                    : call.MethodName == "GetColumnRight" && (int)call.Args[0] == _columnId ? ValnoRo.Permissions.ColumnRight.Hidden
+                    : call.MethodBase.Invoke(_inner, call.Args);
+                return new System.Runtime.Remoting.Messaging.ReturnMessage(result, null, 0, call.LogicalCallContext, call);
+            }
+        }
+
+        [Fact]
+        public void DataLinkDialogWithSystemFieldsOffersNoFieldWithoutAColumnRight()
+        {
+            var container = GardatraMain.Container;
+            var permissions = container.ResolveType<ValnoRo.Permissions.Interfaces.IPermissionController>();
+            int subject = container.ResolveType<IDatabaseSchema>().GetFieldByLogicalName(Table("CONTACTS"), "SUBJECT").ID;
+            List<string> offered = null;
+            container.RegisterInstance(typeof(ValnoRo.Permissions.Interfaces.IPermissionController), null,
+                new HidingColumn(typeof(ValnoRo.Permissions.Interfaces.IPermissionController), permissions, subject).GetTransparentProxy());
+            try
+            {
+                Modal(() => new DlgDataLink(Table("ADDRESSES")) { ShowSystemFields = true }, d =>
+                {
+                    PlacetelAddinHost.Field<ComboBoxEdit>(d, "cbTable").SelectedIndex = 0;
+                    offered = PlacetelAddinHost.Field<ComboBoxEdit>(d, "cbFields").Properties.Items.Cast<object>().Select(i => i.ToString()).ToList();
+                    d.Close();
+                });
+            }
+            finally
+            {
+                container.RegisterInstance(typeof(ValnoRo.Permissions.Interfaces.IPermissionController), null, permissions);
+            }
+
+            Assert.Contains("Adress-ID", offered);
+            Assert.DoesNotContain("Betreff", offered);
+        }
+
+        [Fact]
+        public void RelationRouteDialogWithOnlyTheLastRouteActiveTakesItOnOk()
+        {
+            // a second route from the addresses to the contacts: the FK field FK2 that 006's tests give the contacts
+            if (Convert.ToInt32(_host.Scalar("SELECT COUNT(*) FROM AP_FIELDINFOS WHERE TABLE_ID = 2 AND LOGICAL_NAME = 'FK2'")) == 0)
+            {
+                _host.Scalar("ALTER TABLE CONTACTS ADD FK2 INT");
+                _host.Scalar("INSERT INTO AP_FIELDINFOS (TABLE_ID, SEQUENCE_NUMBER, LOGICAL_NAME, USERLEVEL_NAME, TYPE, MEMBERSHIP, PK_FIELD_ID) "
+                    + "VALUES (2, 92, 'FK2', 'FK2', @type, @m, (SELECT ID FROM AP_FIELDINFOS WHERE TABLE_ID = 1 AND LOGICAL_NAME = 'ID'))", ("@type", (int)FieldType.FK), ("@m", (int)FieldMemberShip.General));
+                // the host's session reads the field infos again, so the contacts' fields hold the new one
+                Assert.NotEmpty(new DevExpress.Xpo.XPCollection<FieldInfo>(GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork));
+            }
+            var routes = GardatraMain.Container.ResolveType<IDatabaseSchema>().GetRelationRoutes(Table("ADDRESSES"), Table("CONTACTS"), false, 3, RelationRouteType.All).ToList();
+            Assert.True(routes.Count >= 2);
+            var record = GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork.GetObjectByKey(Table("ADDRESSES").GetXPClassInfo(),
+                Convert.ToInt32(_host.Scalar("INSERT INTO ADDRESSES (COMPANY0) VALUES ('Route GmbH'); SELECT SCOPE_IDENTITY()"))) as ValnoRo.Database.Data.ReadOnlyDynamicClass;
+            var inactive = routes.Take(routes.Count - 1).ToList();
+            inactive.ForEach(r => { r.Active = false; r.SaveRouteOptions(); });
+            try
+            {
+                var dialog = Modal(() =>
+                {
+                    var d = new DlgRelationRoute();
+                    Assert.True(d.NeedShow(Table("ADDRESSES"), Table("CONTACTS"), RelationRouteType.All, record, 3));
+                    return d;
+                }, d => PlacetelAddinHost.Field<SimpleButton>(d, "btOk").PerformClick());
+
+                Assert.Equal(DialogResult.OK, dialog.DialogResult);
+                Assert.Equal(routes.Last(), dialog.SelectedRoute);
+            }
+            finally
+            {
+                inactive.ForEach(r => _host.Scalar("DELETE FROM AP_SETTINGS WHERE PROPERTY_NAME = @n", ("@n", "RouteOptions_" + r)));
+            }
+        }
+
         private static IEnumerable<Control> AllControls(Control parent) =>
             parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c)));
     }

@@ -47,9 +47,8 @@ namespace Gardatra.CommonUI.Manager.Classes
 
         public void AddUserControl(string controlId, UserControlFlags flags, AssemblyLocation assemblyLocation, string assemblyName, string className, string displayName, Image smallIcon = null, Image largeIcon = null)
         {
-            // The assemblyLocation argument is not used; every hand-added descriptor is stored as
-            // GardatraModule and has no factory.
-            UserControlDescriptor descriptor = new UserControlDescriptor(controlId, flags, AssemblyLocation.GardatraModule,
+            // A hand-added descriptor keeps its assembly location and has no factory.
+            UserControlDescriptor descriptor = new UserControlDescriptor(controlId, flags, assemblyLocation,
                 assemblyName, className, displayName, smallIcon, largeIcon, null);
             _userControlsDescriptors.Add(descriptor);
         }
@@ -189,8 +188,8 @@ namespace Gardatra.CommonUI.Manager.Classes
 
         internal UserControlDescriptor GetGardatraViewElementDescriptor(string controlId)
         {
-            // Ordinal and case-sensitive; returns null for an unknown id, which callers either map
-            // to a default or, in CreateControl, dereference.
+            // Ordinal and case-sensitive; returns null for an unknown id, which callers map to a
+            // default.
             UserControlDescriptor descriptor = null;
             foreach (UserControlDescriptor desc in _userControlsDescriptors)
             {
@@ -351,8 +350,11 @@ namespace Gardatra.CommonUI.Manager.Classes
         {
             Control ucControl;
             UserControlDescriptor controlDesc = GetGardatraViewElementDescriptor(controlId);
-            // An unknown control id makes controlDesc null, so this line throws a
-            // NullReferenceException.
+            // An unknown control id gives no control.
+            if (controlDesc == null)
+            {
+                return null;
+            }
             if (controlDesc.Flags.HasFlag(UserControlFlags.ControlLoadByXml))
             {
                 ucControl = LoadControlFromAssembly(controlDesc.AssemblyLocation, controlDesc.AssemblyName, controlDesc.ClassName);
