@@ -129,8 +129,7 @@ namespace BririZa.ViewManDialogs
 
             IPermissionController perm = GardatraMain.Container.ResolveType<IPermissionController>();
                 
-            // The permission is read into deleteAllowed, which the button-enable logic does not
-            // consult.
+            // Without this permission Delete stays disabled.
             deleteAllowed = perm.IsCommandVisible(ID_INSERT_DOCUMENTS_EDIT.ToString());
 
             IPrincipal user = GardatraMain.Container.ResolveType<IUserManagement>().CurrentUser;
@@ -306,7 +305,7 @@ namespace BririZa.ViewManDialogs
             // Insert always starts disabled; the clipboard timer turns it back on within a second
             // if a file list is present.
             btnInsert.Enabled = false;
-            btnDelete.Enabled = !readOnlyAddress && !recordsetIsEmpty;
+            btnDelete.Enabled = deleteAllowed && !readOnlyAddress && !recordsetIsEmpty;
 
             btnOpen.Enabled = !recordsetIsEmpty;
             btnExplorer.Enabled = !recordsetIsEmpty;
@@ -539,7 +538,7 @@ namespace BririZa.ViewManDialogs
 
         private void btnDelete_Click(object sender, System.EventArgs e)
         {
-            if (!readOnlyAddress)
+            if (!readOnlyAddress && deleteAllowed)
             {
                 if (XtraMessageBox.Show(BririZa.Properties.Resources.RES_ViewManDeleteDocumentQuestion, BririZa.Properties.Resources.MSG_BOX_CAP, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
