@@ -959,5 +959,58 @@ namespace Gardatra.Tests
                 Assert.False(deleteOn);
             });
         }
+
+        [Fact]
+        public void RelationalRecordKeyOfATableForMainAndSubAddressesTakesTheHierarchyTheUserChose()
+        {
+            int main = Address("Hierarchie AG"), north = Address("Hierarchie AG Nord"), south = Address("Hierarchie AG Süd");
+            Value("UPDATE ADDRESSES SET MAINSUBMARK = 'H', MAINID = @m WHERE ID = @m", ("@m", main));
+            Value("UPDATE ADDRESSES SET MAINSUBMARK = 'N', MAINID = @m WHERE ID IN (@n, @s)", ("@m", main), ("@n", north), ("@s", south));
+            // a single table and a multiple table with an external key to it, whose records go on main and on sub addresses
+            string suffix = Guid.NewGuid().ToString("N").Substring(0, 8), single = "ADDITIONAL" + suffix, multiple = "SUBTABLE" + suffix;
+            Value("CREATE TABLE [" + single + "] (ID INTEGER PRIMARY KEY)");
+            int Table(string name, TableOptions options) => Convert.ToInt32(Value("INSERT INTO AP_TABLES (USERLEVEL_NAME, LOGICAL_NAME, OPTIONS) VALUES (@n, @n, @o); SELECT SCOPE_IDENTITY()", ("@n", name), ("@o", (int)options)));
+            int Field(int table, string name, FieldType type, object parent) => Convert.ToInt32(Value("INSERT INTO AP_FIELDINFOS (TABLE_ID, SEQUENCE_NUMBER, LOGICAL_NAME, USERLEVEL_NAME, TYPE, MEMBERSHIP, PK_FIELD_ID) "
+                + "VALUES (@t, 1, @n, @n, @type, 1, @p); SELECT SCOPE_IDENTITY()", ("@t", table), ("@n", name), ("@type", (int)type), ("@p", parent)));
+            int singleId = Table(single, TableOptions.None), multipleId = Table(multiple, TableOptions.AdditionalRecordsOnlyOnMainAdresses | TableOptions.AdditionalRecordsOnlyOnSubAdresses);
+            int key = Field(multipleId, "GFK1", FieldType.GFK, Field(singleId, "ID", FieldType.Id, DBNull.Value));
+            // the class the CRM makes for a table no class maps
+            new DevExpress.Xpo.Metadata.XPDataObjectClassInfo(GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork.GetClassInfo<ValnoRo.Database.Data.DynamicClass>(), single,
+                new DevExpress.Xpo.PersistentAttribute(single)).CreateMember("ID", typeof(int), new DevExpress.Xpo.KeyAttribute(true));
+            var query = HostComClasses.CreateObject("Gardatra.APUtil.QueryBridge");
+            _host.Ui(() => Call(query, "Gardatra.APUtil.QueryBridge", "Clear", "true") + Call(query, "Gardatra.APUtil.QueryBridge", "Add", north.ToString()));
+            Form form = null;
+            try
+            {
+                var field = GardatraMain.Container.ResolveType<ValnoRo.Database.Interfaces.IDatabaseSchema>().GetFieldById(key);
+                var control = _host.Ui(() => new global::BririZa.AddRelationalRecord.Controls.ForeignKeyDetailControl(field));
+                var queried = PlacetelAddinHost.Field<DevExpress.XtraEditors.CheckEdit>(control, "checkBoxRecherche");
+                _host.MainForm.BeginInvoke(new Action(() =>
+                {
+                    form = new Form();
+                    form.Controls.Add(control);
+                    form.Show(_host.MainForm);
+                }));
+                // the user takes the records on the main addresses (the first question)
+                _host.AnswerMessageBox(DialogResult.Yes);
+                _host.WaitFor(() => _host.Ui(() => queried.Text) == "RechercheText 1", "the queried address offered");
+                Assert.Equal(new[] { main }, _host.Ui(() =>
+                {
+                    queried.Checked = true;
+                    return control.ToList();
+                }));
+            }
+            finally
+            {
+                _host.Ui(() =>
+                {
+                    form?.Close();
+                    Call(query, "Gardatra.APUtil.QueryBridge", "Clear", "true");
+                });
+                Value("DELETE FROM AP_FIELDINFOS WHERE TABLE_ID IN (@s, @m)", ("@s", singleId), ("@m", multipleId));
+                Value("DELETE FROM AP_TABLES WHERE ID IN (@s, @m)", ("@s", singleId), ("@m", multipleId));
+                Value("DROP TABLE [" + single + "]");
+            }
+        }
     }
 }

@@ -35,6 +35,7 @@ namespace BririZa.AddRelationalRecord.Controls
         private List<int> _addressList;
         private string _filter;
         private bool _useHierarchy;
+        private TableOptions _hierarchyOption;
         private int? _Current;
         private int _CurrentPosition;
 
@@ -323,11 +324,13 @@ namespace BririZa.AddRelationalRecord.Controls
                 (_field.Table.Options & TableOptions.AdditionalRecordsOnlyOnMainAdresses) == TableOptions.AdditionalRecordsOnlyOnMainAdresses && // Die Mehrfachtabelle wird als Reiter dargestellt
                 XtraMessageBox.Show(this, Resources.AdditionalRecordsOnlyOnMainAdressesMsg, Resources.AdditionalRecordsOnlyOnMainAdressesCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
             {
+                _hierarchyOption = TableOptions.AdditionalRecordsOnlyOnMainAdresses;
                 return true;
             }
             else if ((_field.Table.Options & TableOptions.AdditionalRecordsOnlyOnSubAdresses) == TableOptions.AdditionalRecordsOnlyOnSubAdresses && // Die Mehrfachtabelle wird als Reiter dargestellt
             XtraMessageBox.Show(this, Resources.AdditionalRecordsOnlyOnSubMsg, Resources.AdditionalRecordsOnlyOnSubCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
             {
+                _hierarchyOption = TableOptions.AdditionalRecordsOnlyOnSubAdresses;
                 return true;
             }
 
@@ -432,7 +435,7 @@ namespace BririZa.AddRelationalRecord.Controls
                 Table.GetTableType == TableType.Additional &&
                 _field.Type == FieldType.GFK)
             {
-                if ((_field.Table.Options & TableOptions.AdditionalRecordsOnlyOnMainAdresses) == TableOptions.AdditionalRecordsOnlyOnMainAdresses)
+                if (_hierarchyOption == TableOptions.AdditionalRecordsOnlyOnMainAdresses)
                 {
                     List<int> ids = new List<int>(_internalList);
                     _internalList.Clear();
@@ -454,9 +457,9 @@ namespace BririZa.AddRelationalRecord.Controls
                         }
                     }
                 }
-                // This block runs on the output of the InfoMain block when both options are set,
-                // so sub entries collapsed there are expanded again here.
-                if ((_field.Table.Options & TableOptions.AdditionalRecordsOnlyOnSubAdresses) == TableOptions.AdditionalRecordsOnlyOnSubAdresses)
+                // Only the option whose question the user accepted is applied, also when the
+                // table has both.
+                if (_hierarchyOption == TableOptions.AdditionalRecordsOnlyOnSubAdresses)
                 {
                     List<int> ids = new List<int>(_internalList);
                     _internalList.Clear();
