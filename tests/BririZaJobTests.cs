@@ -1012,5 +1012,45 @@ namespace Gardatra.Tests
                 Value("DROP TABLE [" + single + "]");
             }
         }
+
+        [Fact]
+        public void CopyRuleEditAcceptsANewNameAndRefusesAnotherRulesName()
+        {
+            Value("DELETE FROM AP_COPYRULE WHERE [Table] = 1");
+            Value("INSERT INTO AP_COPYRULE ([Table], Caption, Type, Active, Sequence) VALUES (1, 'Ort', 0, 1, 1), (1, 'Telefon', 0, 0, 2)");
+            var table = GardatraMain.Container.ResolveType<ValnoRo.Database.Interfaces.IDatabaseSchema>().GetTableByName("ADDRESSES");
+            var rules = _host.Ui(() =>
+            {
+                var d = new global::BririZa.RecordCopyRule.Dialogs.DlgCopyRules(table);
+                d.Show(_host.MainForm);
+                PlacetelAddinHost.Field<DevExpress.XtraGrid.Views.Grid.GridView>(d, "gridViewRules").FocusedRowHandle = 0;
+                return d;
+            });
+            try
+            {
+                _host.MainForm.BeginInvoke(new Action(() => PlacetelAddinHost.Invoke(rules, "OnButtonEditRule_Click", null, EventArgs.Empty)));
+                var wizard = WaitForForm<global::BririZa.RecordCopyRule.Dialogs.DlgCopyRuleWizard>();
+                var result = _host.Ui(() =>
+                {
+                    var name = PlacetelAddinHost.Field<DevExpress.XtraEditors.TextEdit>(wizard, "textName");
+                    var provider = PlacetelAddinHost.Field<DevExpress.XtraEditors.DXErrorProvider.DXValidationProvider>(wizard, "dxValidationProvider");
+                    string shown = (string)name.EditValue;
+                    name.EditValue = "Ort neu";
+                    bool fresh = provider.Validate(name);
+                    name.EditValue = "Telefon";
+                    bool taken = provider.Validate(name);
+                    name.EditValue = "Ort";
+                    bool same = provider.Validate(name);
+                    wizard.Close();
+                    return (shown, fresh, taken, same);
+                });
+                // the rule's own name, a new one and another rule's name
+                Assert.Equal(("Ort", true, false, true), result);
+            }
+            finally
+            {
+                _host.Ui(() => rules.Dispose());
+            }
+        }
     }
 }

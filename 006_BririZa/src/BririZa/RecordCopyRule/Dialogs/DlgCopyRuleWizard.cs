@@ -113,7 +113,7 @@ namespace BririZa.RecordCopyRule.Dialogs
 				}
 			else if (_mode == DialogMode.Edit)
 				{
-				dxValidationProvider.SetValidationRule(textName, new CopyRuleNameEditValidator());
+				dxValidationProvider.SetValidationRule(textName, new CopyRuleNameEditValidator(_rule));
 				}
 			dxValidationProvider.SetValidationRule(lookUpFields, new CopyRuleFieldValidator(_rule));
 			dxValidationProvider.SetValidationRule(lookUpActivity, new CopyRuleCampaignValidator(_rule));
