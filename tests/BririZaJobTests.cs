@@ -1052,5 +1052,35 @@ namespace Gardatra.Tests
                 _host.Ui(() => rules.Dispose());
             }
         }
+
+        [Fact]
+        public void SerialLetterConfigReachesTheTrayToolAsSerialized()
+        {
+            var letter = new global::Gardatra.BririZa.Serialletter.SerialLetterConfig { EMailSubject = "Angebot \"Frühling\"", Note = Guid.NewGuid().ToString("N") };
+            string config = letter.SaveToString();
+            var before = new HashSet<string>(Directory.GetFiles(Path.GetTempPath(), "*.tmp"));
+            // The tray tool is not here: the bridge writes the config file for it, then fails to start it and logs that.
+            GardatraMain.Container.ResolveType<ValnoRo.SerialLetter.Interfaces.ISerialLetterCreatorBridge>().Execute(config, Path.Combine(Path.GetTempPath(), "Brief.dotx"));
+            // the new temporary file with the letter's note (other programs may make and remove theirs meanwhile)
+            string file = Directory.GetFiles(Path.GetTempPath(), "*.tmp").Where(f => !before.Contains(f)).Single(f =>
+            {
+                try
+                {
+                    return File.ReadAllText(f).Contains(letter.Note);
+                }
+                catch (Exception e) when (e is IOException || e is UnauthorizedAccessException)
+                {
+                    return false;
+                }
+            });
+            try
+            {
+                Assert.Equal(config, File.ReadAllText(file));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
     }
 }

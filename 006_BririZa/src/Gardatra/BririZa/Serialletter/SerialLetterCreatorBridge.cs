@@ -25,10 +25,6 @@ namespace Gardatra.BririZa.Serialletter
 
                 string processPath = string.Format("{0}\\{1}", APModules.ModuleManager.ProgramDirectory, "SerialMailerTray.exe");
 
-                // Double quotes become single quotes so the text cannot close the quoted arguments
-                // built below.
-                serialaizedConfig = serialaizedConfig.Replace("\"", "'");
-
                 // GetTempFileName creates an empty file; it is deleted so AppendText writes to a
                 // fresh file under the same name.
                 string configTempPath = Path.GetTempFileName();
