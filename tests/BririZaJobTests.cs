@@ -1082,5 +1082,24 @@ namespace Gardatra.Tests
                 File.Delete(file);
             }
         }
+
+        [Fact]
+        public void AddressPropertiesOfAnAddressNotYetSavedOpenWithGroupAddressesOn()
+        {
+            var settings = GardatraMain.Container.ResolveType<ISettingsInTable>();
+            settings.WriteValueApSettings(GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork, ValnoRo.Database.SettingsScope.Database, "GroupAddressesEnabled", true);
+            try
+            {
+                var properties = new global::BririZa.AdressProperties.AdressPropDescriptor();
+                _host.Ui(() => properties.Init("Neue Adresse", 0));
+                // none of the user's groups yet, as for a new address
+                Assert.Equal("", properties.Groups);
+                Assert.False(properties.IsPrivate);
+            }
+            finally
+            {
+                settings.WriteValueApSettings(GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork, ValnoRo.Database.SettingsScope.Database, "GroupAddressesEnabled", false);
+            }
+        }
     }
 }

@@ -124,7 +124,7 @@ namespace BririZa.AdressProperties
                 return;
             }
 
-            if (!isNewAddress)
+            if (!isNewAddress && currentAddress != null)
             {
                 string group = string.Empty;
 
