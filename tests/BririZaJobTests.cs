@@ -1101,5 +1101,31 @@ namespace Gardatra.Tests
                 settings.WriteValueApSettings(GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork, ValnoRo.Database.SettingsScope.Database, "GroupAddressesEnabled", false);
             }
         }
+
+        [Fact]
+        public void CopyRuleMoveButtonsOfATableWithoutRulesMoveNothing()
+        {
+            var table = GardatraMain.Container.ResolveType<ValnoRo.Database.Interfaces.IDatabaseSchema>().GetTableByName("KEYWORDLIST");
+            Value("DELETE FROM AP_COPYRULE WHERE [Table] = @t", ("@t", table.ID));
+            var dialog = _host.Ui(() =>
+            {
+                var d = new global::BririZa.RecordCopyRule.Dialogs.DlgCopyRules(table);
+                d.Show(_host.MainForm);
+                return d;
+            });
+            try
+            {
+                _host.Ui(() =>
+                {
+                    Assert.Equal(0, PlacetelAddinHost.Field<DevExpress.XtraGrid.Views.Grid.GridView>(dialog, "gridViewRules").RowCount);
+                    PlacetelAddinHost.Field<DevExpress.XtraEditors.SimpleButton>(dialog, "buttonMoveDown").PerformClick();
+                    PlacetelAddinHost.Field<DevExpress.XtraEditors.SimpleButton>(dialog, "buttonMoveUp").PerformClick();
+                });
+            }
+            finally
+            {
+                _host.Ui(() => dialog.Dispose());
+            }
+        }
     }
 }

@@ -256,10 +256,13 @@ namespace BririZa.RecordCopyRule.Dialogs
         {
             CopyRule copyRule = this.GetSelectedRule();
 
-            // The flag false moves the rule down, and true moves it up. Afterwards the moved rule
-            // is focused again by caption.
-            this._controller.ChangeSequence(copyRule, false);
-            this.SelectCopyRule(copyRule);
+            if (copyRule != null)
+            {
+                // The flag false moves the rule down, and true moves it up. Afterwards the moved
+                // rule is focused again by caption.
+                this._controller.ChangeSequence(copyRule, false);
+                this.SelectCopyRule(copyRule);
+            }
         }
 
         /// <summary>
@@ -275,9 +278,12 @@ namespace BririZa.RecordCopyRule.Dialogs
         {
             CopyRule copyRule = this.GetSelectedRule();
 
-            // The flag true moves the rule one position up.
-            this._controller.ChangeSequence(copyRule, true);
-            this.SelectCopyRule(copyRule);
+            if (copyRule != null)
+            {
+                // The flag true moves the rule one position up.
+                this._controller.ChangeSequence(copyRule, true);
+                this.SelectCopyRule(copyRule);
+            }
         }
 
         /// <summary>
