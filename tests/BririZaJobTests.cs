@@ -1127,5 +1127,25 @@ namespace Gardatra.Tests
                 _host.Ui(() => dialog.Dispose());
             }
         }
+
+        [Fact]
+        public void CopyRulesDialogClosedByItsWindowResetsTheCachedRules()
+        {
+            var reset = new List<string>();
+            var table = GardatraMain.Container.ResolveType<ValnoRo.Database.Interfaces.IDatabaseSchema>().GetTableByName("ADDRESSES");
+            WithService<ValnoRo.Database.Interfaces.IDatabaseController>(host => Intercepting<ValnoRo.Database.Interfaces.IDatabaseControllerIntern>.Around((ValnoRo.Database.Interfaces.IDatabaseControllerIntern)host, call =>
+            {
+                if (call.MethodName == "ResetDataLayerCache")
+                    reset.Add((string)call.Args[0]);
+                return null;
+            }), () => _host.Ui(() =>
+            {
+                var dialog = new global::BririZa.RecordCopyRule.Dialogs.DlgCopyRules(table);
+                dialog.Show(_host.MainForm);
+                // the title bar's close box, not the Close button
+                dialog.Close();
+            }));
+            Assert.Equal(new[] { "AP_COPYRULE", "AP_COPYRULE_DETAIL" }, reset);
+        }
     }
 }

@@ -179,13 +179,27 @@ namespace BririZa.RecordCopyRule.Dialogs
         /// </param>
         private void OnButtonClose_Click(object sender, EventArgs e)
         {
+            this.Close();
+        }
+
+        /// <summary>
+        ///   Wird aufgerufen, wenn der Dialog geschlossen wurde.
+        /// </summary>
+        /// <param name="sender">
+        ///   Objekt, das den Aufruf erzeugt hat.
+        /// </param>
+        /// <param name="e">
+        ///   Objekt mit Ereignisdaten.
+        /// </param>
+        private void OnDlgCopyRules_FormClosed(object sender, FormClosedEventArgs e)
+        {
             IDatabaseControllerIntern databaseController = GardatraMain.Container.ResolveType<IDatabaseController>() as IDatabaseControllerIntern;
 
-            // Both copy rule tables are reset in the data layer cache on closing, so later reads
-            // pick up the changes made in this dialog instead of cached rows.
+            // Both copy rule tables are reset in the data layer cache on closing, however the
+            // dialog is closed, so later reads pick up the changes made in this dialog instead of
+            // cached rows.
             databaseController.ResetDataLayerCache("AP_COPYRULE");
             databaseController.ResetDataLayerCache("AP_COPYRULE_DETAIL");
-            this.Close();
         }
 
         /// <summary>
@@ -889,6 +903,7 @@ namespace BririZa.RecordCopyRule.Dialogs
             this.Name = "DlgCopyRules";
             this.HelpButtonClicked += new System.ComponentModel.CancelEventHandler(this.OnHelpButtonClicked);
             this.Load += new System.EventHandler(this.OnDlgCopyRules_Load);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.OnDlgCopyRules_FormClosed);
             this.HelpRequested += new System.Windows.Forms.HelpEventHandler(this.OnHelpRequested);
             ((System.ComponentModel.ISupportInitialize)(this.gridControl1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.gridViewRules)).EndInit();
