@@ -891,5 +891,261 @@ namespace Gardatra.Tests
             Assert.True(ShownAndSet(false));
             Assert.False(ShownAndSet(false));
         }
+
+        /// <summary>A CRM service handed on to the host's, but for the calls the test answers itself (an answer that is not null).</summary>
+        private sealed class Intercepting<T> : System.Runtime.Remoting.Proxies.RealProxy
+        {
+            private readonly T _inner;
+            private readonly Func<System.Runtime.Remoting.Messaging.IMethodCallMessage, object> _answer;
+
+            private Intercepting(T inner, Func<System.Runtime.Remoting.Messaging.IMethodCallMessage, object> answer) : base(typeof(T))
+            {
+                _inner = inner;
+                _answer = answer;
+            }
+
+            public static T Around(T inner, Func<System.Runtime.Remoting.Messaging.IMethodCallMessage, object> answer) => (T)new Intercepting<T>(inner, answer).GetTransparentProxy();
+
+            public override System.Runtime.Remoting.Messaging.IMessage Invoke(System.Runtime.Remoting.Messaging.IMessage message)
+            {
+                var call = (System.Runtime.Remoting.Messaging.IMethodCallMessage)message;
+                object answer = _answer(call);
+                if (answer != null)
+                    return new System.Runtime.Remoting.Messaging.ReturnMessage(answer, null, 0, call.LogicalCallContext, call);
+                try
+                {
+                    object[] args = call.Args;
+                    return new System.Runtime.Remoting.Messaging.ReturnMessage(call.MethodBase.Invoke(_inner, args), args, args.Length, call.LogicalCallContext, call);
+                }
+                catch (System.Reflection.TargetInvocationException e)
+                {
+                    return new System.Runtime.Remoting.Messaging.ReturnMessage(e.InnerException, call);
+                }
+            }
+        }
+
+        /// <summary>Runs the action with the container's service made of the host's; the host's is put back after.</summary>
+        private static void WithService<T>(Func<T, T> replace, Action action)
+        {
+            T hosts = GardatraMain.Container.ResolveType<T>();
+            GardatraMain.Container.RegisterInstance(typeof(T), null, replace(hosts));
+            try
+            {
+                action();
+            }
+            finally
+            {
+                GardatraMain.Container.RegisterInstance(typeof(T), null, hosts);
+            }
+        }
+
+        [Fact]
+        public void DocumentsDialogKeepsDeleteOffForAUserWithoutTheDocumentsRight()
+        {
+            int address = Address("Ohne Recht GmbH");
+            Value("INSERT INTO DOCUMENTS (SUPERID, DOCCLASS, FILENAME0, NOTES0, DATECREATE, CREATEDBY) VALUES (@a, 'Brief', 'brief.txt', 'Brief', '2024-03-01', 'ANNA')", ("@a", address));
+            _host.Views.ProceedGardatraURL("gardatra://goto/ADDRESSES/ID=" + address);
+            // the user's permissions refuse the documents' edit command (45212)
+            WithService<ValnoRo.Permissions.Interfaces.IPermissionController>(host => Intercepting<ValnoRo.Permissions.Interfaces.IPermissionController>.Around(host,
+                call => call.MethodName == "IsCommandVisible" && (string)call.Args[0] == "45212" ? (object)false : null), () =>
+            {
+                string documents = _host.Views.View("DOCUMENTS").DataSourceIndex.ToString();
+                var result = Post(HostComClasses.CreateObject("Gardatra.BririZa.APViewManDialog"), "Gardatra.BririZa.APViewManDialog", "ShowDocumentsDialog", documents, address.ToString());
+                var dialog = WaitForForm<global::BririZa.ViewManDialogs.APDocumentsDialog>();
+                _host.WaitFor(() => _host.Ui(() => PlacetelAddinHost.Field<DevExpress.XtraEditors.TextEdit>(dialog, "edPath").Text) == "brief.txt", "the document on the edit page");
+                bool deleteOn = _host.Ui(() => PlacetelAddinHost.Field<DevExpress.XtraEditors.SimpleButton>(dialog, "btnDelete").Enabled);
+                _host.Ui(() => dialog.Close());
+                _host.WaitFor(() => result() != null, "closed");
+                Assert.False(deleteOn);
+            });
+        }
+
+        [Fact]
+        public void RelationalRecordKeyOfATableForMainAndSubAddressesTakesTheHierarchyTheUserChose()
+        {
+            int main = Address("Hierarchie AG"), north = Address("Hierarchie AG Nord"), south = Address("Hierarchie AG Süd");
+            Value("UPDATE ADDRESSES SET MAINSUBMARK = 'H', MAINID = @m WHERE ID = @m", ("@m", main));
+            Value("UPDATE ADDRESSES SET MAINSUBMARK = 'N', MAINID = @m WHERE ID IN (@n, @s)", ("@m", main), ("@n", north), ("@s", south));
+            // a single table and a multiple table with an external key to it, whose records go on main and on sub addresses
+            string suffix = Guid.NewGuid().ToString("N").Substring(0, 8), single = "ADDITIONAL" + suffix, multiple = "SUBTABLE" + suffix;
+            Value("CREATE TABLE [" + single + "] (ID INTEGER PRIMARY KEY)");
+            int Table(string name, TableOptions options) => Convert.ToInt32(Value("INSERT INTO AP_TABLES (USERLEVEL_NAME, LOGICAL_NAME, OPTIONS) VALUES (@n, @n, @o); SELECT SCOPE_IDENTITY()", ("@n", name), ("@o", (int)options)));
+            int Field(int table, string name, FieldType type, object parent) => Convert.ToInt32(Value("INSERT INTO AP_FIELDINFOS (TABLE_ID, SEQUENCE_NUMBER, LOGICAL_NAME, USERLEVEL_NAME, TYPE, MEMBERSHIP, PK_FIELD_ID) "
+                + "VALUES (@t, 1, @n, @n, @type, 1, @p); SELECT SCOPE_IDENTITY()", ("@t", table), ("@n", name), ("@type", (int)type), ("@p", parent)));
+            int singleId = Table(single, TableOptions.None), multipleId = Table(multiple, TableOptions.AdditionalRecordsOnlyOnMainAdresses | TableOptions.AdditionalRecordsOnlyOnSubAdresses);
+            int key = Field(multipleId, "GFK1", FieldType.GFK, Field(singleId, "ID", FieldType.Id, DBNull.Value));
+            // the class the CRM makes for a table no class maps
+            new DevExpress.Xpo.Metadata.XPDataObjectClassInfo(GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork.GetClassInfo<ValnoRo.Database.Data.DynamicClass>(), single,
+                new DevExpress.Xpo.PersistentAttribute(single)).CreateMember("ID", typeof(int), new DevExpress.Xpo.KeyAttribute(true));
+            var query = HostComClasses.CreateObject("Gardatra.APUtil.QueryBridge");
+            _host.Ui(() => Call(query, "Gardatra.APUtil.QueryBridge", "Clear", "true") + Call(query, "Gardatra.APUtil.QueryBridge", "Add", north.ToString()));
+            Form form = null;
+            try
+            {
+                var field = GardatraMain.Container.ResolveType<ValnoRo.Database.Interfaces.IDatabaseSchema>().GetFieldById(key);
+                var control = _host.Ui(() => new global::BririZa.AddRelationalRecord.Controls.ForeignKeyDetailControl(field));
+                var queried = PlacetelAddinHost.Field<DevExpress.XtraEditors.CheckEdit>(control, "checkBoxRecherche");
+                _host.MainForm.BeginInvoke(new Action(() =>
+                {
+                    form = new Form();
+                    form.Controls.Add(control);
+                    form.Show(_host.MainForm);
+                }));
+                // the user takes the records on the main addresses (the first question)
+                _host.AnswerMessageBox(DialogResult.Yes);
+                _host.WaitFor(() => _host.Ui(() => queried.Text) == "RechercheText 1", "the queried address offered");
+                Assert.Equal(new[] { main }, _host.Ui(() =>
+                {
+                    queried.Checked = true;
+                    return control.ToList();
+                }));
+            }
+            finally
+            {
+                _host.Ui(() =>
+                {
+                    form?.Close();
+                    Call(query, "Gardatra.APUtil.QueryBridge", "Clear", "true");
+                });
+                Value("DELETE FROM AP_FIELDINFOS WHERE TABLE_ID IN (@s, @m)", ("@s", singleId), ("@m", multipleId));
+                Value("DELETE FROM AP_TABLES WHERE ID IN (@s, @m)", ("@s", singleId), ("@m", multipleId));
+                Value("DROP TABLE [" + single + "]");
+            }
+        }
+
+        [Fact]
+        public void CopyRuleEditAcceptsANewNameAndRefusesAnotherRulesName()
+        {
+            Value("DELETE FROM AP_COPYRULE WHERE [Table] = 1");
+            Value("INSERT INTO AP_COPYRULE ([Table], Caption, Type, Active, Sequence) VALUES (1, 'Ort', 0, 1, 1), (1, 'Telefon', 0, 0, 2)");
+            var table = GardatraMain.Container.ResolveType<ValnoRo.Database.Interfaces.IDatabaseSchema>().GetTableByName("ADDRESSES");
+            var rules = _host.Ui(() =>
+            {
+                var d = new global::BririZa.RecordCopyRule.Dialogs.DlgCopyRules(table);
+                d.Show(_host.MainForm);
+                PlacetelAddinHost.Field<DevExpress.XtraGrid.Views.Grid.GridView>(d, "gridViewRules").FocusedRowHandle = 0;
+                return d;
+            });
+            try
+            {
+                _host.MainForm.BeginInvoke(new Action(() => PlacetelAddinHost.Invoke(rules, "OnButtonEditRule_Click", null, EventArgs.Empty)));
+                var wizard = WaitForForm<global::BririZa.RecordCopyRule.Dialogs.DlgCopyRuleWizard>();
+                var result = _host.Ui(() =>
+                {
+                    var name = PlacetelAddinHost.Field<DevExpress.XtraEditors.TextEdit>(wizard, "textName");
+                    var provider = PlacetelAddinHost.Field<DevExpress.XtraEditors.DXErrorProvider.DXValidationProvider>(wizard, "dxValidationProvider");
+                    string shown = (string)name.EditValue;
+                    name.EditValue = "Ort neu";
+                    bool fresh = provider.Validate(name);
+                    name.EditValue = "Telefon";
+                    bool taken = provider.Validate(name);
+                    name.EditValue = "Ort";
+                    bool same = provider.Validate(name);
+                    wizard.Close();
+                    return (shown, fresh, taken, same);
+                });
+                // the rule's own name, a new one and another rule's name
+                Assert.Equal(("Ort", true, false, true), result);
+            }
+            finally
+            {
+                _host.Ui(() => rules.Dispose());
+            }
+        }
+
+        [Fact]
+        public void SerialLetterConfigReachesTheTrayToolAsSerialized()
+        {
+            var letter = new global::Gardatra.BririZa.Serialletter.SerialLetterConfig { EMailSubject = "Angebot \"Frühling\"", Note = Guid.NewGuid().ToString("N") };
+            string config = letter.SaveToString();
+            var before = new HashSet<string>(Directory.GetFiles(Path.GetTempPath(), "*.tmp"));
+            // The tray tool is not here: the bridge writes the config file for it, then fails to start it and logs that.
+            GardatraMain.Container.ResolveType<ValnoRo.SerialLetter.Interfaces.ISerialLetterCreatorBridge>().Execute(config, Path.Combine(Path.GetTempPath(), "Brief.dotx"));
+            // the new temporary file with the letter's note (other programs may make and remove theirs meanwhile)
+            string file = Directory.GetFiles(Path.GetTempPath(), "*.tmp").Where(f => !before.Contains(f)).Single(f =>
+            {
+                try
+                {
+                    return File.ReadAllText(f).Contains(letter.Note);
+                }
+                catch (Exception e) when (e is IOException || e is UnauthorizedAccessException)
+                {
+                    return false;
+                }
+            });
+            try
+            {
+                Assert.Equal(config, File.ReadAllText(file));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void AddressPropertiesOfAnAddressNotYetSavedOpenWithGroupAddressesOn()
+        {
+            var settings = GardatraMain.Container.ResolveType<ISettingsInTable>();
+            settings.WriteValueApSettings(GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork, ValnoRo.Database.SettingsScope.Database, "GroupAddressesEnabled", true);
+            try
+            {
+                var properties = new global::BririZa.AdressProperties.AdressPropDescriptor();
+                _host.Ui(() => properties.Init("Neue Adresse", 0));
+                // none of the user's groups yet, as for a new address
+                Assert.Equal("", properties.Groups);
+                Assert.False(properties.IsPrivate);
+            }
+            finally
+            {
+                settings.WriteValueApSettings(GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork, ValnoRo.Database.SettingsScope.Database, "GroupAddressesEnabled", false);
+            }
+        }
+
+        [Fact]
+        public void CopyRuleMoveButtonsOfATableWithoutRulesMoveNothing()
+        {
+            var table = GardatraMain.Container.ResolveType<ValnoRo.Database.Interfaces.IDatabaseSchema>().GetTableByName("KEYWORDLIST");
+            Value("DELETE FROM AP_COPYRULE WHERE [Table] = @t", ("@t", table.ID));
+            var dialog = _host.Ui(() =>
+            {
+                var d = new global::BririZa.RecordCopyRule.Dialogs.DlgCopyRules(table);
+                d.Show(_host.MainForm);
+                return d;
+            });
+            try
+            {
+                _host.Ui(() =>
+                {
+                    Assert.Equal(0, PlacetelAddinHost.Field<DevExpress.XtraGrid.Views.Grid.GridView>(dialog, "gridViewRules").RowCount);
+                    PlacetelAddinHost.Field<DevExpress.XtraEditors.SimpleButton>(dialog, "buttonMoveDown").PerformClick();
+                    PlacetelAddinHost.Field<DevExpress.XtraEditors.SimpleButton>(dialog, "buttonMoveUp").PerformClick();
+                });
+            }
+            finally
+            {
+                _host.Ui(() => dialog.Dispose());
+            }
+        }
+
+        [Fact]
+        public void CopyRulesDialogClosedByItsWindowResetsTheCachedRules()
+        {
+            var reset = new List<string>();
+            var table = GardatraMain.Container.ResolveType<ValnoRo.Database.Interfaces.IDatabaseSchema>().GetTableByName("ADDRESSES");
+            WithService<ValnoRo.Database.Interfaces.IDatabaseController>(host => Intercepting<ValnoRo.Database.Interfaces.IDatabaseControllerIntern>.Around((ValnoRo.Database.Interfaces.IDatabaseControllerIntern)host, call =>
+            {
+                if (call.MethodName == "ResetDataLayerCache")
+                    reset.Add((string)call.Args[0]);
+                return null;
+            }), () => _host.Ui(() =>
+            {
+                var dialog = new global::BririZa.RecordCopyRule.Dialogs.DlgCopyRules(table);
+                dialog.Show(_host.MainForm);
+                // the title bar's close box, not the Close button
+                dialog.Close();
+            }));
+            Assert.Equal(new[] { "AP_COPYRULE", "AP_COPYRULE_DETAIL" }, reset);
+        }
     }
 }
