@@ -25,11 +25,10 @@ namespace ValnoRo.Scheduler.BusinessObjects
 
         private Appointments _appointment;
         /// <summary>
-        /// Aggregated on this side of the association, so XPO treats the appointment as a part
-        /// owned by the attachment.
+        /// The appointment owns its attachments (Aggregated on its collection), so deleting an
+        /// attachment leaves the appointment.
         /// </summary>
         [Association("Appointment-Attachment")]
-        [Aggregated]
         [Persistent("APPOINTMENTS_FK")]
         public Appointments Appointment
         {
