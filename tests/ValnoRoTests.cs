@@ -225,4 +225,22 @@ namespace Gardatra.Tests
             }
         }
     }
+
+    /// <summary>014's jobs that read the schema and settings the host stand-in serves.</summary>
+    [Collection("GardatraMain container")]
+    public class ValnoRoHostJobTests : IClassFixture<PlacetelAddinHost>
+    {
+        public ValnoRoHostJobTests(PlacetelAddinHost host)
+        {
+        }
+
+        [Fact]
+        public void DateFilterWrittenAsSqlConvertsBackToItsDates()
+        {
+            string sql = ValnoRo.Utilities.FilterCriteriaToSQLConverter.GetSQLSyntax(DevExpress.Data.Filtering.CriteriaOperator.Parse("[DATECREATE] >= #2024-03-01# And [DATECREATE] <= #2024-03-05#"));
+            Assert.Contains("convert(datetime,'20240301',120)", sql);
+            var criteria = ValnoRo.Utilities.GardatraFilterConverter.ConvertGardatraFilter(sql, null);
+            Assert.Equal(DevExpress.Data.Filtering.CriteriaOperator.Parse("[DATECREATE] >= #2024-03-01# And [DATECREATE] <= #2024-03-05 23:59:59#").ToString(), criteria?.ToString());
+        }
+    }
 }

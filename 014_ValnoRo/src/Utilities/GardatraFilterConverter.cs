@@ -64,11 +64,12 @@ namespace ValnoRo.Utilities
 
                 #region Änderung convert-Datumswerte nach date-Formatierung
 
-                Regex myExprDate = new Regex(@"convert\(datetime.*?'(.+?)'.*?\)");
+                // Stil 120/121 (yyyy-mm-dd hh:mi:ss[.mmm]) oder yyyymmdd; ein Wert mit Uhrzeit ist oben schon nach #...# gewandelt
+                Regex myExprDate = new Regex(@"convert\(datetime.*?['#](.+?)['#].*?\)");
 
                 foreach (Match theMatch in myExprDate.Matches(theStatement))
                 {
-                    DateTime thedate = DateTime.Parse(theMatch.Result("$1"));
+                    DateTime thedate = DateTime.ParseExact(theMatch.Result("$1"), new[] { "yyyyMMdd", "yyyy-MM-dd", "yyyy-MM-dd HH:mm:ss.FFF" }, CultureInfo.InvariantCulture, DateTimeStyles.None);
                     theStatement = theStatement.Replace(theMatch.Value, $"#{thedate.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture)}#");
                 }
 
