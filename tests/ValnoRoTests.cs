@@ -226,6 +226,30 @@ namespace Gardatra.Tests
         }
     }
 
+    /// <summary>014's helpers on plain objects.</summary>
+    public class ValnoRoHelperTests
+    {
+        public class Letter
+        {
+            public string Subject { get; set; }
+            public System.Collections.Generic.List<string> Recipients { get; set; }
+            public System.Collections.Generic.IList<string> Copies { get; set; }
+            public string[] Lines { get; set; }
+        }
+
+        [Fact]
+        public void CopiedPropertiesKeepListsArraysAndInterfaceValues()
+        {
+            var source = new Letter { Subject = "Angebot", Recipients = new System.Collections.Generic.List<string> { "ANNA", "BERND" }, Copies = new[] { "CARL" }, Lines = new[] { "Sehr geehrte Damen und Herren," } };
+            var copy = new Letter();
+            ValnoRo.Utilities.GardatraHelper.CopyProperties<Letter>(source, copy);
+            Assert.Equal("Angebot", copy.Subject);
+            Assert.Equal(new[] { "ANNA", "BERND" }, copy.Recipients);
+            Assert.Equal(new[] { "CARL" }, copy.Copies);
+            Assert.Equal(new[] { "Sehr geehrte Damen und Herren," }, copy.Lines);
+        }
+    }
+
     /// <summary>014's jobs that read the schema and settings the host stand-in serves.</summary>
     [Collection("GardatraMain container")]
     public class ValnoRoHostJobTests : IClassFixture<PlacetelAddinHost>

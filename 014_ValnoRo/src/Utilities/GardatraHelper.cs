@@ -59,7 +59,9 @@ namespace ValnoRo.Utilities
                 var sourceValue = sourceProperty.GetValue(source, null);
                 if (sourceValue != null)
                 {
-                    if (!sourceProperty.PropertyType.IsValueType && (sourceProperty.PropertyType != typeof(string)))
+                    // Interfaces, arrays, collections and classes without a parameterless constructor keep the source's instance
+                    if (!sourceProperty.PropertyType.IsValueType && (sourceProperty.PropertyType != typeof(string))
+                        && sourceProperty.PropertyType.GetConstructor(Type.EmptyTypes) != null && !typeof(System.Collections.IEnumerable).IsAssignableFrom(sourceProperty.PropertyType))
                     {
                         object destVal = Activator.CreateInstance(sourceProperty.PropertyType);
                         CopyProperties(sourceValue, destVal, sourceProperty.PropertyType);
