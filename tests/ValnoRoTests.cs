@@ -259,6 +259,20 @@ namespace Gardatra.Tests
         }
 
         [Fact]
+        public void RouteOptionsSetBeforeSavingReadBackAsSet()
+        {
+            var schema = GardatraMain.Container.ResolveType<ValnoRo.Database.Interfaces.IDatabaseSchema>();
+            var route = schema.GetRelationRoutes(schema.GetTableByLogicalName("ADDRESSES"), schema.GetTableByLogicalName("CONTACTS")).First();
+            route.SaveRouteOptions();
+            route.Active = false;
+            route.DescriptionText = "Kontakte der Adresse";
+            route.ShowOnlyText = true;
+            Assert.False(route.Active);
+            Assert.Equal("Kontakte der Adresse", route.DescriptionText);
+            Assert.True(route.ShowOnlyText);
+        }
+
+        [Fact]
         public void DateFilterWrittenAsSqlConvertsBackToItsDates()
         {
             string sql = ValnoRo.Utilities.FilterCriteriaToSQLConverter.GetSQLSyntax(DevExpress.Data.Filtering.CriteriaOperator.Parse("[DATECREATE] >= #2024-03-01# And [DATECREATE] <= #2024-03-05#"));

@@ -37,19 +37,23 @@ namespace ValnoRo.Database.Schema
         private bool _showOnlyText;
 
         /// <summary>
+        /// stored options read? they are read once, before the first read or change of an option
+        /// </summary>
+        private bool _optionsRead;
+
+        /// <summary>
         /// gets/sets the active state of the route
         /// </summary>
         public bool Active
         {
-            // Every read reloads the description, active flag and text flag from the database
-            // settings, so a value set here without SaveRouteOptions is overwritten by the stored
-            // one on the next read if a stored entry exists.
+            // The description, active flag and text flag are read from the database settings once,
+            // before the first read or change, so a value set here is the one read back.
             get
             {
                 ReadRouteOptions();
                 return _isActive;
             }
-            set { _isActive = value; }
+            set { ReadRouteOptions(); _isActive = value; }
         }
 
         /// <summary>
@@ -63,14 +67,14 @@ namespace ValnoRo.Database.Schema
         /// </summary>
         public string DescriptionText
         {
-            // Like Active, this reads the stored settings first, so an unsaved description is
-            // replaced by the stored one whenever a stored entry exists.
+            // Like Active, this reads the stored settings once first, so a description set here
+            // is kept.
             get
             {
                 ReadRouteOptions();
                 return _description;
             }
-            set { _description = value; }
+            set { ReadRouteOptions(); _description = value; }
         }
 
         /// <summary>
@@ -95,14 +99,14 @@ namespace ValnoRo.Database.Schema
         /// </summary>
         public bool ShowOnlyText
         {
-            // Reads the stored settings first, so an unsaved value only survives while no stored
-            // entry exists for this route or its reverse.
+            // Reads the stored settings once first (this route or its reverse), so a value set
+            // here is kept.
             get
             {
                 ReadRouteOptions();
                 return _showOnlyText;
             }
-            set { _showOnlyText = value; }
+            set { ReadRouteOptions(); _showOnlyText = value; }
         }
 
         /// <summary>
@@ -336,6 +340,9 @@ namespace ValnoRo.Database.Schema
 
         private void ReadRouteOptions()
         {
+            if (_optionsRead)
+                return;
+            _optionsRead = true;
             var apSettings = GardatraMain.Container.ResolveType<ISettings>();
             string settings = string.Empty;
             // The forward key is tried first; the reverse key is only a fallback when no forward
@@ -344,8 +351,7 @@ namespace ValnoRo.Database.Schema
             {
                 apSettings.ReadValueApSettings(SettingsScope.Database, $"RouteOptions_{ToStringReverse()}", ref settings);
             }
-            // If neither key has an entry, the fields keep their current values, which are the
-            // defaults or whatever was last set.
+            // If neither key has an entry, the fields keep their defaults.
             if (!string.IsNullOrEmpty(settings))
             {
                 string[] epath = settings.Split('|');
