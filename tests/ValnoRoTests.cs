@@ -280,4 +280,60 @@ namespace Gardatra.Tests
             }
         }
     }
+
+    /// <summary>014's helpers on plain objects.</summary>
+    public class ValnoRoHelperTests
+    {
+        public class Letter
+        {
+            public string Subject { get; set; }
+            public System.Collections.Generic.List<string> Recipients { get; set; }
+            public System.Collections.Generic.IList<string> Copies { get; set; }
+            public string[] Lines { get; set; }
+        }
+
+        [Fact]
+        public void CopiedPropertiesKeepListsArraysAndInterfaceValues()
+        {
+            var source = new Letter { Subject = "Angebot", Recipients = new System.Collections.Generic.List<string> { "ANNA", "BERND" }, Copies = new[] { "CARL" }, Lines = new[] { "Sehr geehrte Damen und Herren," } };
+            var copy = new Letter();
+            ValnoRo.Utilities.GardatraHelper.CopyProperties<Letter>(source, copy);
+            Assert.Equal("Angebot", copy.Subject);
+            Assert.Equal(new[] { "ANNA", "BERND" }, copy.Recipients);
+            Assert.Equal(new[] { "CARL" }, copy.Copies);
+            Assert.Equal(new[] { "Sehr geehrte Damen und Herren," }, copy.Lines);
+        }
+    }
+
+    /// <summary>014's jobs that read the schema and settings the host stand-in serves.</summary>
+    [Collection("GardatraMain container")]
+    public class ValnoRoHostJobTests : IClassFixture<PlacetelAddinHost>
+    {
+        public ValnoRoHostJobTests(PlacetelAddinHost host)
+        {
+        }
+
+        [Fact]
+        public void RouteOptionsSetBeforeSavingReadBackAsSet()
+        {
+            var schema = GardatraMain.Container.ResolveType<ValnoRo.Database.Interfaces.IDatabaseSchema>();
+            var route = schema.GetRelationRoutes(schema.GetTableByLogicalName("ADDRESSES"), schema.GetTableByLogicalName("CONTACTS")).First();
+            route.SaveRouteOptions();
+            route.Active = false;
+            route.DescriptionText = "Kontakte der Adresse";
+            route.ShowOnlyText = true;
+            Assert.False(route.Active);
+            Assert.Equal("Kontakte der Adresse", route.DescriptionText);
+            Assert.True(route.ShowOnlyText);
+        }
+
+        [Fact]
+        public void DateFilterWrittenAsSqlConvertsBackToItsDates()
+        {
+            string sql = ValnoRo.Utilities.FilterCriteriaToSQLConverter.GetSQLSyntax(DevExpress.Data.Filtering.CriteriaOperator.Parse("[DATECREATE] >= #2024-03-01# And [DATECREATE] <= #2024-03-05#"));
+            Assert.Contains("convert(datetime,'20240301',120)", sql);
+            var criteria = ValnoRo.Utilities.GardatraFilterConverter.ConvertGardatraFilter(sql, null);
+            Assert.Equal(DevExpress.Data.Filtering.CriteriaOperator.Parse("[DATECREATE] >= #2024-03-01# And [DATECREATE] <= #2024-03-05 23:59:59#").ToString(), criteria?.ToString());
+        }
+    }
 }
