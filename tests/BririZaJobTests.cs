@@ -892,53 +892,6 @@ namespace Gardatra.Tests
             Assert.False(ShownAndSet(false));
         }
 
-        /// <summary>A CRM service handed on to the host's, but for the calls the test answers itself (an answer that is not null).</summary>
-        private sealed class Intercepting<T> : System.Runtime.Remoting.Proxies.RealProxy
-        {
-            private readonly T _inner;
-            private readonly Func<System.Runtime.Remoting.Messaging.IMethodCallMessage, object> _answer;
-
-            private Intercepting(T inner, Func<System.Runtime.Remoting.Messaging.IMethodCallMessage, object> answer) : base(typeof(T))
-            {
-                _inner = inner;
-                _answer = answer;
-            }
-
-            public static T Around(T inner, Func<System.Runtime.Remoting.Messaging.IMethodCallMessage, object> answer) => (T)new Intercepting<T>(inner, answer).GetTransparentProxy();
-
-            public override System.Runtime.Remoting.Messaging.IMessage Invoke(System.Runtime.Remoting.Messaging.IMessage message)
-            {
-                var call = (System.Runtime.Remoting.Messaging.IMethodCallMessage)message;
-                object answer = _answer(call);
-                if (answer != null)
-                    return new System.Runtime.Remoting.Messaging.ReturnMessage(answer, null, 0, call.LogicalCallContext, call);
-                try
-                {
-                    object[] args = call.Args;
-                    return new System.Runtime.Remoting.Messaging.ReturnMessage(call.MethodBase.Invoke(_inner, args), args, args.Length, call.LogicalCallContext, call);
-                }
-                catch (System.Reflection.TargetInvocationException e)
-                {
-                    return new System.Runtime.Remoting.Messaging.ReturnMessage(e.InnerException, call);
-                }
-            }
-        }
-
-        /// <summary>Runs the action with the container's service made of the host's; the host's is put back after.</summary>
-        private static void WithService<T>(Func<T, T> replace, Action action)
-        {
-            T hosts = GardatraMain.Container.ResolveType<T>();
-            GardatraMain.Container.RegisterInstance(typeof(T), null, replace(hosts));
-            try
-            {
-                action();
-            }
-            finally
-            {
-                GardatraMain.Container.RegisterInstance(typeof(T), null, hosts);
-            }
-        }
-
         [Fact]
         public void DocumentsDialogKeepsDeleteOffForAUserWithoutTheDocumentsRight()
         {
@@ -946,7 +899,7 @@ namespace Gardatra.Tests
             Value("INSERT INTO DOCUMENTS (SUPERID, DOCCLASS, FILENAME0, NOTES0, DATECREATE, CREATEDBY) VALUES (@a, 'Brief', 'brief.txt', 'Brief', '2024-03-01', 'ANNA')", ("@a", address));
             _host.Views.ProceedGardatraURL("gardatra://goto/ADDRESSES/ID=" + address);
             // the user's permissions refuse the documents' edit command (45212)
-            WithService<ValnoRo.Permissions.Interfaces.IPermissionController>(host => Intercepting<ValnoRo.Permissions.Interfaces.IPermissionController>.Around(host,
+            PlacetelAddinHost.WithService<ValnoRo.Permissions.Interfaces.IPermissionController>(host => PlacetelAddinHost.Intercepting<ValnoRo.Permissions.Interfaces.IPermissionController>.Around(host,
                 call => call.MethodName == "IsCommandVisible" && (string)call.Args[0] == "45212" ? (object)false : null), () =>
             {
                 string documents = _host.Views.View("DOCUMENTS").DataSourceIndex.ToString();
@@ -1133,7 +1086,7 @@ namespace Gardatra.Tests
         {
             var reset = new List<string>();
             var table = GardatraMain.Container.ResolveType<ValnoRo.Database.Interfaces.IDatabaseSchema>().GetTableByName("ADDRESSES");
-            WithService<ValnoRo.Database.Interfaces.IDatabaseController>(host => Intercepting<ValnoRo.Database.Interfaces.IDatabaseControllerIntern>.Around((ValnoRo.Database.Interfaces.IDatabaseControllerIntern)host, call =>
+            PlacetelAddinHost.WithService<ValnoRo.Database.Interfaces.IDatabaseController>(host => PlacetelAddinHost.Intercepting<ValnoRo.Database.Interfaces.IDatabaseControllerIntern>.Around((ValnoRo.Database.Interfaces.IDatabaseControllerIntern)host, call =>
             {
                 if (call.MethodName == "ResetDataLayerCache")
                     reset.Add((string)call.Args[0]);

@@ -728,51 +728,23 @@ namespace Gardatra.Tests
             Assert.IsType<Gardatra.CommonUI.ScheduleTriggerControl.UcScheduleTrigger>(_host.Ui(() => manager.CreateControl("job.schedule.gac")));
         }
 
-        /// <summary>A permission controller that hides one column and hands every other call to the host's.</summary>
-        private sealed class HidingColumn : System.Runtime.Remoting.Proxies.RealProxy
-        {
-            private readonly object _inner;
-            private readonly int _columnId;
-
-            public HidingColumn(Type type, object inner, int columnId) : base(type)
-            {
-                _inner = inner;
-                _columnId = columnId;
-            }
-
-            public override System.Runtime.Remoting.Messaging.IMessage Invoke(System.Runtime.Remoting.Messaging.IMessage msg)
-            {
-                var call = (System.Runtime.Remoting.Messaging.IMethodCallMessage)msg;
-                object result = call.MethodName == nameof(ValnoRo.Permissions.Interfaces.IPermissionController.GetPrimaryDatabasePermissionController)
-                    ? new HidingColumn(typeof(ValnoRo.Permissions.Interfaces.IDatabasePermissionController), call.MethodBase.Invoke(_inner, call.Args), _columnId).GetTransparentProxy()
-                    : call.MethodName == "GetColumnRight" && (int)call.Args[0] == _columnId ? ValnoRo.Permissions.ColumnRight.Hidden
-                    : call.MethodBase.Invoke(_inner, call.Args);
-                return new System.Runtime.Remoting.Messaging.ReturnMessage(result, null, 0, call.LogicalCallContext, call);
-            }
-        }
-
         [Fact]
         public void DataLinkDialogWithSystemFieldsOffersNoFieldWithoutAColumnRight()
         {
-            var container = GardatraMain.Container;
-            var permissions = container.ResolveType<ValnoRo.Permissions.Interfaces.IPermissionController>();
-            int subject = container.ResolveType<IDatabaseSchema>().GetFieldByLogicalName(Table("CONTACTS"), "SUBJECT").ID;
+            int subject = GardatraMain.Container.ResolveType<IDatabaseSchema>().GetFieldByLogicalName(Table("CONTACTS"), "SUBJECT").ID;
             List<string> offered = null;
-            container.RegisterInstance(typeof(ValnoRo.Permissions.Interfaces.IPermissionController), null,
-                new HidingColumn(typeof(ValnoRo.Permissions.Interfaces.IPermissionController), permissions, subject).GetTransparentProxy());
-            try
-            {
+            // the user's database permissions hide the contacts' subject
+            PlacetelAddinHost.WithService<ValnoRo.Permissions.Interfaces.IPermissionController>(host => PlacetelAddinHost.Intercepting<ValnoRo.Permissions.Interfaces.IPermissionController>.Around(host,
+                call => call.MethodName == nameof(ValnoRo.Permissions.Interfaces.IPermissionController.GetPrimaryDatabasePermissionController)
+                    ? PlacetelAddinHost.Intercepting<ValnoRo.Permissions.Interfaces.IDatabasePermissionController>.Around(host.GetPrimaryDatabasePermissionController(),
+                        inner => inner.MethodName == "GetColumnRight" && (int)inner.Args[0] == subject ? (object)ValnoRo.Permissions.ColumnRight.Hidden : null)
+                    : null), () =>
                 Modal(() => new DlgDataLink(Table("ADDRESSES")) { ShowSystemFields = true }, d =>
                 {
                     PlacetelAddinHost.Field<ComboBoxEdit>(d, "cbTable").SelectedIndex = 0;
                     offered = PlacetelAddinHost.Field<ComboBoxEdit>(d, "cbFields").Properties.Items.Cast<object>().Select(i => i.ToString()).ToList();
                     d.Close();
-                });
-            }
-            finally
-            {
-                container.RegisterInstance(typeof(ValnoRo.Permissions.Interfaces.IPermissionController), null, permissions);
-            }
+                }));
 
             Assert.Contains("Adress-ID", offered);
             Assert.DoesNotContain("Betreff", offered);

@@ -181,6 +181,53 @@ namespace Gardatra.Tests
         public static T Field<T>(object target, string name) =>
             (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
 
+        /// <summary>A CRM service handed on to the host's, but for the calls the test answers itself (an answer that is not null).</summary>
+        public sealed class Intercepting<T> : System.Runtime.Remoting.Proxies.RealProxy
+        {
+            private readonly T _inner;
+            private readonly Func<System.Runtime.Remoting.Messaging.IMethodCallMessage, object> _answer;
+
+            private Intercepting(T inner, Func<System.Runtime.Remoting.Messaging.IMethodCallMessage, object> answer) : base(typeof(T))
+            {
+                _inner = inner;
+                _answer = answer;
+            }
+
+            public static T Around(T inner, Func<System.Runtime.Remoting.Messaging.IMethodCallMessage, object> answer) => (T)new Intercepting<T>(inner, answer).GetTransparentProxy();
+
+            public override System.Runtime.Remoting.Messaging.IMessage Invoke(System.Runtime.Remoting.Messaging.IMessage message)
+            {
+                var call = (System.Runtime.Remoting.Messaging.IMethodCallMessage)message;
+                object answer = _answer(call);
+                if (answer != null)
+                    return new System.Runtime.Remoting.Messaging.ReturnMessage(answer, null, 0, call.LogicalCallContext, call);
+                try
+                {
+                    object[] args = call.Args;
+                    return new System.Runtime.Remoting.Messaging.ReturnMessage(call.MethodBase.Invoke(_inner, args), args, args.Length, call.LogicalCallContext, call);
+                }
+                catch (System.Reflection.TargetInvocationException e)
+                {
+                    return new System.Runtime.Remoting.Messaging.ReturnMessage(e.InnerException, call);
+                }
+            }
+        }
+
+        /// <summary>Runs the action with the container's service made of the host's; the host's is put back after.</summary>
+        public static void WithService<T>(Func<T, T> replace, Action action)
+        {
+            T hosts = ValnoRo.GardatraMain.Container.ResolveType<T>();
+            ValnoRo.GardatraMain.Container.RegisterInstance(typeof(T), null, replace(hosts));
+            try
+            {
+                action();
+            }
+            finally
+            {
+                ValnoRo.GardatraMain.Container.RegisterInstance(typeof(T), null, hosts);
+            }
+        }
+
         public object Scalar(string sql, params (string Name, object Value)[] parameters)
         {
             using var connection = Context.AdoAccess.GetConnection();
