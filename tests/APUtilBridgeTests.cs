@@ -519,6 +519,20 @@ namespace Gardatra.Tests
         }
 
         [Fact]
+        public void DataSourceBridgeTellsWhichFieldOfTheCurrentRecordIsChanged()
+        {
+            int address = Address(Unique("Geaendert "));
+            _host.Scalar("INSERT INTO CONTACTS (SUPERID, ART, SUBJECT, NOTES0) VALUES (@a, 'T', 'alt', 'Notiz')", ("@a", address));
+            Call("Gardatra.APUtil.XpoBridge", "GotoRecord", "ADDRESSES", address.ToString());
+            string contacts = Call("Gardatra.APUtil.XpoBridge", "GetDefaultDataSourceId", "CONTACTS");
+            Call("Gardatra.APUtil.DataSourceBridge", "MoveFirst", contacts);
+            Call("Gardatra.APUtil.DataSourceBridge", "SetFieldValue", contacts, "SUBJECT", "false", "neu");
+            Assert.Equal("True", Call("Gardatra.APUtil.DataSourceBridge", "IsFieldChanged", contacts, "SUBJECT"));
+            Assert.Equal("False", Call("Gardatra.APUtil.DataSourceBridge", "IsFieldChanged", contacts, "NOTES0"));
+            Call("Gardatra.APUtil.DataSourceBridge", "Update", contacts, "false", "0");
+        }
+
+        [Fact]
         public void DataSourceBridgeAddsRecordsUnderTheAddressAndDeletesThem()
         {
             int address = Address(Unique("Neu "));

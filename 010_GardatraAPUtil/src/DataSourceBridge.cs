@@ -366,7 +366,7 @@ namespace Gardatra.APUtil
       {
         var record = this.databaseViewModel.GetViewRecord( dataSourceId, false );
         if( record != null )
-          ret = record.IsChanged;
+          ret = fieldName == null ? record.IsChanged : record.IsFieldChanged( fieldName );
       }
       catch
       {

@@ -485,6 +485,11 @@ namespace GardatraHost
         /// <summary>Whether the current record has changes not written yet: a new record, or one changed in the unit of work (SetValue writes at once).</summary>
         public bool IsChanged => _newRecord != null || CurrentRecord is ReadOnlyDynamicClass record && record.Session.IsObjectToSave(record);
 
+        /// <summary>Whether the field (its member, by name or column) of the current record has a change not written yet: set on a new record, or changed in the unit of work.</summary>
+        public bool IsFieldChanged(string fieldname) => CurrentRecord is ReadOnlyDynamicClass record
+            && (record.ClassInfo.FindMember(fieldname) ?? record.ClassInfo.GetPersistentMember(fieldname)) is DevExpress.Xpo.Metadata.XPMemberInfo member
+            && PersistentBase.GetModificationsStore(record)?.GetPropertyModified(member) == true;
+
         public int DataSourceIndex { get; }
 
         public int DataSourceId => DataSourceIndex;
