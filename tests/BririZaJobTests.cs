@@ -865,6 +865,49 @@ namespace Gardatra.Tests
         }
 
         [Fact]
+        public void SymbolManagerTellsTheUserWhenTheDatabaseRefusesItsChangesOnSwitchingLists()
+        {
+            // SQL Server refuses a text longer than its NVARCHAR(255) column; the stand-in (SQLite) is told to as well.
+            Value("ALTER TABLE SYMBOLLIST ALTER COLUMN SYMBOL0 NVARCHAR(255) CHECK (LEN(SYMBOL0) <= 255)");
+            string suffix = Guid.NewGuid().ToString("N").Substring(0, 8);
+            int List(string name) => Convert.ToInt32(Value("INSERT INTO Auswahllistenverzeichnis (UserLevelName, LogicalName, Class) VALUES (@u, @l, 'SymbolSelectionList'); SELECT SCOPE_IDENTITY()",
+                ("@u", name + suffix), ("@l", "SYMBOLS_" + name + suffix)));
+            int shapes = List("Formen"), marks = List("Zeichen");
+            int circle = Convert.ToInt32(Value("INSERT INTO SYMBOLLIST (SUPERID, SYMBOL0) VALUES (@l, 'Kreis'); SELECT SCOPE_IDENTITY()", ("@l", shapes)));
+            var manager = GardatraMain.Container.ResolveType<ValnoRo.SelectionListManager.Interfaces.ISelectionListManagerUI>();
+            _host.Ui(() => manager.ShowSelectionListManager());
+            var form = WaitForForm<global::BririZa.SelectionListManager.SelectionListManagerForm>();
+            var lists = PlacetelAddinHost.Field<DevExpress.XtraGrid.Views.Grid.GridView>(form, "SelectionListsView");
+            int Row(int id) => Enumerable.Range(0, lists.RowCount).Single(h => ((ValnoRo.Database.SelectionListDictionary)lists.GetRow(h)).ID == id);
+            try
+            {
+                _host.Ui(() =>
+                {
+                    // the shapes' symbols shown, the circle renamed through the rename button to a name too long for the column
+                    lists.FocusedRowHandle = Row(shapes);
+                    var symbols = PlacetelAddinHost.Field<global::BririZa.SelectionListManager.SymboleManagerUC_DEV>(form, "smUC");
+                    var view = PlacetelAddinHost.Field<DevExpress.XtraGrid.Views.Grid.GridView>(symbols, "SymbolsGridView");
+                    view.FocusedRowHandle = 0;
+                    view.SelectRow(0);
+                    PlacetelAddinHost.Field<DevExpress.XtraEditors.SimpleButton>(symbols, "RenameButton").PerformClick();
+                    var grid = AllControls(PlacetelAddinHost.Field<DevExpress.XtraGrid.GridControl>(symbols, "SymbolsGridControl")).OfType<DataGridView>().Single();
+                    Assert.IsAssignableFrom<TextBox>(grid.EditingControl).Text = "Kreis " + new string('o', 300);
+                    view.CloseEditor();
+                    // another symbol list chosen: the manager saves the changes first
+                    form.BeginInvoke(new Action(() => lists.FocusedRowHandle = Row(marks)));
+                });
+                Assert.Equal(GardatraMain.MessageBoxTitle, _host.AnswerMessageBox());
+                Assert.Equal("Kreis", Value("SELECT SYMBOL0 FROM SYMBOLLIST WHERE ID = @id", ("@id", circle)));
+            }
+            finally
+            {
+                // the refused change is not left in the CRM's unit of work for the closing manager and later jobs
+                _host.Ui(() => GardatraMain.UnitOfWorkProvider.DefaultUnitOfWork.DropChanges());
+                _host.Ui(() => manager.CloseAll());
+            }
+        }
+
+        [Fact]
         public void DataFolderPageShowsTheUseOfTheCurrentFolderAsSaved()
         {
             // The system settings opened, the data page's box read and set, OK saves it; returns what the page showed.

@@ -269,6 +269,7 @@ namespace BririZa.SelectionListManager
             catch (Exception ex)
             {
                 GardatraMain.Logger.Error("SymboleManager: Can't save changes to Database", ex);
+                XtraMessageBox.Show(ex.Message, GardatraMain.MessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
